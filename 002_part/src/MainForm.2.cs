@@ -1,0 +1,985 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISessionAware
+{
+    private readonly ConcurrentDictionary<string, Icon> IconCacheByName = new ConcurrentDictionary<string, Icon>(4, 50);
+    private readonly ConcurrentDictionary<ItemFlags, Icon> IconCacheByKey = new ConcurrentDictionary<ItemFlags, Icon>(4, 0);
+    private readonly Dictionary<MediaKind, Icon> PrimaryIcons = new Dictionary<MediaKind, Icon>(50);
+    private readonly Dictionary<MediaKind, Icon> SecondaryIcons = new Dictionary<MediaKind, Icon>(50);
+    private readonly Dictionary<Color, Brush> BrushesByColor = new Dictionary<Color, Brush>(5);
+    private readonly Dictionary<int, string> TextByCode = new Dictionary<int, string>(100);
+    private readonly Dictionary<string, (string dhash, DateTime stamp)> TimedValues = new Dictionary<string, (string dhash, DateTime stamp)>(500);
+    private readonly Bitmap PlainGlyph = Images.Glyph;
+    private readonly Bitmap FilledGlyph = Images.GlyphFilled;
+    private readonly Bitmap MixedGlyph = Images.GlyphMixed;
+    private readonly Bitmap CheckedGlyph = Images.GlyphChecked;
+    private readonly Bitmap ToolbarBitmap5 = Images.Toolbar5;
+    private readonly Bitmap StartMarkerOn = Images.StartOn;
+    private readonly Bitmap StartMarkerOff = Images.StartOff;
+    private readonly Bitmap EndMarkerOn = Images.EndOn;
+    private readonly Bitmap EndMarkerOff = Images.EndOff;
+    private readonly Bitmap ExpandedGlyph = Images.Expanded;
+    private readonly Bitmap CollapsedGlyph = Images.Collapsed;
+    private readonly Bitmap ToolbarBitmap12 = Images.Toolbar12;
+    private readonly Bitmap ToolbarBitmap13 = Images.Toolbar13;
+    private readonly HashSet<string> PendingNames = new HashSet<string>();
+    private readonly HashSet<ItemFlags> PendingKeys = new HashSet<ItemFlags>();
+    private Stopwatch LoadTimer = new Stopwatch();
+    private readonly MainController Controller = new MainController();
+    private Dictionary<DataGridViewColumn, ColumnKind> ColumnKinds = new Dictionary<DataGridViewColumn, ColumnKind>();
+    private readonly List<string> CultureNames = new List<string>();
+    private readonly List<string> LogLines = new List<string>();
+    private readonly List<GridRow> Entries = new List<GridRow>(1024);
+    private readonly Dictionary<uint, int> GroupStartRows = new Dictionary<uint, int>();
+    private int[] SortedIndexes = Array.Empty<int>();
+    private int[] FilteredIndexes = Array.Empty<int>();
+    private bool[] SearchableColumns = Array.Empty<bool>();
+    private readonly System.ComponentModel.Container Components = new System.ComponentModel.Container();
+    private string ShortcutFilePath = string.Empty;
+    private List<ShortcutEntry> Shortcuts = new List<ShortcutEntry>();
+    private int LastHitRow = -1;
+    private readonly Dictionary<int, Rectangle> CellBounds = new Dictionary<int, Rectangle>();
+    private int DefaultRowHeight = 28;
+    private readonly UserPreferences Preferences = new UserPreferences();
+    private bool WrapSearch = true;
+    private readonly StringBuilder LogBuilder = new StringBuilder();
+    private readonly SessionStore Session = new SessionStore();
+
+    public MainForm()
+    {
+        Instance = this;
+        ActiveScan = new ScanSession(this);
+        BaseRowColors = new[]
+        {
+            Color.White,
+            Color.LightSteelBlue,
+            ColorUtil.Brighten(Color.FromArgb(-6903297), 12),
+            ColorUtil.Brighten(Color.FromArgb(-6903297), 5),
+            Color.FromArgb(-5921),
+            Color.FromArgb(-81749)
+        };
+        // RowColors starts as a copy of BaseRowColors, so changing it leaves the base palette
+        // intact; index 3 is set twice because index 2 is brightened from the first value before
+        // index 3 is overwritten.
+        RowColors = BaseRowColors.ToArray();
+        RowColors[1] = Color.LightSkyBlue;
+        RowColors[0] = ColorUtil.Brighten(RowColors[1], 20);
+        RowColors[3] = Color.FromArgb(-1391365);
+        RowColors[2] = ColorUtil.Brighten(RowColors[3], 10);
+        RowColors[3] = Color.FromArgb(-728579);
+        RowColors[5] = Color.FromArgb(-6043905);
+        RowColors[4] = ColorUtil.Brighten(RowColors[5], 15);
+
+        InitializeComponent();
+        ApplyFonts();
+        InitializeMenuItems();
+
+        // Session is declared readonly, so this assignment to null is allowed only because it is
+        // inside the constructor.
+        if (!Session.IsValid())
+        {
+            Session = null;
+        }
+        WindowInitDone = true;
+        StartupTrace.Stop();
+        RestoreRecentState();
+        RefreshToolbar();
+        IsReady = true;
+    }
+
+    // Schriften im Menü konfigurieren
+    [MemberNotNull(nameof(LineNumberFont), nameof(ToolboxFonts), nameof(FormFonts), nameof(BoldFont))]
+    private void ApplyFonts()
+    {
+        ApplyBoldHeaderFonts();
+
+        MediumFontMenuItem.Font = FontUtil.WithSize(MediumFontMenuItem.Font, 11f);
+        // The large font is derived from the medium item's font after it was resized, so the
+        // family and style of both match.
+        LargeFontMenuItem.Font = FontUtil.WithSize(MediumFontMenuItem.Font, 14f);
+        HeaderLabel.Font = FontUtil.WithStyle(HeaderLabel.Font, FontStyle.Bold);
+        SubHeaderLabel.Font = FontUtil.WithStyle(SubHeaderLabel.Font, FontStyle.Bold);
+
+        // FormFonts, ToolboxFonts and FontMenuItems line up by index as small, medium and large;
+        // the wheel handler relies on this order.
+        FormFonts = new[] { Font, FontUtil.WithSize(Font, 10f), FontUtil.WithSize(Font, 12f) };
+        ToolboxFonts = new[] { SmallFontMenuItem.Font, MediumFontMenuItem.Font, LargeFontMenuItem.Font };
+        LineNumberFont = SmallFontMenuItem.Font;
+
+        BoldFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
+        NoteFont = new Font(ResultsGrid.Font.FontFamily, 6f);
+    }
+
+    private void ApplyBoldHeaderFonts()
+    {
+        HighlightedItem1.Font = FontUtil.WithStyle(GetItemFont(HighlightedItem1), FontStyle.Bold);
+        ShowLogMenuItem.Font = FontUtil.WithStyle(GetItemFont(ShowLogMenuItem), FontStyle.Bold);
+        HighlightedItem2.Font = FontUtil.WithStyle(GetItemFont(HighlightedItem2), FontStyle.Bold);
+        HighlightedItem3.Font = FontUtil.WithStyle(GetItemFont(HighlightedItem3), FontStyle.Bold);
+        HeaderLabel.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
+        SubHeaderLabel.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
+    }
+
+    [MemberNotNull(nameof(FontMenuItems))]
+    private void InitializeMenuItems()
+    {
+        InitializeLanguageItems();
+
+        TreeColumn.Tag = StringLookup.Get(714);
+        IconColumn.Tag = StringLookup.Get(661);
+        KindColumn.Tag = StringLookup.Get(715);
+        NameColumn.Tag = StringLookup.Get(388);
+        StatusColumn.Tag = StringLookup.Get(716);
+        CountColumn.Tag = StringLookup.Get(717);
+        DateColumn.Tag = StringLookup.Get(53);
+        TotalColumn.Tag = StringLookup.Get(718);
+        SourceColumn.Tag = StringLookup.Get(659);
+        SeparatorColumn.Tag = StringLookup.Get(719);
+        PathColumn.Tag = StringLookup.Get(720);
+
+        ColumnKinds = new Dictionary<DataGridViewColumn, ColumnKind>
+            (11) { [TreeColumn] = ColumnKind.Tree, [IconColumn] = ColumnKind.Icon, [KindColumn] = ColumnKind.Kind, [NameColumn] = ColumnKind.Name, [SourceColumn] = ColumnKind.Source, [StatusColumn] = ColumnKind.Status, [CountColumn] = ColumnKind.Count, [DateColumn] = ColumnKind.Date, [TotalColumn] = ColumnKind.Total, [SeparatorColumn] = ColumnKind.Separator, [PathColumn] = ColumnKind.Path };
+
+        if (!Visible)
+        {
+            Size = new Size(800, 500);
+        }
+
+        MainSplit.Panel2Collapsed = true;
+        ErrorIndicator.Visible = false;
+        object fallbackIcon = LoadFallbackIcon();
+        MainToolStrip.Tag = fallbackIcon;
+        StatusColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
+        // The debug and test items are taken out of the options menu and their fields set to null,
+        // so any later code must check these fields for null.
+        OptionsMenu.DropDownItems.Remove(DebugMenuItem);
+        OptionsMenu.DropDownItems.Remove(TestMenuItem);
+        DebugMenuItem = null;
+        TestMenuItem = null;
+
+        Icon = Images.AppIcon;
+        // When the application icon resource is missing, the fallback icon stored on
+        // MainToolStrip.Tag is used instead.
+        if (Icon == null)
+        {
+            Icon = MainToolStrip.Tag as Icon;
+        }
+
+        FontMenuItems = new ToolStripMenuItem[] { SmallFontMenuItem, MediumFontMenuItem, LargeFontMenuItem };
+        OverlayIcon = Images.Overlay;
+        BadgeImage = Images.Badge;
+        UpdateMenuStates();
+        SelectViewMode(DefaultViewMenuItem);
+
+        // Every top-level menu item from FirstFileMenuItem through LastFileMenuItem is cloned into
+        // the file-actions drop-down; this depends on those two items keeping their order in
+        // MainMenu.
+        for (int index = MainMenu.Items.IndexOf(FirstFileMenuItem), last = MainMenu.Items.IndexOf(LastFileMenuItem); index <= last; index++)
+        {
+            FileActionsMenu.DropDownItems.Add(CloneMenuItem(MainMenu.Items[index]));
+        }
+
+        CultureNames.Clear();
+        CultureNames.AddRange(Options.Cultures);
+        UpdateOptionItems();
+        OptionMenuItem.Checked = Options.OptionEnabled;
+
+        string[] installedCultures = Translations.GetAvailableLanguages().ToArray();
+        EventHandler languageHandler = LanguageMenuItem_Click;
+        foreach (var culture in installedCultures)
+        {
+            var toolStripTag = culture;
+            var cultureName = CultureTag.GetName(culture);
+            // The native language name is appended only when the tag maps to a real culture name
+            // other than the default-language marker; an unknown culture name falls through the
+            // empty catch and keeps the bare tag.
+            if (TextUtil.HasText(cultureName) && cultureName != StringLookup.Get(517))
+            {
+                try
+                {
+                    var cultureInfo = CultureInfo.GetCultureInfo(cultureName);
+                    toolStripTag = toolStripTag + StringLookup.Get(721) + cultureInfo.NativeName + ")";
+                }
+                catch
+                {
+                    // Mache mit sprachunabhängigem String weiter.
+                }
+            }
+            var item = LanguageMenu.DropDownItems.Add(toolStripTag, null, languageHandler);
+            // Naming the item after the raw tag is what lets SelectCulture find it with
+            // IndexOfKey, even though its text may carry the native name.
+            item.Name = culture;
+        }
+
+        MainToolStrip.Visible = Options.ShowMainToolStrip;
+        SideToolStrip.Visible = Options.ShowSideToolStrip;
+        Controller.ErrorOccurred += ShowError;
+
+        LoadViewSettings();
+        RestoreToolStripPanel();
+        SelectCulture(installedCultures);
+
+        FormTitle = AppInfo.ProductName + " " + VersionInfo.Version;
+        if (BuildInfo.IsPreview)
+        {
+            string suffix = StringLookup.Get(30) + Resources.Text93 + "]";
+            FormTitle += suffix;
+        }
+        Text = FormTitle;
+
+        string assemblyName = Assembly.GetExecutingAssembly().GetName().ToString();
+        AssemblyInfoLabel.Text = assemblyName;
+        AssemblyInfoLabel.Tag = assemblyName;
+
+        Controller.Initialize(true);
+
+        if (LogLines.Count >= 0)
+            if (SelectedItem is IComparable comparable)
+            {
+                LeftStatusLabel.Text = comparable.CompareTo(this).ToString();
+                LeftStatusLabel.Text = comparable.CompareTo(HoveredItem).ToString();
+            }
+
+        // The ClassicDialogsMenuItem, AutoExpandMenuItem and DefaultViewMenuItem check marks are
+        // set only after Controller.Initialize, so they reflect the configuration the controller
+        // has just loaded.
+        ClassicDialogsMenuItem.Checked = AppConfig.UseClassicDialogs;
+        UpdateRowMetrics();
+        AutoExpandMenuItem.Checked = AutoExpand;
+        DefaultViewMenuItem.Checked = true;
+
+        ResultsGrid.MouseWheel += (arg0, arg1) =>
+        {
+            if (Control.ModifierKeys != Keys.Shift)
+            {
+                return;
+            }
+            var menuitems = FontMenuItems;
+            var value = Util.IndexOf(menuitems, menuitems.FirstOrDefault(e => e.Checked));
+            // One wheel notch is a delta of 120, so smaller deltas from fine-grained wheels leave
+            // the size unchanged and a large delta still moves only one step.
+            if (arg1.Delta >= 120)
+            {
+                value++;
+            }
+            else if (arg1.Delta <= -120)
+            {
+                value--;
+            }
+            // Clamping keeps the index inside the three font items; when no item is checked,
+            // IndexOf presumably yields -1 and the result becomes 0 or stays in range.
+            value = Math.Max(0, Math.Min(value, menuitems.Length - 1));
+
+            FontSizeMenuItem_Click(menuitems[value], arg1);
+        };
+        ApplyPanelColors();
+        RestoreLayout();
+        LoadShortcutFile();
+        Shortcuts = CollectAllShortcuts();
+    }
+
+    public static void ApplyMainIconAndFont(Form form)
+    {
+        if (Instance != null && form != null)
+        {
+            form.Icon = Instance.Icon;
+            form.Font = Instance.Font;
+        }
+    }
+
+    private void SelectCulture(string[] tag)
+    {
+        // Translations.Lookup is called once with an empty key before the configured language is
+        // checked; it runs even when the method returns early below.
+        Translations.Lookup(string.Empty, null, null);
+        var languageTag = Options.Language;
+        if (StringLookup.Get(197).Equals(languageTag, StringComparison.OrdinalIgnoreCase))
+        {
+            return;
+        }
+        string[] translationPossibilities;
+        if (TextUtil.IsBlank(languageTag))
+        {
+            // With no language configured, the current culture is tried under its name, English
+            // name, native name and two-letter code, then the same four for its parent culture;
+            // the first installed tag to match in tag order wins, not the first candidate.
+            translationPossibilities = new[]
+            {
+                        System.Globalization.CultureInfo.CurrentCulture.Name,
+                        System.Globalization.CultureInfo.CurrentCulture.EnglishName,
+                        System.Globalization.CultureInfo.CurrentCulture.NativeName,
+                        System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName,
+                        System.Globalization.CultureInfo.CurrentCulture.Parent.Name,
+                        System.Globalization.CultureInfo.CurrentCulture.Parent.EnglishName,
+                        System.Globalization.CultureInfo.CurrentCulture.Parent.NativeName,
+                        System.Globalization.CultureInfo.CurrentCulture.Parent.TwoLetterISOLanguageName
+                    };
+        }
+        else
+        {
+            translationPossibilities = new[] { languageTag };
+        }
+
+        // When a default-language entry exists, the hint and feedback items are hidden before any
+        // matching is done, whichever language is finally selected.
+        var toolStripTagForDefault = tag.FirstOrDefault(p => CultureTag.GetName(p).StartsWith(StringLookup.Get(517)));
+
+        if (toolStripTagForDefault != null)
+        {
+            LanguageHintItem.Available = false;
+            LanguageFeedbackItem.Available = false;
+        }
+
+        var toolStripTag = tag.FirstOrDefault(s =>
+        {
+            var toCompare = CultureTag.GetName(s);
+            return translationPossibilities.Any(c => toCompare.Equals(c, StringComparison.CurrentCultureIgnoreCase));
+        });
+
+        // The second pass matches only the culture prefix, so a tag for a regional variant can
+        // still be chosen when no exact name matches, for example a plain language tag when the
+        // system culture is regional.
+        toolStripTag ??= tag.FirstOrDefault(t =>
+        {
+            var toCompare = CultureTag.GetPrefix(t);
+            return translationPossibilities.Any(c => toCompare.Equals(c, StringComparison.CurrentCultureIgnoreCase));
+        });
+
+        // The default-language tag is the last resort, chosen only when neither the exact pass nor
+        // the prefix pass found anything.
+        toolStripTag ??= toolStripTagForDefault;
+
+        if (toolStripTag != null)
+        {
+            var index = LanguageMenu.DropDownItems.IndexOfKey(toolStripTag);
+            // IndexOfKey returns -1 when no item has that name, and Math.Max turns that into 0, so
+            // the first language entry is clicked instead of an index exception being thrown.
+            LanguageMenuItem_Click(LanguageMenu.DropDownItems[Math.Max(0, index)], EventArgs.Empty);
+        }
+    }
+
+    // Steuerelement nach Einstellungen platzieren
+    private void RestoreToolStripPanel()
+    {
+        // A valid setting has exactly three comma-separated parts: the dock tag of the target
+        // panel, then the left and top position; anything else leaves the strip where the designer
+        // placed it.
+        var data = Options.ToolStripDock.Split(',');
+
+        if (data == null || data.Length != 3)
+        {
+            return;
+        }
+
+        var targetDockString = data[0];
+        // When the saved panel is the left panel, where the strip already sits, nothing is moved
+        // and the saved position is not applied.
+        if (targetDockString == MainContainer.LeftToolStripPanel.Tag as string)
+        {
+            return;
+        }
+
+        try
+        {
+            foreach (var control in new[]
+            {
+                            MainContainer.TopToolStripPanel,
+                            MainContainer.RightToolStripPanel,
+                            MainContainer.BottomToolStripPanel
+                        })
+                if ((control != null ? TextUtil.AsString(control.Tag) : null) == targetDockString)
+                {
+                    // verschieben
+                    MainContainer.LeftToolStripPanel.Controls.Remove(SearchToolStrip);
+                    control.Controls.Add(SearchToolStrip);
+                    break;
+                }
+
+            // A non-numeric position throws here and is logged, which leaves the strip already
+            // moved to its new panel but at its default location.
+            SearchToolStrip.Left = int.Parse(data[1], CultureInfo.InvariantCulture);
+            SearchToolStrip.Top = int.Parse(data[2], CultureInfo.InvariantCulture);
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.Write(ex, StringLookup.Get(722));
+        }
+    }
+
+    private void ApplyPanelColors()
+    {
+        var color = Color.FromArgb(203, 220, 240);
+        color = ColorUtil.Brighten(color, 2);
+        MainContainer.LeftToolStripPanel.BackColor = color;
+        MainContainer.TopToolStripPanel.BackColor = color;
+        SearchToolStrip.BackColor = color;
+        ModeMenuItem.BackColor = color;
+
+        ActionToolStrip.BackColor = color;
+        GridContextMenu.BackColor = color;
+        OptionsPanel.BackColor = color;
+        this.BackColor = color;
+        ListContextMenu.BackColor = color;
+    }
+
+    // Liest die benutzerdefinierte Tastenkombinationen
+    private void LoadShortcutFile()
+    {
+        try
+        {
+            // The file in the user data folder takes precedence; the copy next to the program is
+            // used only when the user file is absent.
+            var filePath = Path.Combine(Folders.GetPath(AppConfig.DataFolder), StringLookup.Get(723));
+
+            if (!File.Exists(filePath))
+            {
+                filePath = ProgramFiles.Locate(StringLookup.Get(723), false);
+            }
+
+            if (File.Exists(filePath))
+            {
+                var lines = File.ReadAllLines(filePath);
+                var converter = TypeDescriptor.GetConverter(typeof(Keys));
+                // Lines without exactly one '=' are skipped; a key text that cannot be parsed
+                // becomes Keys.None rather than aborting the whole file.
+                var shortCutItems = lines
+                    .Select(arg0 => arg0.Split('='))
+                    .Where(arg0 => arg0.Length == 2)
+                    .Select(arg0 => new ShortcutEntry(arg0[0].Trim(), ParseKeys(arg0[1].Trim(), converter), null))
+                    .ToList();
+
+                ApplyShortcutList(shortCutItems);
+
+                // The path is stored only after the shortcuts were applied, so it stays empty when
+                // no file was found or reading failed.
+                ShortcutFilePath = filePath;
+            }
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.Write(ex, StringLookup.Get(724));
+        }
+    }
+
+    private static Keys ParseKeys(string keyString, TypeConverter converter)
+    {
+        try
+        {
+            return converter.ConvertFromInvariantString(keyString) as Keys? ?? Keys.None;
+        }
+        catch (Exception)
+        {
+            return Keys.None;
+        }
+    }
+
+    private void RestoreLayout()
+    {
+        MoveToMonitor(AppConfig.MainWindow.Monitor);
+
+        if (AppConfig.MainWindow.Bounds.HasValue && Screen.PrimaryScreen != null)
+        {
+            var rect = AppConfig.MainWindow.Bounds.Value;
+
+            // The saved position is restored only when its top-left corner lies on the primary
+            // screen; the size is always restored but capped to that screen.
+            if (Screen.PrimaryScreen.Bounds.Contains(rect.X, rect.Y))
+            {
+                Top = rect.Top;
+                Left = rect.Left;
+            }
+
+            Width = Math.Min(rect.Width, Screen.PrimaryScreen.Bounds.Width);
+            Height = Math.Min(rect.Height, Screen.PrimaryScreen.Bounds.Height);
+        }
+
+        if (AppConfig.MainWindow.State.HasValue)
+        {
+            WindowState = AppConfig.MainWindow.State.Value;
+        }
+
+        // Spaltenreihenfolge laden
+        if (TextUtil.HasText(Options.ColumnOrder))
+        {
+            var displayIndex = Options.ColumnOrder.Split(',');
+            // Both loops start at index 1, so the first column keeps its designer display index
+            // and width; a display index of 0 is also rejected, which keeps position 0 for that
+            // column.
+            for (var i = 1; i < displayIndex.Length && i < ResultsGrid.ColumnCount; i++)
+            {
+                if (int.TryParse(displayIndex[i], out var idx))
+                    if (idx > 0 && idx < ResultsGrid.ColumnCount)
+                    {
+                        ResultsGrid.Columns[i].DisplayIndex = idx;
+                    }
+            }
+        }
+
+        if (TextUtil.HasText(Options.ColumnWidths))
+        {
+            var colWidths = Options.ColumnWidths.Split(',');
+            for (var i = 1; i < colWidths.Length && i < ResultsGrid.ColumnCount; i++)
+            {
+                if (int.TryParse(colWidths[i], out var width))
+                    if (width > 5 && width < ResultsGrid.Width - 10)
+                    {
+                        ResultsGrid.Columns[i].Width = width;
+                    }
+            }
+        }
+        else if (WindowState != FormWindowState.Maximized)
+        {
+            AutoSizeColumns();
+        }
+    }
+
+    private void InvokeOnUi(Action action)
+    {
+        try
+        {
+            BeginInvoke(action);
+        }
+        catch (Exception e)
+        {
+            ErrorLog.Write(e, StringLookup.Get(725));
+            ShowError(e.Message);
+        }
+    }
+
+    private void UpdateRowMetrics()
+    {
+        using (var gr = CreateGraphics())
+        {
+            var headerTextSize = gr.MeasureString(StringLookup.Get(623), ResultsGrid.DefaultCellStyle.Font);
+            var lineHeight = (int)Math.Ceiling(headerTextSize.Height);
+            // The header and rows follow the measured text height plus padding, with minimums of
+            // 22 and 18 pixels; for example text 15 px high gives a 21 px header raised to 22 and
+            // a 19 px row.
+            ResultsGrid.ColumnHeadersHeight = Math.Max(lineHeight + 6, 22);
+
+            ResultsGrid.RowTemplate.Height = Math.Max(lineHeight + 4, 18);
+        }
+
+        // The thumbnail strip is the row height plus 10 plus the border on both sides; a 19 px row
+        // with a 2 px border gives 33 px.
+        ThumbnailHeight = ResultsGrid.RowTemplate.Height + 10 + GetBorderSize() * 2;
+        ThumbnailStrip.Height = ThumbnailHeight;
+        ThumbnailStrip.Location = new Point(0, ResultsGrid.RowTemplate.Height + 2);
+        if (ResultsGrid.RowCount > ThumbnailRowLimit)
+        {
+            SetThumbnailsVisible(false);
+        }
+    }
+
+    private void ShowOperationResult(object state)
+    {
+        object messageField = state;
+        // Called from worker threads as well, so it re-posts itself to the UI thread and returns
+        // at once.
+        if (!UiDispatcher.CheckAccess())
+        {
+            InvokeOnUi(() => ShowOperationResult(messageField));
+            return;
+        }
+
+        if (!(Controller.LastError is null))
+        {
+            ErrorIndicator.Visible = true;
+            ErrorIndicator.ToolTipText = TextUtil.Format(Resources.Text63, Util.Describe(Controller.LastError));
+
+            var tsloc = ErrorIndicator.Bounds;
+            var parent = ErrorIndicator.GetCurrentParent();
+            if (parent != null)
+            {
+                var location = parent.PointToScreen(new Point(tsloc.Left, tsloc.Top));
+                location = this.PointToClient(location);
+                ToolTips.Show(ErrorIndicator.Text, this, location, 5000);
+            }
+
+            if (messageField != null)
+            {
+                UpdateErrorDetails();
+            }
+        }
+
+        // The rest runs only when the state object is the check button's tag, which marks a result
+        // from a check started by that button; the button is enabled again and success is reported
+        // only when no error was recorded.
+        if (messageField != CheckButton.Tag)
+        {
+            return;
+        }
+
+        CheckButton.Enabled = true;
+        if (Controller?.LastError is null)
+        {
+            MessageBox.Show(this, Resources.Text67, AppInfo.ApplicationName);
+        }
+    }
+
+    private void ConfirmAndClose()
+    {
+        // Nothing happens unless a file is loaded and the controller holds an error.
+        if (TextUtil.IsEmpty(Controller.LoadedFile) || Controller.LastError is null)
+        {
+            return;
+        }
+
+        var text = string.Format(Resources.Text66, AppInfo.ApplicationName, Util.Describe(Controller.LastError));
+        // The question is asked only once; after ErrorPromptShown is set, later calls go straight
+        // to showing the log and closing.
+        if (!ErrorPromptShown && DialogResult.Yes != MessageBox.Show(text, AppInfo.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+        {
+            return;
+        }
+        try
+        {
+            var view = ScanSession.GetActive();
+            if (view == null || !ViewState.IsShown(view) || view.IsEmpty())
+            {
+                // The log is opened only when no scan view is active, shown and non-empty; any
+                // failure here is ignored so that closing still proceeds.
+                ShowLogMenuItem_Click(ShowLogMenuItem, null);
+            }
+        }
+        catch (Exception)
+        {
+        }
+
+        ErrorPromptShown = true;
+        TryClose();
+    }
+
+    private void TryClose()
+    {
+        try
+        {
+            if (Controller.PrepareClose())
+            {
+                Close();
+            }
+            else
+            {
+                _ = MessageBox.Show(Resources.Text92);
+            }
+        }
+        catch (Exception e)
+        {
+            ShowError(e.Message);
+            ErrorLog.Write(e, StringLookup.Get(726));
+        }
+    }
+
+    private void BeginReload(bool silent)
+    {
+        Controller.Reload(info =>
+        {
+            var cancelled = info;
+            InvokeOnUi(() =>
+            {
+                ProgressLabel.Text = string.Empty;
+
+                SearchToolStrip.Enabled = true;
+                ActionToolStrip.Enabled = true;
+
+                StopAnimation();
+
+                if (cancelled)
+                {
+                    // Queued as a second UI call so that the closing prompt runs after the
+                    // toolbars are enabled again and the animation has stopped.
+                    InvokeOnUi(ConfirmAndClose);
+                }
+            });
+        });
+
+        // The busy state is set after Controller.Reload returns; when the completion callback is
+        // posted before this runs, the toolbars are disabled again with nothing left to re-enable
+        // them.
+        if (!silent)
+        {
+            ProgressLabel.Text = Resources.Text68;
+            SearchToolStrip.Enabled = false;
+            ActionToolStrip.Enabled = false;
+            SetProgress(0, ProgressBarStyle.Marquee);
+        }
+    }
+
+    public static void ApplyTranslation(Dictionary<string, string> translations, ToolStripItem item)
+    {
+        var tag = item.Tag as string;
+
+        // Items without a string tag borrow the key of the item stored in their tag, which is how
+        // the cloned menu items share translations with their source items.
+        if (tag == null)
+        {
+            var owner = item.Tag as ToolStripItem;
+            tag = owner?.Tag as string;
+        }
+
+        var tabValues = Translations.Find(translations, tag, null, null);
+        if (TranslationEntries.IsSet(tabValues))
+        {
+            item.Text = TranslationEntry.GetText(tabValues);
+
+            var toolTip = Translations.Find(translations, tag, StringLookup.Get(513), string.Empty);
+            if (TranslationEntries.IsSet(toolTip))
+            {
+                item.ToolTipText = TranslationEntry.GetText(toolTip);
+            }
+            else if (item.ToolTipText != null)
+            {
+                // With no translated tooltip, an item that already has tooltip text gets the
+                // translated caption without its '&' mnemonic markers.
+                item.ToolTipText = TranslationEntry.GetText(tabValues.Replace("&", string.Empty));
+            }
+        }
+
+        if (item is ToolStripDropDownItem dropDownItem)
+            for (var i = 0; i < dropDownItem.DropDownItems.Count; i++)
+            {
+                ApplyTranslation(translations, dropDownItem.DropDownItems[i]);
+            }
+    }
+
+    // Sprachanpassung der Oberfläche
+    public void ApplyLanguage(Dictionary<string, string> translations)
+    {
+        if (translations == null)
+        {
+            return;
+        }
+
+        // Both caches are cleared first so that no text cached in the old language is reused after
+        // the switch.
+        TooltipCache.Clear();
+        TimedValues.Clear();
+
+        for (var i = 0; i < MainMenu.Items.Count; i++)
+        {
+            ApplyTranslation(translations, MainMenu.Items[i]);
+        }
+
+        for (var i = 0; i < GridContextMenu.Items.Count; i++)
+        {
+            ApplyTranslation(translations, GridContextMenu.Items[i]);
+        }
+
+        for (var i = 0; i < ActionToolStrip.Items.Count; i++)
+        {
+            ApplyTranslation(translations, ActionToolStrip.Items[i]);
+        }
+
+        ApplyTranslation(translations, ModeMenuItem);
+
+        for (var i = 0; i < ListContextMenu.Items.Count; i++)
+        {
+            ApplyTranslation(translations, ListContextMenu.Items[i]);
+        }
+
+        ApplyTranslation(translations, HelpMenuItem);
+
+        for (var i = 0; i < ResultsGrid.ColumnCount; i++)
+        {
+            var tag = ResultsGrid.Columns[i].Tag as string;
+            if (TextUtil.HasText(tag))
+            {
+                var content = TranslationEntry.GetText(Translations.Find(translations, tag, null, null));
+                if (TextUtil.HasText(content))
+                {
+                    ResultsGrid.Columns[i].HeaderText = content;
+                }
+
+                content = TranslationEntry.GetText(Translations.Find(translations, tag, StringLookup.Get(513), string.Empty));
+                if (TextUtil.HasText(content))
+                {
+                    ResultsGrid.Columns[i].ToolTipText = content;
+                }
+            }
+        }
+
+        foreach (var control in GetTranslatedControls())
+        {
+            string possiblyValue;
+            var key = (control.Tag as string) + string.Empty;
+            var entry = TranslationEntry.GetText(Translations.Find(translations, key, null, null));
+
+            // For a control whose key already ends in the tooltip suffix, the entry is the tooltip
+            // itself and the control's text is left alone.
+            if (!key.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase))
+            {
+                if (TextUtil.HasText(entry))
+                {
+                    control.Text = entry;
+                }
+
+                possiblyValue = TranslationEntry.GetText(Translations.Find(translations, key, StringLookup.Get(513), string.Empty));
+            }
+            else
+            {
+                possiblyValue = entry;
+            }
+
+            if (TextUtil.HasText(possiblyValue))
+            {
+                ToolTips.SetToolTip(control, possiblyValue);
+            }
+        }
+
+        var secondaryText = TranslationEntry.GetText(Translations.Find(translations, SecondaryOptionBox.Tag as string, null, null));
+        if (TextUtil.HasText(secondaryText))
+        {
+            SecondaryOptionBox.Text = secondaryText;
+        }
+
+        var primaryText = TranslationEntry.GetText(Translations.Find(translations, PrimaryOptionBox.Tag as string, null, null));
+        if (TextUtil.HasText(primaryText))
+        {
+            PrimaryOptionBox.Text = primaryText;
+        }
+
+        object[] fileCountModes =
+            { Resources.Text7, Resources.Text8, Resources.Text9, Resources.Text10 };
+        FileCountModeBox.Items.Clear();
+        FileCountModeBox.Items.AddRange(fileCountModes);
+
+        object[] orderModes = { Resources.Text214, Resources.Text215, Resources.Text216, Resources.Text217 };
+        OrderModeBox.Items.Clear();
+        OrderModeBox.Items.AddRange(orderModes);
+        // Refilling the box discards the previous selection, so the first order mode is selected
+        // again on every language change.
+        OrderModeBox.SelectedIndex = 0;
+
+        ToolTips.SetToolTip(PathInputBox, Resources.Text173);
+
+        var fileActions = TextUtil.AsString(Translations.Find(translations, StringLookup.Get(553), null, null)).Replace("&", string.Empty);
+        ToolTips.SetToolTip(HeaderLabel, fileActions);
+
+        // Shortcuts are applied again after the texts change, and the menu states and toolbar are
+        // refreshed.
+        ReapplyShortcuts();
+        UpdateMenuStates();
+        RefreshToolbar();
+    }
+
+    public static void CollectTranslationKeys(ToolStripItem item, IStringSink2 sink)
+    {
+        var key = (item.Tag as string) + string.Empty;
+        // A tag of "1" marks an item, and its whole subtree, to be left out of translation and
+        // shortcut handling; the same check appears in CollectShortcuts and ApplyShortcuts.
+        if (key == "1")
+        {
+            return;
+        }
+
+        if (key.StartsWith(StringLookup.Get(727)))
+        {
+            return;
+        }
+
+        if (TextUtil.HasText(key))
+        {
+            var entry = TranslationEntries.Merge(Translations.Lookup(key, null, null), TranslationEntry.FromText(item.Text));
+            sink.Add(key, TranslationEntry.GetText(entry));
+
+            if (TextUtil.HasText(item.ToolTipText) && !key.EndsWith(StringLookup.Get(728)))
+            {
+                sink.Add(key + StringLookup.Get(513), TranslationEntry.GetText(TranslationEntries.Merge(Translations.Lookup(key, StringLookup.Get(513), TranslationEntry.GetText(entry)), TranslationEntry.FromText(item.ToolTipText))));
+            }
+        }
+
+        if (item is ToolStripDropDownItem dropDownItem)
+            for (var i = 0; i < dropDownItem.DropDownItems.Count; i++)
+            {
+                CollectTranslationKeys(dropDownItem.DropDownItems[i], sink);
+            }
+    }
+
+    private static void CollectShortcuts(ToolStripItem item, List<ShortcutEntry> shortcuts)
+    {
+        var key = item.Tag as string;
+        if (key == "1")
+        {
+            return;
+        }
+
+        if (key == null)
+        {
+            var owner = item.Tag as ToolStripItem;
+            key = owner?.Tag as string;
+        }
+
+        var dropDownItem = item as ToolStripDropDownItem;
+        if (TextUtil.HasText(key))
+        {
+            // Only leaf menu items take shortcuts; an item with a non-empty submenu is only walked
+            // into.
+            if (dropDownItem == null || dropDownItem.DropDownItems.Count == 0)
+            {
+                if (item is ToolStripMenuItem menuItem)
+                {
+                    shortcuts.Add(new ShortcutEntry(key, menuItem.ShortcutKeys, item.Text));
+                }
+            }
+        }
+
+        if (dropDownItem != null)
+            for (var i = 0; i < dropDownItem.DropDownItems.Count; i++)
+            {
+                CollectShortcuts(dropDownItem.DropDownItems[i], shortcuts);
+            }
+    }
+
+    private static void ApplyShortcuts(ToolStripItem item, Dictionary<string, Keys> shortcuts)
+    {
+        var key = item.Tag as string;
+        if (key == "1")
+        {
+            return;
+        }
+
+        if (key == null)
+        {
+            var owner = item.Tag as ToolStripItem;
+            key = owner?.Tag as string;
+        }
+
+        var dropDownItem = item as ToolStripDropDownItem;
+        if (TextUtil.HasText(key))
+        {
+            if (dropDownItem == null || dropDownItem.DropDownItems.Count == 0)
+            {
+                if (item is ToolStripMenuItem menuItem && shortcuts.ContainsKey(key))
+                {
+                    menuItem.ShortcutKeys = shortcuts[key];
+                }
+            }
+        }
+
+        if (dropDownItem != null)
+            for (var i = 0; i < dropDownItem.DropDownItems.Count; i++)
+            {
+                ApplyShortcuts(dropDownItem.DropDownItems[i], shortcuts);
+            }
+    }
+
+    private IList<Control> GetTranslatedControls()
+    {
+        return new Control[]
+        {
+            HelpLinkLabel,
+            AboutLabel
+        };
+    }
+}

@@ -1,0 +1,1166 @@
+#region using
+
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+#endregion
+
+#region class MainForm
+
+/// <summary>
+/// The form showing results of search.
+/// </summary>
+internal sealed partial class MainForm
+     : Form, IPathPickerHost, IFilterable, ISessionAware
+{
+    #region message functions
+
+    #region dataGridView MouseDown
+
+    private void HandleCellMouseDown(object sender,
+        DataGridViewCellMouseEventArgs e)
+    {
+        if (e.RowIndex < 0)
+        {
+            /***
+             * Header row.
+             */
+
+            if (e.Button == MouseButtons.Right)
+            {
+                // The position is read before the menu is built, so the menu opens where the click
+                // happened.
+                Point pos = Cursor.Position;
+                
+                BuildColumnMenu();
+                columnMenu.Show(pos.X, pos.Y);
+            }
+
+            // Header clicks never reach the row handling below, which would look up an entry at
+            // index -1.
+            return;
+        }
+
+        // In apply-same-values mode row 0 is a control row. Every path through this branch
+        // returns, so it never toggles check boxes.
+        if (_applySameValues && e.RowIndex == 0)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                _menuAdjustMagAndOrder.Show(Cursor.Position);
+                return;
+            }
+
+            if (e.Button == MouseButtons.Left)
+            {
+                Rectangle bounds =
+                    LogoBox.ClientRectangle;
+
+                if (bounds.Contains(Cursor.Position))
+                {
+                    _menuAdjustMagAndOrder.Show(Cursor.Position);
+                    return;
+                }
+            }
+
+            // A column missing from CellBounds gives an empty rectangle, which contains no point,
+            // so no editor opens.
+            Rectangle rectTabAtColumnHeader =
+                DictionaryUtil.GetOrDefault(CellBounds,
+                    e.ColumnIndex, default(Rectangle));
+            Point pointAtColumnHeader = ResultsGrid.PointToClient(
+                Cursor.Position);
+            if (rectTabAtColumnHeader.Contains(pointAtColumnHeader))
+            {
+                ColumnInfo filterSelector = EntryForColumn(
+                    e.ColumnIndex);
+                if (filterSelector != null)
+                    ShowEditor(filterSelector,
+                        ResultsGrid.Columns[e.ColumnIndex].HeaderText);
+            }
+
+            return;
+        }
+
+        if (e.Button != MouseButtons.Left) return;
+
+        if (e.ColumnIndex == SeparatorColumn.Index)
+        {
+            FileEntry n = Host.SelectedNodes.FirstOrDefault();
+            if (n?.Summary != null)
+            {
+                // Created once and owned by this form, so it stays above the form and closes with
+                // it.
+                if (_toolTip == null)
+                {
+                    _toolTip = new ToolTipForm();
+                    _toolTip.Text = LocalizedText.Resolve(
+                        Localizer.Lookup(StringLookup.Get(719), null, null));
+                    AddOwnedForm(_toolTip);
+                }
+
+                // Not moved while the pointer is over it, so it does not jump away from the mouse.
+                if (!_toolTip.IsMouseHovering)
+                {
+                    _toolTip.Hide();
+                    _toolTip.Location = 
+                        PointUtil.Offset(Cursor.Position, 20);
+
+                    // Placed 20 pixels off the cursor, then lifted by its overflow past the form's
+                    // bottom and clamped at the top. Example: bottom 900 against a form bottom of
+                    // 800 moves it up 100.
+                    if (_toolTip.Bottom > this.Bottom)
+                        _toolTip.Top -= _toolTip.Bottom - this.Bottom;
+                    if (_toolTip.Top < 0)
+                        _toolTip.Top = 0;
+                }
+
+                _toolTip.Show();
+                _toolTip.TipText = string.Format(
+                    StringLookup.Get(750),
+                        n.Path, LineBreak,
+                        LineBreak,
+                        n.Summary.TotalText);
+                return;
+            }
+        }
+
+        // Any other left click hides the tooltip.
+        _toolTip?.Hide();
+
+        if (e.ColumnIndex == TreeColumn.Index)
+        {
+            CellAction action = HitTestGlyph(e);
+            switch (action)
+            {
+                case CellAction.OpenSubMenu:
+                    {
+                        EntryGroup selectedNode = 
+                            GetGroupAt(e.RowIndex);
+                        
+                        if (selectedNode != null)
+                            CheckBoxClick_OpenSubMenu(e.RowIndex,
+                                                  !selectedNode.IsChecked);
+                    }
+                    break;
+
+                // If any entry in the group is checked, the click unchecks the subtree. Only a
+                // group with nothing checked gets checked.
+                case CellAction.OpenSubTree:
+                    {
+                        EntryGroup selectedNode =
+                            GetGroupAt(e.RowIndex);
+                        
+                        if (selectedNode != null)
+                        {
+                            bool isChecked = selectedNode.Any(
+                                id => id.IsChecked);
+                            
+                            CheckBoxClick_OpenSubTree(e.RowIndex,
+                                                      !isChecked);
+                        }
+                    }
+                    break;
+
+                case CellAction.OpenFullTree:
+                    {
+                        // The one-argument overload reads the current state and the two-argument
+                        // overload applies its negation.
+                        bool isChecked = this.CheckBoxClick_OpenFullTree(
+                        e.RowIndex);
+                        isChecked = !isChecked;
+                        this.CheckBoxClick_OpenFullTree(e.RowIndex,
+                                                        isChecked);
+                    }
+                    break;
+
+                // A single selection honours Shift. With several rows, each entry is flipped from
+                // its own state and Shift is ignored, so a mixed selection stays mixed.
+                case CellAction.MarkCurrent:
+                    if (Host.SelectedNodes.Count == 1)
+                    {
+                        FileEntry n = Host.SelectedNodes.First();
+                        Host.ProcessCommonCheckRows(
+                            !n.IsChecked, n, null,
+                            ModifierKeys == Keys.Shift);
+                    }
+                    else
+                    {
+                        foreach (FileEntry id in Host.SelectedNodes)
+                        {
+                            Host.ProcessCommonCheckRows(
+                                !id.IsChecked, id, null, false);
+                        }
+                    }
+                    break;
+            }
+        }
+        else if (e.ColumnIndex == IconColumn.Index)
+        {
+            FileEntry d = GetEntryAt(e.RowIndex);
+            if (d != null && d.IsLeaf &&
+                    e.X > 16 &&
+                    e.Clicks == 2)
+            {
+                // Ends the grid's edit mode without committing before the host changes the rows.
+                ResultsGrid.CancelEdit();
+                ResultsGrid.EndEdit();
+                Host.ProcessContractCheckRows(d);
+            }
+        }
+        else if (e.ColumnIndex == NameColumn.Index ||
+            e.ColumnIndex == SourceColumn.Index)
+        {
+            // Name and Source cells react only to double clicks. The clicked column's current text
+            // is passed as the original value.
+            if (e.Clicks != 2)
+                return;
+
+            FileEntry d = GetEntryAt(e.RowIndex);
+            if (d != null)
+            {
+                string originalName = e.ColumnIndex == NameColumn.Index
+                ? d.Target.ToString()
+                : d.Source.ToString();
+                Host.ProcessReplaceRelations(d, originalName);
+            }
+        }
+    }
+
+    #endregion
+
+    #region dataGridView GetHitMessageAt
+
+    /// <summary>
+    /// Returns an empty string where no tooltip applies.
+    /// </summary>
+    private string GetCellTooltip(DataGridViewCellMouseEventArgs e)
+    {
+        if (e.RowIndex >= FirstMainRow)
+        {
+            if (e.ColumnIndex == TreeColumn.Index)
+            {
+                CellAction ma = HitTestGlyph(e);
+                switch (ma)
+                {
+                    case CellAction.OpenSubMenu: return Resources.Text31;
+                    case CellAction.OpenSubTree: return Resources.Text32;
+                    case CellAction.OpenFullTree:
+                        return 
+                        ApplySameCheckBoxValues
+                        ? Resources.Text34 : Resources.Text35;
+                    case CellAction.MarkCurrent: return Resources.Text33;
+
+                    default:
+                        return string.Empty;
+                }
+            }
+
+            FileEntry node_ctx = GetEntryAt(e.RowIndex);
+            if (node_ctx == null)
+                return string.Empty;
+
+            if (e.ColumnIndex == IconColumn.Index)
+            {
+                int x = e.X;
+
+                // Icon column zones: X 17..23 shows the protection text, but only for protected
+                // entries. X above 24 has its own tooltip. X of 24 or of 16 and below gives none.
+                if (x > 16 && x < 24)
+                {
+                    if (node_ctx.IsProtected)
+                        return StringLookup.Get(752) + Resources.Text41;
+                }
+                else if (e.X > 24)
+                {
+                    return Resources.Text39;
+                }
+
+                return string.Empty;
+            }
+
+            if (e.ColumnIndex == NameColumn.Index)
+                return Resources.Text40;
+
+            if (e.ColumnIndex == SourceColumn.Index)
+            {
+                if (node_ctx.Target.IsAvailableToLink)
+                    return Resources.Text40;
+                return string.Empty;
+            }
+        }
+        else if (e.RowIndex == -1)
+        {
+            /***
+             * On header row.
+             ***/
+            DataGridViewColumn col =
+                ResultsGrid.Columns[e.ColumnIndex];
+
+            // Resize hint zone: X 0..4 on the left, or the last 6 pixels on the right. Example:
+            // width 100 gives X 95..99, since 100 - 95 = 5 < 6.
+            if (col.Resizable == DataGridViewTriState.True &&
+                (e.X < 5 || col.Width - e.X < 5 + 1))
+            {
+                return Resources.Text37;
+            }
+
+            if (e.ColumnIndex != StatusColumn.Index)
+            {
+                return Resources.Text36;
+            }
+
+            return string.Empty;
+        }
+        else if (e.RowIndex == 0 && _applySameValues)
+        {
+            Rectangle bounds =
+                DictionaryUtil.GetOrDefault(CellBounds,
+                e.ColumnIndex, default(Rectangle));
+            Point pt = ResultsGrid.PointToClient(
+                Cursor.Position);
+            if (bounds.Contains(pt))
+            {
+                return Resources.Text38;
+            }
+        }
+        return string.Empty;
+    }
+
+    #endregion
+
+    #region data Grid View SelectionChanged
+
+    private void RefreshSelectionState(bool suppressReselect)
+    {
+        if (!suppressReselect && _prcBeforeReady != null &&
+            _prcBeforeReady.Index == 0 &&
+            _applySameValues && _rowIndex == 1)
+        {
+            // The stack is scanned for a caller whose method name contains a looked-up text. Only
+            // then is row 1 selected again, after 200 ms, so the selection change in progress
+            // finishes first. The continuation may run off the UI thread, so the reselect is
+            // marshalled through InvokeOnUi. GetFrames can return null, hence the empty-array
+            // fallback.
+            StackFrame[] callStack = new StackTrace().GetFrames()
+                ?? Array.Empty<StackFrame>();
+            bool isDataGridViewInSteroids = callStack.Any(p => p.GetMethod()?
+                .Name.Contains(StringLookup.Get(2230)) ?? false);
+            if (isDataGridViewInSteroids)
+            {
+                Task.Delay(TimeSpan.FromMilliseconds(200))
+                .ContinueWith((s) =>
+                {
+                    InvokeOnUi(() =>
+                    {
+                        SelectRowByIndex(1);
+                        return;
+                    });
+                    return;
+                });
+            }
+        }
+
+        if (ResultsGrid.SelectedRows.Count > 1)
+        {
+            // The selection is copied to an array first, because clearing Selected changes
+            // SelectedRows while it is being walked. Tooltip rows are dropped only from a
+            // multi-row selection.
+            DataGridViewRow[] selectedRows = 
+            (from DataGridViewRow row
+                in ResultsGrid.SelectedRows
+             select row).ToArray();
+            foreach (DataGridViewRow row in selectedRows)
+            {
+                if (IsToolTipItem(row.Index))
+                    row.Selected = false;
+            }
+        }
+
+        FileEntry currentRow =
+            GetSelectedUnique_CtxOfRow(_prcBeforeReady);
+        
+        Host.SelectedNodes = GetSelectedItems(false);
+        
+        // Per-row filter items appear only when a single current row exists. The auxiliary and
+        // extra items are always available.
+        bool isAvailable = currentRow != null;
+        kindShowItem.Available = isAvailable;
+        kindShowMenuItem.Available = isAvailable;
+        selectionItem.Available = isAvailable;
+        includeMenu.Available = isAvailable;
+        selectionMenuItem.Available = isAvailable;
+        kindHideItem.Available = isAvailable;
+        kindHideMenuItem.Available = isAvailable;
+        selectionExtraItem.Available = isAvailable;
+        excludeMenu.Available = isAvailable;
+        selectionExtraMenuItem.Available = isAvailable;
+        auxiliaryItem.Available = true;
+        auxiliaryMenuItem.Available = true;
+        extraItem.Available = true;
+        extraMenuItem.Available = true;
+        if (currentRow != null)
+        {
+            string text = TextUtil.FormatWith(
+                Resources.Text287, currentRow.Kind);
+            kindShowItem.Text = text;
+            kindShowMenuItem.Text = text;
+
+            text = TextUtil.FormatWith(
+                Resources.Text310, currentRow.Kind);
+            kindHideItem.Text = text;
+            kindHideMenuItem.Text = text;
+        }
+
+        RefreshToolbarState();
+    }
+
+    #endregion
+
+    #region menu SortMode Click
+
+    private void SaveViewOptions(object sender, EventArgs e)
+    {
+        Host.SortByFilePath =
+        SecondaryOptionBox.Checked;
+        Host.SortByState =
+            PrimaryOptionBox.Checked;
+    }
+
+    #endregion
+
+    #region menu states
+
+    private void UpdateMenuStates()
+    {
+        bool hasEntries = _visibleEntries.Any();
+        // A grid with a single row counts as having no rows.
+        bool hasRows = ResultsGrid.RowCount > 1;
+        IList<EntryGroup> groups;
+        if (!hasRows)
+            groups = Array.Empty<EntryGroup>();
+        else
+            groups = SelectedRecords();
+
+        bool anyMarked = hasEntries &&
+            ListUtil.Flatten(groups).Any(entry => entry.IsMarked);
+
+        processItem.Enabled = hasEntries;
+        markItem.Enabled = hasEntries &&
+            _visibleEntries.Any(entry => !entry.IsReadOnly);
+        markMenuItem.Enabled = markItem.Enabled;
+        groupItem.Enabled = hasEntries;
+        copyItem.Enabled = hasEntries || ResultsGrid.SelectedRows.Count > 0;
+        applyItem.Enabled = (anyMarked && _menuChoice == MenuChoice.Primary) & hasEntries;
+        applyAlternateItem.Visible = SessionContext.ProfilesSupported;
+        applyAlternateItem.Enabled = (anyMarked && _menuChoice == MenuChoice.Alternate &&
+                                      SessionContext.ProfilesEnabled) & hasEntries;
+        // A FileId of zero is treated as having no file id, so such entries never enable the link
+        // items.
+        hardLinkItem.Enabled = _visibleEntries.Any(entry =>
+            entry.FileId > 0u && entry.LinkCount > 1);
+        linkedItem.Available = linkedItem.Enabled = _visibleEntries.Any(entry =>
+            entry.FileId > 0u && entry.IsLinked);
+        // Only uncompressed entries larger than one cluster of their volume qualify.
+        compactItem.Enabled = _visibleEntries.Any(entry =>
+            !entry.IsCompressed &&
+            FileAccessHelper.IsDirectoryEntry(entry.Source) &&
+            entry.Size > SessionContext.GetClusterSize(entry.Source.GetVolume().Root));
+
+        // Details need exactly one node and one row. rowItem takes its place when one row is
+        // selected but not one node.
+        detailsItem.Available = detailsMenuItem.Available =
+            Host.SelectedNodes.Count == 1 && ResultsGrid.SelectedRows.Count == 1;
+        rowItem.Available = !detailsItem.Available && ResultsGrid.SelectedRows.Count == 1;
+        detailsExtraItem.Available = detailsItem.Available;
+        filterSeparator.Available = includeItem.Available = excludeItem.Available = false;
+        if (!detailsItem.Enabled)
+        {
+            detailsItem.Image = detailsMenuItem.Image = null;
+        }
+
+        checkAllItem.Enabled = hasRows && groups.Any(group => !group.IsChecked);
+        uncheckAllItem.Enabled = hasRows && groups.Any(group => group.IsChecked);
+
+        profileButton.Visible = SessionContext.ProfilesSupported;
+        profileMenuItem.Visible = profileButton.Visible;
+        alternateItem.Enabled = SessionContext.ProfilesEnabled;
+        themeMenuItem.Enabled = hasRows;
+        layoutMenuItem.Enabled = hasRows;
+        UpdateStatusText();
+
+        // Theme and layout items are visible only while a scan is running, and enabled only when
+        // the grid has rows.
+        bool isRunning = ScanSession.IsRunning;
+        themeMenuItem.Visible = isRunning;
+        layoutMenuItem.Visible = isRunning;
+    }
+
+    private void UpdateStatusText()
+    {
+        if (_statusKey != StringLookup.Get(517))
+        {
+            string key = TextUtil.AsString(languageItem.Tag);
+            LocalizedText current = Localizer.Lookup(key, null, null);
+            LocalizedText fallback = Localizer.LookupIn(Localizer.Fallback, key, null, null);
+            languageItem.Text = string.Format(StringLookup.Get(28), current, fallback);
+        }
+
+        if (!alternateItem.Enabled)
+        {
+            LocalizedText caption = Localizer.Lookup(
+                TextUtil.AsString(alternateItem.Tag), null, null);
+            string hint = Resources.Text178;
+            alternateItem.Text = string.Format(StringLookup.Get(753), caption, hint);
+        }
+    }
+
+    private void RebuildFilterMenus()
+    {
+        KeepFirstDropDownItem(includeMenu);
+        KeepFirstDropDownItem(excludeMenu);
+
+        FileEntry current = Host.CurrentEntry;
+        if (current != null)
+        {
+            includeMenu.Text = TextUtil.FormatWith(Resources.Text284, current.Target);
+            excludeMenu.Text = TextUtil.FormatWith(Resources.Text309, current.Target);
+            includeFolderItem.Text = TextUtil.FormatWith(Resources.Text281, current.Target);
+            excludeFolderItem.Text = TextUtil.FormatWith(Resources.Text307, current.Target);
+
+            // Starts with the keys of the current entry. For each further selected entry, its own
+            // target is added if it is related to the current one and not yet present. Its
+            // collected keys are added only where missing, so no target appears twice.
+            List<ItemFlags> targets = KeyCollector.Collect(current.Target).ToList();
+            if (Host.SelectedNodes.Count > 1)
+            {
+                foreach (FileEntry entry in Host.SelectedNodes.Skip(1))
+                {
+                    if (ItemFlags.AreRelated(current.Target, entry.Target) &&
+                        !targets.Contains(entry.Target))
+                    {
+                        targets.Add(entry.Target);
+                    }
+
+                    List<ItemFlags> extra = KeyCollector.Collect(entry.Target)
+                        .Except(targets).ToList();
+                    targets.AddRange(extra);
+                }
+            }
+
+            foreach (ItemFlags target in targets)
+            {
+                // A target whose item fails to build is skipped, and the remaining targets are
+                // still added.
+                try
+                {
+                    if (includeMenu.Enabled)
+                    {
+                        ToolStripItem item = includeMenu.DropDownItems.Add(
+                            TextUtil.FormatWith(Resources.Text284, target));
+                        item.Click += ApplyTextFilter;
+                        // A null target yields a bare "+" or "-" tag. ApplyTextFilter then falls
+                        // back to the parent folder of the current entry when the rest normalizes
+                        // to empty.
+                        item.Tag = "+" + target?.ToString();
+                    }
+
+                    if (excludeMenu.Enabled)
+                    {
+                        ToolStripItem item = excludeMenu.DropDownItems.Add(
+                            TextUtil.FormatWith(Resources.Text309, target));
+                        item.Click += ApplyTextFilter;
+                        item.Tag = "-" + target?.ToString();
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Keeps only the first drop-down item. With zero or one items nothing changes.
+    /// </summary>
+    private static void KeepFirstDropDownItem(ToolStripMenuItem menu)
+    {
+        if (menu.DropDownItems.Count > 1)
+        {
+            ToolStripItem tsm = menu.DropDownItems[0];
+
+            menu.DropDownItems.Clear();
+            menu.DropDownItems.Add(tsm);
+        }
+    }
+
+    #endregion
+
+    #region menu PathFiltering Opening Items Clicked
+
+    private void ToggleAllRowsFlag(object sender,
+                                   EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        // object == compares references, so an item counts as "check all" only when it shares the
+        // very Tag instance of checkAllItem. The same rule holds for every Tag comparison in this
+        // file.
+        bool setValue = checkAllItem.Tag == tsm.Tag;
+        foreach (EntryGroup n in SelectedRecords())
+            n.IsChecked = setValue;
+        UpdateProgressAndGrid(false);
+    }
+
+    private void PositionFilterButton(object sender,
+                                      EventArgs e)
+    {
+        filterButton.Location =
+            new Point(LogBox.Right - 34, 2);
+    }
+
+    private void ApplyFilterChoice(object sender,
+                                   EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool blOpen = tsm.Tag == filterOnItem.Tag;
+        Host.BatchAdjustVisibilityRowsOrGroup(blOpen);
+    }
+
+    private void ClearFilters(object sender,
+        EventArgs e)
+    {
+        Host.ClearFilters();
+    }
+
+    private void ApplyTagFlag(object sender,
+                              EventArgs e)
+    {
+        contextMenu.Hide();
+        
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        string value = TextUtil.AsString(tsm.Tag);
+        bool isForTagOrElse = value == "1" ||
+                     value == StringLookup.Get(755);
+
+        FileEntry n =
+            Host.CurrentEntry;
+
+        if (n != null)
+        {
+            ItemFlags source = n.Source;
+            Host.FilterBySource(isForTagOrElse, source);
+        }
+    }
+
+    private void ApplyTextFilter(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        string value = TextUtil.AsString(tsm.Tag);
+        bool include = value == StringLookup.Get(756) ||
+                       value == "1" ||
+                       value.StartsWith("+");
+
+        FileEntry n = Host.CurrentEntry;
+        string pattern = string.Empty;
+        // Tags prefixed "+" or "-" carry their own pattern. Any other tag filters by the current
+        // entry's source pattern. An empty pattern applies no filter.
+        if (value.StartsWith("+") || value.StartsWith("-"))
+        {
+            pattern = PathHelper.Normalize(value.Substring(1));
+            if (TextUtil.IsEmpty(pattern) && n != null)
+                pattern = PathHelper.ToText(n.Target.GetParent().GetPath());
+        }
+        else if (n != null)
+        {
+            pattern = n.Source.ToPattern();
+        }
+
+        if (!TextUtil.IsEmpty(pattern))
+            Host.FilterByText(include, pattern);
+    }
+
+    private void ApplyStateFlag(
+        object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool cond = TextUtil.AsString(tsm.Tag) == "1";
+
+        FileEntry n = 
+            Host.CurrentEntry;
+
+        if (n != null)
+        {
+            Host.ImageCreatedOnly(
+            cond, n.Kind);
+        }
+    }
+
+    private void ApplyTriStateMark(
+        object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool setValue = tsm.Tag == markFoldersItem.Tag ||
+            tsm.Tag == markFilesItem.Tag;
+        bool cond = tsm.Tag == markFoldersItem.Tag ||
+            tsm.Tag == unmarkFoldersItem.Tag;
+        // && binds tighter than ||: files are affected by markFilesItem (when not a folder item)
+        // or by unmarkFilesItem. Folder items take priority and return early.
+        bool condTogg = !cond && tsm.Tag == markFilesItem.Tag ||
+                        tsm.Tag == unmarkFilesItem.Tag;
+
+        if (cond)
+        {
+            Host.MarkFolders(setValue);
+            return;
+        }
+
+        if (condTogg)
+        {
+            Host.MarkFiles(setValue);
+        }
+    }
+
+    private void ClearMarks(object sender, EventArgs e)
+    {
+        Host.ClearMarks();
+    }
+
+    private void ApplyDetailFlag(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool setValue = tsm.Tag == detailsOnItem.Tag;
+        Host.ShowDetails(setValue);
+    }
+
+    private void ApplyGroupFlag(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool setValue = tsm.Tag == groupOnItem.Tag;
+        Host.GroupResults(setValue);
+    }
+
+    private void ApplyDisplayFlag(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool setValue = displayOnItem.Tag == tsm.Tag;
+        Host.SetDisplayMode(setValue);
+    }
+
+    private void ApplySortFlag(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool setValue = tsm.Tag == sortOnItem.Tag;
+        Host.SortResults(setValue);
+    }
+
+    private void ConfirmAndMarkItems(
+        object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        FinishEditing();
+        bool nextBatch = false;
+        List<FileEntry> deleteCandidates = new List<FileEntry>();
+        bool adjustedOnlyInMoveMode = tsm.Tag == markItem.Tag;
+
+        try
+        {
+            DialogResult response =
+                DialogResult.None;
+
+            // A group whose entries are all checked is confirmed separately. Once the dialog's
+            // "rest too" box (nextBatch) is set, later fully checked groups reuse the last answer
+            // without asking: No skips them, Yes includes them. Cancel ends the whole operation
+            // with nothing removed.
+            foreach (EntryGroup id in SelectedRecords())
+            {
+                bool jumpOver = false;
+                if (id.Count > 0)
+                {
+                    if (id.Count(tn => tn.IsChecked) == id.Count)
+                    {
+                        if (nextBatch)
+                            jumpOver = response == DialogResult.No;
+
+                        FileEntry refers = id[0];
+                        StringBuilder sb = new StringBuilder(256);
+                        sb.AppendLine(Resources.Text103);
+                        // Lists at most five paths, each shortened to 65 characters, plus a marker
+                        // line when the group holds more.
+                        for (int i = 0; i < Math.Min(5, id.Count); i++)
+                        {
+                            sb.AppendLine(SessionContext.ShortenPath(PathHelper.ToText(id[i].Path), 65));
+                        }
+                        if (id.Count > 5)
+                            sb.AppendLine(StringLookup.Get(757));
+                        sb.AppendLine();
+                        sb.AppendLine(Resources.Text105);
+                        if (!nextBatch)
+                        {
+                            // Selects the row of the group's first entry before asking, so it is
+                            // highlighted behind the dialog.
+                            for (int i = 0; i < Entries.Count; i++)
+                            {
+                                if (VersionInfoHelper.IsSame(GetEntryAt(i), refers))
+                                {
+                                    ResultsGrid.ClearSelection();
+                                    ResultsGrid.Rows[i].Selected = true;
+                                    _rowIndex = i - 1;
+                                    break;
+                                }
+                            }
+
+                            response = LegacyMessageDialogs.ShowMessageBox(
+                                sb.ToString(),
+                                AppInfo.ProductName,
+                                Resources.Text106,
+                                ref nextBatch,
+                                null,
+                                MessageBoxButtons.YesNoCancel,
+                                MessageBoxIcon.Exclamation);
+                            if (response == DialogResult.Cancel)
+                                return;
+
+                            if (response == DialogResult.No)
+                                jumpOver = true;
+                        }
+                    }
+                }
+
+                // Checked entries are grouped by Container and one entry is kept per container.
+                // OrderBy on a bool puts false first, so an entry whose Target is not available to
+                // link wins. Example: two checked entries in one container, one linkable, one not:
+                // the non-linkable one becomes the candidate.
+                var filtered =
+                    id.Where(td => td.IsChecked)
+                    .ToLookup(td => td.Container)
+                    .Select(th => th.OrderBy(w => w.Target.IsAvailableToLink).First())
+                    .ToList();
+                if (!jumpOver && filtered.Count > 0)
+                    deleteCandidates.AddRange(filtered);
+            }
+
+            if (deleteCandidates.Count == 0)
+                return;
+
+            // Move mode always uses the recycle bin and shows no check box text. The user's choice
+            // is written back only after Yes, so No leaves the stored setting as it was.
+            bool isRecycle = AppPaths.Current.UseRecycleBin | adjustedOnlyInMoveMode;
+            string checkText = !adjustedOnlyInMoveMode ? Resources.Text107 : string.Empty;
+            DialogResult resultYesNo =
+                LegacyMessageDialogs.ShowMessageBox(string.Format(CultureInfo.CurrentCulture, Resources.Text28,
+                     deleteCandidates.Count),
+                     AppInfo.ProductName,
+                     checkText,
+                     ref isRecycle,
+                     Resources.Text108,
+                     MessageBoxButtons.YesNo,
+                     MessageBoxIcon.Question);
+            if (DialogResult.Yes != resultYesNo)
+                return;
+
+            AppPaths.Current.UseRecycleBin = isRecycle;
+            Host.RemoveListedRows(
+                deleteCandidates, adjustedOnlyInMoveMode, isRecycle);
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.Write(ex, StringLookup.Get(758));
+            ShowErrorMessage(ex.Message);
+        }
+    }
+
+    #endregion
+
+    #region copy paths
+
+    private void HandleCopyCommand(object sender, EventArgs e)
+    {
+        if (!(sender is ToolStripItem tsm))
+            return;
+
+        bool pathAsStore = tsm.Tag == copyAsFilesItem.Tag;
+        bool pathAsClipData = tsm.Tag == copyAsTextItem.Tag;
+        bool pathOfClipETC = tsm.Tag == copyFoldersItem.Tag;
+
+        try
+        {
+            CopyRowsToClipboard(pathAsStore, pathAsClipData,
+                pathOfClipETC);
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.Write(ex, StringLookup.Get(759));
+        }
+    }
+
+    /// <summary>
+    /// Checked rows take precedence, and the selected nodes are used only when no row is checked. A
+    /// NullReferenceException is rethrown wrapped, with the count that was being walked.
+    /// </summary>
+    private void CopyRowsToClipboard(bool toStore, bool toData,
+                                     bool useCopy)
+    {
+        StringCollection dedicatedList = new StringCollection();
+        try
+        {
+            for (int i = 0; i < ResultsGrid.RowCount; i++)
+            {
+                FileEntry d = GetEntryAt(i);
+                if (d != null && d.IsChecked)
+                {
+                    dedicatedList.Add(PathHelper.ToText(d.Path));
+                }
+            }
+        }
+        catch (NullReferenceException exc)
+        {
+            throw new Exception(
+                string.Format(StringLookup.Get(760), ResultsGrid?.RowCount), exc);
+        }
+
+        try
+        {
+            if (dedicatedList.Count == 0)
+            {
+                foreach (FileEntry id in Host.SelectedNodes)
+                {
+                    dedicatedList.Add(PathHelper.ToText(id.Path));
+                }
+            }
+        }
+        catch (NullReferenceException exc)
+        {
+            throw new Exception(string.Format(
+                        StringLookup.Get(761),
+                            Host.SelectedNodes.Count),
+                            exc);
+        }
+
+        if (dedicatedList.Count <= 0)
+            return;
+
+        try
+        {
+            if (toStore)
+            {
+                // Walks backwards so RemoveAt does not skip the entry that shifts into the freed
+                // slot. Empty paths and paths of 260 or more characters are dropped. 260 is the
+                // classic Windows MAX_PATH, which counts the terminating null.
+                for (int i = dedicatedList.Count - 1; i >= 0; i--)
+                {
+                    if (TextUtil.IsEmpty(dedicatedList[i]) ||
+                        dedicatedList[i].Length >= 260)
+                    {
+                        dedicatedList.RemoveAt(i);
+                    }
+                }
+
+                // If every path was dropped, the clipboard is left untouched.
+                if (dedicatedList.Count > 0)
+                    Clipboard.SetFileDropList(dedicatedList);
+                return;
+            }
+
+            if (toData)
+            {
+                Clipboard.SetText(
+                    TextUtil.Join(dedicatedList.OfType<string>(), LineBreak),
+                    TextDataFormat.UnicodeText);
+                return;
+            }
+
+            if (useCopy)
+            {
+                Clipboard.SetText(TextUtil.Join(ListUtil.Ordered(dedicatedList.OfType<string>()
+                    .Select(m => PathHelper.GetDirectory(m, true)).Distinct())
+                    .ToList(), LineBreak),
+                    TextDataFormat.UnicodeText);
+            }
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.Write(ex, StringLookup.Get(762));
+            MessageBox.Show(ex.Message);
+        }
+    }
+
+    #endregion
+
+    #region removal and resolutions
+
+    /// <summary>
+    /// Only the shared-profile dialog offers the remember box. Otherwise the stored RemoveOption is
+    /// written back unchanged.
+    /// </summary>
+    private void ConfirmAndRemove(object sender,
+                                  EventArgs e)
+    {
+        FinishEditing();
+        string item1 = TextUtil.FormatWith(
+            ApplySameCheckBoxValues ? Resources.Text29 : Resources.Text30,
+            sessionNameBox.Text);
+        DialogResult answer;
+        bool affirmation = UserSettings.RemoveOption;
+        if (!SharedProfile.IsShared(SharedSettings))
+        {
+            answer = MessageBox.Show(item1, AppInfo.ProductName,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+        else
+        {
+            answer = LegacyMessageDialogs.ShowMessageBox(item1,
+                AppInfo.ProductName,
+                Resources.Text71,
+                ref affirmation,
+                Resources.Text72,
+                MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question);
+        }
+
+        if (DialogResult.No == answer)
+            return;
+
+        UserSettings.RemoveOption = affirmation;
+        ApplyResolutions(null);
+    }
+
+    /// <summary>
+    /// Null means no per-path choices are given.
+    /// </summary>
+    private void ApplyResolutions(
+        Dictionary<string, Resolution> resolutions)
+    {
+        Host.ApplyResolutions(resolutions, UserSettings.RemoveOption);
+    }
+
+    /// <summary>
+    /// Timed values are cleared before loading. Any failure is reported in a message box instead of
+    /// propagating.
+    /// </summary>
+    private void ShowOperationResult(ProgressSession.OperationResult result)
+    {
+        TimedValues.Clear();
+        try
+        {
+            LoadEntries(result.Entries);
+            UpdateProgressAndGrid(false);
+            ShowResolutionDialog(result);
+        }
+        catch (Exception exc)
+        {
+            MessageBox.Show(exc.Message);
+        }
+    }
+
+    private void ShowResolutionDialog(ProgressSession.OperationResult result)
+    {
+        if (result.Conflicts.Count <= 0)
+            return;
+
+        // Conflicts with a null key or value are left out of the dialog and of the result.
+        List<ConflictItem> conflicts = result.Conflicts
+            .Where(o => o.Key != null && o.Value != null)
+            .Select(p => new ConflictItem(p.Key, p.Value))
+            .ToList();
+        ResolutionDialog dialog = new ResolutionDialog(conflicts);
+        if (dialog.ShowDialog() != DialogResult.OK)
+            return;
+
+        bool nothingChosen = true;
+        Dictionary<string, Resolution> resolutions =
+            new Dictionary<string, Resolution>(conflicts.Count);
+        foreach (ConflictItem conflict in conflicts)
+        {
+            if (conflict.Choice != Resolution.None)
+                nothingChosen = false;
+            // Keyed by path text, so if two conflicts share a path the later choice wins. If every
+            // choice is None, nothing is applied.
+            resolutions[PathHelper.ToText(conflict.Entry.Path)] = conflict.Choice;
+        }
+
+        if (!nothingChosen)
+            ApplyResolutions(resolutions);
+    }
+
+    /// <summary>
+    /// The dialog is reused between openings, so its settings persist. Only its mode is reset each
+    /// time.
+    /// </summary>
+    private void ShowFilterDialog(object sender, EventArgs e)
+    {
+        if (_filterDialog == null)
+            _filterDialog = new FilterDialog();
+
+        _filterDialog.SetMode(FilterMode.Default);
+        if (_filterDialog.ShowFor(SelectedRecords(), SourceColumn.Visible) != DialogResult.OK)
+            return;
+
+        Host.ApplyFilter(new Func<FileEntry, bool>(_filterDialog.Matches),
+            _filterDialog.Description);
+    }
+
+    #endregion
+
+    #endregion
+
+    #region Context Menu and Menu Strip of results view.
+
+    /// <summary>
+    /// Insert menu strip content of
+    /// the view appearance.
+    /// </summary>
+    private void RebuildContextMenu()
+    {
+        // The toolbar mirrors the context menu items except these, with the header item kept
+        // first. Only ToolStripMenuItem entries are copied, so separators are not.
+        ToolStripMenuItem[] samples = new[]
+        {
+            detailsItem, detailsMenuItem, loadMenu,
+            detailsExtraItem, rowItem, hiddenToolbarItem
+        };
+
+        toolBar.Items.Clear();
+        toolBar.Items.Add(toolbarHeaderItem);
+        foreach (ToolStripMenuItem ts in
+                 from ToolStripMenuItem ts in
+                     contextMenu.Items.OfType<ToolStripMenuItem>()
+                 .Except(samples)
+                 select ts)
+        {
+            toolBar.Items.Add(BuildToolbarButton(ts));
+        }
+    }
+
+    #endregion
+}
+#endregion

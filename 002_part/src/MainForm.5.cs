@@ -1,0 +1,280 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.Versioning;
+using System.Text;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISessionAware
+{
+    private void ApplyModeSelection(ToolStripMenuItem item)
+    {
+        // The mode is cmz only when lll(item, defaultItem) holds; any other item selects cna.
+        MenuChoice choice = (VersionInfoHelper.lll(item, this.defaultItem) ? MenuChoice.cmz : MenuChoice.cna);
+        bool? sessionState = ScanSession.biv()?.cec();
+        // A null session, or a null result from cec, counts as false.
+        bool sessionFlag = sessionState.GetValueOrDefault();
+        // The message does not cancel the change: the alternate mode is still applied below.
+        if (choice == MenuChoice.cna && !sessionFlag)
+        {
+            MessageBox.Show(Resources.Text177, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+        if (sessionFlag)
+        {
+            // This runs for either mode whenever the session flag is true.
+            AppPaths.mdj.mdf.nog = long.MaxValue;
+        }
+        this.profileButton.Text = item.Text;
+        this.profileButton.Image = item.Image;
+        this.profileButton.ToolTipText = item.ToolTipText;
+        this.profileButton.ForeColor = item.ForeColor;
+        this.profileButton.Tag = item.Tag;
+        this.mlz = choice;
+        // Exactly one of the two mode items ends up checked.
+        this.defaultItem.Checked = this.mlz == MenuChoice.cmz;
+        this.alternateItem.Checked = this.mlz == MenuChoice.cna;
+    }
+
+    private void ApplyFlag(bool value)
+    {
+        this.Host.bhb(value);
+    }
+
+    private void RefreshRowsIfReady(object sender, EventArgs e)
+    {
+        if (!this.mmc.nvn)
+        {
+            return;
+        }
+        // The pooled wrapper is disposed as soon as ApplyItems returns.
+        using (PooledList<EntryGroup> pooled = this.mmc.keb())
+        {
+            this.ApplyItems(pooled.List, true);
+        }
+    }
+
+    private void ShowInfoBalloon(int duration)
+    {
+        // Each call creates a new tooltip inside Components, so all of them are disposed with the
+        // form.
+        this.BalloonTip = new ToolTip(this.Components)
+        {
+            IsBalloon = false
+        };
+        StringBuilder stringBuilder = new StringBuilder();
+        string text = this.mln.ToString();
+        // A section is added only when ljw accepts its text. If neither is accepted, an empty
+        // balloon is shown.
+        if (TextUtil.ljw(text))
+        {
+            stringBuilder.AppendLine(Resources.Text186);
+            stringBuilder.AppendLine(text);
+        }
+        string text2 = this.mlm.ToString();
+        if (TextUtil.ljw(text2))
+        {
+            stringBuilder.AppendLine(Resources.Text187);
+            stringBuilder.AppendLine(text2);
+        }
+        string text3 = stringBuilder.ToString();
+        try
+        {
+            // The balloon opens 50 pixels above the label's origin and closes after duration
+            // milliseconds.
+            this.BalloonTip.Show(text3, this.hintLabel, 0, -50, duration);
+        }
+        catch (Exception ex)
+        {
+            // A failure to show the balloon is logged and not rethrown.
+            ErrorLog.lld(ex, StringLookup.ijt(795));
+        }
+    }
+
+    private void EditRecentList(object sender, EventArgs e)
+    {
+        RecentListDialog dialog = new RecentListDialog(this.mlo.mip);
+        if (dialog.ShowDialog() == DialogResult.OK)
+        {
+            // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
+            // before baw runs.
+            this.mlo.mip = dialog.cgo;
+            this.RebuildRecentMenu();
+            this.mlo.baw();
+        }
+    }
+
+    private void RebuildRecentMenu()
+    {
+        List<MenuItemModel> mip = this.mlo.mip;
+        // The two extra slots hold the separator and the manage item.
+        List<ToolStripItem> list = new List<ToolStripItem>(2 + mip.Count);
+        // Clearing first keeps repeated rebuilds from adding duplicate entries.
+        this.loadMenu.DropDownItems.Clear();
+        foreach (MenuItemModel item in mip)
+        {
+            // The tag is the prefix plus the text with spaces and '=' turned into '_', e.g. "a
+            // b=c" becomes prefix + "a_b_c".
+            ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(item.mil)
+            {
+                Tag = StringLookup.ijt(727) + item.mil.Replace(' ', '_').Replace('=', '_')
+            };
+            toolStripMenuItem.Click += delegate(object sender, EventArgs e)
+            {
+                this.OpenRecentItem(item);
+            };
+            list.Add(toolStripMenuItem);
+        }
+        // With no recent entries, only the manage item is listed.
+        if (mip.Count > 0)
+        {
+            list.Add(new ToolStripSeparator());
+        }
+        list.Add(this.manageItem);
+        this.loadMenu.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
+        // The second menu is filled only if an item tagged with the bare prefix exists. Otherwise
+        // only loadMenu is updated.
+        ToolStripMenuItem toolStripMenuItem2 = this.menuButton.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.ijt(727));
+        if (toolStripMenuItem2 == null)
+        {
+            return;
+        }
+        toolStripMenuItem2.DropDownItems.Clear();
+        toolStripMenuItem2.DropDownItems.AddRange(list.Select((ToolStripItem i) => (i is ToolStripMenuItem) ? (i as ToolStripMenuItem) : i).ToArray<ToolStripItem>());
+    }
+
+    private void OpenRecentItem(MenuItemModel item)
+    {
+        this.Host.bhw(item);
+    }
+
+    private void BuildColumnMenu()
+    {
+        using (PooledList<EntryGroup> pooled = this.mmc.keb())
+        {
+            List<EntryGroup> list = pooled.List;
+            // These are computed once and decide whether the Source and Separator items can be
+            // used.
+            bool flag = ListUtil.lhd<FileEntry>(list).Any((FileEntry entry) => entry.odi);
+            bool flag2 = ListUtil.lhd<FileEntry>(list).Any((FileEntry entry) => entry.obx.ofw);
+            this.columnMenu.Items.Clear();
+            foreach (DataGridViewColumn column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>())
+            {
+                DataGridViewColumn target = column;
+                // The hidden column never gets a menu item.
+                if (target != this.hiddenColumn)
+                {
+                    // Columns up to NameColumn cannot be toggled. selectColumn is enabled but is
+                    // not toggled on click.
+                    ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem
+                    {
+                        Text = column.HeaderText,
+                        Checked = column.Visible,
+                        Enabled = column.Index > this.NameColumn.Index || column.Index == this.selectColumn.Index,
+                        CheckOnClick = (column.Index > this.NameColumn.Index),
+                        Tag = column
+                    };
+                    if (column == this.SourceColumn)
+                    {
+                        toolStripMenuItem.Enabled = flag2;
+                    }
+                    else if (column == this.SeparatorColumn)
+                    {
+                        toolStripMenuItem.Enabled = flag;
+                    }
+                    // Disabled items get no handler.
+                    if (toolStripMenuItem.Enabled)
+                    {
+                        toolStripMenuItem.Click += delegate(object sender, EventArgs e)
+                        {
+                            target.Visible = !target.Visible;
+                            // Checked is reset from Visible so the tick always matches the column.
+                            toolStripMenuItem.Checked = target.Visible;
+                        };
+                    }
+                    this.columnMenu.Items.Add(toolStripMenuItem);
+                }
+            }
+        }
+    }
+
+    private void OnSelectionFilterClicked(object sender, EventArgs e)
+    {
+        // The set drops entries that are selected more than once.
+        HashSet<FileEntry> source = this.GetSelectedItems(true).ToHashSet<FileEntry>();
+        // If the sender is neither menu item, cpd is used.
+        FilterMode2 mode = FilterMode2.cpd;
+        if (sender == this.includeItem)
+        {
+            mode = FilterMode2.cpc;
+        }
+        else if (sender == this.excludeItem)
+        {
+            mode = FilterMode2.cpe;
+        }
+        this.Host.bfo(source, mode);
+    }
+
+    private IList<FileEntry> GetSelectedItems(bool includeGroups)
+    {
+        if (this.ResultsGrid.SelectedRows.Count == 0)
+        {
+            return new List<FileEntry>();
+        }
+        // Rows are taken in grid order, and rows that map to no entry are dropped.
+        List<FileEntry> list = (from m in (from i in (from DataGridViewRow row in this.mlw
+        orderby row.Index
+        select row)
+        select this.dnn(i.Index))
+        where m != null
+        select m).ToList<FileEntry>();
+        // The group lookup is used only when no row maps directly to an entry and includeGroups is
+        // set.
+        if (list.Count == 0 & includeGroups)
+        {
+            IEnumerable<FileEntry> enumerable = ListUtil.lhd<FileEntry>(from m in (from i in (from DataGridViewRow row in this.mlw
+            orderby row.Index
+            select row)
+            select this.dnl(i))
+            where m != null
+            select m);
+            list.AddRange(enumerable);
+        }
+        return list;
+    }
+
+    private void OnRebuildRequested(object sender, EventArgs e)
+    {
+        this.RebuildRecentMenu();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            IContainer container = this.components;
+            if (container != null)
+            {
+                container.Dispose();
+            }
+            Font font = this.headerFont;
+            if (font != null)
+            {
+                font.Dispose();
+            }
+            Pen pen = this.DashPen;
+            if (pen != null)
+            {
+                pen.Dispose();
+            }
+            IDisposable disposable = this.mmc;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+        }
+        base.Dispose(disposing);
+    }
+}

@@ -1,0 +1,3730 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISessionAware
+{
+	/// <summary>
+	/// Builds and wires all controls; the grid is virtual, so CellFormatting supplies its text.
+	/// </summary>
+	private void InitializeComponent()
+	{
+		this.components = new Container();
+		DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle5 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle6 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
+		DataGridViewCellStyle dataGridViewCellStyle8 = new DataGridViewCellStyle();
+		ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
+		this.ResultsGrid = new DataGridView();
+		this.TreeColumn = new DataGridViewTextBoxColumn();
+		this.IconColumn = new DataGridViewTextBoxColumn();
+		this.ExtensionColumn = new DataGridViewTextBoxColumn();
+		this.NameColumn = new DataGridViewTextBoxColumn();
+		this.SourceColumn = new DataGridViewTextBoxColumn();
+		this.StatusColumn = new DataGridViewTextBoxColumn();
+		this.CountColumn = new DataGridViewTextBoxColumn();
+		this.TotalColumn = new DataGridViewTextBoxColumn();
+		this.ModifiedColumn = new DataGridViewTextBoxColumn();
+		this.SeparatorColumn = new DataGridViewTextBoxColumn();
+		this.GroupCountColumn = new DataGridViewTextBoxColumn();
+		this.LastColumn = new DataGridViewTextBoxColumn();
+		this.GridMenu = new ContextMenuStrip(this.components);
+		this.OpenMenuItem = new ToolStripMenuItem();
+		this.OpenLocationMenuItem = new ToolStripMenuItem();
+		this.RenameMenuItem = new ToolStripMenuItem();
+		this.RenameGroupMenuItem = new ToolStripMenuItem();
+		this.MarkSubmenuItem = new ToolStripMenuItem();
+		this.UnmarkSubmenuItem = new ToolStripMenuItem();
+		this.InvertSubmenuItem = new ToolStripMenuItem();
+		this.GridSeparator1 = new ToolStripSeparator();
+		this.OpenWithMenuItem = new ToolStripMenuItem();
+		this.OpenWithOtherMenuItem = new ToolStripMenuItem();
+		this.GridSeparator2 = new ToolStripSeparator();
+		this.EditMenuItem = new ToolStripMenuItem();
+		this.GridSeparator3 = new ToolStripSeparator();
+		this.CopyMenuItem = new ToolStripMenuItem();
+		this.CopyAllMenuItem = new ToolStripMenuItem();
+		this.LinkMenuItem = new ToolStripMenuItem();
+		this.LinkMarkedMenuItem = new ToolStripMenuItem();
+		this.GridSeparator4 = new ToolStripSeparator();
+		this.DeleteMenuItem = new ToolStripMenuItem();
+		this.DeletePermanentMenuItem = new ToolStripMenuItem();
+		this.MoveMenuItem = new ToolStripMenuItem();
+		this.ProcessMenuItem = new ToolStripMenuItem();
+		this.MoreMenuItem = new ToolStripMenuItem();
+		this.MoreSettingsMenuItem = new ToolStripMenuItem();
+		this.GridSeparator5 = new ToolStripSeparator();
+		this.CopyInfoMenuItem = new ToolStripMenuItem();
+		this.CopyPathMenuItem = new ToolStripMenuItem();
+		this.CopyFullPathMenuItem = new ToolStripMenuItem();
+		this.CopyNameMenuItem = new ToolStripMenuItem();
+		this.CopyTableMenuItem = new ToolStripMenuItem();
+		this.GridSeparator6 = new ToolStripSeparator();
+		this.MarkAllMenuItem = new ToolStripMenuItem();
+		this.MarkFolderMenuItem = new ToolStripMenuItem();
+		this.MarkFolderOnlyMenuItem = new ToolStripMenuItem();
+		this.MarkFirstMenuItem = new ToolStripMenuItem();
+		this.FindMenuItem = new ToolStripMenuItem();
+		this.UnmarkAllMenuItem = new ToolStripMenuItem();
+		this.UnmarkGroup1MenuItem = new ToolStripMenuItem();
+		this.UnmarkGroup2MenuItem = new ToolStripMenuItem();
+		this.UnmarkIndexMenuItem = new ToolStripMenuItem();
+		this.MarkSimilarMenuItem = new ToolStripMenuItem();
+		this.UnmarkFolderMenuItem = new ToolStripMenuItem();
+		this.UnmarkFolderOnlyMenuItem = new ToolStripMenuItem();
+		this.InvertMenuItem = new ToolStripMenuItem();
+		this.ProtectMenuItem = new ToolStripMenuItem();
+		this.GridSeparator7 = new ToolStripSeparator();
+		this.PropertiesMenuItem = new ToolStripMenuItem();
+		this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
+		this.StatusBar = new StatusStrip();
+		this.GroupsCaptionLabel = new ToolStripStatusLabel();
+		this.LeftStatusLabel = new ToolStripStatusLabel();
+		this.RightStatusLabel = new ToolStripStatusLabel();
+		this.FilesCaptionLabel = new ToolStripStatusLabel();
+		this.FilesCountLabel = new ToolStripStatusLabel();
+		this.SizeLabel = new ToolStripStatusLabel();
+		this.ErrorsCaptionLabel = new ToolStripStatusLabel();
+		this.ErrorsLabel = new ToolStripStatusLabel();
+		this.ScanProgressBar = new ToolStripProgressBar();
+		this.HintLabel = new ToolStripStatusLabel();
+		this.ElapsedCaptionLabel = new ToolStripStatusLabel();
+		this.ElapsedLabel = new ToolStripStatusLabel();
+		this.ProgressLabel = new ToolStripStatusLabel();
+		this.MemoryLabel = new ToolStripStatusLabel();
+		this.UiTimer = new System.Windows.Forms.Timer(this.components);
+		this.SecondaryOptionBox = new CheckBox();
+		this.LogBox = new TextBox();
+		this.MainSplit = new SplitContainer();
+		this.ToolContainer = new ToolStripContainer();
+		this.PlaceholderLabel = new Label();
+		this.GridPanel = new Panel();
+		this.FilterPanel = new Panel();
+		this.FilterMenu = new ContextMenuStrip(this.components);
+		this.ClearFiltersMenuItem = new ToolStripMenuItem();
+		this.LogoBox = new PictureBox();
+		this.FilterContentPanel = new Panel();
+		this.FilterLayout = new TableLayoutPanel();
+		this.FilterCaptionLabel = new Label();
+		this.FilterKindBox = new ComboBox();
+		this.FilterTextBox = new TextBox();
+		this.FilterSizePanel = new Panel();
+		this.FilterSizeLayout = new TableLayoutPanel();
+		this.FilterSizeBox = new NumericUpDown();
+		this.FilterUnitBox = new ComboBox();
+		this.FilterDatePicker = new DateTimePicker();
+		this.FilterValueBox = new ComboBox();
+		this.ApplyFilterButton = new Button();
+		this.CloseFilterButton = new Button();
+		this.SideToolStrip = new ToolStrip();
+		this.PinButton = new ToolStripButton();
+		this.ClearLogButton = new Button();
+		this.PrimaryOptionBox = new CheckBox();
+		this.SaveResultsDialog = new SaveFileDialog();
+		this.OpenResultsDialog = new OpenFileDialog();
+		this.NewSearchButton = new ToolStripButton();
+		this.ToolSeparator1 = new ToolStripSeparator();
+		this.SearchButton = new ToolStripButton();
+		this.ToolSeparator2 = new ToolStripSeparator();
+		this.UpdateButton = new ToolStripButton();
+		this.MainToolStrip = new ToolStrip();
+		this.ToolSeparator0 = new ToolStripSeparator();
+		this.FilterButton = new ToolStripButton();
+		this.ToolSeparator3 = new ToolStripSeparator();
+		this.ModeLabel = new ToolStripLabel();
+		this.ModeDropDown = new ToolStripDropDownButton();
+		this.ModeStartMenuItem = new ToolStripMenuItem();
+		this.ModeStopMenuItem = new ToolStripMenuItem();
+		this.ToolSeparator4 = new ToolStripSeparator();
+		this.ReportButton = new ToolStripButton();
+		this.ToolSeparator5 = new ToolStripSeparator();
+		this.PreviewButton = new ToolStripButton();
+		this.HintToolTip = new ToolTip(this.components);
+		this.TopMenu = new MenuStrip();
+		this.FileMenu = new ToolStripMenuItem();
+		this.SaveMenuItem = new ToolStripMenuItem();
+		this.LoadResultsMenuItem = new ToolStripMenuItem();
+		this.RecentMenuItem = new ToolStripMenuItem();
+		this.ImportMenuItem = new ToolStripMenuItem();
+		this.ExportHiddenMenuItem = new ToolStripMenuItem();
+		this.FileSeparator1 = new ToolStripSeparator();
+		this.PrintMenuItem = new ToolStripMenuItem();
+		this.FileSeparator2 = new ToolStripSeparator();
+		this.ExitMenuItem = new ToolStripMenuItem();
+		this.MenuSeparator1 = new ToolStripSeparator();
+		this.MarkMenu = new ToolStripMenuItem();
+		this.MarkAllMainMenuItem = new ToolStripMenuItem();
+		this.MarkGroup1MenuItem = new ToolStripMenuItem();
+		this.MarkGroup2MenuItem = new ToolStripMenuItem();
+		this.MarkInFolderMenuItem = new ToolStripMenuItem();
+		this.MarkInFolderTreeMenuItem = new ToolStripMenuItem();
+		this.MarkFirstMainMenuItem = new ToolStripMenuItem();
+		this.MarkSimilarMainMenuItem = new ToolStripMenuItem();
+		this.FindMainMenuItem = new ToolStripMenuItem();
+		this.InvertMainMenuItem = new ToolStripMenuItem();
+		this.MarkNewerMenuItem = new ToolStripMenuItem();
+		this.MarkOlderMenuItem = new ToolStripMenuItem();
+		this.MarkRuleMenuItem = new ToolStripMenuItem();
+		this.MarkExtraMenuItem1 = new ToolStripMenuItem();
+		this.MarkExtraMenuItem2 = new ToolStripMenuItem();
+		this.MarkMoreMenuItem = new ToolStripMenuItem();
+		this.UnmarkMenu = new ToolStripMenuItem();
+		this.UnmarkAllMainMenuItem = new ToolStripMenuItem();
+		this.UnmarkGroup1MainMenuItem = new ToolStripMenuItem();
+		this.UnmarkGroup2MainMenuItem = new ToolStripMenuItem();
+		this.UnmarkInFolderMenuItem = new ToolStripMenuItem();
+		this.UnmarkInFolderTreeMenuItem = new ToolStripMenuItem();
+		this.UnmarkIndexMainMenuItem = new ToolStripMenuItem();
+		this.UnmarkSimilarMenuItem = new ToolStripMenuItem();
+		this.UnmarkSimilarAllMenuItem = new ToolStripMenuItem();
+		this.ProtectMainMenuItem = new ToolStripMenuItem();
+		this.UnmarkRuleMenuItem = new ToolStripMenuItem();
+		this.UnmarkProtectedMenuItem = new ToolStripMenuItem();
+		this.UnmarkNewerMenuItem = new ToolStripMenuItem();
+		this.UnmarkOlderMenuItem = new ToolStripMenuItem();
+		this.UnmarkExtraMenuItem1 = new ToolStripMenuItem();
+		this.UnmarkExtraMenuItem2 = new ToolStripMenuItem();
+		this.UnmarkMoreMenuItem = new ToolStripMenuItem();
+		this.ToolsMenu = new ToolStripMenuItem();
+		this.MarkByNameMenuItem = new ToolStripMenuItem();
+		this.MarkBySizeMenuItem = new ToolStripMenuItem();
+		this.MarkByOriginMenuItem = new ToolStripMenuItem();
+		this.MarkByDateMenuItem = new ToolStripMenuItem();
+		this.MarkByTypeMenuItem = new ToolStripMenuItem();
+		this.MarkByAgeMenuItem = new ToolStripMenuItem();
+		this.MarkOldestMenuItem = new ToolStripMenuItem();
+		this.MarkNewestMenuItem = new ToolStripMenuItem();
+		this.MarkLargestMenuItem = new ToolStripMenuItem();
+		this.MarkCustomMenuItem = new ToolStripMenuItem();
+		this.ViewDropDown = new ToolStripDropDownButton();
+		this.MenuSeparator2 = new ToolStripSeparator();
+		this.OptionsMenu = new ToolStripMenuItem();
+		this.LanguageMenuItem = new ToolStripMenuItem();
+		this.DefaultLanguageMenuItem = new ToolStripMenuItem();
+		this.LanguageSeparator = new ToolStripSeparator();
+		this.UnitsMenuItem = new ToolStripMenuItem();
+		this.UnitsAutoMenuItem = new ToolStripMenuItem();
+		this.UnitsKbMenuItem = new ToolStripMenuItem();
+		this.UnitsMbMenuItem = new ToolStripMenuItem();
+		this.ConfirmMenuItem = new ToolStripMenuItem();
+		this.FlagMenuItem = new ToolStripMenuItem();
+		this.ShortcutsMenuItem = new ToolStripMenuItem();
+		this.SettingsMenuItem = new ToolStripMenuItem();
+		this.MenuSeparator3 = new ToolStripSeparator();
+		this.HelpMenu = new ToolStripMenuItem();
+		this.HelpContentsMenuItem = new ToolStripMenuItem();
+		this.WebsiteMenuItem = new ToolStripMenuItem();
+		this.OfferMenuItem = new ToolStripMenuItem();
+		this.ContactMenuItem = new ToolStripMenuItem();
+		this.CheckUpdatesMenuItem = new ToolStripMenuItem();
+		this.HelpSeparator = new ToolStripSeparator();
+		this.AboutMenuItem = new ToolStripMenuItem();
+		this.DebugMenu = new ToolStripMenuItem();
+		this.DebugTestMenuItem = new ToolStripMenuItem();
+		this.DebugOtherMenuItem = new ToolStripMenuItem();
+		this.BottomPanel = new Panel();
+		this.DebugLabel = new Label();
+		this.TickLabel = new Label();
+		this.OptionsPanel = new Panel();
+		this.GroupModeLayout = new TableLayoutPanel();
+		this.GroupModeBox = new ComboBox();
+		this.GroupModeLabel = new Label();
+		this.LogMenu = new ContextMenuStrip(this.components);
+		this.LogCopyMenuItem = new ToolStripMenuItem();
+		this.DelayTimer = new System.Windows.Forms.Timer(this.components);
+		this.CopyMenu = new ContextMenuStrip(this.components);
+		this.CopyAllShortcutMenuItem = new ToolStripMenuItem();
+		this.CopyOtherMenuItem = new ToolStripMenuItem();
+		this.ExtraMenu = new ContextMenuStrip(this.components);
+		this.ExtraMenuItem = new ToolStripMenuItem();
+		this.SearchMenu = new ContextMenuStrip(this.components);
+		this.SearchNewMenuItem = new ToolStripMenuItem();
+		this.SearchFilterMenuItem = new ToolStripMenuItem();
+		this.SearchFindMenuItem = new ToolStripMenuItem();
+		this.SearchReportMenuItem = new ToolStripMenuItem();
+		this.StatusTimer = new System.Windows.Forms.Timer(this.components);
+		this.EmptyMenu = new ContextMenuStrip(this.components);
+		((ISupportInitialize)this.ResultsGrid).BeginInit();
+		this.GridMenu.SuspendLayout();
+		this.StatusBar.SuspendLayout();
+		((ISupportInitialize)this.MainSplit).BeginInit();
+		this.MainSplit.Panel1.SuspendLayout();
+		this.MainSplit.Panel2.SuspendLayout();
+		this.MainSplit.SuspendLayout();
+		this.ToolContainer.ContentPanel.SuspendLayout();
+		this.ToolContainer.LeftToolStripPanel.SuspendLayout();
+		this.ToolContainer.SuspendLayout();
+		this.GridPanel.SuspendLayout();
+		this.FilterPanel.SuspendLayout();
+		this.FilterMenu.SuspendLayout();
+		((ISupportInitialize)this.LogoBox).BeginInit();
+		this.FilterContentPanel.SuspendLayout();
+		this.FilterLayout.SuspendLayout();
+		this.FilterSizePanel.SuspendLayout();
+		this.FilterSizeLayout.SuspendLayout();
+		((ISupportInitialize)this.FilterSizeBox).BeginInit();
+		this.SideToolStrip.SuspendLayout();
+		this.MainToolStrip.SuspendLayout();
+		this.TopMenu.SuspendLayout();
+		this.BottomPanel.SuspendLayout();
+		this.OptionsPanel.SuspendLayout();
+		this.GroupModeLayout.SuspendLayout();
+		this.LogMenu.SuspendLayout();
+		this.CopyMenu.SuspendLayout();
+		this.ExtraMenu.SuspendLayout();
+		this.SearchMenu.SuspendLayout();
+		base.SuspendLayout();
+		this.ResultsGrid.AllowDrop = true;
+		this.ResultsGrid.AllowUserToAddRows = false;
+		this.ResultsGrid.AllowUserToDeleteRows = false;
+		this.ResultsGrid.AllowUserToOrderColumns = true;
+		this.ResultsGrid.AllowUserToResizeRows = false;
+		this.ResultsGrid.BackgroundColor = Color.Gainsboro;
+		this.ResultsGrid.BorderStyle = BorderStyle.None;
+		this.ResultsGrid.CellBorderStyle = DataGridViewCellBorderStyle.None;
+		this.ResultsGrid.ClipboardCopyMode = DataGridViewClipboardCopyMode.Disable;
+		this.ResultsGrid.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
+		dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+		dataGridViewCellStyle.BackColor = SystemColors.Control;
+		dataGridViewCellStyle.ForeColor = SystemColors.WindowText;
+		dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
+		dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
+		dataGridViewCellStyle.WrapMode = DataGridViewTriState.False;
+		this.ResultsGrid.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
+		this.ResultsGrid.ColumnHeadersHeight = 22;
+		this.ResultsGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+		this.ResultsGrid.Columns.AddRange(new DataGridViewColumn[]
+		{
+			this.TreeColumn,
+			this.IconColumn,
+			this.ExtensionColumn,
+			this.NameColumn,
+			this.SourceColumn,
+			this.StatusColumn,
+			this.CountColumn,
+			this.TotalColumn,
+			this.ModifiedColumn,
+			this.SeparatorColumn,
+			this.GroupCountColumn,
+			this.LastColumn
+		});
+		dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+		dataGridViewCellStyle2.BackColor = Color.White;
+		dataGridViewCellStyle2.Font = new Font(StringLookup.Get(544), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
+		dataGridViewCellStyle2.ForeColor = SystemColors.ControlText;
+		dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
+		dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
+		dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+		this.ResultsGrid.DefaultCellStyle = dataGridViewCellStyle2;
+		this.ResultsGrid.Dock = DockStyle.Fill;
+		this.ResultsGrid.EditMode = DataGridViewEditMode.EditOnF2;
+		this.ResultsGrid.Location = new Point(2, 2);
+		this.ResultsGrid.Name = "";
+		dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
+		dataGridViewCellStyle3.BackColor = SystemColors.Control;
+		dataGridViewCellStyle3.ForeColor = SystemColors.WindowText;
+		dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;
+		dataGridViewCellStyle3.SelectionForeColor = SystemColors.HighlightText;
+		dataGridViewCellStyle3.WrapMode = DataGridViewTriState.True;
+		this.ResultsGrid.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
+		this.ResultsGrid.RowHeadersVisible = false;
+		this.ResultsGrid.RowHeadersWidth = 51;
+		this.ResultsGrid.RowTemplate.Height = 18;
+		this.ResultsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+		this.ResultsGrid.Size = new Size(807, 346);
+		this.ResultsGrid.StandardTab = true;
+		this.ResultsGrid.TabIndex = 5;
+		this.ResultsGrid.VirtualMode = true;
+		this.ResultsGrid.CellBeginEdit += delegate(object arg0, DataGridViewCellCancelEventArgs arg1)
+		{
+			bool flag = !this.AllowEdit || this.IsGroupRow(arg1.RowIndex);
+			if (flag)
+			{
+				arg1.Cancel = true;
+			}
+			else
+			{
+				this.EditChanged = false;
+				this.EditActive = true;
+			}
+		};
+		this.ResultsGrid.CellEndEdit += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		{
+			this.EditActive = false;
+			bool flag = !this.EditChanged || this.ResultsGrid.VirtualMode;
+			if (!flag)
+			{
+				int rowIndex = arg1.RowIndex;
+				bool flag2 = arg1.ColumnIndex == this.IconColumn.Index;
+				if (flag2)
+				{
+					string text = this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value as string;
+					this.RenameAt(rowIndex, text + string.Empty);
+					this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
+					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
+					this.ResultsGrid.Rows[rowIndex].Selected = true;
+				}
+				else
+				{
+					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
+				}
+			}
+		};
+		this.ResultsGrid.CellFormatting += delegate(object arg0, DataGridViewCellFormattingEventArgs arg1)
+		{
+			bool flag = this.HasFilterRow && arg1.RowIndex == 0;
+			if (flag)
+			{
+				ColumnInfo columnInfo = this.GetColumnInfo(this.IconColumn.Index);
+				bool flag2 = columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null;
+				if (flag2)
+				{
+					object value = columnInfo.Value;
+					bool flag3 = TextUtil.HasText(value.ToString());
+					if (flag3)
+					{
+						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = arg1;
+						dataGridViewCellFormattingEventArgs.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
+					}
+				}
+			}
+			bool flag4 = arg1.ColumnIndex == this.TreeColumn.Index;
+			if (flag4)
+			{
+				arg1.Value = null;
+			}
+			else
+			{
+				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				bool flag5 = entry != null;
+				if (flag5)
+				{
+					bool flag6 = arg1.ColumnIndex == this.IconColumn.Index;
+					if (flag6)
+					{
+						arg1.Value = entry.Name;
+					}
+					else
+					{
+						bool flag7 = arg1.ColumnIndex == this.ExtensionColumn.Index;
+						if (flag7)
+						{
+							arg1.Value = entry.Extension;
+						}
+						else
+						{
+							bool flag8 = arg1.ColumnIndex == this.NameColumn.Index;
+							if (flag8)
+							{
+								arg1.Value = entry.Location.ToString();
+							}
+							else
+							{
+								bool flag9 = arg1.ColumnIndex == this.StatusColumn.Index;
+								if (flag9)
+								{
+									arg1.Value = this.FormatState(entry.State, entry.StateDetail);
+								}
+								else
+								{
+									bool flag10 = arg1.ColumnIndex == this.CountColumn.Index;
+									if (flag10)
+									{
+										arg1.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : this.FormatCount(entry.LinkCount)) : null);
+									}
+									else
+									{
+										bool flag11 = arg1.ColumnIndex == this.TotalColumn.Index;
+										if (flag11)
+										{
+											bool flag12 = !entry.IsDirectory;
+											if (flag12)
+											{
+												int num = entry.CopyCount;
+												arg1.Value = ((num >= 0) ? this.FormatCount(num) : "?");
+											}
+											else
+											{
+												arg1.Value = null;
+											}
+										}
+										else
+										{
+											bool flag13 = arg1.ColumnIndex == this.ModifiedColumn.Index;
+											if (flag13)
+											{
+												arg1.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? this.FormatDate(entry.Modified) : StringLookup.Get(769));
+											}
+											else
+											{
+												bool flag14 = arg1.ColumnIndex == this.SourceColumn.Index;
+												if (flag14)
+												{
+													bool isSpecial = entry.Location.IsSpecial;
+													if (isSpecial)
+													{
+														string value = entry.Origin.ToString();
+														arg1.Value = value;
+														bool flag15 = value == StringLookup.Get(770);
+														if (flag15)
+														{
+															arg1.Value = Resources.Text2;
+														}
+													}
+												}
+												else
+												{
+													bool flag16 = arg1.ColumnIndex == this.SeparatorColumn.Index;
+													if (flag16)
+													{
+														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details.Text);
+														if (flag17)
+														{
+															arg1.Value = entry.Details.Text.Replace(StringLookup.Get(85), StringLookup.Get(771));
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					EntryGroup group = this.GetGroup(arg1.RowIndex);
+					bool flag18 = group != null && group.Count > 0;
+					if (flag18)
+					{
+						bool flag19 = arg1.ColumnIndex == this.IconColumn.Index;
+						if (flag19)
+						{
+							string text = this.FormatGroupTitle(group.Count);
+							bool flag20 = group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial;
+							if (flag20)
+							{
+								text = text + StringLookup.Get(732) + Resources.Text212 + ")";
+							}
+							arg1.Value = text;
+						}
+						else
+						{
+							bool flag21 = arg1.ColumnIndex == this.StatusColumn.Index;
+							if (flag21)
+							{
+								arg1.Value = this.FormatGroupState(group[0].State);
+							}
+							else
+							{
+								bool flag22 = arg1.ColumnIndex == this.GroupCountColumn.Index;
+								if (flag22)
+								{
+									arg1.Value = this.FormatCount(group.Count);
+								}
+							}
+						}
+					}
+				}
+			}
+		};
+		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
+		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
+		this.ResultsGrid.CellMouseEnter += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		{
+			bool flag = arg1.ColumnIndex == this.IconColumn.Index;
+			if (flag)
+			{
+				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				bool flag2 = entry == null;
+				if (!flag2)
+				{
+					bool isMarked = entry.IsMarked;
+					if (isMarked)
+					{
+						PopupService.Instance().Owner = this;
+						PopupService.Instance().ShowFor(entry, Cursor.Position);
+					}
+					else
+					{
+						this.UpdatePopup(false);
+					}
+				}
+			}
+		};
+		this.ResultsGrid.CellMouseLeave += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		{
+			this.HintLabel.Text = string.Empty;
+			PopupService.Instance().HidePopup();
+		};
+		this.ResultsGrid.CellMouseMove += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		{
+			try
+			{
+				this.HintLabel.Text = this.GetCellHint(arg1);
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Write(ex, StringLookup.Get(751));
+			}
+		};
+		this.ResultsGrid.CellPainting += delegate(object arg0, DataGridViewCellPaintingEventArgs arg1)
+		{
+			bool flag = arg1.RowIndex < 0;
+			if (!flag)
+			{
+				try
+				{
+					bool flag2 = this.HasFilterRow && arg1.RowIndex == 0;
+					if (flag2)
+					{
+						this.PaintHeaderCell(arg1);
+					}
+					else
+					{
+						this.PaintCell(arg1);
+					}
+				}
+				catch (Exception ex)
+				{
+					ErrorLog.Write(ex, StringLookup.Get(744));
+					this.PaintErrorCell(arg1, ex);
+				}
+			}
+		};
+		this.ResultsGrid.CellToolTipTextNeeded += delegate(object arg0, DataGridViewCellToolTipTextNeededEventArgs arg1)
+		{
+			bool flag = !this.IsEntryRow(arg1.RowIndex);
+			if (!flag)
+			{
+				bool flag2 = arg1.ColumnIndex > this.IconColumn.Index;
+				if (flag2)
+				{
+					arg1.ToolTipText = TextUtil.ToText(this.ResultsGrid.Rows[arg1.RowIndex].Cells[arg1.ColumnIndex].FormattedValue);
+				}
+				else
+				{
+					FileEntry entry = this.GetEntry(arg1.RowIndex);
+					bool flag3 = entry == null;
+					if (!flag3)
+					{
+						string text;
+						DateTime dateTime;
+						(text, dateTime) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
+						bool flag4 = TextUtil.HasText(text) && dateTime == entry.Modified;
+						if (flag4)
+						{
+							arg1.ToolTipText = text;
+						}
+						else
+						{
+							try
+							{
+								bool flag5 = TargetInspector.IsShortcut(entry.Extension);
+								if (flag5)
+								{
+									string text2 = TargetInspector.Describe(entry);
+									string text3 = PathHelper.ToText(entry.FullPath) + this.LineSeparator;
+									bool flag6 = TextUtil.HasText(entry.Comment);
+									if (flag6)
+									{
+										text3 = string.Concat(new string[]
+										{
+											text3,
+											".",
+											TextUtil.Format(Resources.Text70, entry.Comment),
+											this.LineSeparator
+										});
+									}
+									bool isBlocked = entry.IsBlocked;
+									if (isBlocked)
+									{
+										text3 = text3.TrimEnd(Array.Empty<char>()) + this.LineSeparator + StringLookup.Get(752) + Resources.Text41;
+									}
+									arg1.ToolTipText = (text3 + this.LineSeparator + text2).Trim();
+								}
+								else
+								{
+									FileVersionInfo versionInfo = entry.VersionInfo;
+									arg1.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
+									bool isBlocked2 = entry.IsBlocked;
+									if (isBlocked2)
+									{
+										arg1.ToolTipText = arg1.ToolTipText + this.LineSeparator + StringLookup.Get(752) + Resources.Text41;
+									}
+								}
+								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(arg1.ToolTipText, entry.Modified);
+							}
+							catch
+							{
+								arg1.ToolTipText = PathHelper.ToText(entry.FullPath);
+							}
+						}
+					}
+				}
+			}
+		};
+		this.ResultsGrid.CellValueChanged += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		{
+			this.EditChanged = true;
+		};
+		this.ResultsGrid.CellValueNeeded += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		{
+			bool flag = arg1.ColumnIndex != this.IconColumn.Index;
+			if (!flag)
+			{
+				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				bool flag2 = entry != null;
+				if (flag2)
+				{
+					arg1.Value = entry.Name;
+				}
+			}
+		};
+		this.ResultsGrid.CellValuePushed += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		{
+			bool flag = arg1.Value == null || !this.EditActive;
+			if (!flag)
+			{
+				string text = arg1.Value as string;
+				int rowIndex = arg1.RowIndex;
+				this.RenameAt(rowIndex, text);
+				this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
+			}
+		};
+		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		{
+			bool flag = Control.ModifierKeys != Keys.Control && arg1.Button == MouseButtons.Left;
+			if (flag)
+			{
+				bool flag2 = arg1.ColumnIndex == this.StatusColumn.Index;
+				if (flag2)
+				{
+					this.SortByColumn(this.StatusColumn, SortOrder.Descending);
+				}
+				else
+				{
+					bool flag3 = ColumnHelper.IsOneOf(arg1.ColumnIndex, new int[]
+					{
+						this.TotalColumn.Index,
+						this.CountColumn.Index,
+						this.IconColumn.Index,
+						this.ExtensionColumn.Index,
+						this.NameColumn.Index,
+						this.ModifiedColumn.Index,
+						this.GroupCountColumn.Index
+					});
+					if (flag3)
+					{
+						this.SortByColumn(this.ResultsGrid.Columns[arg1.ColumnIndex], SortOrder.Ascending);
+					}
+				}
+			}
+		};
+		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		{
+			bool flag = Control.ModifierKeys == Keys.Control && arg1.ColumnIndex != this.StatusColumn.Index && arg1.Button == MouseButtons.Left;
+			if (flag)
+			{
+				this.ResetColumnOrder();
+			}
+		};
+		this.ResultsGrid.ColumnWidthChanged += delegate(object arg0, DataGridViewColumnEventArgs arg1)
+		{
+			this.UpdateFilterLayout();
+		};
+		this.ResultsGrid.Scroll += delegate(object arg0, ScrollEventArgs arg1)
+		{
+			bool flag = arg1.NewValue == 0 || arg1.OldValue == 0;
+			if (flag)
+			{
+				this.ResultsGrid.InvalidateColumn(this.TreeColumn.Index);
+			}
+		};
+		this.ResultsGrid.SelectionChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.SelectionUpdating;
+			if (!flag)
+			{
+				this.SelectionUpdating = true;
+				try
+				{
+					this.OnSelectionChanged(false);
+				}
+				finally
+				{
+					this.SelectionUpdating = false;
+				}
+			}
+		};
+		this.ResultsGrid.DragDrop += delegate(object arg0, DragEventArgs arg1)
+		{
+			bool flag = arg1.Data == null;
+			string[] array;
+			if (flag)
+			{
+				array = null;
+			}
+			else
+			{
+				array = (arg1.Data.GetData(DataFormats.FileDrop) as string[]);
+			}
+			string[] array2 = array ?? Array.Empty<string>();
+			bool flag2 = array2.Length < 1;
+			if (!flag2)
+			{
+				string text = TextUtil.NormalizePath(array2.FirstOrDefault<string>());
+				bool flag3 = text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
+				if (flag3)
+				{
+					this.LoadResultsFile(text);
+				}
+				else
+				{
+					bool flag4 = text.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
+					if (flag4)
+					{
+						FileInfo fileInfo = new FileInfo(text);
+						bool flag5 = fileInfo.Length > 1000000L;
+						if (flag5)
+						{
+							MessageBox.Show(Resources.Text179);
+						}
+						else
+						{
+							string text2 = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(text));
+							bool flag6 = File.Exists(text2);
+							if (!flag6)
+							{
+								try
+								{
+									File.Copy(text, text2);
+									this.InitializeMenuItems();
+								}
+								catch (Exception ex)
+								{
+									ErrorLog.Write(ex, StringLookup.Get(793));
+								}
+							}
+						}
+					}
+					else
+					{
+						this.StartSearch(array2, string.Empty, string.Empty);
+					}
+				}
+			}
+		};
+		this.ResultsGrid.DragOver += delegate(object arg0, DragEventArgs arg1)
+		{
+			bool flag = !(arg1.Data?.GetData(DataFormats.FileDrop) is string[]);
+			if (!flag)
+			{
+				arg1.Effect = DragDropEffects.All;
+			}
+		};
+		this.ResultsGrid.Paint += delegate(object arg0, PaintEventArgs arg1)
+		{
+			bool flag = this.GroupStartRows.Count <= 0;
+			if (!flag)
+			{
+				bool flag2 = this.FixedRowCount > 0;
+				if (flag2)
+				{
+					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
+					arg1.Graphics.ExcludeClip(cellDisplayRectangle);
+				}
+				foreach (KeyValuePair<uint, int> keyValuePair in this.GroupStartRows)
+				{
+					this.PaintTreeConnectors(keyValuePair.Value, arg1.Graphics);
+				}
+				this.GroupStartRows.Clear();
+			}
+		};
+		this.ResultsGrid.KeyDown += this.OnGridKeyDown;
+		this.ResultsGrid.MouseClick += delegate(object arg0, MouseEventArgs arg1)
+		{
+			bool flag = arg1.Button != MouseButtons.Right;
+			if (!flag)
+			{
+				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(arg1.X, arg1.Y);
+				bool flag2 = hitTestInfo.RowIndex >= this.FixedRowCount;
+				if (flag2)
+				{
+					this.SelectRow(hitTestInfo.RowIndex);
+				}
+				this.GridMenu.Show(this.ResultsGrid, arg1.X, arg1.Y);
+			}
+		};
+		this.TreeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+		dataGridViewCellStyle4.Padding = new Padding(0, 0, 16, 0);
+		this.TreeColumn.DefaultCellStyle = dataGridViewCellStyle4;
+		this.TreeColumn.FillWeight = 32f;
+		this.TreeColumn.Frozen = true;
+		this.TreeColumn.HeaderText = StringLookup.Get(714);
+		this.TreeColumn.MinimumWidth = 50;
+		this.TreeColumn.Name = "";
+		this.TreeColumn.ReadOnly = true;
+		this.TreeColumn.Resizable = DataGridViewTriState.False;
+		this.TreeColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+		this.TreeColumn.ToolTipText = StringLookup.Get(799);
+		this.TreeColumn.Width = 50;
+		dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleLeft;
+		dataGridViewCellStyle5.Padding = new Padding(24, 0, 0, 0);
+		this.IconColumn.DefaultCellStyle = dataGridViewCellStyle5;
+		this.IconColumn.FillWeight = 69.92451f;
+		this.IconColumn.HeaderText = StringLookup.Get(662);
+		this.IconColumn.MinimumWidth = 6;
+		this.IconColumn.Name = "";
+		this.IconColumn.Resizable = DataGridViewTriState.True;
+		this.IconColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.IconColumn.Width = 200;
+		this.ExtensionColumn.HeaderText = StringLookup.Get(800);
+		this.ExtensionColumn.MinimumWidth = 6;
+		this.ExtensionColumn.Name = "";
+		this.ExtensionColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.ExtensionColumn.ToolTipText = StringLookup.Get(801);
+		this.ExtensionColumn.Width = 40;
+		dataGridViewCellStyle6.Padding = new Padding(18, 0, 0, 0);
+		this.NameColumn.DefaultCellStyle = dataGridViewCellStyle6;
+		this.NameColumn.FillWeight = 89.77535f;
+		this.NameColumn.HeaderText = StringLookup.Get(388);
+		this.NameColumn.MinimumWidth = 6;
+		this.NameColumn.Name = "";
+		this.NameColumn.ReadOnly = true;
+		this.NameColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.NameColumn.Width = 200;
+		dataGridViewCellStyle7.Padding = new Padding(18, 0, 0, 0);
+		this.SourceColumn.DefaultCellStyle = dataGridViewCellStyle7;
+		this.SourceColumn.HeaderText = StringLookup.Get(660);
+		this.SourceColumn.MinimumWidth = 6;
+		this.SourceColumn.Name = "";
+		this.SourceColumn.ReadOnly = true;
+		this.SourceColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+		this.SourceColumn.ToolTipText = StringLookup.Get(802);
+		this.SourceColumn.Visible = false;
+		this.SourceColumn.Width = 200;
+		this.StatusColumn.FillWeight = 101.744f;
+		this.StatusColumn.HeaderText = StringLookup.Get(803);
+		this.StatusColumn.MinimumWidth = 6;
+		this.StatusColumn.Name = "";
+		this.StatusColumn.ReadOnly = true;
+		this.StatusColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.StatusColumn.ToolTipText = StringLookup.Get(804);
+		this.StatusColumn.Width = 125;
+		this.CountColumn.HeaderText = StringLookup.Get(805);
+		this.CountColumn.MinimumWidth = 25;
+		this.CountColumn.Name = "";
+		this.CountColumn.ReadOnly = true;
+		this.CountColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.CountColumn.ToolTipText = StringLookup.Get(806);
+		this.CountColumn.Width = 50;
+		this.TotalColumn.HeaderText = StringLookup.Get(807);
+		this.TotalColumn.MinimumWidth = 25;
+		this.TotalColumn.Name = "";
+		this.TotalColumn.ReadOnly = true;
+		this.TotalColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.TotalColumn.ToolTipText = StringLookup.Get(808);
+		this.TotalColumn.Width = 50;
+		dataGridViewCellStyle8.Padding = new Padding(0, 0, 4, 0);
+		this.ModifiedColumn.DefaultCellStyle = dataGridViewCellStyle8;
+		this.ModifiedColumn.FillWeight = 132.0424f;
+		this.ModifiedColumn.HeaderText = StringLookup.Get(53);
+		this.ModifiedColumn.MinimumWidth = 6;
+		this.ModifiedColumn.Name = "";
+		this.ModifiedColumn.ReadOnly = true;
+		this.ModifiedColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.ModifiedColumn.ToolTipText = StringLookup.Get(809);
+		this.ModifiedColumn.Width = 125;
+		this.SeparatorColumn.HeaderText = StringLookup.Get(810);
+		this.SeparatorColumn.MinimumWidth = 6;
+		this.SeparatorColumn.Name = "";
+		this.SeparatorColumn.ReadOnly = true;
+		this.SeparatorColumn.ToolTipText = StringLookup.Get(811);
+		this.SeparatorColumn.Visible = false;
+		this.SeparatorColumn.Width = 125;
+		this.GroupCountColumn.HeaderText = StringLookup.Get(720);
+		this.GroupCountColumn.MinimumWidth = 15;
+		this.GroupCountColumn.Name = "";
+		this.GroupCountColumn.ReadOnly = true;
+		this.GroupCountColumn.Width = 50;
+		this.LastColumn.HeaderText = StringLookup.Get(812);
+		this.LastColumn.MinimumWidth = 15;
+		this.LastColumn.Name = "";
+		this.LastColumn.ReadOnly = true;
+		this.LastColumn.Width = 125;
+		this.GridMenu.ImageScalingSize = new Size(20, 20);
+		this.GridMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.OpenMenuItem,
+			this.OpenLocationMenuItem,
+			this.RenameMenuItem,
+			this.RenameGroupMenuItem,
+			this.MarkSubmenuItem,
+			this.UnmarkSubmenuItem,
+			this.InvertSubmenuItem,
+			this.GridSeparator1,
+			this.OpenWithMenuItem,
+			this.OpenWithOtherMenuItem,
+			this.GridSeparator2,
+			this.EditMenuItem,
+			this.GridSeparator3,
+			this.CopyMenuItem,
+			this.CopyAllMenuItem,
+			this.LinkMenuItem,
+			this.LinkMarkedMenuItem,
+			this.GridSeparator4,
+			this.DeleteMenuItem,
+			this.DeletePermanentMenuItem,
+			this.MoveMenuItem,
+			this.ProcessMenuItem,
+			this.MoreMenuItem,
+			this.GridSeparator5,
+			this.CopyInfoMenuItem,
+			this.GridSeparator6,
+			this.MarkAllMenuItem,
+			this.MarkFolderMenuItem,
+			this.MarkFirstMenuItem,
+			this.FindMenuItem,
+			this.UnmarkAllMenuItem,
+			this.UnmarkGroup1MenuItem,
+			this.UnmarkGroup2MenuItem,
+			this.UnmarkIndexMenuItem,
+			this.MarkSimilarMenuItem,
+			this.UnmarkFolderMenuItem,
+			this.InvertMenuItem,
+			this.ProtectMenuItem,
+			this.GridSeparator7,
+			this.PropertiesMenuItem
+		});
+		this.GridMenu.Name = "";
+		this.GridMenu.Size = new Size(458, 904);
+		this.GridMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		{
+			bool flag = this.ResultsGrid.RowCount < 2;
+			if (flag)
+			{
+				arg1.Cancel = true;
+			}
+			this.UpdateGridMenu();
+			this.UpdateMarkMenu();
+			DataGridViewRow dataGridViewRow = this.CurrentRow;
+			bool flag2 = dataGridViewRow == null;
+			if (flag2)
+			{
+				arg1.Cancel = true;
+			}
+			else
+			{
+				bool flag3 = this.IsEntryRow(dataGridViewRow.Index);
+				if (flag3)
+				{
+					FileEntry current = this.ItemManager.Current;
+					try
+					{
+						using (IconHandle iconHandle = this.GetIcon((current != null) ? current.Extension : null))
+						{
+							bool flag4 = iconHandle.Icon != null;
+							if (flag4)
+							{
+								this.OpenMenuItem.Image = iconHandle.Icon.ToBitmap();
+							}
+						}
+					}
+					catch (Exception ex)
+					{
+						ErrorLog.Write(ex, StringLookup.Get(754));
+					}
+					try
+					{
+						Icon icon = ShellIcons.GetIcon(TextUtil.ToText((current != null) ? current.Location : null), false);
+						bool flag5 = icon != null;
+						if (flag5)
+						{
+							this.OpenLocationMenuItem.Image = icon.ToBitmap();
+						}
+					}
+					catch (Exception ex2)
+					{
+						ErrorLog.Write(ex2, StringLookup.Get(754));
+					}
+				}
+				else
+				{
+					bool flag6 = dataGridViewRow.Index < this.FixedRowCount;
+					if (flag6)
+					{
+						arg1.Cancel = true;
+					}
+				}
+			}
+		};
+		this.OpenMenuItem.Name = "";
+		this.OpenMenuItem.Size = new Size(457, 26);
+		this.OpenMenuItem.Tag = StringLookup.Get(813);
+		this.OpenMenuItem.Text = StringLookup.Get(814);
+		this.OpenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current == null;
+			if (!flag)
+			{
+				this.ItemManager.Open(current);
+			}
+		};
+		this.OpenLocationMenuItem.Name = "";
+		this.OpenLocationMenuItem.Size = new Size(457, 26);
+		this.OpenLocationMenuItem.Tag = StringLookup.Get(815);
+		this.OpenLocationMenuItem.Text = StringLookup.Get(816);
+		this.OpenLocationMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current != null;
+			if (flag)
+			{
+				this.ItemManager.OpenLocation(current);
+			}
+		};
+		this.RenameMenuItem.Image = IconSet.Rename;
+		this.RenameMenuItem.Name = "";
+		this.RenameMenuItem.Size = new Size(457, 26);
+		this.RenameMenuItem.Tag = StringLookup.Get(817);
+		this.RenameMenuItem.Text = StringLookup.Get(818);
+		this.RenameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.AllowEdit = true;
+			this.ResultsGrid.BeginEdit(false);
+			this.AllowEdit = false;
+		};
+		this.RenameGroupMenuItem.Name = "";
+		this.RenameGroupMenuItem.ShortcutKeyDisplayString = "";
+		this.RenameGroupMenuItem.Size = new Size(457, 26);
+		this.RenameGroupMenuItem.Tag = StringLookup.Get(819);
+		this.RenameGroupMenuItem.Text = StringLookup.Get(820);
+		this.RenameGroupMenuItem.ToolTipText = StringLookup.Get(821);
+		this.RenameGroupMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			DataGridViewRow dataGridViewRow = this.CurrentRow;
+			bool flag = dataGridViewRow == null || !this.IsGroupRow(dataGridViewRow.Index);
+			if (!flag)
+			{
+				EntryGroup group = this.GetGroupOf(dataGridViewRow);
+				bool flag2 = group == null;
+				if (!flag2)
+				{
+					List<string> list = new List<string>(group.Count);
+					list.AddRange(from t in @group
+					select t.Name);
+					using (RenameDialog renameDialog = new RenameDialog(list))
+					{
+						bool flag3 = renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName);
+						if (flag3)
+						{
+							string name = renameDialog.NewName;
+							bool applyToAll = renameDialog.ApplyToAll;
+							IEnumerable<FileEntry> enumerable = from v in @group
+							where (applyToAll || v.IsChecked) && v.Name != name
+							select v;
+							foreach (FileEntry entry in enumerable)
+							{
+								this.ItemManager.Rename(group, entry, name);
+							}
+							this.ResultsGrid.InvalidateColumn(this.IconColumn.Index);
+						}
+					}
+				}
+			}
+		};
+		this.MarkSubmenuItem.Name = "";
+		this.MarkSubmenuItem.Size = new Size(457, 26);
+		this.MarkSubmenuItem.Tag = StringLookup.Get(592);
+		this.MarkSubmenuItem.Text = StringLookup.Get(592);
+		this.MarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		{
+			this.OnSubmenuItemClick(_, __);
+		};
+		this.UnmarkSubmenuItem.Name = "";
+		this.UnmarkSubmenuItem.Size = new Size(457, 26);
+		this.UnmarkSubmenuItem.Tag = StringLookup.Get(598);
+		this.UnmarkSubmenuItem.Text = StringLookup.Get(598);
+		this.UnmarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		{
+			this.OnSubmenuItemClick(_, __);
+		};
+		this.InvertSubmenuItem.Name = "";
+		this.InvertSubmenuItem.Size = new Size(457, 26);
+		this.InvertSubmenuItem.Tag = StringLookup.Get(457);
+		this.InvertSubmenuItem.Text = StringLookup.Get(599);
+		this.InvertSubmenuItem.Click += delegate(object _, EventArgs __)
+		{
+			this.OnSubmenuItemClick(_, __);
+		};
+		this.GridSeparator1.Name = "";
+		this.GridSeparator1.Size = new Size(454, 6);
+		this.OpenWithMenuItem.Image = IconSet.OpenFile;
+		this.OpenWithMenuItem.Name = "";
+		this.OpenWithMenuItem.Size = new Size(457, 26);
+		this.OpenWithMenuItem.Tag = StringLookup.Get(822);
+		this.OpenWithMenuItem.Text = StringLookup.Get(823);
+		this.OpenWithMenuItem.Click += this.OnOpenWithClick;
+		this.OpenWithOtherMenuItem.Image = IconSet.OpenFolder;
+		this.OpenWithOtherMenuItem.Name = "";
+		this.OpenWithOtherMenuItem.Size = new Size(457, 26);
+		this.OpenWithOtherMenuItem.Tag = StringLookup.Get(824);
+		this.OpenWithOtherMenuItem.Text = StringLookup.Get(825);
+		this.OpenWithOtherMenuItem.Click += this.OnOpenWithClick;
+		this.GridSeparator2.Name = "";
+		this.GridSeparator2.Size = new Size(454, 6);
+		this.EditMenuItem.Image = IconSet.Edit;
+		this.EditMenuItem.Name = "";
+		this.EditMenuItem.ShortcutKeys = (Keys.Control | Keys.E);
+		this.EditMenuItem.Size = new Size(457, 26);
+		this.EditMenuItem.Tag = StringLookup.Get(826);
+		this.EditMenuItem.Text = StringLookup.Get(827);
+		this.EditMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.Edit();
+		};
+		this.GridSeparator3.Name = "";
+		this.GridSeparator3.Size = new Size(454, 6);
+		this.CopyMenuItem.Image = IconSet.Copy;
+		this.CopyMenuItem.ImageTransparentColor = Color.Lime;
+		this.CopyMenuItem.Name = "";
+		this.CopyMenuItem.ShortcutKeys = Keys.F5;
+		this.CopyMenuItem.Size = new Size(457, 26);
+		this.CopyMenuItem.Tag = StringLookup.Get(691);
+		this.CopyMenuItem.Text = StringLookup.Get(828);
+		this.CopyMenuItem.Click += this.OnCopyClick;
+		this.CopyAllMenuItem.Image = IconSet.CopyAll;
+		this.CopyAllMenuItem.Name = "";
+		this.CopyAllMenuItem.Size = new Size(457, 26);
+		this.CopyAllMenuItem.Tag = StringLookup.Get(706);
+		this.CopyAllMenuItem.Text = StringLookup.Get(829);
+		this.CopyAllMenuItem.Click += this.OnCopyClick;
+		this.LinkMenuItem.Image = IconSet.Link;
+		this.LinkMenuItem.ImageTransparentColor = Color.Lime;
+		this.LinkMenuItem.Name = "";
+		this.LinkMenuItem.ShortcutKeys = (Keys.Shift | Keys.F5);
+		this.LinkMenuItem.Size = new Size(457, 26);
+		this.LinkMenuItem.Tag = StringLookup.Get(693);
+		this.LinkMenuItem.Text = StringLookup.Get(694);
+		this.LinkMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			int num = this.MarkedEntries.Count((FileEntry e) => e.CopyCount > 1 && e.IsMarked);
+			bool flag = num == 0;
+			if (!flag)
+			{
+				this.FinishEditing();
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				bool flag2 = DialogResult.No == dialogResult;
+				if (!flag2)
+				{
+					try
+					{
+						this.ItemManager.CreateLinks();
+					}
+					catch (Exception ex)
+					{
+						ErrorLog.Write(ex, StringLookup.Get(763));
+					}
+				}
+			}
+		};
+		this.LinkMarkedMenuItem.Image = IconSet.LinkMarked;
+		this.LinkMarkedMenuItem.Name = "";
+		this.LinkMarkedMenuItem.Size = new Size(457, 26);
+		this.LinkMarkedMenuItem.Tag = StringLookup.Get(708);
+		this.LinkMarkedMenuItem.Text = StringLookup.Get(830);
+		this.LinkMarkedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.FinishEditing();
+			int num = this.MarkedEntries.Count((FileEntry e) => e.IsLinked && e.IsMarked);
+			bool flag = num == 0;
+			if (!flag)
+			{
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				bool flag2 = DialogResult.No == dialogResult;
+				if (!flag2)
+				{
+					this.ItemManager.CreateLinks();
+				}
+			}
+		};
+		this.GridSeparator4.Name = "";
+		this.GridSeparator4.Size = new Size(454, 6);
+		this.DeleteMenuItem.Image = IconSet.Delete;
+		this.DeleteMenuItem.ImageTransparentColor = Color.Lime;
+		this.DeleteMenuItem.Name = "";
+		this.DeleteMenuItem.ShortcutKeys = Keys.F8;
+		this.DeleteMenuItem.Size = new Size(457, 26);
+		this.DeleteMenuItem.Tag = StringLookup.Get(688);
+		this.DeleteMenuItem.Text = StringLookup.Get(688);
+		this.DeleteMenuItem.Click += this.OnDeleteClick;
+		this.DeletePermanentMenuItem.Image = IconSet.DeletePermanent;
+		this.DeletePermanentMenuItem.ImageTransparentColor = Color.Lime;
+		this.DeletePermanentMenuItem.Name = "";
+		this.DeletePermanentMenuItem.ShortcutKeys = (Keys.F8 | Keys.Alt);
+		this.DeletePermanentMenuItem.Size = new Size(457, 26);
+		this.DeletePermanentMenuItem.Tag = StringLookup.Get(689);
+		this.DeletePermanentMenuItem.Text = StringLookup.Get(690);
+		this.DeletePermanentMenuItem.Click += this.OnDeleteClick;
+		this.MoveMenuItem.Image = IconSet.Move;
+		this.MoveMenuItem.ImageTransparentColor = Color.Lime;
+		this.MoveMenuItem.Name = "";
+		this.MoveMenuItem.ShortcutKeys = Keys.F6;
+		this.MoveMenuItem.Size = new Size(457, 26);
+		this.MoveMenuItem.Tag = StringLookup.Get(831);
+		this.MoveMenuItem.Text = StringLookup.Get(832);
+		this.MoveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.FinishEditing();
+			List<FileEntry> list = new List<FileEntry>();
+			Dictionary<string, FileEntry> dictionary = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
+			HashSet<string> hashSet = new HashSet<string>();
+			foreach (EntryGroup group in this.GetGroups())
+			{
+				foreach (FileEntry entry in group)
+				{
+					hashSet.Add(entry.Origin.ToString());
+					bool flag = !entry.IsChecked || entry.IsDirectory;
+					if (!flag)
+					{
+						string text = PathHelper.ToText(entry.TargetPath);
+						bool flag2 = DictionaryUtil.HasKey(dictionary, text);
+						if (flag2)
+						{
+							bool isSpecial = entry.Location.IsSpecial;
+							if (isSpecial)
+							{
+								continue;
+							}
+							list.Remove(dictionary[text]);
+						}
+						list.Add(entry);
+						dictionary[text] = entry;
+					}
+				}
+			}
+			bool flag3 = list.Count <= 0;
+			if (!flag3)
+			{
+				using (ExportDialog exportDialog = new ExportDialog(list, ListUtil.Sorted<string>(hashSet).ToArray<string>()))
+				{
+					exportDialog.Font = this.Font;
+					List<KeyValuePair<FileEntry, string>> list2 = exportDialog.GetTargets();
+					bool flag4 = list2 == null || list2.Count <= 0;
+					if (!flag4)
+					{
+						this.ItemManager.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
+					}
+				}
+			}
+		};
+		this.ProcessMenuItem.ForeColor = Color.Blue;
+		this.ProcessMenuItem.Image = IconSet.Process;
+		this.ProcessMenuItem.Name = "";
+		this.ProcessMenuItem.ShortcutKeys = Keys.F4;
+		this.ProcessMenuItem.Size = new Size(457, 26);
+		this.ProcessMenuItem.Tag = StringLookup.Get(697);
+		this.ProcessMenuItem.Text = StringLookup.Get(697);
+		this.ProcessMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			bool primaryChoice = this.Settings.PrimaryChoice;
+			bool secondaryChoice = this.Settings.SecondaryChoice;
+			string text = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
+			DialogResult dialogResult;
+			if (Environment.OSVersion.Version >= new Version(6, 2))
+			{
+				dialogResult = MessageDialogs.Show(text, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), this.Settings.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			}
+			else
+			{
+				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), this.Settings.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			}
+			bool flag = DialogResult.Yes == dialogResult;
+			if (flag)
+			{
+				this.Settings.PrimaryChoice = primaryChoice;
+				this.Settings.SecondaryChoice = secondaryChoice;
+				this.ItemManager.Process(primaryChoice, secondaryChoice);
+			}
+		};
+		this.MoreMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.MoreSettingsMenuItem
+		});
+		this.MoreMenuItem.Name = "";
+		this.MoreMenuItem.Size = new Size(457, 26);
+		this.MoreMenuItem.Tag = StringLookup.Get(729);
+		this.MoreMenuItem.Text = StringLookup.Get(833);
+		this.MoreSettingsMenuItem.Name = "";
+		this.MoreSettingsMenuItem.Size = new Size(342, 22);
+		this.MoreSettingsMenuItem.Tag = StringLookup.Get(583);
+		this.MoreSettingsMenuItem.Text = StringLookup.Get(834);
+		this.MoreSettingsMenuItem.Click += this.OnSettingsClick;
+		this.GridSeparator5.Name = "";
+		this.GridSeparator5.Size = new Size(454, 6);
+		this.CopyInfoMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.CopyPathMenuItem,
+			this.CopyFullPathMenuItem,
+			this.CopyNameMenuItem,
+			this.CopyTableMenuItem
+		});
+		this.CopyInfoMenuItem.Image = IconSet.CopyPath;
+		this.CopyInfoMenuItem.ImageTransparentColor = Color.Lime;
+		this.CopyInfoMenuItem.Name = "";
+		this.CopyInfoMenuItem.Size = new Size(457, 26);
+		this.CopyInfoMenuItem.Tag = StringLookup.Get(762);
+		this.CopyInfoMenuItem.Text = StringLookup.Get(835);
+		this.CopyPathMenuItem.Image = IconSet.CopyPath;
+		this.CopyPathMenuItem.ImageTransparentColor = Color.Lime;
+		this.CopyPathMenuItem.Name = "";
+		this.CopyPathMenuItem.ShortcutKeys = (Keys.Control | Keys.C);
+		this.CopyPathMenuItem.Size = new Size(408, 22);
+		this.CopyPathMenuItem.Tag = StringLookup.Get(836);
+		this.CopyPathMenuItem.Text = StringLookup.Get(837);
+		this.CopyPathMenuItem.ToolTipText = StringLookup.Get(838);
+		this.CopyPathMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyFullPathMenuItem.Image = IconSet.CopyFullPath;
+		this.CopyFullPathMenuItem.ImageTransparentColor = Color.Lime;
+		this.CopyFullPathMenuItem.Name = "";
+		this.CopyFullPathMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.C);
+		this.CopyFullPathMenuItem.Size = new Size(408, 22);
+		this.CopyFullPathMenuItem.Tag = StringLookup.Get(839);
+		this.CopyFullPathMenuItem.Text = StringLookup.Get(840);
+		this.CopyFullPathMenuItem.ToolTipText = StringLookup.Get(841);
+		this.CopyFullPathMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyNameMenuItem.Image = IconSet.CopyName;
+		this.CopyNameMenuItem.ImageTransparentColor = Color.Lime;
+		this.CopyNameMenuItem.Name = "";
+		this.CopyNameMenuItem.Size = new Size(408, 22);
+		this.CopyNameMenuItem.Tag = StringLookup.Get(842);
+		this.CopyNameMenuItem.Text = StringLookup.Get(843);
+		this.CopyNameMenuItem.ToolTipText = StringLookup.Get(844);
+		this.CopyNameMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyTableMenuItem.Name = "";
+		this.CopyTableMenuItem.Size = new Size(408, 22);
+		this.CopyTableMenuItem.Tag = StringLookup.Get(845);
+		this.CopyTableMenuItem.Text = StringLookup.Get(846);
+		this.CopyTableMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			List<StringBuilder> list = new List<StringBuilder>();
+			StringBuilder stringBuilder = new StringBuilder(256);
+			using (IEnumerator<DataGridViewColumn> enumerator = (from f in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+			select f).Skip(1).GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					DataGridViewColumn d = enumerator.Current;
+					bool visible = d.Visible;
+					if (visible)
+					{
+						stringBuilder.Append(d.HeaderText);
+						stringBuilder.Append(";");
+					}
+				}
+			}
+			list.Add(stringBuilder);
+			foreach (DataGridViewRow dataGridViewRow in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
+			{
+				FileEntry entry = this.GetEntry(dataGridViewRow.Index);
+				bool flag = entry == null;
+				if (!flag)
+				{
+					bool isChecked = entry.IsChecked;
+					if (isChecked)
+					{
+						StringBuilder stringBuilder2 = new StringBuilder(256);
+						using (IEnumerator<DataGridViewCell> enumerator2 = (from d in dataGridViewRow.Cells.OfType<DataGridViewCell>()
+						select d).Skip(1).GetEnumerator())
+						{
+							while (enumerator2.MoveNext())
+							{
+								DataGridViewCell d2 = enumerator2.Current;
+								bool visible2 = d2.Visible;
+								if (visible2)
+								{
+									string text = TextUtil.ToText(d2.FormattedValue);
+									bool flag2 = text.Contains("\n");
+									if (flag2)
+									{
+										text = text.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
+									}
+									bool flag3 = text.Contains(";");
+									if (flag3)
+									{
+										text = StringLookup.Get(797);
+									}
+									stringBuilder2.Append(text);
+									stringBuilder2.Append(";");
+								}
+							}
+						}
+						list.Add(stringBuilder2);
+					}
+				}
+			}
+			stringBuilder = new StringBuilder(list.Sum((StringBuilder by) => by.Length + 1));
+			foreach (StringBuilder stringBuilder3 in list)
+			{
+				stringBuilder3.Length--;
+				stringBuilder.AppendLine(stringBuilder3.ToString());
+			}
+			try
+			{
+				Clipboard.SetText(stringBuilder.ToString(), TextDataFormat.UnicodeText);
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Write(ex, StringLookup.Get(798));
+				MessageBox.Show(ex.Message);
+			}
+		};
+		this.GridSeparator6.Name = "";
+		this.GridSeparator6.Size = new Size(454, 6);
+		this.MarkAllMenuItem.Image = IconSet.MarkAll;
+		this.MarkAllMenuItem.Name = "";
+		this.MarkAllMenuItem.ShortcutKeys = (Keys.Control | Keys.A);
+		this.MarkAllMenuItem.Size = new Size(457, 26);
+		this.MarkAllMenuItem.Tag = StringLookup.Get(665);
+		this.MarkAllMenuItem.Text = StringLookup.Get(666);
+		this.MarkAllMenuItem.Click += this.OnMarkAllClick;
+		this.MarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.MarkFolderOnlyMenuItem
+		});
+		this.MarkFolderMenuItem.Image = IconSet.MarkFolder;
+		this.MarkFolderMenuItem.Name = "";
+		this.MarkFolderMenuItem.ShortcutKeys = (Keys.Control | Keys.D);
+		this.MarkFolderMenuItem.Size = new Size(457, 26);
+		this.MarkFolderMenuItem.Tag = StringLookup.Get(756);
+		this.MarkFolderMenuItem.Text = StringLookup.Get(847);
+		this.MarkFolderMenuItem.Click += this.OnMarkFolderClick;
+		this.MarkFolderOnlyMenuItem.Name = "";
+		this.MarkFolderOnlyMenuItem.Size = new Size(265, 22);
+		this.MarkFolderOnlyMenuItem.Tag = StringLookup.Get(755);
+		this.MarkFolderOnlyMenuItem.Text = StringLookup.Get(848);
+		this.MarkFolderOnlyMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.MarkFirstMenuItem.Image = IconSet.MarkFirst;
+		this.MarkFirstMenuItem.Name = "";
+		this.MarkFirstMenuItem.Size = new Size(457, 26);
+		this.MarkFirstMenuItem.Tag = "1";
+		this.MarkFirstMenuItem.Text = StringLookup.Get(849);
+		this.MarkFirstMenuItem.Click += this.OnMarkIndexClick;
+		this.FindMenuItem.Image = IconSet.Find;
+		this.FindMenuItem.Name = "";
+		this.FindMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
+		this.FindMenuItem.Size = new Size(457, 26);
+		this.FindMenuItem.Tag = StringLookup.Get(850);
+		this.FindMenuItem.Text = StringLookup.Get(851);
+		this.FindMenuItem.Click += this.OnFindClick;
+		this.UnmarkAllMenuItem.Image = IconSet.UnmarkAll;
+		this.UnmarkAllMenuItem.Name = "";
+		this.UnmarkAllMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.A);
+		this.UnmarkAllMenuItem.Size = new Size(457, 26);
+		this.UnmarkAllMenuItem.Tag = StringLookup.Get(667);
+		this.UnmarkAllMenuItem.Text = StringLookup.Get(668);
+		this.UnmarkAllMenuItem.Click += this.OnMarkAllClick;
+		this.UnmarkGroup1MenuItem.Image = IconSet.UnmarkGroup1;
+		this.UnmarkGroup1MenuItem.Name = "";
+		this.UnmarkGroup1MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);
+		this.UnmarkGroup1MenuItem.Size = new Size(457, 26);
+		this.UnmarkGroup1MenuItem.Tag = StringLookup.Get(852);
+		this.UnmarkGroup1MenuItem.Text = StringLookup.Get(853);
+		this.UnmarkGroup1MenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup2MenuItem.Image = IconSet.UnmarkGroup2;
+		this.UnmarkGroup2MenuItem.Name = "";
+		this.UnmarkGroup2MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
+		this.UnmarkGroup2MenuItem.Size = new Size(457, 26);
+		this.UnmarkGroup2MenuItem.Tag = StringLookup.Get(854);
+		this.UnmarkGroup2MenuItem.Text = StringLookup.Get(855);
+		this.UnmarkGroup2MenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkIndexMenuItem.Image = IconSet.UnmarkIndex;
+		this.UnmarkIndexMenuItem.Name = "";
+		this.UnmarkIndexMenuItem.Size = new Size(457, 26);
+		this.UnmarkIndexMenuItem.Tag = "";
+		this.UnmarkIndexMenuItem.Text = StringLookup.Get(856);
+		this.UnmarkIndexMenuItem.Click += this.OnMarkIndexClick;
+		this.MarkSimilarMenuItem.Image = IconSet.Similar;
+		this.MarkSimilarMenuItem.Name = "";
+		this.MarkSimilarMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
+		this.MarkSimilarMenuItem.Size = new Size(457, 26);
+		this.MarkSimilarMenuItem.Tag = StringLookup.Get(857);
+		this.MarkSimilarMenuItem.Text = StringLookup.Get(858);
+		this.MarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
+		this.UnmarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.UnmarkFolderOnlyMenuItem
+		});
+		this.UnmarkFolderMenuItem.Image = IconSet.UnmarkFolder;
+		this.UnmarkFolderMenuItem.Name = "";
+		this.UnmarkFolderMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D);
+		this.UnmarkFolderMenuItem.Size = new Size(457, 26);
+		this.UnmarkFolderMenuItem.Tag = StringLookup.Get(859);
+		this.UnmarkFolderMenuItem.Text = StringLookup.Get(860);
+		this.UnmarkFolderMenuItem.Click += this.OnMarkFolderClick;
+		this.UnmarkFolderOnlyMenuItem.Name = "";
+		this.UnmarkFolderOnlyMenuItem.Size = new Size(280, 22);
+		this.UnmarkFolderOnlyMenuItem.Tag = StringLookup.Get(861);
+		this.UnmarkFolderOnlyMenuItem.Text = StringLookup.Get(862);
+		this.UnmarkFolderOnlyMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.InvertMenuItem.Image = IconSet.Invert;
+		this.InvertMenuItem.Name = "";
+		this.InvertMenuItem.ShortcutKeys = (Keys.Control | Keys.I);
+		this.InvertMenuItem.Size = new Size(457, 26);
+		this.InvertMenuItem.Tag = StringLookup.Get(457);
+		this.InvertMenuItem.Text = StringLookup.Get(599);
+		this.InvertMenuItem.Click += this.OnInvertClick;
+		this.ProtectMenuItem.Name = "";
+		this.ProtectMenuItem.ShortcutKeys = (Keys.Alt | Keys.D1);
+		this.ProtectMenuItem.Size = new Size(457, 26);
+		this.ProtectMenuItem.Tag = StringLookup.Get(863);
+		this.ProtectMenuItem.Text = StringLookup.Get(864);
+		this.ProtectMenuItem.Visible = false;
+		this.ProtectMenuItem.Click += this.OnProtectClick;
+		this.GridSeparator7.Name = "";
+		this.GridSeparator7.Size = new Size(454, 6);
+		this.PropertiesMenuItem.Name = "";
+		this.PropertiesMenuItem.Size = new Size(457, 26);
+		this.PropertiesMenuItem.Tag = StringLookup.Get(645);
+		this.PropertiesMenuItem.Text = StringLookup.Get(645);
+		this.PropertiesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current != null;
+			if (flag)
+			{
+				this.ItemManager.ShowProperties(current);
+			}
+		};
+		this.RefreshTimer.Interval = 1000;
+		this.RefreshTimer.Tick += delegate(object arg0, EventArgs arg1)
+		{
+			long num = this.LoadTimer.ElapsedMilliseconds;
+			bool flag = num < 10L;
+			if (flag)
+			{
+				this.LoadTimer.Restart();
+			}
+			else
+			{
+				this.TickLabel.Text = num.ToString();
+				this.SyncLogLines();
+				bool isFinished = this.Context.Job.IsFinished;
+				if (!isFinished)
+				{
+					int num2 = (int)this.Context.Job.Watch.Elapsed.TotalSeconds;
+					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
+				}
+				this.LoadNextPage();
+				this.LoadTimer.Restart();
+			}
+		};
+		this.StatusBar.ImageScalingSize = new Size(20, 20);
+		this.StatusBar.Items.AddRange(new ToolStripItem[]
+		{
+			this.GroupsCaptionLabel,
+			this.LeftStatusLabel,
+			this.RightStatusLabel,
+			this.FilesCaptionLabel,
+			this.FilesCountLabel,
+			this.SizeLabel,
+			this.ErrorsCaptionLabel,
+			this.ErrorsLabel,
+			this.ScanProgressBar,
+			this.HintLabel,
+			this.ElapsedCaptionLabel,
+			this.ElapsedLabel,
+			this.ProgressLabel,
+			this.MemoryLabel
+		});
+		this.StatusBar.Location = new Point(2, 589);
+		this.StatusBar.Name = "";
+		this.StatusBar.RenderMode = ToolStripRenderMode.Professional;
+		this.StatusBar.Size = new Size(836, 34);
+		this.StatusBar.TabIndex = 7;
+		this.GroupsCaptionLabel.Name = "";
+		this.GroupsCaptionLabel.Size = new Size(36, 29);
+		this.GroupsCaptionLabel.Tag = StringLookup.Get(720);
+		this.GroupsCaptionLabel.Text = StringLookup.Get(34);
+		this.LeftStatusLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.LeftStatusLabel.BorderStyle = Border3DStyle.SunkenInner;
+		this.LeftStatusLabel.Name = "";
+		this.LeftStatusLabel.Size = new Size(26, 29);
+		this.LeftStatusLabel.Text = StringLookup.Get(865);
+		this.LeftStatusLabel.Click += this.OnStatusHover;
+		this.LeftStatusLabel.MouseHover += this.OnStatusHover;
+		this.RightStatusLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.RightStatusLabel.BorderStyle = Border3DStyle.SunkenInner;
+		this.RightStatusLabel.Name = "";
+		this.RightStatusLabel.Size = new Size(26, 29);
+		this.RightStatusLabel.Text = StringLookup.Get(865);
+		this.RightStatusLabel.Click += this.OnStatusHover;
+		this.RightStatusLabel.MouseHover += this.OnStatusHover;
+		this.FilesCaptionLabel.Name = "";
+		this.FilesCaptionLabel.Size = new Size(60, 29);
+		this.FilesCaptionLabel.Tag = StringLookup.Get(866);
+		this.FilesCaptionLabel.Text = StringLookup.Get(867);
+		this.FilesCountLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.FilesCountLabel.BorderStyle = Border3DStyle.SunkenInner;
+		this.FilesCountLabel.Name = "";
+		this.FilesCountLabel.Size = new Size(26, 29);
+		this.FilesCountLabel.Text = StringLookup.Get(865);
+		this.SizeLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.SizeLabel.BorderStyle = Border3DStyle.SunkenInner;
+		this.SizeLabel.Name = "";
+		this.SizeLabel.Size = new Size(26, 29);
+		this.SizeLabel.Text = StringLookup.Get(865);
+		this.ErrorsCaptionLabel.Name = "";
+		this.ErrorsCaptionLabel.Size = new Size(101, 29);
+		this.ErrorsCaptionLabel.Tag = StringLookup.Get(868);
+		this.ErrorsCaptionLabel.Text = StringLookup.Get(869);
+		this.ErrorsLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.ErrorsLabel.BorderStyle = Border3DStyle.SunkenInner;
+		this.ErrorsLabel.Name = "";
+		this.ErrorsLabel.Size = new Size(26, 29);
+		this.ErrorsLabel.Text = StringLookup.Get(865);
+		this.ErrorsLabel.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ShowErrors(20000);
+		};
+		this.ErrorsLabel.MouseHover += delegate(object arg0, EventArgs arg1)
+		{
+			this.ShowErrors(6000);
+		};
+		this.ScanProgressBar.AutoSize = false;
+		this.ScanProgressBar.Maximum = 1000;
+		this.ScanProgressBar.Name = "";
+		this.ScanProgressBar.Size = new Size(201, 28);
+		this.ScanProgressBar.Visible = false;
+		this.ScanProgressBar.VisibleChanged += this.OnProgressVisibleChanged;
+		this.HintLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
+		this.HintLabel.BorderStyle = Border3DStyle.SunkenOuter;
+		this.HintLabel.ForeColor = Color.DarkBlue;
+		this.HintLabel.Name = "";
+		this.HintLabel.Size = new Size(352, 29);
+		this.HintLabel.Spring = true;
+		this.HintLabel.TextAlign = ContentAlignment.MiddleLeft;
+		this.HintLabel.Click += this.OnHintClick;
+		this.ElapsedCaptionLabel.Name = "";
+		this.ElapsedCaptionLabel.Size = new Size(91, 29);
+		this.ElapsedCaptionLabel.Tag = StringLookup.Get(870);
+		this.ElapsedCaptionLabel.Text = StringLookup.Get(871);
+		this.ElapsedLabel.AutoSize = false;
+		this.ElapsedLabel.Name = "";
+		this.ElapsedLabel.Size = new Size(51, 29);
+		this.ElapsedLabel.Text = StringLookup.Get(872);
+		this.ProgressLabel.Name = "";
+		this.ProgressLabel.Size = new Size(15, 29);
+		this.ProgressLabel.Text = "0";
+		this.ProgressLabel.Visible = false;
+		this.MemoryLabel.AccessibleName = StringLookup.Get(873);
+		this.MemoryLabel.Name = "";
+		this.MemoryLabel.Size = new Size(22, 29);
+		this.MemoryLabel.Text = StringLookup.Get(865);
+		this.MemoryLabel.TextAlign = ContentAlignment.MiddleRight;
+		this.MemoryLabel.Visible = false;
+		this.MemoryLabel.Click += this.OnHintClick;
+		this.UiTimer.Enabled = true;
+		this.UiTimer.Interval = 500;
+		this.UiTimer.Tick += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.ItemManager.NeedsRefresh && this.ResultsGrid.RowCount > 0;
+			if (flag)
+			{
+				this.RefreshRows();
+			}
+			bool visible = this.MemoryLabel.Visible;
+			if (visible)
+			{
+				int num = GC.CollectionCount(0);
+				bool flag2 = num != this.LastHitRow;
+				if (flag2)
+				{
+					this.MemoryLabel.Text = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(743), new object[]
+					{
+						GC.CollectionCount(2),
+						GC.CollectionCount(1),
+						num,
+						GC.GetTotalMemory(false) / 1024L
+					});
+					this.LastHitRow = num;
+				}
+			}
+			this.Text = this.WindowTitle;
+		};
+		this.SecondaryOptionBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+		this.SecondaryOptionBox.AutoSize = true;
+		this.SecondaryOptionBox.Enabled = false;
+		this.SecondaryOptionBox.FlatStyle = FlatStyle.Flat;
+		this.SecondaryOptionBox.Location = new Point(3, 70);
+		this.SecondaryOptionBox.Name = "";
+		this.SecondaryOptionBox.Size = new Size(361, 20);
+		this.SecondaryOptionBox.TabIndex = 8;
+		this.SecondaryOptionBox.Tag = StringLookup.Get(874);
+		this.SecondaryOptionBox.Text = StringLookup.Get(875);
+		this.HintToolTip.SetToolTip(this.SecondaryOptionBox, StringLookup.Get(876));
+		this.SecondaryOptionBox.UseVisualStyleBackColor = true;
+		this.SecondaryOptionBox.CheckedChanged += this.OnOptionChanged;
+		this.LogBox.BackColor = SystemColors.Window;
+		this.LogBox.Dock = DockStyle.Fill;
+		this.LogBox.Location = new Point(0, 0);
+		this.LogBox.Multiline = true;
+		this.LogBox.Name = "";
+		this.LogBox.ReadOnly = true;
+		this.LogBox.ScrollBars = ScrollBars.Vertical;
+		this.LogBox.Size = new Size(836, 40);
+		this.LogBox.TabIndex = 9;
+		this.LogBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.LogLines.Count == 0;
+			bool flag2 = this.MainSplit.Panel2Collapsed && !flag;
+			if (flag2)
+			{
+				this.MainSplit.SplitterDistance = this.MainSplit.Height - 50;
+			}
+			this.MainSplit.Panel2Collapsed = flag;
+		};
+		this.MainSplit.Dock = DockStyle.Fill;
+		this.MainSplit.FixedPanel = FixedPanel.Panel1;
+		this.MainSplit.Location = new Point(2, 77);
+		this.MainSplit.Name = "";
+		this.MainSplit.Orientation = Orientation.Horizontal;
+		this.MainSplit.Panel1.Controls.Add(this.ToolContainer);
+		this.MainSplit.Panel1MinSize = 300;
+		this.MainSplit.Panel2.Controls.Add(this.ClearLogButton);
+		this.MainSplit.Panel2.Controls.Add(this.LogBox);
+		this.MainSplit.Panel2MinSize = 40;
+		this.MainSplit.Size = new Size(836, 418);
+		this.MainSplit.SplitterDistance = 375;
+		this.MainSplit.SplitterWidth = 5;
+		this.MainSplit.TabIndex = 10;
+		this.ToolContainer.BottomToolStripPanel.RenderMode = ToolStripRenderMode.System;
+		this.ToolContainer.BottomToolStripPanel.Tag = "B";
+		this.ToolContainer.ContentPanel.Controls.Add(this.PlaceholderLabel);
+		this.ToolContainer.ContentPanel.Controls.Add(this.GridPanel);
+		this.ToolContainer.ContentPanel.Size = new Size(811, 350);
+		this.ToolContainer.Dock = DockStyle.Fill;
+		this.ToolContainer.LeftToolStripPanel.Controls.Add(this.SideToolStrip);
+		this.ToolContainer.LeftToolStripPanel.RenderMode = ToolStripRenderMode.System;
+		this.ToolContainer.LeftToolStripPanel.Tag = "L";
+		this.ToolContainer.Location = new Point(0, 0);
+		this.ToolContainer.Name = "";
+		this.ToolContainer.RightToolStripPanel.RenderMode = ToolStripRenderMode.System;
+		this.ToolContainer.RightToolStripPanel.Tag = "R";
+		this.ToolContainer.Size = new Size(836, 375);
+		this.ToolContainer.TabIndex = 7;
+		this.ToolContainer.TopToolStripPanel.RenderMode = ToolStripRenderMode.System;
+		this.ToolContainer.TopToolStripPanel.Tag = "T";
+		this.PlaceholderLabel.AutoSize = true;
+		this.PlaceholderLabel.Location = new Point(22, 30);
+		this.PlaceholderLabel.Name = "";
+		this.PlaceholderLabel.Size = new Size(44, 16);
+		this.PlaceholderLabel.TabIndex = 6;
+		this.PlaceholderLabel.Text = StringLookup.Get(877);
+		this.PlaceholderLabel.Visible = false;
+		this.GridPanel.Controls.Add(this.FilterPanel);
+		this.GridPanel.Controls.Add(this.ResultsGrid);
+		this.GridPanel.Dock = DockStyle.Fill;
+		this.GridPanel.Location = new Point(0, 0);
+		this.GridPanel.Name = "";
+		this.GridPanel.Padding = new Padding(2);
+		this.GridPanel.Size = new Size(811, 350);
+		this.GridPanel.TabIndex = 8;
+		this.FilterPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+		this.FilterPanel.BackColor = SystemColors.Control;
+		this.FilterPanel.ContextMenuStrip = this.FilterMenu;
+		this.FilterPanel.Controls.Add(this.LogoBox);
+		this.FilterPanel.Controls.Add(this.FilterContentPanel);
+		this.FilterPanel.Location = new Point(2, 22);
+		this.FilterPanel.Margin = new Padding(3, 0, 3, 3);
+		this.FilterPanel.Name = "";
+		this.FilterPanel.Size = new Size(787, 26);
+		this.FilterPanel.TabIndex = 7;
+		this.FilterPanel.Visible = false;
+		this.FilterMenu.ImageScalingSize = new Size(20, 20);
+		this.FilterMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.ClearFiltersMenuItem
+		});
+		this.FilterMenu.Name = "";
+		this.FilterMenu.Size = new Size(164, 30);
+		this.FilterMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		{
+			this.ClearFiltersMenuItem.Enabled = this.GetActiveFilters().Any<ColumnInfo>();
+		};
+		this.ClearFiltersMenuItem.Image = IconSet.ClearFilter;
+		this.ClearFiltersMenuItem.Name = "";
+		this.ClearFiltersMenuItem.Size = new Size(163, 26);
+		this.ClearFiltersMenuItem.Tag = StringLookup.Get(878);
+		this.ClearFiltersMenuItem.Text = StringLookup.Get(879);
+		this.ClearFiltersMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.OnCloseFilterClick(arg0, arg1);
+			foreach (ColumnInfo columnInfo in this.Preferences.GetColumns())
+			{
+				columnInfo.Value = null;
+				columnInfo.Kind = ((columnInfo is LinkedEntry) ? EntryKind.Contains : EntryKind.None);
+			}
+			this.ApplyFilters();
+		};
+		this.LogoBox.ContextMenuStrip = this.FilterMenu;
+		this.LogoBox.Image = IconSet.Filter;
+		this.LogoBox.Location = new Point(8, 0);
+		this.LogoBox.Name = "";
+		this.LogoBox.Padding = new Padding(0, 1, 0, 0);
+		this.LogoBox.Size = new Size(26, 26);
+		this.LogoBox.TabIndex = 4;
+		this.LogoBox.TabStop = false;
+		this.LogoBox.Click += delegate(object arg0, EventArgs arg1)
+		{
+			ContextMenuStrip contextMenuStrip = this.LogoBox.ContextMenuStrip;
+			if (contextMenuStrip != null)
+			{
+				contextMenuStrip.Show(Cursor.Position);
+			}
+		};
+		this.FilterContentPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+		this.FilterContentPanel.BackColor = Color.Transparent;
+		this.FilterContentPanel.Controls.Add(this.FilterLayout);
+		this.FilterContentPanel.Location = new Point(63, 0);
+		this.FilterContentPanel.Margin = new Padding(3, 0, 3, 3);
+		this.FilterContentPanel.Name = "";
+		this.FilterContentPanel.Size = new Size(694, 26);
+		this.FilterContentPanel.TabIndex = 0;
+		this.FilterLayout.BackColor = Color.Transparent;
+		this.FilterLayout.ColumnCount = 8;
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 220f));
+		this.FilterLayout.ContextMenuStrip = this.FilterMenu;
+		this.FilterLayout.Controls.Add(this.FilterCaptionLabel, 0, 0);
+		this.FilterLayout.Controls.Add(this.FilterKindBox, 1, 0);
+		this.FilterLayout.Controls.Add(this.FilterTextBox, 2, 0);
+		this.FilterLayout.Controls.Add(this.FilterSizePanel, 3, 0);
+		this.FilterLayout.Controls.Add(this.FilterDatePicker, 5, 0);
+		this.FilterLayout.Controls.Add(this.FilterValueBox, 4, 0);
+		this.FilterLayout.Controls.Add(this.ApplyFilterButton, 7, 0);
+		this.FilterLayout.Controls.Add(this.CloseFilterButton, 6, 0);
+		this.FilterLayout.Dock = DockStyle.Fill;
+		this.FilterLayout.Location = new Point(0, 0);
+		this.FilterLayout.Margin = new Padding(25, 0, 3, 3);
+		this.FilterLayout.Name = "";
+		this.FilterLayout.RowCount = 1;
+		this.FilterLayout.RowStyles.Add(new RowStyle());
+		this.FilterLayout.Size = new Size(694, 26);
+		this.FilterLayout.TabIndex = 0;
+		this.FilterCaptionLabel.AutoSize = true;
+		this.FilterCaptionLabel.Location = new Point(25, 1);
+		this.FilterCaptionLabel.Margin = new Padding(25, 1, 10, 0);
+		this.FilterCaptionLabel.Name = "";
+		this.FilterCaptionLabel.Padding = new Padding(0, 4, 0, 0);
+		this.FilterCaptionLabel.Size = new Size(52, 20);
+		this.FilterCaptionLabel.TabIndex = 0;
+		this.FilterCaptionLabel.Tag = StringLookup.Get(880);
+		this.FilterCaptionLabel.Text = StringLookup.Get(880);
+		this.FilterCaptionLabel.TextAlign = ContentAlignment.MiddleLeft;
+		this.FilterKindBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.FilterKindBox.FormattingEnabled = true;
+		this.FilterKindBox.Location = new Point(90, 2);
+		this.FilterKindBox.Margin = new Padding(3, 2, 3, 3);
+		this.FilterKindBox.Name = "";
+		this.FilterKindBox.Size = new Size(50, 21);
+		this.FilterKindBox.TabIndex = 3;
+		this.FilterKindBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null;
+			if (!flag)
+			{
+				EntryKind kind = this.CurrentFilter.Kinds.FirstOrDefault((EntryKind c) => PathUtil.GetKindName(c) == TextUtil.ToText(this.FilterKindBox.SelectedItem));
+				bool flag2 = this.CurrentFilter.Kind != kind;
+				if (flag2)
+				{
+					this.CurrentFilter.Kind = kind;
+					this.ApplyFilters();
+				}
+			}
+		};
+		this.FilterTextBox.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+		this.FilterTextBox.BorderStyle = BorderStyle.FixedSingle;
+		this.FilterTextBox.Location = new Point(146, 2);
+		this.FilterTextBox.Margin = new Padding(3, 2, 3, 3);
+		this.FilterTextBox.MinimumSize = new Size(2, 21);
+		this.FilterTextBox.Name = "";
+		this.FilterTextBox.Size = new Size(50, 22);
+		this.FilterTextBox.TabIndex = 1;
+		this.FilterTextBox.Tag = StringLookup.Get(881);
+		this.FilterTextBox.Text = StringLookup.Get(882);
+		this.FilterTextBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null;
+			if (!flag)
+			{
+				bool flag2 = TextUtil.ToText(this.CurrentFilter.Value) != this.FilterTextBox.Text;
+				if (flag2)
+				{
+					this.CurrentFilter.Value = this.FilterTextBox.Text;
+					bool flag3 = TextUtil.HasText(this.FilterTextBox.Text) && this.CurrentFilter.Kind == EntryKind.None;
+					if (flag3)
+					{
+						this.CurrentFilter.Kind = EntryKind.Contains;
+						this.FilterKindBox.SelectedItem = PathUtil.GetKindName(this.CurrentFilter.Kind);
+					}
+					this.ApplyFilters();
+				}
+			}
+		};
+		this.FilterSizePanel.AutoSize = true;
+		this.FilterSizePanel.Controls.Add(this.FilterSizeLayout);
+		this.FilterSizePanel.Location = new Point(199, 0);
+		this.FilterSizePanel.Margin = new Padding(0);
+		this.FilterSizePanel.Name = "";
+		this.FilterSizePanel.Size = new Size(145, 26);
+		this.FilterSizePanel.TabIndex = 3;
+		this.FilterSizeLayout.AutoSize = true;
+		this.FilterSizeLayout.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+		this.FilterSizeLayout.ColumnCount = 2;
+		this.FilterSizeLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterSizeLayout.ColumnStyles.Add(new ColumnStyle());
+		this.FilterSizeLayout.Controls.Add(this.FilterSizeBox, 0, 0);
+		this.FilterSizeLayout.Controls.Add(this.FilterUnitBox, 1, 0);
+		this.FilterSizeLayout.Location = new Point(0, 0);
+		this.FilterSizeLayout.Margin = new Padding(0);
+		this.FilterSizeLayout.Name = "";
+		this.FilterSizeLayout.RowCount = 1;
+		this.FilterSizeLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
+		this.FilterSizeLayout.Size = new Size(145, 26);
+		this.FilterSizeLayout.TabIndex = 0;
+		this.FilterSizeBox.BorderStyle = BorderStyle.FixedSingle;
+		this.FilterSizeBox.DecimalPlaces = 3;
+		this.FilterSizeBox.Location = new Point(2, 2);
+		this.FilterSizeBox.Margin = new Padding(2, 2, 2, 0);
+		this.FilterSizeBox.Maximum = new decimal(new int[]
+		{
+			1215752192,
+			23,
+			0,
+			0
+		});
+		this.FilterSizeBox.Name = "";
+		this.FilterSizeBox.Size = new Size(85, 22);
+		this.FilterSizeBox.TabIndex = 1;
+		this.FilterSizeBox.ThousandsSeparator = true;
+		this.FilterSizeBox.ValueChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null || this.FilterUnitBox.SelectedIndex < 0;
+			if (!flag)
+			{
+				decimal d = this.FilterSizeBox.Value;
+				decimal[] array = new decimal[]
+				{
+					1m,
+					1024m,
+					1048576m,
+					1073741824m
+				};
+				d *= array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
+				long? num = this.CurrentFilter.Value as long?;
+				decimal? num2 = (num != null) ? new decimal?((decimal)num.GetValueOrDefault()) : null;
+				decimal? num3 = num2;
+				decimal num4 = d;
+				bool flag2 = !(num3.GetValueOrDefault() == num4 & num3 != null);
+				if (flag2)
+				{
+					this.CurrentFilter.Value = (long)d;
+					this.ApplyFilters();
+				}
+			}
+		};
+		this.FilterUnitBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.FilterUnitBox.FormattingEnabled = true;
+		this.FilterUnitBox.Items.AddRange(new object[]
+		{
+			"B",
+			StringLookup.Get(883),
+			StringLookup.Get(884),
+			StringLookup.Get(885)
+		});
+		this.FilterUnitBox.Location = new Point(92, 2);
+		this.FilterUnitBox.Margin = new Padding(3, 2, 3, 3);
+		this.FilterUnitBox.Name = "";
+		this.FilterUnitBox.Size = new Size(50, 21);
+		this.FilterUnitBox.TabIndex = 2;
+		this.FilterUnitBox.Tag = StringLookup.Get(886);
+		this.FilterUnitBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null || this.FilterUnitBox.SelectedIndex < 0;
+			if (!flag)
+			{
+				decimal[] array = new decimal[]
+				{
+					1m,
+					1024m,
+					1048576m,
+					1073741824m
+				};
+				decimal num = array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
+				long valueOrDefault = (this.CurrentFilter.Value as long?).GetValueOrDefault(0L);
+				this.FilterSizeBox.DecimalPlaces = ((num == decimal.One) ? 0 : 3);
+				this.FilterSizeBox.Value = valueOrDefault / num;
+			}
+		};
+		this.FilterDatePicker.CustomFormat = StringLookup.Get(887);
+		this.FilterDatePicker.Format = DateTimePickerFormat.Custom;
+		this.FilterDatePicker.Location = new Point(423, 3);
+		this.FilterDatePicker.MinDate = new DateTime(1980, 1, 1, 0, 0, 0, 0);
+		this.FilterDatePicker.Name = "";
+		this.FilterDatePicker.Size = new Size(138, 22);
+		this.FilterDatePicker.TabIndex = 1;
+		this.FilterDatePicker.ValueChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null;
+			if (!flag)
+			{
+				DateTime value = this.FilterDatePicker.Value;
+				this.CurrentFilter.Value = value;
+				this.ApplyFilters();
+			}
+		};
+		this.FilterValueBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.FilterValueBox.FormattingEnabled = true;
+		this.FilterValueBox.Location = new Point(347, 2);
+		this.FilterValueBox.Margin = new Padding(3, 2, 3, 3);
+		this.FilterValueBox.Name = "";
+		this.FilterValueBox.Size = new Size(70, 21);
+		this.FilterValueBox.TabIndex = 1;
+		this.FilterValueBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null || this.FilterValueBox.SelectedIndex < 0;
+			if (!flag)
+			{
+				bool flag2 = !(this.CurrentFilter is TextEntry);
+				if (flag2)
+				{
+					string text = TextUtil.ToText(this.FilterValueBox.SelectedItem);
+					this.CurrentFilter.Value = text;
+					this.ApplyFilters();
+				}
+				else
+				{
+					this.OnFilterValueChanged(arg0, arg1);
+				}
+			}
+		};
+		this.FilterValueBox.TextUpdate += this.OnFilterValueChanged;
+		this.ApplyFilterButton.AutoSize = true;
+		this.ApplyFilterButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+		this.ApplyFilterButton.FlatStyle = FlatStyle.Flat;
+		this.ApplyFilterButton.Image = IconSet.ApplyFilter;
+		this.ApplyFilterButton.ImageAlign = ContentAlignment.TopLeft;
+		this.ApplyFilterButton.Location = new Point(604, 2);
+		this.ApplyFilterButton.Margin = new Padding(4, 2, 4, 3);
+		this.ApplyFilterButton.Name = "";
+		this.ApplyFilterButton.Size = new Size(92, 28);
+		this.ApplyFilterButton.TabIndex = 4;
+		this.ApplyFilterButton.Tag = StringLookup.Get(888);
+		this.ApplyFilterButton.Text = StringLookup.Get(889);
+		this.ApplyFilterButton.TextImageRelation = TextImageRelation.ImageBeforeText;
+		this.ApplyFilterButton.UseVisualStyleBackColor = true;
+		this.ApplyFilterButton.SizeChanged += delegate(object arg0, EventArgs arg1)
+		{
+			this.CloseFilterButton.Height = this.ApplyFilterButton.Height;
+			this.FilterTextBox.MinimumSize = new Size(this.FilterTextBox.MinimumSize.Width, this.ApplyFilterButton.Height - 2);
+			this.FilterKindBox.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
+			this.FilterDatePicker.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
+			this.FilterSizeBox.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
+		};
+		this.ApplyFilterButton.Click += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CurrentFilter == null;
+			if (!flag)
+			{
+				this.CurrentFilter.Clear();
+				this.ApplyFilters();
+				this.UpdateMenus();
+				this.HideFilterPanel();
+			}
+		};
+		this.CloseFilterButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+		this.CloseFilterButton.FlatStyle = FlatStyle.Flat;
+		this.CloseFilterButton.Image = IconSet.CloseFilter;
+		this.CloseFilterButton.Location = new Point(568, 2);
+		this.CloseFilterButton.Margin = new Padding(4, 2, 4, 3);
+		this.CloseFilterButton.Name = "";
+		this.CloseFilterButton.Size = new Size(28, 23);
+		this.CloseFilterButton.TabIndex = 5;
+		this.HintToolTip.SetToolTip(this.CloseFilterButton, StringLookup.Get(553));
+		this.CloseFilterButton.UseVisualStyleBackColor = true;
+		this.CloseFilterButton.Click += this.OnCloseFilterClick;
+		this.SideToolStrip.Dock = DockStyle.None;
+		this.SideToolStrip.ImageScalingSize = new Size(20, 20);
+		this.SideToolStrip.Items.AddRange(new ToolStripItem[]
+		{
+			this.PinButton
+		});
+		this.SideToolStrip.Location = new Point(0, 4);
+		this.SideToolStrip.Name = "";
+		this.SideToolStrip.RenderMode = ToolStripRenderMode.Professional;
+		this.SideToolStrip.Size = new Size(25, 38);
+		this.SideToolStrip.TabIndex = 6;
+		this.PinButton.BackColor = SystemColors.Control;
+		this.PinButton.CheckOnClick = true;
+		this.PinButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		this.PinButton.Image = IconSet.Pin;
+		this.PinButton.ImageTransparentColor = Color.Magenta;
+		this.PinButton.Name = "";
+		this.PinButton.Size = new Size(23, 24);
+		this.PinButton.Tag = StringLookup.Get(890);
+		this.PinButton.Text = StringLookup.Get(891);
+		this.PinButton.CheckedChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.PinButton.Checked;
+			this.PinButton.Image = (flag ? IconSet.PinActive : IconSet.Pin);
+			this.ItemManager.Pinned = flag;
+		};
+		this.ClearLogButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+		this.ClearLogButton.Image = IconSet.Close;
+		this.ClearLogButton.Location = new Point(801, 2);
+		this.ClearLogButton.Name = "";
+		this.ClearLogButton.Size = new Size(14, 14);
+		this.ClearLogButton.TabIndex = 10;
+		this.ClearLogButton.UseVisualStyleBackColor = true;
+		this.ClearLogButton.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.LogLines.Clear();
+			this.LogBox.Text = string.Empty;
+			this.MainSplit.Panel2Collapsed = true;
+		};
+		this.PrimaryOptionBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+		this.PrimaryOptionBox.AutoSize = true;
+		this.PrimaryOptionBox.Enabled = false;
+		this.PrimaryOptionBox.FlatStyle = FlatStyle.Flat;
+		this.PrimaryOptionBox.Location = new Point(3, 47);
+		this.PrimaryOptionBox.Name = "";
+		this.PrimaryOptionBox.Size = new Size(231, 20);
+		this.PrimaryOptionBox.TabIndex = 11;
+		this.PrimaryOptionBox.Tag = StringLookup.Get(892);
+		this.PrimaryOptionBox.Text = StringLookup.Get(893);
+		this.HintToolTip.SetToolTip(this.PrimaryOptionBox, StringLookup.Get(894));
+		this.PrimaryOptionBox.UseVisualStyleBackColor = true;
+		this.PrimaryOptionBox.CheckedChanged += this.OnOptionChanged;
+		this.SaveResultsDialog.DefaultExt = StringLookup.Get(895);
+		this.SaveResultsDialog.Filter = StringLookup.Get(896);
+		this.OpenResultsDialog.Filter = StringLookup.Get(897);
+		this.NewSearchButton.Image = IconSet.NewSearch;
+		this.NewSearchButton.ImageTransparentColor = Color.White;
+		this.NewSearchButton.Name = "";
+		this.NewSearchButton.Size = new Size(111, 24);
+		this.NewSearchButton.Tag = StringLookup.Get(898);
+		this.NewSearchButton.Text = StringLookup.Get(899);
+		this.NewSearchButton.Click += this.OnNewSearchClick;
+		this.ToolSeparator1.Name = "";
+		this.ToolSeparator1.Size = new Size(6, 27);
+		this.SearchButton.Image = IconSet.Search;
+		this.SearchButton.ImageTransparentColor = Color.Magenta;
+		this.SearchButton.Name = "";
+		this.SearchButton.Size = new Size(102, 24);
+		this.SearchButton.Tag = StringLookup.Get(900);
+		this.SearchButton.Text = StringLookup.Get(901);
+		this.SearchButton.ToolTipText = StringLookup.Get(902);
+		this.SearchButton.Click += this.OnSearchClick;
+		this.SearchButton.MouseEnter += delegate(object arg0, EventArgs arg1)
+		{
+			TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
+			string text = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
+			bool flag = TextUtil.HasText(this.SearchButton.ToolTipText) && !this.SearchButton.ToolTipText.Contains(text);
+			if (flag)
+			{
+				this.SearchButton.ToolTipText += " " + text;
+			}
+		};
+		this.ToolSeparator2.Name = "";
+		this.ToolSeparator2.Size = new Size(6, 27);
+		this.UpdateButton.Alignment = ToolStripItemAlignment.Right;
+		this.UpdateButton.Image = IconSet.Update;
+		this.UpdateButton.ImageTransparentColor = Color.White;
+		this.UpdateButton.Name = "";
+		this.UpdateButton.Size = new Size(181, 24);
+		this.UpdateButton.Tag = StringLookup.Get(903);
+		this.UpdateButton.Text = StringLookup.Get(904);
+		this.UpdateButton.TextDirection = ToolStripTextDirection.Horizontal;
+		this.UpdateButton.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.CheckForUpdates();
+		};
+		this.UpdateButton.TextChanged += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.UpdateButton.Text == Resources.Text61;
+			if (flag)
+			{
+				this.UpdateButton.ToolTipText = string.Format(CultureInfo.InvariantCulture, Resources.Text63, VersionInfoHelper.FormatDate(this.Controller.LastCheck));
+			}
+		};
+		this.MainToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+		this.MainToolStrip.ImageScalingSize = new Size(20, 20);
+		this.MainToolStrip.Items.AddRange(new ToolStripItem[]
+		{
+			this.ToolSeparator0,
+			this.NewSearchButton,
+			this.ToolSeparator1,
+			this.UpdateButton,
+			this.FilterButton,
+			this.ToolSeparator3,
+			this.ModeLabel,
+			this.ModeDropDown,
+			this.ToolSeparator2,
+			this.SearchButton,
+			this.ToolSeparator4,
+			this.ReportButton,
+			this.ToolSeparator5,
+			this.PreviewButton
+		});
+		this.MainToolStrip.Location = new Point(2, 50);
+		this.MainToolStrip.Name = "";
+		this.MainToolStrip.RenderMode = ToolStripRenderMode.Professional;
+		this.MainToolStrip.Size = new Size(836, 27);
+		this.MainToolStrip.TabIndex = 13;
+		this.ToolSeparator0.Name = "";
+		this.ToolSeparator0.Size = new Size(6, 27);
+		this.FilterButton.CheckOnClick = true;
+		this.FilterButton.Image = IconSet.Filter;
+		this.FilterButton.ImageTransparentColor = Color.Magenta;
+		this.FilterButton.Name = "";
+		this.FilterButton.Size = new Size(131, 24);
+		this.FilterButton.Tag = StringLookup.Get(905);
+		this.FilterButton.Text = StringLookup.Get(906);
+		this.FilterButton.CheckedChanged += this.OnFilterToggled;
+		this.ToolSeparator3.Name = "";
+		this.ToolSeparator3.Size = new Size(6, 27);
+		this.ModeLabel.Name = "";
+		this.ModeLabel.Size = new Size(108, 24);
+		this.ModeLabel.Tag = StringLookup.Get(907);
+		this.ModeLabel.Text = StringLookup.Get(908);
+		this.ModeDropDown.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.ModeStartMenuItem,
+			this.ModeStopMenuItem
+		});
+		this.ModeDropDown.ForeColor = Color.Blue;
+		this.ModeDropDown.Image = IconSet.ModeStart;
+		this.ModeDropDown.ImageTransparentColor = Color.Magenta;
+		this.ModeDropDown.Name = "";
+		this.ModeDropDown.Size = new Size(95, 24);
+		this.ModeDropDown.Tag = StringLookup.Get(909);
+		this.ModeDropDown.Text = StringLookup.Get(909);
+		this.ModeStartMenuItem.ForeColor = Color.Blue;
+		this.ModeStartMenuItem.Image = IconSet.ModeStart;
+		this.ModeStartMenuItem.Name = "";
+		this.ModeStartMenuItem.Size = new Size(130, 22);
+		this.ModeStartMenuItem.Tag = StringLookup.Get(909);
+		this.ModeStartMenuItem.Text = StringLookup.Get(909);
+		this.ModeStartMenuItem.ToolTipText = resources.GetString(StringLookup.Get(910));
+		this.ModeStartMenuItem.Click += this.OnModeClick;
+		this.ModeStopMenuItem.ForeColor = Color.Red;
+		this.ModeStopMenuItem.Image = IconSet.ModeStop;
+		this.ModeStopMenuItem.Name = "";
+		this.ModeStopMenuItem.Size = new Size(130, 22);
+		this.ModeStopMenuItem.Tag = StringLookup.Get(911);
+		this.ModeStopMenuItem.Text = StringLookup.Get(911);
+		this.ModeStopMenuItem.ToolTipText = resources.GetString(StringLookup.Get(912));
+		this.ModeStopMenuItem.Click += this.OnModeClick;
+		this.ToolSeparator4.Name = "";
+		this.ToolSeparator4.Size = new Size(6, 27);
+		this.ReportButton.Image = IconSet.Report;
+		this.ReportButton.ImageTransparentColor = Color.Magenta;
+		this.ReportButton.Name = "";
+		this.ReportButton.Size = new Size(54, 24);
+		this.ReportButton.Tag = StringLookup.Get(913);
+		this.ReportButton.Text = StringLookup.Get(913);
+		this.ReportButton.Click += this.OnReportClick;
+		this.ToolSeparator5.Name = "";
+		this.ToolSeparator5.Size = new Size(6, 27);
+		this.PreviewButton.Image = IconSet.Preview;
+		this.PreviewButton.ImageTransparentColor = Color.Magenta;
+		this.PreviewButton.Name = "";
+		this.PreviewButton.Size = new Size(83, 24);
+		this.PreviewButton.Tag = StringLookup.Get(914);
+		this.PreviewButton.Text = StringLookup.Get(914);
+		this.PreviewButton.Click += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.PreviewWindow == null;
+			if (flag)
+			{
+				this.PreviewWindow = new PreviewForm(this.ItemManager);
+				this.PreviewWindow.Location = new Point(base.Location.X + base.Size.Width - this.PreviewWindow.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
+				base.AddOwnedForm(this.PreviewWindow);
+			}
+			this.PreviewWindow.Show();
+		};
+		this.HintToolTip.IsBalloon = true;
+		this.HintToolTip.ShowAlways = true;
+		this.TopMenu.ImageScalingSize = new Size(20, 20);
+		this.TopMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.FileMenu,
+			this.MenuSeparator1,
+			this.MarkMenu,
+			this.UnmarkMenu,
+			this.ToolsMenu,
+			this.ViewDropDown,
+			this.MenuSeparator2,
+			this.OptionsMenu,
+			this.MenuSeparator3,
+			this.HelpMenu,
+			this.DebugMenu
+		});
+		this.TopMenu.LayoutStyle = ToolStripLayoutStyle.Flow;
+		this.TopMenu.Location = new Point(2, 0);
+		this.TopMenu.Name = "";
+		this.TopMenu.Padding = new Padding(4, 2, 0, 2);
+		this.TopMenu.RenderMode = ToolStripRenderMode.Professional;
+		this.TopMenu.Size = new Size(836, 50);
+		this.TopMenu.TabIndex = 14;
+		this.TopMenu.Text = StringLookup.Get(915);
+		this.FileMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.SaveMenuItem,
+			this.LoadResultsMenuItem,
+			this.RecentMenuItem,
+			this.ImportMenuItem,
+			this.ExportHiddenMenuItem,
+			this.FileSeparator1,
+			this.PrintMenuItem,
+			this.FileSeparator2,
+			this.ExitMenuItem
+		});
+		this.FileMenu.Image = IconSet.FileMenu;
+		this.FileMenu.ImageTransparentColor = Color.Magenta;
+		this.FileMenu.Name = "";
+		this.FileMenu.Size = new Size(59, 24);
+		this.FileMenu.Tag = StringLookup.Get(42);
+		this.FileMenu.Text = StringLookup.Get(42);
+		this.FileMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.Session != null;
+			if (flag)
+			{
+				for (int i = 0; i < this.FileMenu.DropDownItems.Count; i++)
+				{
+					bool available = this.FileMenu.DropDownItems[i].Available;
+					if (available)
+					{
+						this.FileMenu.DropDownItems[i].Enabled = AvailabilityRules.IsAvailable(this.Session);
+					}
+				}
+				this.UpdateMenus();
+			}
+		};
+		this.SaveMenuItem.Enabled = false;
+		this.SaveMenuItem.Image = IconSet.Save;
+		this.SaveMenuItem.Name = "";
+		this.SaveMenuItem.ShortcutKeys = (Keys.Control | Keys.S);
+		this.SaveMenuItem.Size = new Size(206, 22);
+		this.SaveMenuItem.Tag = StringLookup.Get(916);
+		this.SaveMenuItem.Text = StringLookup.Get(917);
+		this.SaveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = true;
+			try
+			{
+				string filename = string.Format(CultureInfo.CurrentCulture, Resources.Text48, DateTime.Now);
+				filename = Path.GetInvalidFileNameChars().Aggregate(filename, (string v, char x) => v.Replace(x, '_'));
+				this.SaveResultsDialog.FilterIndex = 1;
+				this.SaveResultsDialog.FileName = filename;
+				DialogResult dialogResult = DialogResult.Cancel;
+				try
+				{
+					dialogResult = this.SaveResultsDialog.ShowDialog();
+					flag = false;
+				}
+				catch (Exception ex)
+				{
+					string text = ex.Message;
+					bool flag2 = ex.Message.Contains(StringLookup.Get(773));
+					if (flag2)
+					{
+						try
+						{
+							this.SaveResultsDialog.AutoUpgradeEnabled = false;
+							dialogResult = this.SaveResultsDialog.ShowDialog();
+							flag = false;
+						}
+						catch (Exception ex2)
+						{
+							text = text + "/" + ex2.Message;
+						}
+					}
+					bool flag3 = flag;
+					if (flag3)
+					{
+						string text2 = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
+						string fileName = Path.Combine(text2, filename);
+						using (PooledList<EntryGroup> groups = this.Context.GetGroups())
+						{
+							this.SaveResults(fileName, groups.List);
+							MessageBox.Show(StringLookup.Get(774) + text + StringLookup.Get(775) + text2 + "\"");
+						}
+					}
+				}
+				bool flag4 = dialogResult == DialogResult.OK;
+				if (flag4)
+				{
+					using (PooledList<EntryGroup> groups2 = this.Context.GetGroups())
+					{
+						this.SaveResults(this.SaveResultsDialog.FileName, groups2.List);
+					}
+				}
+			}
+			catch (Exception ex3)
+			{
+				ErrorLog.Write(ex3, StringLookup.Get(776));
+				MessageBox.Show(ex3.Message);
+			}
+		};
+		this.LoadResultsMenuItem.Image = IconSet.Open;
+		this.LoadResultsMenuItem.Name = "";
+		this.LoadResultsMenuItem.ShortcutKeys = (Keys.Control | Keys.O);
+		this.LoadResultsMenuItem.Size = new Size(206, 22);
+		this.LoadResultsMenuItem.Tag = StringLookup.Get(918);
+		this.LoadResultsMenuItem.Text = StringLookup.Get(919);
+		this.LoadResultsMenuItem.Click += this.OnOpenResultsClick;
+		this.RecentMenuItem.Image = IconSet.Recent;
+		this.RecentMenuItem.Name = "";
+		this.RecentMenuItem.Size = new Size(206, 22);
+		this.RecentMenuItem.Text = StringLookup.Get(920);
+		this.RecentMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+		};
+		this.ImportMenuItem.Name = "";
+		this.ImportMenuItem.Size = new Size(206, 22);
+		this.ImportMenuItem.Text = StringLookup.Get(921);
+		this.ImportMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+		};
+		this.ExportHiddenMenuItem.Name = "";
+		this.ExportHiddenMenuItem.Size = new Size(206, 22);
+		this.ExportHiddenMenuItem.Text = StringLookup.Get(922);
+		this.ExportHiddenMenuItem.Visible = false;
+		this.ExportHiddenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+		};
+		this.FileSeparator1.Name = "";
+		this.FileSeparator1.Size = new Size(203, 6);
+		this.PrintMenuItem.Enabled = false;
+		this.PrintMenuItem.Name = "";
+		this.PrintMenuItem.Size = new Size(206, 22);
+		this.PrintMenuItem.Tag = StringLookup.Get(232);
+		this.PrintMenuItem.Text = StringLookup.Get(923);
+		this.FileSeparator2.Name = "";
+		this.FileSeparator2.Size = new Size(203, 6);
+		this.ExitMenuItem.Name = "";
+		this.ExitMenuItem.Size = new Size(206, 22);
+		this.ExitMenuItem.Tag = StringLookup.Get(924);
+		this.ExitMenuItem.Text = StringLookup.Get(924);
+		this.ExitMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.Close();
+		};
+		this.MenuSeparator1.Name = "";
+		this.MenuSeparator1.Size = new Size(6, 23);
+		this.MarkMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.MarkAllMainMenuItem,
+			this.MarkGroup1MenuItem,
+			this.MarkGroup2MenuItem,
+			this.MarkInFolderMenuItem,
+			this.MarkInFolderTreeMenuItem,
+			this.MarkFirstMainMenuItem,
+			this.MarkSimilarMainMenuItem,
+			this.FindMainMenuItem,
+			this.InvertMainMenuItem,
+			this.MarkNewerMenuItem,
+			this.MarkOlderMenuItem,
+			this.MarkRuleMenuItem,
+			this.MarkExtraMenuItem1,
+			this.MarkExtraMenuItem2,
+			this.MarkMoreMenuItem
+		});
+		this.MarkMenu.Image = IconSet.MarkMenu;
+		this.MarkMenu.ImageTransparentColor = Color.Lime;
+		this.MarkMenu.Name = "";
+		this.MarkMenu.Size = new Size(74, 24);
+		this.MarkMenu.Tag = StringLookup.Get(592);
+		this.MarkMenu.Text = StringLookup.Get(925);
+		this.MarkMenu.ToolTipText = StringLookup.Get(925);
+		this.MarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current == null;
+			if (!flag)
+			{
+				this.MarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text281, current.Location);
+				this.MarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text284, current.Location);
+				this.MarkInFolderTreeMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
+				this.MarkInFolderTreeMenuItem.DropDownItems.Clear();
+				bool enabled = this.MarkInFolderTreeMenuItem.Enabled;
+				if (enabled)
+				{
+					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					bool flag2 = this.ItemManager.Selection.Count > 1;
+					if (flag2)
+					{
+						foreach (FileEntry entry in this.ItemManager.Selection.Skip(1))
+						{
+							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
+							if (flag3)
+							{
+								list.Add(entry.Location);
+							}
+							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
+							list.AddRange(collection);
+						}
+					}
+					foreach (ItemFlags location in list)
+					{
+						try
+						{
+							ToolStripItem toolStripItem = this.MarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text284, location));
+							toolStripItem.Click += this.OnMarkFolderClick;
+							toolStripItem.Tag = "+" + ((location != null) ? location.ToString() : null);
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		};
+		this.MarkMenu.MouseHover += this.OnMenuHover;
+		this.MarkAllMainMenuItem.Image = IconSet.MarkAll;
+		this.MarkAllMainMenuItem.Name = "";
+		this.MarkAllMainMenuItem.ShortcutKeys = (Keys.Control | Keys.A);
+		this.MarkAllMainMenuItem.Size = new Size(370, 26);
+		this.MarkAllMainMenuItem.Tag = StringLookup.Get(665);
+		this.MarkAllMainMenuItem.Text = StringLookup.Get(666);
+		this.MarkAllMainMenuItem.ToolTipText = StringLookup.Get(926);
+		this.MarkAllMainMenuItem.Click += this.OnMarkAllClick;
+		this.MarkGroup1MenuItem.Image = IconSet.MarkGroup1;
+		this.MarkGroup1MenuItem.Name = "";
+		this.MarkGroup1MenuItem.ShortcutKeys = (Keys.Control | Keys.D1);
+		this.MarkGroup1MenuItem.Size = new Size(370, 26);
+		this.MarkGroup1MenuItem.Tag = StringLookup.Get(927);
+		this.MarkGroup1MenuItem.Text = StringLookup.Get(928);
+		this.MarkGroup1MenuItem.ToolTipText = StringLookup.Get(929);
+		this.MarkGroup1MenuItem.Click += this.OnMarkGroupClick;
+		this.MarkGroup2MenuItem.Image = IconSet.MarkGroup2;
+		this.MarkGroup2MenuItem.Name = "";
+		this.MarkGroup2MenuItem.ShortcutKeys = (Keys.Control | Keys.D2);
+		this.MarkGroup2MenuItem.Size = new Size(370, 26);
+		this.MarkGroup2MenuItem.Tag = StringLookup.Get(930);
+		this.MarkGroup2MenuItem.Text = StringLookup.Get(931);
+		this.MarkGroup2MenuItem.ToolTipText = StringLookup.Get(932);
+		this.MarkGroup2MenuItem.Click += this.OnMarkGroupClick;
+		this.MarkInFolderMenuItem.Image = IconSet.MarkFolder;
+		this.MarkInFolderMenuItem.Name = "";
+		this.MarkInFolderMenuItem.ShortcutKeys = (Keys.Control | Keys.D);
+		this.MarkInFolderMenuItem.Size = new Size(370, 26);
+		this.MarkInFolderMenuItem.Tag = StringLookup.Get(755);
+		this.MarkInFolderMenuItem.Text = StringLookup.Get(848);
+		this.MarkInFolderMenuItem.ToolTipText = StringLookup.Get(933);
+		this.MarkInFolderMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.MarkInFolderTreeMenuItem.Image = IconSet.MarkInFolder;
+		this.MarkInFolderTreeMenuItem.Name = "";
+		this.MarkInFolderTreeMenuItem.Size = new Size(370, 26);
+		this.MarkInFolderTreeMenuItem.Tag = StringLookup.Get(756);
+		this.MarkInFolderTreeMenuItem.Text = StringLookup.Get(847);
+		this.MarkInFolderTreeMenuItem.Click += this.OnMarkFolderClick;
+		this.MarkFirstMainMenuItem.Image = IconSet.MarkFirst;
+		this.MarkFirstMainMenuItem.Name = "";
+		this.MarkFirstMainMenuItem.Size = new Size(370, 26);
+		this.MarkFirstMainMenuItem.Tag = "1";
+		this.MarkFirstMainMenuItem.Text = StringLookup.Get(849);
+		this.MarkFirstMainMenuItem.Click += this.OnMarkIndexClick;
+		this.MarkSimilarMainMenuItem.Image = IconSet.MarkSimilar;
+		this.MarkSimilarMainMenuItem.Name = "";
+		this.MarkSimilarMainMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
+		this.MarkSimilarMainMenuItem.Size = new Size(370, 26);
+		this.MarkSimilarMainMenuItem.Tag = StringLookup.Get(934);
+		this.MarkSimilarMainMenuItem.Text = StringLookup.Get(935);
+		this.MarkSimilarMainMenuItem.ToolTipText = StringLookup.Get(936);
+		this.MarkSimilarMainMenuItem.Click += this.OnMarkSimilarClick;
+		this.FindMainMenuItem.Image = IconSet.Find;
+		this.FindMainMenuItem.Name = "";
+		this.FindMainMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
+		this.FindMainMenuItem.Size = new Size(370, 26);
+		this.FindMainMenuItem.Tag = StringLookup.Get(850);
+		this.FindMainMenuItem.Text = StringLookup.Get(851);
+		this.FindMainMenuItem.ToolTipText = StringLookup.Get(937);
+		this.FindMainMenuItem.Click += this.OnFindClick;
+		this.InvertMainMenuItem.Image = IconSet.Invert;
+		this.InvertMainMenuItem.Name = "";
+		this.InvertMainMenuItem.ShortcutKeys = (Keys.Control | Keys.I);
+		this.InvertMainMenuItem.Size = new Size(370, 26);
+		this.InvertMainMenuItem.Tag = StringLookup.Get(457);
+		this.InvertMainMenuItem.Text = StringLookup.Get(599);
+		this.InvertMainMenuItem.ToolTipText = StringLookup.Get(938);
+		this.InvertMainMenuItem.Click += this.OnInvertClick;
+		this.MarkNewerMenuItem.Name = "";
+		this.MarkNewerMenuItem.Size = new Size(370, 26);
+		this.MarkNewerMenuItem.Tag = StringLookup.Get(939);
+		this.MarkNewerMenuItem.Text = StringLookup.Get(940);
+		this.MarkNewerMenuItem.Click += this.OnMarkNewerClick;
+		this.MarkOlderMenuItem.Name = "";
+		this.MarkOlderMenuItem.Size = new Size(370, 26);
+		this.MarkOlderMenuItem.Tag = StringLookup.Get(941);
+		this.MarkOlderMenuItem.Text = StringLookup.Get(942);
+		this.MarkOlderMenuItem.Click += this.OnMarkOlderClick;
+		this.MarkRuleMenuItem.Name = "";
+		this.MarkRuleMenuItem.ShortcutKeys = (Keys.Control | Keys.R);
+		this.MarkRuleMenuItem.Size = new Size(370, 26);
+		this.MarkRuleMenuItem.Tag = StringLookup.Get(943);
+		this.MarkRuleMenuItem.Text = StringLookup.Get(944);
+		this.MarkRuleMenuItem.ToolTipText = StringLookup.Get(945);
+		this.MarkRuleMenuItem.Click += this.OnMarkRuleClick;
+		this.MarkExtraMenuItem1.Name = "";
+		this.MarkExtraMenuItem1.Size = new Size(370, 26);
+		this.MarkExtraMenuItem1.Tag = StringLookup.Get(946);
+		this.MarkExtraMenuItem1.Text = StringLookup.Get(947);
+		this.MarkExtraMenuItem1.Visible = false;
+		this.MarkExtraMenuItem1.Click += this.OnExtraMarkClick;
+		this.MarkExtraMenuItem2.Name = "";
+		this.MarkExtraMenuItem2.Size = new Size(370, 26);
+		this.MarkExtraMenuItem2.Tag = StringLookup.Get(948);
+		this.MarkExtraMenuItem2.Text = StringLookup.Get(949);
+		this.MarkExtraMenuItem2.Visible = false;
+		this.MarkExtraMenuItem2.Click += this.OnExtraMarkClick;
+		this.MarkMoreMenuItem.Name = "";
+		this.MarkMoreMenuItem.Size = new Size(370, 26);
+		this.MarkMoreMenuItem.Tag = StringLookup.Get(950);
+		this.MarkMoreMenuItem.Text = StringLookup.Get(951);
+		this.MarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkMore();
+		};
+		this.UnmarkMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.UnmarkAllMainMenuItem,
+			this.UnmarkGroup1MainMenuItem,
+			this.UnmarkGroup2MainMenuItem,
+			this.UnmarkInFolderMenuItem,
+			this.UnmarkInFolderTreeMenuItem,
+			this.UnmarkIndexMainMenuItem,
+			this.UnmarkSimilarMenuItem,
+			this.UnmarkSimilarAllMenuItem,
+			this.ProtectMainMenuItem,
+			this.UnmarkRuleMenuItem,
+			this.UnmarkProtectedMenuItem,
+			this.UnmarkNewerMenuItem,
+			this.UnmarkOlderMenuItem,
+			this.UnmarkExtraMenuItem1,
+			this.UnmarkExtraMenuItem2,
+			this.UnmarkMoreMenuItem
+		});
+		this.UnmarkMenu.Image = IconSet.UnmarkMenu;
+		this.UnmarkMenu.ImageTransparentColor = Color.Lime;
+		this.UnmarkMenu.Name = "";
+		this.UnmarkMenu.Size = new Size(89, 24);
+		this.UnmarkMenu.Tag = StringLookup.Get(598);
+		this.UnmarkMenu.Text = StringLookup.Get(952);
+		this.UnmarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current == null;
+			if (!flag)
+			{
+				this.UnmarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text307, current.Location);
+				this.UnmarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text309, current.Location);
+				this.UnmarkInFolderTreeMenuItem.Tag = "-" + ((current.Location != null) ? current.Location.ToString() : null);
+				this.UnmarkInFolderTreeMenuItem.DropDownItems.Clear();
+				bool enabled = this.UnmarkInFolderTreeMenuItem.Enabled;
+				if (enabled)
+				{
+					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					bool flag2 = this.ItemManager.Selection.Count > 1;
+					if (flag2)
+					{
+						foreach (FileEntry entry in this.ItemManager.Selection.Skip(1))
+						{
+							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
+							if (flag3)
+							{
+								list.Add(entry.Location);
+							}
+							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
+							list.AddRange(collection);
+						}
+					}
+					foreach (ItemFlags location in list)
+					{
+						try
+						{
+							ToolStripItem toolStripItem = this.UnmarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text309, location));
+							toolStripItem.Click += this.OnMarkFolderClick;
+							toolStripItem.Tag = "-" + ((location != null) ? location.ToString() : null);
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		};
+		this.UnmarkMenu.MouseHover += this.OnMenuHover;
+		this.UnmarkAllMainMenuItem.Image = IconSet.UnmarkAll;
+		this.UnmarkAllMainMenuItem.Name = "";
+		this.UnmarkAllMainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.A);
+		this.UnmarkAllMainMenuItem.Size = new Size(434, 26);
+		this.UnmarkAllMainMenuItem.Tag = StringLookup.Get(667);
+		this.UnmarkAllMainMenuItem.Text = StringLookup.Get(668);
+		this.UnmarkAllMainMenuItem.ToolTipText = StringLookup.Get(953);
+		this.UnmarkAllMainMenuItem.Click += this.OnMarkAllClick;
+		this.UnmarkGroup1MainMenuItem.Image = IconSet.UnmarkGroup1;
+		this.UnmarkGroup1MainMenuItem.Name = "";
+		this.UnmarkGroup1MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);
+		this.UnmarkGroup1MainMenuItem.Size = new Size(434, 26);
+		this.UnmarkGroup1MainMenuItem.Tag = StringLookup.Get(852);
+		this.UnmarkGroup1MainMenuItem.Text = StringLookup.Get(954);
+		this.UnmarkGroup1MainMenuItem.ToolTipText = StringLookup.Get(955);
+		this.UnmarkGroup1MainMenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup2MainMenuItem.Image = IconSet.UnmarkGroup2;
+		this.UnmarkGroup2MainMenuItem.Name = "";
+		this.UnmarkGroup2MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
+		this.UnmarkGroup2MainMenuItem.Size = new Size(434, 26);
+		this.UnmarkGroup2MainMenuItem.Tag = StringLookup.Get(854);
+		this.UnmarkGroup2MainMenuItem.Text = StringLookup.Get(956);
+		this.UnmarkGroup2MainMenuItem.ToolTipText = StringLookup.Get(957);
+		this.UnmarkGroup2MainMenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkInFolderMenuItem.Image = IconSet.UnmarkFolder;
+		this.UnmarkInFolderMenuItem.Name = "";
+		this.UnmarkInFolderMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D);
+		this.UnmarkInFolderMenuItem.Size = new Size(434, 26);
+		this.UnmarkInFolderMenuItem.Tag = StringLookup.Get(861);
+		this.UnmarkInFolderMenuItem.Text = StringLookup.Get(862);
+		this.UnmarkInFolderMenuItem.ToolTipText = StringLookup.Get(958);
+		this.UnmarkInFolderMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.UnmarkInFolderTreeMenuItem.Image = IconSet.UnmarkInFolder;
+		this.UnmarkInFolderTreeMenuItem.Name = "";
+		this.UnmarkInFolderTreeMenuItem.Size = new Size(434, 26);
+		this.UnmarkInFolderTreeMenuItem.Tag = StringLookup.Get(859);
+		this.UnmarkInFolderTreeMenuItem.Text = StringLookup.Get(860);
+		this.UnmarkInFolderTreeMenuItem.Click += this.OnMarkFolderClick;
+		this.UnmarkIndexMainMenuItem.Image = IconSet.UnmarkIndex;
+		this.UnmarkIndexMainMenuItem.Name = "";
+		this.UnmarkIndexMainMenuItem.Size = new Size(434, 26);
+		this.UnmarkIndexMainMenuItem.Tag = "";
+		this.UnmarkIndexMainMenuItem.Text = StringLookup.Get(856);
+		this.UnmarkIndexMainMenuItem.Click += this.OnMarkIndexClick;
+		this.UnmarkSimilarMenuItem.Image = IconSet.Similar;
+		this.UnmarkSimilarMenuItem.Name = "";
+		this.UnmarkSimilarMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.L);
+		this.UnmarkSimilarMenuItem.Size = new Size(434, 26);
+		this.UnmarkSimilarMenuItem.Tag = StringLookup.Get(857);
+		this.UnmarkSimilarMenuItem.Text = StringLookup.Get(959);
+		this.UnmarkSimilarMenuItem.ToolTipText = StringLookup.Get(960);
+		this.UnmarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
+		this.UnmarkSimilarAllMenuItem.Image = IconSet.Similar;
+		this.UnmarkSimilarAllMenuItem.Name = "";
+		this.UnmarkSimilarAllMenuItem.Size = new Size(434, 26);
+		this.UnmarkSimilarAllMenuItem.Tag = StringLookup.Get(961);
+		this.UnmarkSimilarAllMenuItem.Text = StringLookup.Get(962);
+		this.UnmarkSimilarAllMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.UnmarkSimilar();
+		};
+		this.ProtectMainMenuItem.Name = "";
+		this.ProtectMainMenuItem.Size = new Size(434, 26);
+		this.ProtectMainMenuItem.Tag = StringLookup.Get(863);
+		this.ProtectMainMenuItem.Text = StringLookup.Get(864);
+		this.ProtectMainMenuItem.ToolTipText = resources.GetString(StringLookup.Get(963));
+		this.ProtectMainMenuItem.Click += this.OnProtectClick;
+		this.UnmarkRuleMenuItem.Name = "";
+		this.UnmarkRuleMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.R);
+		this.UnmarkRuleMenuItem.Size = new Size(434, 26);
+		this.UnmarkRuleMenuItem.Tag = StringLookup.Get(964);
+		this.UnmarkRuleMenuItem.Text = StringLookup.Get(965);
+		this.UnmarkRuleMenuItem.ToolTipText = StringLookup.Get(966);
+		this.UnmarkRuleMenuItem.Click += this.OnMarkRuleClick;
+		this.UnmarkProtectedMenuItem.Name = "";
+		this.UnmarkProtectedMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.P);
+		this.UnmarkProtectedMenuItem.Size = new Size(434, 26);
+		this.UnmarkProtectedMenuItem.Tag = StringLookup.Get(967);
+		this.UnmarkProtectedMenuItem.Text = StringLookup.Get(968);
+		this.UnmarkProtectedMenuItem.ToolTipText = resources.GetString(StringLookup.Get(969));
+		this.UnmarkProtectedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.UnmarkProtected();
+		};
+		this.UnmarkNewerMenuItem.Name = "";
+		this.UnmarkNewerMenuItem.Size = new Size(434, 26);
+		this.UnmarkNewerMenuItem.Tag = StringLookup.Get(970);
+		this.UnmarkNewerMenuItem.Text = StringLookup.Get(971);
+		this.UnmarkNewerMenuItem.Click += this.OnMarkNewerClick;
+		this.UnmarkOlderMenuItem.Name = "";
+		this.UnmarkOlderMenuItem.Size = new Size(434, 26);
+		this.UnmarkOlderMenuItem.Tag = StringLookup.Get(972);
+		this.UnmarkOlderMenuItem.Text = StringLookup.Get(973);
+		this.UnmarkOlderMenuItem.Click += this.OnMarkOlderClick;
+		this.UnmarkExtraMenuItem1.Name = "";
+		this.UnmarkExtraMenuItem1.Size = new Size(434, 26);
+		this.UnmarkExtraMenuItem1.Tag = StringLookup.Get(974);
+		this.UnmarkExtraMenuItem1.Text = StringLookup.Get(975);
+		this.UnmarkExtraMenuItem1.Visible = false;
+		this.UnmarkExtraMenuItem1.Click += this.OnExtraMarkClick;
+		this.UnmarkExtraMenuItem2.Name = "";
+		this.UnmarkExtraMenuItem2.Size = new Size(434, 26);
+		this.UnmarkExtraMenuItem2.Tag = StringLookup.Get(976);
+		this.UnmarkExtraMenuItem2.Text = StringLookup.Get(977);
+		this.UnmarkExtraMenuItem2.Visible = false;
+		this.UnmarkExtraMenuItem2.Click += this.OnExtraMarkClick;
+		this.UnmarkMoreMenuItem.Name = "";
+		this.UnmarkMoreMenuItem.Size = new Size(434, 26);
+		this.UnmarkMoreMenuItem.Tag = StringLookup.Get(978);
+		this.UnmarkMoreMenuItem.Text = StringLookup.Get(979);
+		this.UnmarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.UnmarkMore();
+		};
+		this.ToolsMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.MarkByNameMenuItem,
+			this.MarkBySizeMenuItem,
+			this.MarkByOriginMenuItem,
+			this.MarkByDateMenuItem,
+			this.MarkByTypeMenuItem,
+			this.MarkByAgeMenuItem,
+			this.MarkOldestMenuItem,
+			this.MarkNewestMenuItem,
+			this.MarkLargestMenuItem,
+			this.MarkCustomMenuItem
+		});
+		this.ToolsMenu.Image = IconSet.ToolsMenu;
+		this.ToolsMenu.Name = "";
+		this.ToolsMenu.Size = new Size(209, 24);
+		this.ToolsMenu.Tag = StringLookup.Get(980);
+		this.ToolsMenu.Text = StringLookup.Get(981);
+		this.ToolsMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current == null;
+			if (flag)
+			{
+				this.MarkByOriginMenuItem.Available = false;
+			}
+			else
+			{
+				this.MarkByOriginMenuItem.Available = true;
+				string name = Resources.Text331;
+				this.MarkByOriginMenuItem.Text = TextUtil.Format(name, current.Location);
+				this.MarkByOriginMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
+				this.MarkByOriginMenuItem.DropDownItems.Clear();
+				bool enabled = this.MarkByOriginMenuItem.Enabled;
+				if (enabled)
+				{
+					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					foreach (ItemFlags folder in list)
+					{
+						try
+						{
+							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(name, folder));
+							toolStripItem.Click += delegate(object m, EventArgs o)
+							{
+								ToolStripMenuItem toolStripMenuItem = m as ToolStripMenuItem;
+								bool flag2 = toolStripMenuItem == null;
+								if (!flag2)
+								{
+									string val = TextUtil.ToText(toolStripMenuItem.Tag);
+									FileEntry selected = this.ItemManager.Current;
+									val = PathHelper.Normalize(val);
+									bool flag3 = TextUtil.IsEmpty(val) && selected != null;
+									if (flag3)
+									{
+										val = PathHelper.ToText(selected.Location.GetRoot().ToPath());
+									}
+									this.ItemManager.MarkInFolder(val);
+								}
+							};
+							toolStripItem.Tag = folder;
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		};
+		this.MarkByNameMenuItem.Name = "";
+		this.MarkByNameMenuItem.Size = new Size(398, 22);
+		this.MarkByNameMenuItem.Tag = StringLookup.Get(465);
+		this.MarkByNameMenuItem.Text = StringLookup.Get(982);
+		this.MarkByNameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkByName();
+		};
+		this.MarkBySizeMenuItem.Name = "";
+		this.MarkBySizeMenuItem.Size = new Size(398, 22);
+		this.MarkBySizeMenuItem.Tag = StringLookup.Get(466);
+		this.MarkBySizeMenuItem.Text = StringLookup.Get(983);
+		this.MarkBySizeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkBySize();
+		};
+		this.MarkByOriginMenuItem.Name = "";
+		this.MarkByOriginMenuItem.Size = new Size(398, 22);
+		this.MarkByOriginMenuItem.Tag = StringLookup.Get(984);
+		this.MarkByOriginMenuItem.Text = StringLookup.Get(985);
+		this.MarkByOriginMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			FileEntry current = this.ItemManager.Current;
+			bool flag = current == null;
+			if (!flag)
+			{
+				ItemFlags origin = current.Origin;
+				this.ItemManager.MarkByOrigin(origin);
+			}
+		};
+		this.MarkByDateMenuItem.Name = "";
+		this.MarkByDateMenuItem.Size = new Size(398, 22);
+		this.MarkByDateMenuItem.Tag = StringLookup.Get(467);
+		this.MarkByDateMenuItem.Text = StringLookup.Get(986);
+		this.MarkByDateMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkByDate();
+		};
+		this.MarkByTypeMenuItem.Name = "";
+		this.MarkByTypeMenuItem.Size = new Size(398, 22);
+		this.MarkByTypeMenuItem.Tag = StringLookup.Get(468);
+		this.MarkByTypeMenuItem.Text = StringLookup.Get(987);
+		this.MarkByTypeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkByType();
+		};
+		this.MarkByAgeMenuItem.Name = "";
+		this.MarkByAgeMenuItem.Size = new Size(398, 22);
+		this.MarkByAgeMenuItem.Tag = StringLookup.Get(988);
+		this.MarkByAgeMenuItem.Text = StringLookup.Get(989);
+		this.MarkByAgeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkByAge();
+		};
+		this.MarkOldestMenuItem.Name = "";
+		this.MarkOldestMenuItem.Size = new Size(398, 22);
+		this.MarkOldestMenuItem.Tag = StringLookup.Get(472);
+		this.MarkOldestMenuItem.Text = StringLookup.Get(990);
+		this.MarkOldestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkOldest();
+		};
+		this.MarkNewestMenuItem.Name = "";
+		this.MarkNewestMenuItem.Size = new Size(398, 22);
+		this.MarkNewestMenuItem.Tag = StringLookup.Get(991);
+		this.MarkNewestMenuItem.Text = StringLookup.Get(992);
+		this.MarkNewestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkNewest();
+		};
+		this.MarkLargestMenuItem.Name = "";
+		this.MarkLargestMenuItem.Size = new Size(398, 22);
+		this.MarkLargestMenuItem.Tag = StringLookup.Get(993);
+		this.MarkLargestMenuItem.Text = StringLookup.Get(994);
+		this.MarkLargestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ItemManager.MarkLargest();
+		};
+		this.MarkCustomMenuItem.Name = "";
+		this.MarkCustomMenuItem.Size = new Size(398, 22);
+		this.MarkCustomMenuItem.Tag = StringLookup.Get(995);
+		this.MarkCustomMenuItem.Text = StringLookup.Get(996);
+		this.MarkCustomMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			bool flag = this.CustomFilter == null;
+			if (flag)
+			{
+				this.CustomFilter = new FilterDialog();
+			}
+			this.CustomFilter.SetMode(FilterMode.Selection);
+			DialogResult dialogResult = this.CustomFilter.ShowFor(this.GetGroups(), this.SourceColumn.Visible);
+			bool flag2 = dialogResult != DialogResult.OK;
+			if (!flag2)
+			{
+				this.ItemManager.MarkWhere(new Func<FileEntry, bool>(this.CustomFilter.Matches));
+			}
+		};
+		this.ViewDropDown.Image = IconSet.View;
+		this.ViewDropDown.ImageTransparentColor = Color.Magenta;
+		this.ViewDropDown.Name = "";
+		this.ViewDropDown.Size = new Size(106, 24);
+		this.ViewDropDown.Tag = StringLookup.Get(997);
+		this.ViewDropDown.Text = StringLookup.Get(997);
+		this.ViewDropDown.ToolTipText = StringLookup.Get(998);
+		this.ViewDropDown.MouseHover += this.OnMenuHover;
+		this.MenuSeparator2.Name = "";
+		this.MenuSeparator2.Size = new Size(6, 23);
+		this.OptionsMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.LanguageMenuItem,
+			this.UnitsMenuItem,
+			this.ConfirmMenuItem,
+			this.FlagMenuItem,
+			this.ShortcutsMenuItem,
+			this.SettingsMenuItem
+		});
+		this.OptionsMenu.Image = IconSet.Options;
+		this.OptionsMenu.ImageTransparentColor = Color.Magenta;
+		this.OptionsMenu.Name = "";
+		this.OptionsMenu.Size = new Size(86, 24);
+		this.OptionsMenu.Tag = StringLookup.Get(99);
+		this.OptionsMenu.Text = StringLookup.Get(99);
+		this.LanguageMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.DefaultLanguageMenuItem,
+			this.LanguageSeparator
+		});
+		this.LanguageMenuItem.Name = "";
+		this.LanguageMenuItem.Size = new Size(342, 22);
+		this.LanguageMenuItem.Tag = StringLookup.Get(501);
+		this.LanguageMenuItem.Text = StringLookup.Get(501);
+		this.LanguageMenuItem.ToolTipText = StringLookup.Get(999);
+		this.DefaultLanguageMenuItem.Checked = true;
+		this.DefaultLanguageMenuItem.CheckState = CheckState.Checked;
+		this.DefaultLanguageMenuItem.Name = "";
+		this.DefaultLanguageMenuItem.Size = new Size(169, 22);
+		this.DefaultLanguageMenuItem.Text = StringLookup.Get(516);
+		this.DefaultLanguageMenuItem.Click += this.OnLanguageClick;
+		this.LanguageSeparator.Name = "";
+		this.LanguageSeparator.Size = new Size(166, 6);
+		this.UnitsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.UnitsAutoMenuItem,
+			this.UnitsKbMenuItem,
+			this.UnitsMbMenuItem
+		});
+		this.UnitsMenuItem.Name = "";
+		this.UnitsMenuItem.Size = new Size(342, 22);
+		this.UnitsMenuItem.Tag = StringLookup.Get(1000);
+		this.UnitsMenuItem.Text = StringLookup.Get(1001);
+		this.UnitsAutoMenuItem.Checked = true;
+		this.UnitsAutoMenuItem.CheckState = CheckState.Checked;
+		this.UnitsAutoMenuItem.Name = "";
+		this.UnitsAutoMenuItem.Size = new Size(124, 22);
+		this.UnitsAutoMenuItem.Tag = StringLookup.Get(1002);
+		this.UnitsAutoMenuItem.Text = StringLookup.Get(1003);
+		this.UnitsAutoMenuItem.Click += this.OnUnitsClick;
+		this.UnitsKbMenuItem.Name = "";
+		this.UnitsKbMenuItem.Size = new Size(124, 22);
+		this.UnitsKbMenuItem.Tag = StringLookup.Get(1004);
+		this.UnitsKbMenuItem.Text = StringLookup.Get(1005);
+		this.UnitsKbMenuItem.Click += this.OnUnitsClick;
+		this.UnitsMbMenuItem.Name = "";
+		this.UnitsMbMenuItem.Size = new Size(124, 22);
+		this.UnitsMbMenuItem.Tag = StringLookup.Get(1006);
+		this.UnitsMbMenuItem.Text = StringLookup.Get(1007);
+		this.UnitsMbMenuItem.Click += this.OnUnitsClick;
+		this.ConfirmMenuItem.Checked = true;
+		this.ConfirmMenuItem.CheckState = CheckState.Checked;
+		this.ConfirmMenuItem.Name = "";
+		this.ConfirmMenuItem.Size = new Size(342, 22);
+		this.ConfirmMenuItem.Tag = StringLookup.Get(183);
+		this.ConfirmMenuItem.Text = StringLookup.Get(1008);
+		this.ConfirmMenuItem.ToolTipText = resources.GetString(StringLookup.Get(1009));
+		this.ConfirmMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.ConfirmMenuItem.Checked = !this.ConfirmMenuItem.Checked;
+		};
+		this.FlagMenuItem.Image = IconSet.Toggle;
+		this.FlagMenuItem.Name = "";
+		this.FlagMenuItem.Size = new Size(342, 22);
+		this.FlagMenuItem.Tag = StringLookup.Get(1010);
+		this.FlagMenuItem.Text = StringLookup.Get(1011);
+		this.FlagMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			this.FlagMenuItem.Checked = !this.FlagMenuItem.Checked;
+			AppPaths.FlagEnabled = this.FlagMenuItem.Checked;
+		};
+		this.ShortcutsMenuItem.Name = "";
+		this.ShortcutsMenuItem.Size = new Size(342, 22);
+		this.ShortcutsMenuItem.Tag = StringLookup.Get(1012);
+		this.ShortcutsMenuItem.Text = StringLookup.Get(1013);
+		this.ShortcutsMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			List<ShortcutEntry> list = this.GetShortcuts();
+			KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
+			bool flag = keyBindingDialog.ShowDialog() == DialogResult.OK;
+			if (flag)
+			{
+				this.ApplyShortcuts(keyBindingDialog.Shortcuts);
+				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
+				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
+				select m.Command + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.KeyData);
+				PathHelper folder = AppPaths.SettingsFolder;
+				bool flag2 = AppPaths.IsPortable();
+				if (flag2)
+				{
+					folder = CommonPaths.UserDataFolder;
+				}
+				bool flag3 = TextUtil.IsEmpty(this.ShortcutFilePath);
+				if (flag3)
+				{
+					this.ShortcutFilePath = Path.Combine(PathHelper.ToText(folder), StringLookup.Get(723));
+				}
+				File.WriteAllLines(this.ShortcutFilePath, enumerable);
+			}
+		};
+		this.SettingsMenuItem.Name = "";
+		this.SettingsMenuItem.Size = new Size(342, 22);
+		this.SettingsMenuItem.Tag = StringLookup.Get(583);
+		this.SettingsMenuItem.Text = StringLookup.Get(834);
+		this.SettingsMenuItem.Click += this.OnSettingsClick;
+		this.MenuSeparator3.Name = "";
+		this.MenuSeparator3.Size = new Size(6, 23);
+		this.HelpMenu.Alignment = ToolStripItemAlignment.Right;
+		this.HelpMenu.DisplayStyle = ToolStripItemDisplayStyle.Text;
+		this.HelpMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.HelpContentsMenuItem,
+			this.WebsiteMenuItem,
+			this.OfferMenuItem,
+			this.ContactMenuItem,
+			this.CheckUpdatesMenuItem,
+			this.HelpSeparator,
+			this.AboutMenuItem
+		});
+		this.HelpMenu.ImageTransparentColor = Color.Magenta;
+		this.HelpMenu.Name = "";
+		this.HelpMenu.Size = new Size(51, 21);
+		this.HelpMenu.Tag = StringLookup.Get(1014);
+		this.HelpMenu.Text = StringLookup.Get(1014);
+		this.HelpContentsMenuItem.Image = IconSet.Help;
+		this.HelpContentsMenuItem.Name = "";
+		this.HelpContentsMenuItem.Size = new Size(286, 22);
+		this.HelpContentsMenuItem.Tag = StringLookup.Get(1015);
+		this.HelpContentsMenuItem.Text = StringLookup.Get(1016);
+		this.HelpContentsMenuItem.ToolTipText = StringLookup.Get(1017);
+		this.HelpContentsMenuItem.Click += this.OnHelpClick;
+		this.WebsiteMenuItem.Font = new Font(StringLookup.Get(1018), 9f, FontStyle.Underline);
+		this.WebsiteMenuItem.ForeColor = Color.Blue;
+		this.WebsiteMenuItem.Image = IconSet.Web;
+		this.WebsiteMenuItem.Name = "";
+		this.WebsiteMenuItem.Size = new Size(286, 22);
+		this.WebsiteMenuItem.Tag = StringLookup.Get(1019);
+		this.WebsiteMenuItem.Text = StringLookup.Get(1020);
+		this.WebsiteMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			ToolActions.OpenWebsite();
+		};
+		this.OfferMenuItem.Font = new Font(StringLookup.Get(1018), 9f, FontStyle.Underline);
+		this.OfferMenuItem.ForeColor = Color.Blue;
+		this.OfferMenuItem.Image = IconSet.Offer;
+		this.OfferMenuItem.Name = "";
+		this.OfferMenuItem.Size = new Size(286, 22);
+		this.OfferMenuItem.Tag = StringLookup.Get(1021);
+		this.OfferMenuItem.Text = StringLookup.Get(1022);
+		this.OfferMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			try
+			{
+				ToolActions.OpenOffer();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+		};
+		this.ContactMenuItem.Image = IconSet.Contact;
+		this.ContactMenuItem.Name = "";
+		this.ContactMenuItem.Size = new Size(286, 22);
+		this.ContactMenuItem.Tag = StringLookup.Get(1023);
+		this.ContactMenuItem.Text = StringLookup.Get(1024);
+		this.ContactMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			ToolActions.OpenContact();
+		};
+		this.CheckUpdatesMenuItem.Image = IconSet.Updates;
+		this.CheckUpdatesMenuItem.Name = "";
+		this.CheckUpdatesMenuItem.Size = new Size(286, 22);
+		this.CheckUpdatesMenuItem.Tag = StringLookup.Get(1025);
+		this.CheckUpdatesMenuItem.Text = StringLookup.Get(1026);
+		this.CheckUpdatesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			ToolStripItem toolStripItem = arg0 as ToolStripItem;
+			bool flag = toolStripItem == null;
+			if (!flag)
+			{
+				bool flag2 = toolStripItem == this.CheckUpdatesMenuItem;
+				if (flag2)
+				{
+					this.CheckUpdatesMenuItem.Enabled = false;
+				}
+				object tag = toolStripItem.Tag;
+				this.CheckUpdates(tag);
+			}
+		};
+		this.HelpSeparator.Name = "";
+		this.HelpSeparator.Size = new Size(283, 6);
+		this.AboutMenuItem.Image = IconSet.About;
+		this.AboutMenuItem.Name = "";
+		this.AboutMenuItem.Size = new Size(286, 22);
+		this.AboutMenuItem.Tag = StringLookup.Get(1027);
+		this.AboutMenuItem.Text = StringLookup.Get(1028);
+		this.AboutMenuItem.ToolTipText = StringLookup.Get(1028);
+		this.AboutMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+			new AppInfo().ShowDialog();
+		};
+		this.DebugMenu.DropDownItems.AddRange(new ToolStripItem[]
+		{
+			this.DebugTestMenuItem,
+			this.DebugOtherMenuItem
+		});
+		this.DebugMenu.Name = "";
+		this.DebugMenu.Size = new Size(50, 21);
+		this.DebugMenu.Text = StringLookup.Get(1029);
+		this.DebugMenu.Visible = false;
+		this.DebugTestMenuItem.Name = "";
+		this.DebugTestMenuItem.ShortcutKeys = (Keys.Control | Keys.T);
+		this.DebugTestMenuItem.Size = new Size(141, 22);
+		this.DebugTestMenuItem.Text = StringLookup.Get(1030);
+		this.DebugTestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+		};
+		this.DebugOtherMenuItem.Name = "";
+		this.DebugOtherMenuItem.Size = new Size(141, 22);
+		this.DebugOtherMenuItem.Text = StringLookup.Get(1031);
+		this.DebugOtherMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		{
+		};
+		this.BottomPanel.Controls.Add(this.DebugLabel);
+		this.BottomPanel.Controls.Add(this.TickLabel);
+		this.BottomPanel.Controls.Add(this.OptionsPanel);
+		this.BottomPanel.Dock = DockStyle.Bottom;
+		this.BottomPanel.Location = new Point(2, 495);
+		this.BottomPanel.Name = "";
+		this.BottomPanel.Size = new Size(836, 94);
+		this.BottomPanel.TabIndex = 15;
+		this.DebugLabel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+		this.DebugLabel.AutoSize = true;
+		this.DebugLabel.Location = new Point(444, 65);
+		this.DebugLabel.Name = "";
+		this.DebugLabel.Size = new Size(35, 16);
+		this.DebugLabel.TabIndex = 14;
+		this.DebugLabel.Text = StringLookup.Get(1032);
+		this.DebugLabel.Visible = false;
+		this.TickLabel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+		this.TickLabel.AutoSize = true;
+		this.TickLabel.Location = new Point(281, 52);
+		this.TickLabel.Name = "";
+		this.TickLabel.Size = new Size(150, 16);
+		this.TickLabel.TabIndex = 14;
+		this.TickLabel.Text = StringLookup.Get(1033);
+		this.TickLabel.Visible = false;
+		this.OptionsPanel.AutoSize = true;
+		this.OptionsPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+		this.OptionsPanel.Controls.Add(this.GroupModeLayout);
+		this.OptionsPanel.Controls.Add(this.PrimaryOptionBox);
+		this.OptionsPanel.Controls.Add(this.SecondaryOptionBox);
+		this.OptionsPanel.Location = new Point(3, 3);
+		this.OptionsPanel.Name = "";
+		this.OptionsPanel.Size = new Size(367, 93);
+		this.OptionsPanel.TabIndex = 13;
+		this.GroupModeLayout.AutoSize = true;
+		this.GroupModeLayout.ColumnCount = 2;
+		this.GroupModeLayout.ColumnStyles.Add(new ColumnStyle());
+		this.GroupModeLayout.ColumnStyles.Add(new ColumnStyle());
+		this.GroupModeLayout.Controls.Add(this.GroupModeBox, 1, 0);
+		this.GroupModeLayout.Controls.Add(this.GroupModeLabel, 0, 0);
+		this.GroupModeLayout.Location = new Point(3, 3);
+		this.GroupModeLayout.Name = "";
+		this.GroupModeLayout.RowCount = 1;
+		this.GroupModeLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
+		this.GroupModeLayout.Size = new Size(329, 30);
+		this.GroupModeLayout.TabIndex = 0;
+		this.GroupModeBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.GroupModeBox.FormattingEnabled = true;
+		this.GroupModeBox.Location = new Point(170, 3);
+		this.GroupModeBox.Name = "";
+		this.GroupModeBox.Size = new Size(156, 21);
+		this.GroupModeBox.TabIndex = 1;
+		this.GroupModeBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		{
+			HashSet<FileEntry> hash = this.MarkedEntries.ToHashSet<FileEntry>();
+			this.ItemManager.ClearMarks(false);
+			GroupMode groupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
+			this.ItemManager.GroupMode = groupMode;
+			bool includes = Enumerable.Any<FileEntry>(hash);
+			if (includes)
+			{
+				this.ItemManager.Mark(new Func<FileEntry, bool>(hash.Contains));
+			}
+		};
+		this.GroupModeLabel.AutoSize = true;
+		this.GroupModeLabel.Location = new Point(3, 4);
+		this.GroupModeLabel.Margin = new Padding(3, 4, 3, 0);
+		this.GroupModeLabel.Name = "";
+		this.GroupModeLabel.Size = new Size(161, 16);
+		this.GroupModeLabel.TabIndex = 0;
+		this.GroupModeLabel.Tag = StringLookup.Get(1034);
+		this.GroupModeLabel.Text = StringLookup.Get(1035);
+		this.GroupModeLabel.TextAlign = ContentAlignment.MiddleLeft;
+		this.LogMenu.ImageScalingSize = new Size(20, 20);
+		this.LogMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.LogCopyMenuItem
+		});
+		this.LogMenu.Name = "";
+		this.LogMenu.Size = new Size(154, 26);
+		this.LogCopyMenuItem.Name = "";
+		this.LogCopyMenuItem.Size = new Size(153, 22);
+		this.LogCopyMenuItem.Tag = StringLookup.Get(1036);
+		this.LogCopyMenuItem.Text = StringLookup.Get(1037);
+		this.DelayTimer.Interval = 500;
+		this.CopyMenu.ImageScalingSize = new Size(20, 20);
+		this.CopyMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.CopyAllShortcutMenuItem,
+			this.CopyOtherMenuItem
+		});
+		this.CopyMenu.Name = "";
+		this.CopyMenu.Size = new Size(270, 48);
+		this.CopyAllShortcutMenuItem.Name = "";
+		this.CopyAllShortcutMenuItem.Size = new Size(269, 22);
+		this.CopyAllShortcutMenuItem.Tag = StringLookup.Get(706);
+		this.CopyAllShortcutMenuItem.Text = StringLookup.Get(707);
+		this.CopyOtherMenuItem.Name = "";
+		this.CopyOtherMenuItem.Size = new Size(269, 22);
+		this.CopyOtherMenuItem.Text = StringLookup.Get(709);
+		this.ExtraMenu.ImageScalingSize = new Size(20, 20);
+		this.ExtraMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.ExtraMenuItem
+		});
+		this.ExtraMenu.Name = "";
+		this.ExtraMenu.Size = new Size(173, 26);
+		this.ExtraMenuItem.Name = "";
+		this.ExtraMenuItem.Size = new Size(172, 22);
+		this.ExtraMenuItem.Tag = StringLookup.Get(1038);
+		this.ExtraMenuItem.Text = StringLookup.Get(1039);
+		this.SearchMenu.ImageScalingSize = new Size(20, 20);
+		this.SearchMenu.Items.AddRange(new ToolStripItem[]
+		{
+			this.SearchNewMenuItem,
+			this.SearchFilterMenuItem,
+			this.SearchFindMenuItem,
+			this.SearchReportMenuItem
+		});
+		this.SearchMenu.Name = "";
+		this.SearchMenu.Size = new Size(167, 92);
+		this.SearchMenu.Click += this.OnNewSearchClick;
+		this.SearchNewMenuItem.Name = "";
+		this.SearchNewMenuItem.Size = new Size(166, 22);
+		this.SearchNewMenuItem.Tag = StringLookup.Get(898);
+		this.SearchNewMenuItem.Text = StringLookup.Get(898);
+		this.SearchNewMenuItem.Click += this.OnNewSearchClick;
+		this.SearchFilterMenuItem.Name = "";
+		this.SearchFilterMenuItem.Size = new Size(166, 22);
+		this.SearchFilterMenuItem.Tag = StringLookup.Get(905);
+		this.SearchFilterMenuItem.Text = StringLookup.Get(905);
+		this.SearchFilterMenuItem.Click += this.OnFilterToggled;
+		this.SearchFindMenuItem.Name = "";
+		this.SearchFindMenuItem.Size = new Size(166, 22);
+		this.SearchFindMenuItem.Tag = StringLookup.Get(900);
+		this.SearchFindMenuItem.Text = StringLookup.Get(900);
+		this.SearchFindMenuItem.Click += this.OnSearchClick;
+		this.SearchReportMenuItem.Name = "";
+		this.SearchReportMenuItem.Size = new Size(166, 22);
+		this.SearchReportMenuItem.Tag = StringLookup.Get(913);
+		this.SearchReportMenuItem.Text = StringLookup.Get(913);
+		this.SearchReportMenuItem.Click += this.OnReportClick;
+		this.StatusTimer.Interval = 10000;
+		this.StatusTimer.Tick += delegate(object arg0, EventArgs arg1)
+		{
+			TransferJob job = this.ActiveTask?.Job;
+			bool flag = job == null || job.IsFinished;
+			if (!flag)
+			{
+				bool flag2 = StateChecks.IsBelow(job.Progress, 2L) || job.Total <= 0L;
+				if (flag2)
+				{
+					this.ProgressLabel.Text = "-";
+				}
+				else
+				{
+					bool flag3 = StateChecks.IsComplete(job.Progress, job.Total);
+					if (flag3)
+					{
+						this.ProgressLabel.Text = "-";
+					}
+					else
+					{
+						float num = (float)(job.Watch.ElapsedMilliseconds - job.StartTime);
+						bool flag4 = num <= 10000f;
+						if (flag4)
+						{
+							this.ProgressLabel.Text = "-";
+						}
+						else
+						{
+							double num2 = 1000.0 * (double)job.Progress.Done / (double)num;
+							int num3 = (int)(((double)job.Total - (double)job.Progress.Done) / num2);
+							int num4 = num3 / 60;
+							int num5 = num3 / 3600;
+							bool flag5 = this.ProgressLabel.Text == "-" && num3 <= 10;
+							if (!flag5)
+							{
+								string text;
+								if (num3 < 60)
+								{
+									if (num3 >= 30)
+									{
+										num3 = this.RoundDownTo(num3, 10);
+									}
+									text = TextUtil.Format((num3 == 1) ? Resources.Text210 : Resources.Text211, num3);
+								}
+								else if (num3 < 120)
+								{
+									text = Resources.Text208;
+									num3 = this.RoundDownTo(num3 - 60, 10);
+									if (num3 > 0)
+									{
+										string text2 = Resources.Text211;
+										text = text + " " + TextUtil.Format(text2, num3);
+									}
+								}
+								else if (num3 < 3600)
+								{
+									if (num4 >= 20)
+									{
+										num4 = this.RoundDownTo(num4, 5);
+									}
+									text = TextUtil.Format(Resources.Text209, num4);
+								}
+								else if (num3 < 7200)
+								{
+									text = Resources.Text206;
+									num4 = this.RoundDownTo(num4 - 60, 5);
+									if (num4 > 0)
+									{
+										string text3 = Resources.Text209;
+										text = text + " " + TextUtil.Format(text3, num4);
+									}
+								}
+								else
+								{
+									text = TextUtil.Format(Resources.Text207, num5);
+								}
+								this.ProgressLabel.Text = TextUtil.Format(Resources.Text205, "~" + text);
+							}
+						}
+					}
+				}
+			}
+		};
+		this.EmptyMenu.ImageScalingSize = new Size(20, 20);
+		this.EmptyMenu.Name = "";
+		this.EmptyMenu.Size = new Size(61, 4);
+		base.AutoScaleDimensions = new SizeF(6f, 13f);
+		base.AutoScaleMode = AutoScaleMode.Font;
+		this.BackColor = Color.Chartreuse;
+		base.ClientSize = new Size(840, 623);
+		base.Controls.Add(this.MainSplit);
+		base.Controls.Add(this.MainToolStrip);
+		base.Controls.Add(this.TopMenu);
+		base.Controls.Add(this.BottomPanel);
+		base.Controls.Add(this.StatusBar);
+		base.DoubleBuffered = true;
+		this.KeyPreview = true;
+		base.MinimumSize = new Size(849, 599);
+		base.Name = StringLookup.Get(166);
+		base.Padding = new Padding(2, 0, 2, 0);
+		base.StartPosition = FormStartPosition.CenterScreen;
+		base.Activated += delegate(object _, EventArgs __)
+		{
+			this.OnActivationChanged(_, __);
+		};
+		base.Deactivate += delegate(object _, EventArgs __)
+		{
+			this.OnActivationChanged(_, __);
+		};
+		base.FormClosing += delegate(object arg0, FormClosingEventArgs arg1)
+		{
+			try
+			{
+				this.Context.Store.Flush();
+				SessionContext.Current.Flush();
+				this.Settings.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.IsSameItem(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
+				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+				select uk).ToArray<DataGridViewColumn>();
+				bool includes = array.Any((DataGridViewColumn p) => p.DisplayIndex != p.Index);
+				bool flag2 = includes;
+				if (flag2)
+				{
+					IEnumerable<string> val = from s in array
+					select ColumnHelper.ToInvariantString(s.DisplayIndex);
+					this.Settings.ColumnOrder = string.Join(",", val);
+				}
+				IEnumerable<string> val2 = from t in array
+				select ColumnHelper.ToInvariantString(t.Width);
+				this.Settings.ColumnWidths = string.Join(",", val2);
+				this.Settings.ToolbarPosition = string.Empty;
+				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
+				if (flag3)
+				{
+					this.Settings.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
+					{
+						this.SideToolStrip.Parent?.Tag,
+						this.SideToolStrip.Left,
+						this.SideToolStrip.Top
+					});
+				}
+				this.Settings.ConfirmEnabled = this.ConfirmMenuItem.Checked;
+				this.Settings.Cultures = this.CultureNames;
+				this.Settings.Save();
+				this.Controller.Stop();
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Write(ex, StringLookup.Get(768));
+			}
+		};
+		base.FormClosed += delegate(object arg0, FormClosedEventArgs arg1)
+		{
+			this.IsClosed = true;
+			this.Instance = null;
+		};
+		base.Shown += delegate(object arg0, EventArgs arg1)
+		{
+			bool visible = LicenseChecker.IsValid(ScanSession.Load());
+			this.FileMenu.Available = visible;
+			this.InvokeOnUi(delegate()
+			{
+				this.Controller.CheckNow();
+				bool flag = this.Controller.IsRegistered || DateTime.Today > new DateTime(2024, 5, 14);
+				if (flag)
+				{
+					this.OfferMenuItem.Visible = false;
+				}
+			});
+			this.RestoreLayout();
+			this.RestoreState();
+		};
+		base.SizeChanged += delegate(object arg0, EventArgs arg1)
+		{
+			this.OnProgressVisibleChanged(null, null);
+			bool flag = base.WindowState == FormWindowState.Minimized;
+			if (flag)
+			{
+				this.WasMinimized = true;
+			}
+			else
+			{
+				bool flag2 = this.WasMinimized;
+				if (flag2)
+				{
+					this.WasMinimized = false;
+					bool flag3 = this.ActiveTask != null && !this.ActiveTask.IsClosed;
+					if (flag3)
+					{
+						this.ActiveTask = this.ActiveTask.Recreate();
+						this.ActiveTask.Start();
+					}
+				}
+			}
+			this.UpdateFilterLayout();
+			this.UpdateLayoutState();
+		};
+		this.KeyDown += delegate(object arg0, KeyEventArgs arg1)
+		{
+			KeyEventArgs eventArgs = arg1;
+			bool flag = eventArgs.KeyData == Keys.Escape;
+			if (flag)
+			{
+				bool visible = this.FilterPanel.Visible;
+				if (visible)
+				{
+					this.HideFilterPanel();
+				}
+			}
+			else
+			{
+				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry m) => m.KeyData == eventArgs.KeyData);
+				bool flag2 = shortcutEntry != null;
+				if (flag2)
+				{
+					string text = shortcutEntry.Command;
+					bool flag3 = text.EndsWith(StringLookup.Get(730));
+					if (flag3)
+					{
+						text = text.Substring(0, text.Length - 2);
+					}
+					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem o) => TextUtil.ToText(o.Tag) == text);
+					bool flag4 = toolStripMenuItem != null && toolStripMenuItem.Enabled;
+					if (flag4)
+					{
+						this.ClickMethod?.Invoke(toolStripMenuItem, new object[] { EventArgs.Empty });
+					}
+				}
+			}
+		};
+		((ISupportInitialize)this.ResultsGrid).EndInit();
+		this.GridMenu.ResumeLayout(false);
+		this.StatusBar.ResumeLayout(false);
+		this.StatusBar.PerformLayout();
+		this.MainSplit.Panel1.ResumeLayout(false);
+		this.MainSplit.Panel2.ResumeLayout(false);
+		this.MainSplit.Panel2.PerformLayout();
+		((ISupportInitialize)this.MainSplit).EndInit();
+		this.MainSplit.ResumeLayout(false);
+		this.ToolContainer.ContentPanel.ResumeLayout(false);
+		this.ToolContainer.ContentPanel.PerformLayout();
+		this.ToolContainer.LeftToolStripPanel.ResumeLayout(false);
+		this.ToolContainer.LeftToolStripPanel.PerformLayout();
+		this.ToolContainer.ResumeLayout(false);
+		this.ToolContainer.PerformLayout();
+		this.GridPanel.ResumeLayout(false);
+		this.FilterPanel.ResumeLayout(false);
+		this.FilterMenu.ResumeLayout(false);
+		((ISupportInitialize)this.LogoBox).EndInit();
+		this.FilterContentPanel.ResumeLayout(false);
+		this.FilterLayout.ResumeLayout(false);
+		this.FilterLayout.PerformLayout();
+		this.FilterSizePanel.ResumeLayout(false);
+		this.FilterSizePanel.PerformLayout();
+		this.FilterSizeLayout.ResumeLayout(false);
+		((ISupportInitialize)this.FilterSizeBox).EndInit();
+		this.SideToolStrip.ResumeLayout(false);
+		this.SideToolStrip.PerformLayout();
+		this.MainToolStrip.ResumeLayout(false);
+		this.MainToolStrip.PerformLayout();
+		this.TopMenu.ResumeLayout(false);
+		this.TopMenu.PerformLayout();
+		this.BottomPanel.ResumeLayout(false);
+		this.BottomPanel.PerformLayout();
+		this.OptionsPanel.ResumeLayout(false);
+		this.OptionsPanel.PerformLayout();
+		this.GroupModeLayout.ResumeLayout(false);
+		this.GroupModeLayout.PerformLayout();
+		this.LogMenu.ResumeLayout(false);
+		this.CopyMenu.ResumeLayout(false);
+		this.ExtraMenu.ResumeLayout(false);
+		this.SearchMenu.ResumeLayout(false);
+		base.ResumeLayout(false);
+		base.PerformLayout();
+	}
+}

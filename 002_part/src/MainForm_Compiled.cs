@@ -1,0 +1,1085 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISessionAware
+{
+	private ToolStripItem BuildToolbarButton(ToolStripItem? source)
+	{
+		TypeConverter keysConverter = TypeDescriptor.GetConverter(typeof(Keys));
+		if (source is ToolStripSeparator)
+		{
+			return new ToolStripSeparator();
+		}
+		if (clickMethod == null)
+		{
+			// The reflected non-public method is looked up once and cached; clicks forwarded from
+			// copies call it on the original item.
+			clickMethod = typeof(ToolStripItem).GetMethod(StringLookup.Get(764), BindingFlags.Instance | BindingFlags.NonPublic);
+		}
+		if (forwardClickHandler == null)
+		{
+			// One shared handler for every copy. It forwards the click to the item stored in the
+			// sender's Tag, so each copy needs its source item in Tag.
+			forwardClickHandler = new EventHandler((object? sender, EventArgs e) =>
+			{
+				if (!(sender is ToolStripItem clickedItem))
+				{
+					return;
+				}
+				if (clickedItem.Tag is ToolStripItem targetItem)
+				{
+					clickMethod?.Invoke(targetItem, MenuArgs.Wrap(new object[] { e }));
+				}
+			});
+		}
+		ToolStripItem button = null;
+		// Items with subitems become drop-down buttons. The two entry items are excluded and get
+		// plain buttons, and RefreshToolbarState later sets their text from the current entry.
+		if (source is ToolStripMenuItem { DropDownItems: var dropDownItems } menuItem && dropDownItems.Count > 0 && menuItem != entryActionMenuItem && menuItem != entryFolderMenuItem)
+		{
+			ToolStripDropDownButton dropDownButton = new ToolStripDropDownButton(source.Text, source.Image, forwardClickHandler);
+			EventHandler hoverHandler = EventHolder.RefreshRequested;
+			// The hover handler is created once and stored so that every drop-down button shares
+			// the same delegate.
+			if (hoverHandler == null)
+			{
+				hoverHandler = new EventHandler(ShowDropDownOnHover);
+				EventHolder.RefreshRequested = hoverHandler;
+			}
+			dropDownButton.MouseHover += hoverHandler;
+			int lastIndex = menuItem.DropDownItems.Count - 1;
+			for (int i = 0; i <= lastIndex; i++)
+			{
+				ToolStripItem subItem = menuItem.DropDownItems[i];
+				ToolStripMenuItem copy = new ToolStripMenuItem(subItem.Text, subItem.Image, forwardClickHandler)
+				{
+					Tag = subItem
+				};
+				string text = TextUtil.AsText(subItem.Text);
+				if (subItem is ToolStripMenuItem { ShortcutKeys: var subShortcut } subMenuItem && subShortcut != Keys.None)
+				{
+					text = text + StringLookup.Get(765) + keysConverter.ConvertToString(subMenuItem.ShortcutKeys) + ")";
+					copy.ShortcutKeys = subMenuItem.ShortcutKeys;
+				}
+				// Removes '&' mnemonic markers from the tooltip.
+				copy.ToolTipText = text.Replace("&", string.Empty);
+				copy.AutoToolTip = true;
+				copy.Available = subItem.Available;
+				dropDownButton.DropDownItems.Add(copy);
+			}
+			button = dropDownButton;
+		}
+		if (button == null)
+		{
+			button = new ToolStripMenuItem(source.Text, source.Image, forwardClickHandler);
+		}
+		// RefreshToolbarState finds the source menu item through this Tag to copy its enabled
+		// state, availability and text.
+		button.Tag = source;
+		string toolTip = source.ToolTipText ?? TextUtil.AsText(source.Text);
+		if (source is ToolStripMenuItem { ShortcutKeys: var shortcutKeys } shortcutItem && shortcutKeys != Keys.None)
+		{
+			toolTip = toolTip + StringLookup.Get(732) + keysConverter.ConvertToString(shortcutItem.ShortcutKeys) + ")";
+		}
+		button.ToolTipText = toolTip.Replace("&", string.Empty);
+		button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		button.Available = source.Available;
+		button.AutoToolTip = true;
+		return button;
+	}
+
+	private static void ShowDropDownOnHover(object? sender, EventArgs e)
+	{
+		if (sender is not ToolStripDropDownButton toolStripDropDownButton)
+		{
+			return;
+		}
+		ToolStripItemCollection dropDownItems = toolStripDropDownButton.DropDownItems;
+		if (dropDownItems != null && dropDownItems.Count > 0)
+		{
+			toolStripDropDownButton.ShowDropDown();
+		}
+	}
+
+	private ToolStripItem CloneMenuItemWithSubitems(ToolStripItem? source)
+	{
+		if (source is ToolStripSeparator)
+		{
+			return new ToolStripSeparator();
+		}
+		ToolStripMenuItem copy = new ToolStripMenuItem(source.Text, source.Image, forwardClickHandler)
+		{
+			Tag = source,
+			ToolTipText = source.ToolTipText,
+			Available = source.Available
+		};
+		if (source is ToolStripMenuItem sourceMenuItem)
+		{
+			copy.ShortcutKeys = sourceMenuItem.ShortcutKeys;
+			int lastIndex = sourceMenuItem.DropDownItems.Count - 1;
+			for (int i = 0; i <= lastIndex; i++)
+			{
+				ToolStripItem subItem = sourceMenuItem.DropDownItems[i];
+				ToolStripMenuItem subCopy = new ToolStripMenuItem(subItem.Text, subItem.Image, forwardClickHandler)
+				{
+					Tag = subItem,
+					ToolTipText = subItem.ToolTipText
+				};
+				if (subItem is ToolStripMenuItem { ShortcutKeys: var subShortcut } subMenuItem && subShortcut != Keys.None)
+				{
+					subCopy.ShortcutKeys = subMenuItem.ShortcutKeys;
+				}
+				subCopy.Available = subItem.Available;
+				copy.DropDownItems.Add(subCopy);
+			}
+		}
+		return copy;
+	}
+
+	private void RefreshToolbarState()
+	{
+		if (!selectionEventsEnabled)
+		{
+			return;
+		}
+		UpdateMenuStates();
+		TypeConverter keysConverter = TypeDescriptor.GetConverter(typeof(Keys));
+		int lastIndex = toolBar.Items.Count - 1;
+		for (int i = 0; i <= lastIndex; i++)
+		{
+			ToolStripItem toolbarItem = toolBar.Items[i];
+			if (toolbarItem.Tag is ToolStripItem menuItem)
+			{
+				// A toolbar button is enabled only when its menu item is enabled and available and
+				// the grid has rows beyond the header rows.
+				toolbarItem.Enabled = menuItem.Enabled && ResultsGrid.RowCount > headerRowCount && menuItem.Available;
+				toolbarItem.Available = menuItem.Available;
+				toolbarItem.Text = menuItem.Text;
+				toolbarItem.ToolTipText = menuItem.ToolTipText;
+				string text = TextUtil.AsText(menuItem.Tag);
+				if (toolbarItem.Enabled)
+				{
+					toolbarItem.Text = menuItem.Text;
+					// Tooltips are rebuilt from the menu text plus shortcut only when the menu
+					// item's Tag is empty or "1"; with those tags a disabled button loses its text
+					// and tooltip.
+					if (TextUtil.IsEmpty(text) || text == "1")
+					{
+						toolbarItem.ToolTipText = menuItem.Text;
+						if (menuItem is ToolStripMenuItem { ShortcutKeys: var shortcutKeys } shortcutItem && shortcutKeys != Keys.None)
+						{
+							toolbarItem.ToolTipText = toolbarItem.ToolTipText + StringLookup.Get(765) + keysConverter.ConvertToString(shortcutItem.ShortcutKeys) + ")";
+						}
+					}
+				}
+				else if (TextUtil.IsEmpty(text) || text == "1")
+				{
+					toolbarItem.Text = null;
+					toolbarItem.ToolTipText = null;
+				}
+			}
+		}
+		FileEntry currentEntry = Host.CurrentEntry;
+		ToolStripItem entryActionItem = toolBar.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryActionMenuItem);
+		if (entryActionItem != null)
+		{
+			string actionText = string.Empty;
+			if (entryActionItem.Enabled && currentEntry != null)
+			{
+				actionText = TextUtil.Format(Resources.Text284, currentEntry.DisplayName);
+			}
+			entryActionItem.ToolTipText = actionText;
+			entryActionItem.Text = actionText;
+			if (entryActionItem is ToolStripDropDownButton actionDropDown)
+			{
+				actionDropDown.DropDownItems.Clear();
+			}
+		}
+		ToolStripItem entryFolderItem = toolBar.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryFolderMenuItem);
+		if (entryFolderItem != null)
+		{
+			string folderText = string.Empty;
+			if (entryFolderItem.Enabled && currentEntry != null)
+			{
+				folderText = TextUtil.Format(Resources.Text309, currentEntry.DisplayName);
+			}
+			entryFolderItem.ToolTipText = folderText;
+			entryFolderItem.Text = folderText;
+			if (entryFolderItem is ToolStripDropDownButton folderDropDown)
+			{
+				folderDropDown.DropDownItems.Clear();
+			}
+		}
+		bool hasRows = ResultsGrid.RowCount > headerRowCount;
+		profileButton.Enabled = hasRows;
+		highlightButton.Enabled = hasRows;
+		groupButton.Enabled = hasRows;
+		selectionButton.Enabled = hasRows;
+		menuButton.Enabled = hasRows;
+		premiumButton.Enabled = AvailabilityRules.IsAllowed(SharedSettings) && hasRows;
+		if (menuButton.Enabled)
+		{
+			ToolStripItemCollection dropDownItems = menuButton.DropDownItems;
+			int lastDropDownIndex = dropDownItems.Count - 1;
+			for (int j = 0; j <= lastDropDownIndex; j++)
+			{
+				ToolStripItem dropDownItem = dropDownItems[j];
+				if (dropDownItem.Tag is ToolStripItem sourceItem)
+				{
+					dropDownItem.Enabled = sourceItem.Enabled;
+				}
+			}
+		}
+		findMenuItem.Enabled = ResultsGrid.RowCount > headerRowCount;
+		if (findForm != null && ResultsGrid.RowCount == headerRowCount)
+		{
+			findForm.Visible = false;
+		}
+		statisticsMenuItem.Enabled = Host.Statistics.Count > 0;
+		// When nothing is filtered, the filter is unchecked and filtered-only mode is switched
+		// off, so the grid is not left showing only filtered entries with none to show.
+		if (filteredEntries.Any())
+		{
+			filterMenuItem.Enabled = true;
+		}
+		else
+		{
+			filterMenuItem.Checked = false;
+			Host.ShowFilteredOnly = false;
+			filterMenuItem.Enabled = false;
+		}
+		// Hides disabled tools only while there are rows; with an empty grid, availability keeps
+		// the menu's value.
+		if (hideDisabledTools && hasRows)
+		{
+			ToolStripItemCollection toolStripItemCollection = toolBar.Items;
+			int lastToolIndex = toolStripItemCollection.Count - 1;
+			for (int k = 0; k <= lastToolIndex; k++)
+			{
+				toolStripItemCollection[k].Available = toolStripItemCollection[k].Enabled;
+			}
+		}
+		PrimaryOptionBox.Enabled = Host.OptionAvailable;
+	}
+
+	private void ToggleHiddenPanelOnChord(object? sender, EventArgs e)
+	{
+		Keys keys = Control.ModifierKeys;
+		// Toggles the panel only while Ctrl, Alt and Shift are all held.
+		if ((keys & Keys.Control) != 0 && (keys & Keys.Alt) != 0 && (keys & Keys.Shift) != 0)
+		{
+			hiddenPanel.Visible = !hiddenPanel.Visible;
+		}
+	}
+
+	private void SelectEncodingItem(object? sender, EventArgs e)
+	{
+		if (!(sender is ToolStripMenuItem toolStripMenuItem) || toolStripMenuItem.Checked)
+		{
+			return;
+		}
+		// The default preset is applied with no values. Other presets are parsed from the item
+		// text split on '|', with empty parts dropped.
+		if (VersionInfoHelper.AreSame(toolStripMenuItem, defaultPresetMenuItem))
+		{
+			PresetStore.Apply(null, TextUtil.AsText(defaultPresetMenuItem.Text));
+		}
+		else
+		{
+			Dictionary<string, string> dictionary = PresetStore.Export(ListUtil.Without(TextUtil.AsText(toolStripMenuItem.Text).Split(new char[1] { '|' }), string.Empty));
+			// A preset that yields no values is not applied, but it is still checked below.
+			if (dictionary.Count > 0)
+			{
+				PresetStore.Apply(dictionary, TextUtil.AsText(toolStripMenuItem.Text));
+				toolStripMenuItem.ToolTipText = DictionaryUtil.Join<string, string>(dictionary, StringLookup.Get(766), null);
+			}
+		}
+		// Before any preset has been chosen, the default preset counts as the checked one.
+		if (checkedPresetMenuItem == null)
+		{
+			checkedPresetMenuItem = defaultPresetMenuItem;
+		}
+		checkedPresetMenuItem.Checked = false;
+		toolStripMenuItem.Checked = true;
+		checkedPresetMenuItem = toolStripMenuItem;
+	}
+
+	private bool IsSuspended
+	{
+		get
+		{
+			return isSuspended;
+		}
+		set
+		{
+			isSuspended = value;
+		}
+	}
+
+	private void OnGridKeyDown(object? sender, KeyEventArgs e)
+	{
+		Keys keys = Control.ModifierKeys;
+		if (keys == Keys.Control)
+		{
+			if (e.KeyCode == Keys.Prior || e.KeyCode == Keys.Home)
+			{
+				jumpRowIndex = 0;
+				SelectRowByIndex(jumpRowIndex);
+				e.Handled = true;
+				return;
+			}
+			if (e.KeyCode == Keys.Next || e.KeyCode == Keys.End)
+			{
+				jumpRowIndex = ResultsGrid.RowCount - 1;
+				SelectRowByIndex(ResultsGrid.RowCount - 1);
+				e.Handled = true;
+				return;
+			}
+			if (e.KeyCode == Keys.Up)
+			{
+				if (ResultsGrid.CurrentCell != null)
+				{
+					int groupRow = ResultsGrid.CurrentCell.RowIndex;
+					groupRow = FindGroupRowIndex(groupRow);
+					// Moves to the first entry of the previous group: scans up from just above the
+					// current group's header for the next header, then selects the row below it.
+					for (int row = groupRow - 1; row >= headerRowCount; row--)
+					{
+						if (IsGroupRow(row))
+						{
+							SelectRowByIndex(row + 1);
+							break;
+						}
+					}
+					// Ctrl+Up and Ctrl+Down are consumed even when nothing moves, so the grid's
+					// own handling never runs for them.
+					e.Handled = true;
+					return;
+				}
+				e.Handled = true;
+				return;
+			}
+			if (e.KeyCode == Keys.Down)
+			{
+				if (ResultsGrid.CurrentCell != null)
+				{
+					int row = ResultsGrid.CurrentCell.RowIndex + 1;
+					int rowCount = ResultsGrid.RowCount;
+					// Selects the row after the next group header. When that header is the last
+					// row, SelectRowByIndex ignores the out-of-range index.
+					while (row < rowCount)
+					{
+						if (!IsGroupRow(row))
+						{
+							row++;
+							continue;
+						}
+						SelectRowByIndex(row + 1);
+						break;
+					}
+					e.Handled = true;
+					return;
+				}
+				e.Handled = true;
+				return;
+			}
+		}
+		if (e.KeyCode == Keys.Home && keys == Keys.None)
+		{
+			ResultsGrid.HorizontalScrollingOffset = 0;
+			return;
+		}
+		if (e.KeyCode == Keys.End && keys == Keys.None)
+		{
+			ResultsGrid.HorizontalScrollingOffset = int.MaxValue;
+			return;
+		}
+		if (e.KeyCode == Keys.Space)
+		{
+			if (ResultsGrid.SelectedRows.Count == 1)
+			{
+				DataGridViewRow currentRow = ResultsGrid.CurrentRow;
+				if (currentRow == null)
+				{
+					return;
+				}
+				if (IsGroupRow(currentRow.Index))
+				{
+					if ((keys & Keys.Control) == 0 && GetRowGroup(currentRow) is EntryGroup { } group)
+					{
+						// Space on a group header unmarks the whole group if any entry is marked,
+						// otherwise marks them all. Ctrl+Space on a header is not handled here and
+						// falls through.
+						bool isMarked = group.Any((FileEntry entry) => entry.IsMarked);
+						SetGroupMarked(currentRow.Index, !isMarked);
+						e.Handled = true;
+					}
+				}
+				else if ((keys & Keys.Control) == 0)
+				{
+					SetEntryMarked(currentRow.Index, !IsEntryMarked(currentRow.Index));
+					e.Handled = true;
+				}
+				else if (IsEntryFlaggable(currentRow.Index))
+				{
+					SetEntryFlagged(currentRow.Index, !IsEntryFlagged(currentRow.Index));
+					e.Handled = true;
+				}
+			}
+			else if ((keys & Keys.Control) == 0)
+			{
+				// With several rows selected, Space toggles the marks of all selected entries in
+				// one call.
+				HashSet<FileEntry> selectedEntries = GetSelectedItems(true).ToHashSet();
+				Host.ToggleMarks(selectedEntries, FilterMode2.Toggle);
+				e.Handled = true;
+			}
+			if (e.Handled)
+			{
+				return;
+			}
+		}
+		// Any key that is not such a letter clears the buffer, so the sequence must be typed
+		// without interruption.
+		bool resetKeySequence = true;
+		if (e.KeyCode == Keys.Add || e.KeyCode == Keys.Subtract)
+		{
+			DataGridViewRow currentRow2 = ResultsGrid.CurrentRow;
+			if (currentRow2 != null && IsGroupRow(currentRow2.Index))
+			{
+				// Subtract only collapses an expanded group and Add only expands a collapsed one;
+				// otherwise the key stays unhandled.
+				if (e.KeyCode == Keys.Subtract && !IsGroupCollapsed(currentRow2.Index))
+				{
+					SetGroupCollapsed(currentRow2.Index, true);
+					e.Handled = true;
+				}
+				else if (e.KeyCode == Keys.Add && IsGroupCollapsed(currentRow2.Index))
+				{
+					SetGroupCollapsed(currentRow2.Index, false);
+					e.Handled = true;
+				}
+			}
+		}
+		else if ((keys & Keys.Shift) == 0)
+		{
+			int keyValue = e.KeyValue;
+			// Letters A–Z typed without Shift build a rolling buffer no longer than the lookup
+			// string. Once the buffer equals it, the hidden features menu is shown.
+			if (keyValue >= 65 && keyValue <= 90)
+			{
+				resetKeySequence = false;
+				if (LogBuilder.Length == StringLookup.Get(772).Length)
+				{
+					LogBuilder.Remove(0, 1);
+				}
+				LogBuilder.Append((char)e.KeyValue);
+				if (LogBuilder.Length == StringLookup.Get(772).Length && LogBuilder.ToString() == StringLookup.Get(772))
+				{
+					hiddenFeaturesMenuItem.Visible = true;
+					e.Handled = true;
+					return;
+				}
+			}
+		}
+		if (e.KeyData == (Keys.F | Keys.Control))
+		{
+			ShowFindForm();
+			e.Handled = true;
+		}
+		if (e.KeyData == Keys.F3)
+		{
+			if (findForm != null && findForm.Visible)
+			{
+				findForm.FindNext();
+			}
+			// F3 is consumed even when the find window is not showing.
+			e.Handled = true;
+		}
+		if (resetKeySequence)
+		{
+			LogBuilder.Remove(0, LogBuilder.Length);
+		}
+		int lastMenuIndex = gridContextMenu.Items.Count - 1;
+		// Forwards the key to the first enabled, available context menu item whose shortcut
+		// matches, searching one submenu level. The loop ends once a match is handled.
+		for (int i = 0; i <= lastMenuIndex && !e.Handled; i++)
+		{
+			if (!(gridContextMenu.Items[i] is ToolStripMenuItem { Enabled: not false, Available: not false } toolStripMenuItem))
+			{
+				continue;
+			}
+			if (toolStripMenuItem.ShortcutKeys == e.KeyData)
+			{
+				clickMethod?.Invoke(toolStripMenuItem, MenuArgs.None);
+				e.Handled = true;
+				continue;
+			}
+			int lastSubIndex = toolStripMenuItem.DropDownItems.Count - 1;
+			for (int j = 0; j <= lastSubIndex; j++)
+			{
+				if (!e.Handled && toolStripMenuItem.DropDownItems[j] is ToolStripMenuItem { Enabled: not false, Available: not false, ShortcutKeys: var shortcutKeys } subMenuItem && shortcutKeys == e.KeyData)
+				{
+					clickMethod?.Invoke(subMenuItem, MenuArgs.None);
+					e.Handled = true;
+				}
+			}
+		}
+	}
+
+	private void SelectRowByIndex(int rowIndex)
+	{
+		if (ResultsGrid.Rows.Count <= rowIndex)
+		{
+			return;
+		}
+		try
+		{
+			selectionEventsEnabled = false;
+			// Row selection changes are muted while the old rows are cleared, so
+			// RefreshToolbarState skips its work for each one; the flag is turned back on before
+			// the target row is selected, so only that last change refreshes the toolbar.
+			IEnumerable<DataGridViewRow> enumerable = ResultsGrid.SelectedRows.OfType<DataGridViewRow>();
+			foreach (DataGridViewRow item in enumerable)
+			{
+				item.Selected = false;
+			}
+			selectionEventsEnabled = true;
+			ResultsGrid.Rows[rowIndex].Selected = true;
+			ResultsGrid.CurrentCell = ResultsGrid.Rows[rowIndex].Cells[0];
+		}
+		finally
+		{
+			// Restores the flag even if selecting the row throws. Otherwise every later toolbar
+			// refresh would be skipped.
+			selectionEventsEnabled = true;
+		}
+	}
+
+	private void OnPanelResize(object? sender, EventArgs e)
+	{
+		if (pathBox.Visible)
+		{
+			// For any non-negative width this sets it to 0, so the net result is the strip width
+			// minus 50, e.g. 600 gives 550.
+			pathBox.Width = Math.Min(0, pathBox.Width);
+			pathBox.Width += pathStrip.Width - 50;
+		}
+		// The status items are shown only while the path box is hidden.
+		int lastIndex = new ToolStripItem[5] { statusLabel, statusSeparator, statusButton, sizeLabel, countLabel }.Length - 1;
+		for (int i = 0; i <= lastIndex; i++)
+		{
+			new ToolStripItem[5] { statusLabel, statusSeparator, statusButton, sizeLabel, countLabel }[i].Visible = !pathBox.Visible;
+		}
+	}
+
+	private void OnColumnSortChanged(DataGridViewColumn sortColumn, SortOrder requestedOrder)
+	{
+		SortOrder order = requestedOrder;
+		// A column that is already sorted flips direction and ignores the requested order; only an
+		// unsorted column takes requestedOrder.
+		if (sortColumn.HeaderCell.SortGlyphDirection != SortOrder.None)
+		{
+			order = ((sortColumn.HeaderCell.SortGlyphDirection == SortOrder.Descending) ? SortOrder.Ascending : SortOrder.Descending);
+		}
+		sortColumn.HeaderCell.SortGlyphDirection = order;
+		sortColumn.HeaderCell.Style.Font = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
+		foreach (DataGridViewColumn column in ResultsGrid.Columns)
+		{
+			// Only the active sort column keeps a glyph and a bold header; columns marked
+			// NotSortable are left as they are.
+			if (column.SortMode != DataGridViewColumnSortMode.NotSortable && column != sortColumn)
+			{
+				column.HeaderCell.SortGlyphDirection = SortOrder.None;
+				column.HeaderCell.Style.Font = null;
+			}
+		}
+		Host.Sorting = new System.ValueTuple<ColumnInfo2, SortOrder>(ColumnKinds[sortColumn], order);
+	}
+
+	private void OnOpenFileRequested(object? sender, EventArgs e)
+	{
+		try
+		{
+			string text = null;
+			if (sender == openMenuItem)
+			{
+				DialogResult dialogResult = DialogResult.Cancel;
+				try
+				{
+					dialogResult = openFileDialog.ShowDialog();
+				}
+				catch (Exception ex)
+				{
+					ErrorLog.Write(ex, StringLookup.Get(777));
+					// If the dialog fails, it is retried with AutoUpgradeEnabled off. A second
+					// failure reaches the outer catch and is shown to the user.
+					openFileDialog.AutoUpgradeEnabled = false;
+					dialogResult = openFileDialog.ShowDialog();
+				}
+				if (dialogResult == DialogResult.OK)
+				{
+					text = openFileDialog.FileName;
+				}
+			}
+			else if (sender is ToolStripItem toolStripItem)
+			{
+				// Recent-file items hold the file path as their text.
+				text = toolStripItem.Text;
+			}
+			if (TextUtil.HasText(text))
+			{
+				// The current document is closed and state reset before the new file loads;
+				// GC.Collect then frees the closed document's data first.
+				CloseDocument();
+				AppContext.Reset();
+				GC.Collect();
+				OpenFile(text);
+			}
+		}
+		catch (Exception ex2)
+		{
+			ErrorLog.Write(ex2, StringLookup.Get(778));
+			MessageBox.Show(ex2.Message);
+		}
+	}
+
+	private void AddToRecentFiles(string fileName)
+	{
+		if (TextUtil.IsEmpty(fileName))
+		{
+			return;
+		}
+		try
+		{
+			for (int num = 0; num < CultureNames.Count; num++)
+			{
+				if (CultureNames[num].Equals(fileName, StringComparison.CurrentCultureIgnoreCase))
+				{
+					// Removes the match, then steps the counter back so the item that slides into
+					// this index is checked too. The test ignores case, so "C:\A.txt" replaces
+					// "c:\a.txt".
+					int index = num--;
+					CultureNames.RemoveAt(index);
+				}
+			}
+			CultureNames.Insert(0, fileName);
+			// Keeps at most 8 recent files; adding a ninth drops the one at index 8.
+			while (CultureNames.Count > 8)
+			{
+				CultureNames.RemoveAt(8);
+			}
+			RebuildRecentFilesMenu();
+		}
+		catch (Exception ex)
+		{
+			ErrorLog.Write(ex, StringLookup.Get(779));
+		}
+	}
+
+	private void RebuildRecentFilesMenu()
+	{
+		recentFilesMenuItem.DropDownItems.Clear();
+		// Iterates over a copy because paths to missing files are removed from CultureNames inside
+		// the loop.
+		string[] recentFiles = CultureNames.ToArray();
+		foreach (string text in recentFiles)
+		{
+			if (File.Exists(text))
+			{
+				recentFilesMenuItem.DropDownItems.Add(text, null, OnOpenFileRequested);
+			}
+			else
+			{
+				CultureNames.Remove(text);
+			}
+		}
+		recentFilesMenuItem.Enabled = recentFilesMenuItem.DropDownItems.Count > 0;
+	}
+
+	private void ResizeColumnsToFit()
+	{
+		if (SeparatorColumn.Visible)
+		{
+			ResultsGrid.AutoResizeColumn(SeparatorColumn.Index, DataGridViewAutoSizeColumnMode.ColumnHeader);
+		}
+		// Positive excess means the sized columns are wider than the grid. The excess is taken
+		// from the flexible columns in proportion to their widths, so excess 100 with icon 20 and
+		// name 180 (source hidden) takes 10 and 90. Negative excess widens them; integer division
+		// can leave the total a few pixels off.
+		int excess = sizedColumns.Aggregate(0, (int total, DataGridViewColumn column) => column.Width + total) - ResultsGrid.Width;
+		int flexibleWidth = IconColumn.Width + NameColumn.Width + (SourceColumn.Visible ? SourceColumn.Width : 0);
+		IconColumn.Width -= IconColumn.Width * excess / flexibleWidth;
+		NameColumn.Width -= NameColumn.Width * excess / flexibleWidth;
+		if (SourceColumn.Visible)
+		{
+			SourceColumn.Width -= SourceColumn.Width * excess / flexibleWidth;
+		}
+	}
+
+	private void UpdateCellValue(int rowIndex, string value)
+	{
+		FileEntry entry = GetEntryAt(rowIndex);
+		// The entry's group comes from the group header row above it.
+		EntryGroup group = GetGroupAt(FindGroupRowIndex(rowIndex));
+		Host.UpdateEntry(group, entry, value);
+	}
+
+	public void OnCheckForUpdates(object? sender, EventArgs e)
+	{
+		ToolActions.CheckForUpdates();
+	}
+
+	private void ConfirmSaveChanges()
+	{
+		if (Controller.DownloadUrl == null)
+		{
+			return;
+		}
+		// An update that is already downloaded skips the prompt.
+		if (Controller.IsUpdateDownloaded())
+		{
+			ConfirmAndClose();
+			return;
+		}
+		string newVersion = Controller.NewVersion;
+		string text;
+		IList<string> changes = Controller.Changes;
+		// A single change line with this prefix is shown as it is; otherwise the lines are listed
+		// under a heading, or the text is left empty when every line is blank.
+		if (changes.Count == 1 && changes[0].StartsWith(StringLookup.Get(79), StringComparison.Ordinal))
+		{
+			text = changes[0];
+		}
+		else
+		{
+			StringBuilder stringBuilder = new StringBuilder(256);
+			if (changes.Any((string change) => TextUtil.HasText(change.Trim())))
+			{
+				int count = changes.Count;
+				stringBuilder.AppendLine(Resources.Text64);
+				stringBuilder.AppendLine();
+				for (int i = 0; i < count; i++)
+				{
+					stringBuilder.Append(StringLookup.Get(780));
+					stringBuilder.AppendLine(changes[i]);
+				}
+			}
+			text = stringBuilder.ToString();
+		}
+		string caption = TextUtil.Format(Resources.Text63, newVersion) + paragraphBreak + Resources.Text65;
+		if (MessageDialogs2.ShowUpdate(text, caption, newVersion, Controller.DownloadUrl) == DialogResult.Yes)
+		{
+			restartPending = true;
+			BeginReload(false);
+		}
+	}
+
+	private void CheckDailyRefresh()
+	{
+		if (UserSettings.DailyRefresh)
+		{
+			TimeSpan timeSpan = DateTime.Now - UserSettings.LastRefresh;
+			// A negative elapsed time, with the last refresh later than now, also forces a
+			// refresh; otherwise it waits at least 24 hours.
+			if (timeSpan.Ticks < 0 || timeSpan.TotalHours >= 24.0)
+			{
+				ReloadDataSource(null);
+			}
+		}
+	}
+
+	private void ProcessCommandLineArgs()
+	{
+		string[] args = Environment.GetCommandLineArgs().Select((string arg) => arg.Trim()).ToArray();
+		if (args.Length <= 1)
+		{
+			return;
+		}
+		string startFile = string.Empty;
+		string firstArg = args[1];
+		// The help dialog does not end processing; the remaining arguments are still handled after
+		// it closes.
+		if (new string[5] { "?", StringLookup.Get(781), StringLookup.Get(782), StringLookup.Get(783), StringLookup.Get(784) }.Any((string arg) => arg == firstArg))
+		{
+			HelpForm helpForm = new HelpForm();
+			helpForm.ShowDialog();
+		}
+		// A first argument with this ending, or naming an existing file, is opened as a document
+		// and no search is started.
+		if (args[1].EndsWith(StringLookup.Get(785), StringComparison.Ordinal) || File.Exists(args[1]))
+		{
+			OpenFile(args[1]);
+			return;
+		}
+		List<string> folders = new List<string>();
+		bool cancelled = false;
+		string profileName = string.Empty;
+		int lastIndex = args.Length - 1;
+		// Stops one before the last argument, so every option has a value at args[i + 1]; an
+		// option given as the very last argument is ignored.
+		for (int i = 1; i < lastIndex; i++)
+		{
+			string option = args[i];
+			if (option.Equals(StringLookup.Get(786), StringComparison.OrdinalIgnoreCase))
+			{
+				// Strips quotes and '*' from the ends and splits on ';'. The option can repeat,
+				// and its folders accumulate.
+				string[] paths = args[i + 1].Trim().Trim(new char[2] { '"', '*' }).Split(new char[1] { ';' })
+					.ToArray();
+				folders.AddRange(paths);
+				continue;
+			}
+			if (option.Equals(StringLookup.Get(787), StringComparison.OrdinalIgnoreCase) || option.Equals(StringLookup.Get(788), StringComparison.OrdinalIgnoreCase))
+			{
+				profileName = args[i + 1];
+				// An unknown profile asks the user. "No" cancels the search; "Yes" keeps going
+				// with the name as given.
+				if (UserSettings.Search.Profiles.Find(profileName) == null)
+				{
+					string profileList = TextUtil.Join(UserSettings.Search.Profiles.Items.Select((SearchProfile profile) => "'" + profile.Name + "'"), StringLookup.Get(236));
+					if (MessageBox.Show(TextUtil.Format(Resources.Text162, profileName) + paragraphBreak + TextUtil.Format(Resources.Text163, profileList) + paragraphBreak + Resources.Text164, AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+					{
+						cancelled = true;
+					}
+				}
+				continue;
+			}
+			if (!option.Equals(StringLookup.Get(789), StringComparison.OrdinalIgnoreCase) && !option.Equals(StringLookup.Get(790), StringComparison.OrdinalIgnoreCase))
+			{
+				continue;
+			}
+			// The start file option is used only when a scan session is available; a missing file
+			// just shows a status message.
+			if (ScanSession.IsAvailable)
+			{
+				string fileArg = args[i + 1];
+				if (File.Exists(fileArg))
+				{
+					startFile = fileArg;
+				}
+				else
+				{
+					ShowStatusMessage(StringLookup.Get(791) + fileArg + StringLookup.Get(792));
+				}
+			}
+		}
+		// A search starts only when at least one folder was given and the profile prompt was not
+		// refused.
+		if (folders.Count > 0 && !cancelled)
+		{
+			StartSearch(folders.ToArray(), profileName, startFile);
+		}
+	}
+
+	private void ReloadDataSource(object? state)
+	{
+		Controller.BeginCheck(state, updateProgress, ShowOperationResult);
+		LicenseInfo license = ScanSession.GetLicense();
+		// The prerelease check runs only while the hidden features menu is available and the
+		// license has not expired.
+		if (hiddenFeaturesMenuItem.Available && license != null && !license.IsExpired())
+		{
+			Controller.CheckPrerelease(updateProgress);
+		}
+		Controller.EndCheck();
+	}
+
+	private void OpenFile(string fileName)
+	{
+		FileOpenContext context = new FileOpenContext();
+		context.owner = this;
+		context.fileName = fileName;
+		// The file name and owner travel in a context object, and loading runs through InvokeOnUi.
+		InvokeOnUi(new Action(context.RunWithProgress));
+	}
+
+	private void OnFindMenuClick(object? sender, EventArgs e)
+	{
+		ShowFindForm();
+	}
+
+	private void ShowFindForm()
+	{
+		// The find window is unavailable while the grid has no rows beyond the header rows.
+		if (!findMenuItem.Enabled)
+		{
+			return;
+		}
+		if (findForm == null)
+		{
+			findForm = new FindForm();
+			// On first creation it is placed at the form's right edge, level with the path strip,
+			// and owned by this form.
+			findForm.Location = new Point(base.Location.X + base.Size.Width - findForm.Size.Width, base.Location.Y + pathStrip.Location.Y);
+			AddOwnedForm(findForm);
+		}
+		else
+		{
+			findForm.Visible = false;
+			findForm.Show();
+		}
+		findForm.Show();
+	}
+
+	private void UpdateFindFormOpacity(object? sender, EventArgs e)
+	{
+		if (findForm != null && findForm.Visible && ActiveForm != findForm)
+		{
+			// An inactive find window is made partly transparent.
+			findForm.Opacity = 0.7;
+		}
+	}
+
+	private void DisposeToolTips()
+	{
+		try
+		{
+			IEnumerable<ToolTip> enumerable = Components.Components.OfType<ToolTip>();
+			foreach (ToolTip item in enumerable)
+			{
+				item.Dispose();
+			}
+		}
+		catch
+		{
+		}
+	}
+
+	private void OnDropDownOpening(object? sender, EventArgs e)
+	{
+		(sender as ToolStripDropDownItem)?.ShowDropDown();
+	}
+
+	private void ToggleSummaryWindow(object? sender, EventArgs e)
+	{
+		// A new panel is created when none exists or its handle is zero.
+		if (columnPanel == null || columnPanel.Handle == IntPtr.Zero)
+		{
+			columnPanel = new ColumnPanel();
+		}
+		if (columnPanel.Visible)
+		{
+			columnPanel.Hide();
+		}
+		else
+		{
+			columnPanel.ShowStatistics(Host.Statistics);
+		}
+	}
+
+	public int GetCurrentFontIndex()
+	{
+		return VersionInfoHelper.IndexOf(fontChoices, base.Font);
+	}
+
+	public void SetFontSize(int index)
+	{
+		// Clamps the index, so -3 gives the first size and 99 the last. fontChoices, menuFonts and
+		// fontSizeMenuItems must line up index for index.
+		index = Math.Min(Math.Max(index, 0), fontChoices.Length - 1);
+		if (index == GetCurrentFontIndex())
+		{
+			return;
+		}
+		ToolStripMenuItem[] sizeItems = fontSizeMenuItems;
+		Font font = (menuFont = menuFonts[index]);
+		menuBar.Font = (statusStrip.Font = (toolBar.Font = font));
+		editorPanel.Visible = false;
+		base.Font = fontChoices[index];
+		// Taken after the form font changes, so it follows the new size while the grid inherits
+		// the form font.
+		headerFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
+		int lastIndex = sizeItems.Length - 1;
+		for (int i = 0; i <= lastIndex; i++)
+		{
+			sizeItems[i].Checked = false;
+			// Each size menu item is drawn in the font it selects.
+			sizeItems[i].Font = menuFonts[i];
+		}
+		sizeItems[index].Checked = true;
+		ApplyBoldHeaderFonts();
+		// Open secondary windows are closed and cleared so they are rebuilt at the new font when
+		// next opened.
+		detailsForm?.Close();
+		detailsForm = null;
+		propertiesForm?.Close();
+		propertiesForm = null;
+		columnPanel?.Close();
+		columnPanel = null;
+		UpdateRowMetrics();
+	}
+
+	private void OnFontSizeMenuClick(object? sender, EventArgs e)
+	{
+		if (!(sender is ToolStripMenuItem toolStripMenuItem) || toolStripMenuItem.Checked)
+		{
+			return;
+		}
+		// An item that is not found gives -1, which falls back to the first size.
+		int index = Math.Max(VersionInfoHelper.IndexOf(fontSizeMenuItems, toolStripMenuItem), 0);
+		SetFontSize(index);
+	}
+
+	private void SelectRelatedRows(object? sender, EventArgs e)
+	{
+		if (!(sender is ToolStripItem toolStripItem))
+		{
+			return;
+		}
+		DataGridViewRow dataGridViewRow = contextRow;
+		if (dataGridViewRow == null)
+		{
+			return;
+		}
+		// Items sharing the mark-above or mark-below tag set marks; any other tag clears them.
+		bool mark = toolStripItem.Tag == markAboveMenuItem.Tag || toolStripItem.Tag == markBelowMenuItem.Tag;
+		HashSet<FileEntry> entries = new HashSet<FileEntry>();
+		// By default this covers row 1 up to, but not including, the context row. A tag containing
+		// the lookup text covers the rows after it to the end instead.
+		int row = 1;
+		int endRow = dataGridViewRow.Index;
+		if (TextUtil.AsText(toolStripItem.Tag).Contains(StringLookup.Get(794)))
+		{
+			row = dataGridViewRow.Index + 1;
+			endRow = ResultsGrid.RowCount;
+		}
+		while (row < endRow)
+		{
+			FileEntry fileEntry = GetEntryAt(row);
+			// Rows without an entry, such as group headers, are skipped.
+			if (fileEntry != null)
+			{
+				entries.Add(fileEntry);
+			}
+			row++;
+		}
+		if (entries.Count > 0)
+		{
+			Host.SetMarks(entries, mark);
+		}
+	}
+
+	private void OnHighlightToggled(object? sender, EventArgs e)
+	{
+		highlightButton.Image = ((!highlightButton.Checked) ? IconSet.HighlightOff : IconSet.HighlightOn);
+		highlightEnabled = highlightButton.Checked;
+		// The highlight state is saved each time it changes.
+		SaveViewState();
+	}
+
+	private void OnToolMenuClick(object? sender, EventArgs e)
+	{
+		if (sender is ToolStripMenuItem toolStripMenuItem)
+		{
+			ApplyModeSelection(toolStripMenuItem);
+		}
+	}
+}
