@@ -15,7 +15,7 @@ public static class BackgroundTasks
             aggregate = task.Exception;
             if (aggregate is not null)
             {
-                ErrorReporter.gcp(aggregate, Messages.gab(1841));
+                ErrorReporter.gcp(aggregate, StringLookup.Get(1841));
                 foreach (Exception inner in aggregate.InnerExceptions)
                 {
                     try
@@ -26,7 +26,7 @@ public static class BackgroundTasks
                     }
                     catch (Exception exception)
                     {
-                        ErrorReporter.gcp(exception, Messages.gab(1841));
+                        ErrorReporter.gcp(exception, StringLookup.Get(1841));
                     }
                 }
             }

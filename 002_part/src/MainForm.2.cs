@@ -873,7 +873,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         RefreshToolbar();
     }
 
-    public static void CollectTranslationKeys(ToolStripItem item, IStringSink2 sink)
+    public static void CollectTranslationKeys(ToolStripItem item, IStringSink sink)
     {
         var key = (item.Tag as string) + string.Empty;
         // A tag of "1" marks an item, and its whole subtree, to be left out of translation and

@@ -2,7 +2,7 @@ using System;
 
 internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerHost, IFilterable, ISessionAware {
 
-    public void CollectTranslations(IStringSink2 sink) {
+    public void CollectTranslations(IStringSink sink) {
         foreach (System.Windows.Forms.ToolStripDropDownItem menu in new System.Windows.Forms.ToolStripDropDownItem[] {
         FileMenu, EditMenu, HelpMenu }) {
             CollectTranslationKeys(menu, sink);

@@ -89,7 +89,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         catch (Exception ex)
         {
             // A failure to show the balloon is logged and not rethrown.
-            ErrorLog.lld(ex, StringLookup.ijt(795));
+            ErrorLog.lld(ex, StringLookup.Get(795));
         }
     }
 
@@ -119,7 +119,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             // b=c" becomes prefix + "a_b_c".
             ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(item.mil)
             {
-                Tag = StringLookup.ijt(727) + item.mil.Replace(' ', '_').Replace('=', '_')
+                Tag = StringLookup.Get(727) + item.mil.Replace(' ', '_').Replace('=', '_')
             };
             toolStripMenuItem.Click += delegate(object sender, EventArgs e)
             {
@@ -136,7 +136,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         this.loadMenu.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
         // The second menu is filled only if an item tagged with the bare prefix exists. Otherwise
         // only loadMenu is updated.
-        ToolStripMenuItem toolStripMenuItem2 = this.menuButton.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.ijt(727));
+        ToolStripMenuItem toolStripMenuItem2 = this.menuButton.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
         if (toolStripMenuItem2 == null)
         {
             return;

@@ -143,7 +143,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         if (lastIntEntry.Key != size)
         {
-            lastIntEntry.Set(size, Resources.Text13 + StringLookup.ijt(24) + SizeToString(size));
+            lastIntEntry.Set(size, Resources.Text13 + StringLookup.Get(24) + SizeToString(size));
         }
 
         return lastIntEntry.Value ?? string.Empty;
@@ -179,7 +179,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // all such names share that one entry.
         if (TextUtil.lju(extension))
         {
-            extension = StringLookup.ijt(713);
+            extension = StringLookup.Get(713);
         }
         
         if (IconCacheByName.TryGetValue(extension, out var icon))

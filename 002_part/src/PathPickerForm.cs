@@ -121,7 +121,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   public PathPickerForm() {
     InitializeComponent();
     MainForm.ApplyMainIconAndFont(this);
-    Size _cSavedSize = bk.mdj.asx(StringLookup.ijt(1163));
+    Size _cSavedSize = bk.mdj.asx(StringLookup.Get(1163));
     if (!_cSavedSize.IsEmpty) {
       Size = _cSavedSize;
     }
@@ -141,27 +141,27 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       _toolTipTexts[_cKey1] = _cTxt;
       // Each toolbar key gets a second tooltip entry for its checked state. UpdateButtonToolTip
       // applies the same replacement when the button is checked.
-      string _cKey2 = _cKey1.Replace(StringLookup.ijt(1176), StringLookup.ijt(608));
-      _toolTipTexts[_cKey2] = _cTxt.Replace(StringLookup.ijt(1176), StringLookup.ijt(608));
+      string _cKey2 = _cKey1.Replace(StringLookup.Get(1176), StringLookup.Get(608));
+      _toolTipTexts[_cKey2] = _cTxt.Replace(StringLookup.Get(1176), StringLookup.Get(608));
     }
 
-    imageList.Images.Add(StringLookup.ijt(1151), bp.mgt);
-    imageList.Images.Add(StringLookup.ijt(1161), bp.mfp);
-    imageList.Images.Add(StringLookup.ijt(1160), bp.mdt);
-    imageList.Images.Add(StringLookup.ijt(1162), bp.mds);
-    imageList.Images.Add(StringLookup.ijt(1155), bp.mgk);
-    imageList.Images.Add(StringLookup.ijt(1156), bp.mhz);
+    imageList.Images.Add(StringLookup.Get(1151), bp.mgt);
+    imageList.Images.Add(StringLookup.Get(1161), bp.mfp);
+    imageList.Images.Add(StringLookup.Get(1160), bp.mdt);
+    imageList.Images.Add(StringLookup.Get(1162), bp.mds);
+    imageList.Images.Add(StringLookup.Get(1155), bp.mgk);
+    imageList.Images.Add(StringLookup.Get(1156), bp.mhz);
 
     try {
       // Falls back to the resource folder icon if creating or probing the temporary folder throws.
-      _defaultImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1161));
+      _defaultImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
 
       // создаем временную папку, если её нет
       Directory.CreateDirectory(lk.haq(bk.mdh));
       _defaultImageIndex = GetPathIconIndex(lk.haq(bk.mdh));
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, string.Format(StringLookup.ijt(1265), bk.mdh));
+      ErrorLog.lld(_ex, string.Format(StringLookup.Get(1265), bk.mdh));
     }
 
     // The form's own DialogResult property is hidden by the new property below; Cancel holds until
@@ -193,12 +193,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     findSkippedCheckBox.ForeColor = Color.DarkBlue;
 
     // узел с файлами архивов
-    _archivesRootNode = treeView.Nodes.Add(StringLookup.ijt(1168), Resources.Text96);
-    _archivesRootNode.SelectedImageIndex = _archivesRootNode.ImageIndex = GetIconIndex(StringLookup.ijt(91));
+    _archivesRootNode = treeView.Nodes.Add(StringLookup.Get(1168), Resources.Text96);
+    _archivesRootNode.SelectedImageIndex = _archivesRootNode.ImageIndex = GetIconIndex(StringLookup.Get(91));
     _archivesRootNode.ToolTipText = Resources.Text96;
     _archivesRootNode.StateImageIndex = StateUnchecked;
     // добавляем фиктивную ноду для того, чтобы элемент TreeView отображался с кнопкой 'Expand' (plus)
-    _archivesRootNode.Nodes.Add(StringLookup.ijt(1152), StringLookup.ijt(1152)).Checked = false;
+    _archivesRootNode.Nodes.Add(StringLookup.Get(1152), StringLookup.Get(1152)).Checked = false;
   }
 
   /// <summary>
@@ -217,12 +217,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // for null.
     if (eu.cdq(MainForm.mmo)) {
       // узел сетевых папок
-      _networkRootNode = treeView.Nodes.Add(StringLookup.ijt(1151), Resources.Text95);
-      _networkRootNode.ImageIndex = _networkRootNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1151));
+      _networkRootNode = treeView.Nodes.Add(StringLookup.Get(1151), Resources.Text95);
+      _networkRootNode.ImageIndex = _networkRootNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1151));
       _networkRootNode.ToolTipText = Resources.Text97;
       _networkRootNode.StateImageIndex = StateUnchecked;
       // добавляем фиктивную ноду для того, чтобы элемент TreeView отображался с кнопкой 'Expand' (plus)
-      _networkRootNode.Nodes.Add(StringLookup.ijt(1152), StringLookup.ijt(1152)).Checked = false;
+      _networkRootNode.Nodes.Add(StringLookup.Get(1152), StringLookup.Get(1152)).Checked = false;
     }
 
     FillProfiles(searchSettings);
@@ -236,7 +236,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     foreach (string _sPath in arg0) {
       try {
         // Network paths are skipped when no network root exists.
-        if (_sPath.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal) && _networkRootNode == null) continue;
+        if (_sPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) && _networkRootNode == null) continue;
 
         // Если данный путь является файлом архива, раскрываем узел архивов
         if (_archiveFiles.Any(_ => _.Equals(_sPath, StringComparison.OrdinalIgnoreCase))) {
@@ -264,12 +264,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         List<string> _lPath = SplitPath(_sPath);
         TreeNodeCollection _tNodes = treeView.Nodes;
-        if (_sPath.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal) && _networkRootNode != null) _tNodes = _networkRootNode.Nodes;
+        if (_sPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) && _networkRootNode != null) _tNodes = _networkRootNode.Nodes;
         // SplitPath returns the leaf first and the root last, so this loop walks from the root
         // down to the leaf.
         for (int _ii = _lPath.Count - 1; _ii >= 0; _ii--) {
           string _sPart = _lPath[_ii];
-          if (_sPart == StringLookup.ijt(1151)) continue;
+          if (_sPart == StringLookup.Get(1151)) continue;
           TreeNode _tNode = _tNodes.Find(_sPart, false).FirstOrDefault();
           // With grouping by disk, drive nodes sit under a disk node, so a missing top-level match
           // is looked up one level lower.
@@ -283,7 +283,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
           if (_tNode == null) {
             string _cText = _sPart;
-            if (!_sPart.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal)) {
+            if (!_sPart.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
               // A three-character drive root is shown without its backslash ("C:\" becomes "C:");
               // other folders show their last name.
               _cText = _sPart.Length == 3 ? _sPart.Substring(0, 2) : Path.GetFileName(_sPart);
@@ -291,12 +291,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             // A collection that was empty gets a dummy first, so the node that owns it still shows
             // an expand button.
             if (_tNodes.Count == 0) {
-              _tNodes.Add(StringLookup.ijt(1152), StringLookup.ijt(1152));
+              _tNodes.Add(StringLookup.Get(1152), StringLookup.Get(1152));
             }
 
             TreeNode _tNodeLastAdd = _tNodes.Add(_sPart, _cText);
             _tNodes = _tNodeLastAdd.Nodes;
-            TreeNode _tDummyLast = _tNodes.Add(StringLookup.ijt(1152), StringLookup.ijt(1152));
+            TreeNode _tDummyLast = _tNodes.Add(StringLookup.Get(1152), StringLookup.Get(1152));
             _tNodeLastAdd.StateImageIndex = StateUnchecked;
             _tNodeLastAdd.ImageIndex = _defaultImageIndex;
             _tNodeLastAdd.SelectedImageIndex = _defaultImageIndex;
@@ -447,9 +447,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // For example, 0 selects "1", and 99 with 12 items selects "12".
     threadCountComboBox.SelectedIndex = wa.ljc(1, arg0.nnf, threadCountComboBox.Items.Count) - 1;
 
-    mp _eFormatArgs = en.cay(TextUtil.ljz(preferHardLinkCheckBox.Tag), StringLookup.ijt(513), null);
+    mp _eFormatArgs = en.cay(TextUtil.ljz(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
     if (mq.hit(_eFormatArgs)) {
-      toolTip.SetToolTip(preferHardLinkCheckBox, mp.hga(_eFormatArgs.hht(StringLookup.ijt(1153), arg0.nni.ToString())));
+      toolTip.SetToolTip(preferHardLinkCheckBox, mp.hga(_eFormatArgs.hht(StringLookup.Get(1153), arg0.nni.ToString())));
     }
 
     _archiveFiles.Clear();
@@ -517,7 +517,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         if (_cItem.Length == 0) continue;
 
         // if argument contains everything, then ignore all other arguments
-        if (_cItem == "*" || _cItem == StringLookup.ijt(1154)) {
+        if (_cItem == "*" || _cItem == StringLookup.Get(1154)) {
           _listEx.Clear();
           break;
         }
@@ -611,13 +611,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       while (_cPath != null && _cPath.Length > 3) {
         // путь лежит внутри одной из сетевых папок
         if (_networkFolders.Any(_ => TextUtil.lkg(_, _cPath))) {
-          _listPath.Add(StringLookup.ijt(1151));
+          _listPath.Add(StringLookup.Get(1151));
           break;
         }
 
         string _net = lk.hau(_cPath, false);
-        if (_net == _cPath && arg0.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal)) {
-          _listPath.Add(StringLookup.ijt(1151));
+        if (_net == _cPath && arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
+          _listPath.Add(StringLookup.Get(1151));
           break;
         }
 
@@ -657,12 +657,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       mp _eFormatArgs = en.caz(arg0, _cLine, null, null);
 
-      if (!_cLine.EndsWith(StringLookup.ijt(513), StringComparison.OrdinalIgnoreCase)) {
+      if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
         if (mq.hit(_eFormatArgs)) {
           _cControl.Text = mp.hga(_eFormatArgs);
         }
 
-        _cTt = mp.hga(en.caz(arg0, _cLine, StringLookup.ijt(513), string.Empty));
+        _cTt = mp.hga(en.caz(arg0, _cLine, StringLookup.Get(513), string.Empty));
       }
       else {
         _cTt = mp.hga(_eFormatArgs);
@@ -747,34 +747,34 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
   }
 
-  public void CollectTranslations(IStringSink2 arg0) {
+  public void CollectTranslations(IStringSink arg0) {
     foreach (Control _cControl in GetTranslatableControls()) {
       string _cLine = TextUtil.ljy(_cControl.Tag as string);
 
-      if (!_cLine.EndsWith(StringLookup.ijt(513), StringComparison.OrdinalIgnoreCase)) {
-        arg0.__nc163fc556ba8a27664bb003c(_cControl.Tag as string, _cControl.Text);
+      if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
+        arg0.Add(_cControl.Tag as string, _cControl.Text);
       }
 
       string _cToolTip = toolTip.GetToolTip(_cControl);
       if (TextUtil.ljw(_cToolTip)) {
-        if (!_cLine.EndsWith(StringLookup.ijt(513), StringComparison.OrdinalIgnoreCase)) {
-          _cLine += StringLookup.ijt(513);
+        if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
+          _cLine += StringLookup.Get(513);
         }
-        arg0.__nc163fc556ba8a27664bb003c(_cLine, _cToolTip);
+        arg0.Add(_cLine, _cToolTip);
       }
     }
 
     // Add translation of size unit names
     string[] _cSizeTypes = minSizeUnitComboBox.Items.OfType<string>().ToArray();
-    arg0.__nc163fc556ba8a27664bb003c(minSizeUnitComboBox.Tag as string, string.Join("\n", _cSizeTypes));
+    arg0.Add(minSizeUnitComboBox.Tag as string, string.Join("\n", _cSizeTypes));
 
     foreach (ToolStripItem _cItem in toolStrip.Items) {
-      arg0.__nc163fc556ba8a27664bb003c(_cItem.Tag as string, _cItem.Text);
+      arg0.Add(_cItem.Tag as string, _cItem.Text);
 
       // replace underlying items
       if (_cItem is ToolStripDropDownItem _cItem2) {
         for (int _ii = 0; _ii < _cItem2.DropDownItems.Count; _ii++) {
-          arg0.__nc163fc556ba8a27664bb003c(_cItem2.DropDownItems[_ii].Tag as string, _cItem2.DropDownItems[_ii].Text);
+          arg0.Add(_cItem2.DropDownItems[_ii].Tag as string, _cItem2.DropDownItems[_ii].Text);
         }
       }
     }
@@ -785,7 +785,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // extra translation
     foreach (KeyValuePair<string, string> _cTextPair in _toolTipTexts) {
-      arg0.__nc163fc556ba8a27664bb003c(_cTextPair.Key, _cTextPair.Value);
+      arg0.Add(_cTextPair.Key, _cTextPair.Value);
     }
   }
   #endregion
@@ -804,7 +804,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         return true;
       }
       catch (Exception _ex) {
-        ErrorLog.lld(_ex, StringLookup.ijt(2233));
+        ErrorLog.lld(_ex, StringLookup.Get(2233));
       }
 
       return false;
@@ -831,7 +831,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #region EnsureCheckedVisible()
 
   private void EnsureCheckedVisible() {
-    foreach (TreeNode _tChecked in FindNodes(treeView.Nodes, fta => fta.Checked && fta.Name != StringLookup.ijt(1152)).ToList()) {
+    foreach (TreeNode _tChecked in FindNodes(treeView.Nodes, fta => fta.Checked && fta.Name != StringLookup.Get(1152)).ToList()) {
       try {
         _tChecked.EnsureVisible();
         // indeterminate
@@ -847,7 +847,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void UpdateDriveNodes() {
     ListUtil.lgu(treeView.Nodes.OfType<TreeNode>(), nu => {
       // Top-level dummies are removed before the drive list is rebuilt.
-      if (nu.Name == StringLookup.ijt(1152)) {
+      if (nu.Name == StringLookup.Get(1152)) {
         nu.Remove();
       }
     });
@@ -881,8 +881,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         // drive-letter order.
         _eRootNode = treeView.Nodes.Insert(_ii, _cDrive, _cCaption);
         _eRootNode.Nodes.Add(
-            StringLookup.ijt(1152),
-            StringLookup.ijt(1152))
+            StringLookup.Get(1152),
+            StringLookup.Get(1152))
           .Checked = _eRootNode.Checked;
         _eRootNode.StateImageIndex = StateUnchecked;
       }
@@ -902,10 +902,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           try {
             // The dummy is removed only if it is still the sole child, so a node expanded in the
             // meantime is left alone.
-            if (_eRootNode.Nodes.Count == 1 && _eRootNode.Nodes[0].Name == StringLookup.ijt(1152)) _eRootNode.Nodes.Clear();
+            if (_eRootNode.Nodes.Count == 1 && _eRootNode.Nodes[0].Name == StringLookup.Get(1152)) _eRootNode.Nodes.Clear();
           }
           catch (Exception _e) {
-            ErrorLog.lld(_e, StringLookup.ijt(2234));
+            ErrorLog.lld(_e, StringLookup.Get(2234));
           }
         }));
       });
@@ -941,7 +941,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         foreach (string _nncjw2 in GetDriveFolders(_nncjw)) {
           _eDriveNode.Tag = _nncjw;
           _eDriveNode.ForeColor = Color.DarkBlue;
-          _eDriveNode.ImageIndex = imageList.Images.IndexOfKey(_nncjw.IsSsd ? StringLookup.ijt(1156) : StringLookup.ijt(1155));
+          _eDriveNode.ImageIndex = imageList.Images.IndexOfKey(_nncjw.IsSsd ? StringLookup.Get(1156) : StringLookup.Get(1155));
           // Index -1 hides the checkbox, so disk nodes show no check state.
           _eDriveNode.StateImageIndex = -1;
 
@@ -1002,17 +1002,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     string _cCaption = arg0.nqz.Substring(0, 2);
     try {
       if (TextUtil.ljw(TextUtil.lkb(arg0.nqy))) {
-        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.ijt(28), arg0.nqy, _cCaption).Trim();
+        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), arg0.nqy, _cCaption).Trim();
       }
 
       (bool _bSsd, bool _bSlow) = GetDriveSpeed(arg0);
       if (_bSsd || _bSlow) {
-        string _cSuffix = StringLookup.ijt(1157);
-        _cCaption = _cCaption + StringLookup.ijt(30) + _cSuffix + "]";
+        string _cSuffix = StringLookup.Get(1157);
+        _cCaption = _cCaption + StringLookup.Get(30) + _cSuffix + "]";
       }
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.ijt(1158));
+      ErrorLog.lld(_ex, StringLookup.Get(1158));
     }
 
     return _cCaption;
@@ -1057,7 +1057,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void UpdateDriveCaptions() {
     foreach (TreeNode _eParentNode in treeView.Nodes) {
-      if (_eParentNode.Name.StartsWith(StringLookup.ijt(1151))) continue;
+      if (_eParentNode.Name.StartsWith(StringLookup.Get(1151))) continue;
 
       try {
         if (_eParentNode.Tag is DriveEntry _eTn) {
@@ -1066,7 +1066,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
       catch (Exception _ex) {
-        ErrorLog.lld(_ex, StringLookup.ijt(1159));
+        ErrorLog.lld(_ex, StringLookup.Get(1159));
       }
     }
 
@@ -1079,10 +1079,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void AddNetworkFolderNode() {
     if (_networkRootNode == null) return;
 
-    TreeNode _eNode = _networkRootNode.Nodes.Add(StringLookup.ijt(1160), Resources.Text98);
+    TreeNode _eNode = _networkRootNode.Nodes.Add(StringLookup.Get(1160), Resources.Text98);
     _eNode.Checked = false;
-    _eNode.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1161));
-    _eNode.ImageIndex = _eNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1160));
+    _eNode.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
+    _eNode.ImageIndex = _eNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1160));
     _eNode.ForeColor = Color.Blue;
     Font _cFont = _eNode.NodeFont ?? _networkRootNode.TreeView?.Font ?? Font;
     _eNode.NodeFont = new Font(_cFont, FontStyle.Underline);
@@ -1092,10 +1092,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #region AddArchiveNode() - Добавляет узел для добавления файла архива
 
   private void AddArchiveNode() {
-    TreeNode _eNode = _archivesRootNode.Nodes.Add(StringLookup.ijt(1162), Resources.Text99);
+    TreeNode _eNode = _archivesRootNode.Nodes.Add(StringLookup.Get(1162), Resources.Text99);
     _eNode.Checked = false;
-    _eNode.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1161));
-    _eNode.ImageIndex = _eNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1162));
+    _eNode.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
+    _eNode.ImageIndex = _eNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1162));
     _eNode.ForeColor = Color.Blue;
     Font _cFont = _eNode.NodeFont ?? _archivesRootNode.TreeView?.Font ?? Font;
     _eNode.NodeFont = new Font(_cFont, FontStyle.Underline);
@@ -1144,11 +1144,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     FileAttributes _iFlags = FileAttributes.Normal;
     try {
-      bool _bFile = arg0 != StringLookup.ijt(91);
+      bool _bFile = arg0 != StringLookup.Get(91);
       if (_bFile && arg0.Length == 3 && arg0[1] == ':') {
         DriveInfo _eDrvInfo = new DriveInfo(arg0);
         if (_eDrvInfo != null &&
-            (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.ijt(1164) ||
+            (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.Get(1164) ||
               _eDrvInfo.DriveType == DriveType.Network ||
               _eDrvInfo.DriveType == DriveType.CDRom)) {
           _bFile = false;
@@ -1160,12 +1160,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     catch (Exception _ex) {
-      ErrorLog.lkw(_ex.Message + StringLookup.ijt(1165));
+      ErrorLog.lkw(_ex.Message + StringLookup.Get(1165));
     }
 
     string _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
     if (vr.lid(_iFlags)) {
-      _cIdAsKey += StringLookup.ijt(1166);
+      _cIdAsKey += StringLookup.Get(1166);
     }
 
     int _iIdx = imageList.Images.IndexOfKey(_cIdAsKey);
@@ -1178,7 +1178,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
           // для WinXP пометка ссылок стрелкой (аля для ярлыков)
-          Image _eImage2 = imageList.Images[StringLookup.ijt(1167)];
+          Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
           if (_eImage2 != null) {
             GraphicsUtil.fid(_gDraw, _eImage2, 0, 6, 10, 10);
           }
@@ -1208,8 +1208,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // if they are not yet set, it falls back to the default icon index.
     void _wLoad() {
       // The archive-name prefix is stripped so the real file path is probed.
-      if (arg0.StartsWith(StringLookup.ijt(1170))) {
-        arg0 = arg0.Substring(StringLookup.ijt(1170).Length);
+      if (arg0.StartsWith(StringLookup.Get(1170))) {
+        arg0 = arg0.Substring(StringLookup.Get(1170).Length);
       }
 
       _cIcon = j.aaq(arg0, out int _iId, false);
@@ -1220,7 +1220,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         if (arg0.Length == 3 && arg0[1] == ':') {
           DriveInfo _eDrvInfo = new DriveInfo(arg0);
           if (_eDrvInfo != null &&
-              (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.ijt(1164) ||
+              (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.Get(1164) ||
                 _eDrvInfo.DriveType == DriveType.Network ||
                 _eDrvInfo.DriveType == DriveType.CDRom)) {
             _bFile = false;
@@ -1232,14 +1232,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
       catch (Exception _e) {
-        ErrorLog.lkw(_e.Message + StringLookup.ijt(1165));
+        ErrorLog.lkw(_e.Message + StringLookup.Get(1165));
       }
 
       _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
       // Paths for which vr.lid is true get a separate cache key, so they do not share the plain
       // icon's image.
       if (vr.lid(_iFlags)) {
-        _cIdAsKey += StringLookup.ijt(1166);
+        _cIdAsKey += StringLookup.Get(1166);
       }
     }
 
@@ -1258,7 +1258,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             // like a shortcut.
             if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
               // для WinXP пометка ссылок стрелкой (аля для ярлыков)
-              Image _eImage2 = imageList.Images[StringLookup.ijt(1167)];
+              Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
               if (_eImage2 != null) {
                 GraphicsUtil.fid(_gDraw, _eImage2, 0, 6, 10, 10);
               }
@@ -1306,12 +1306,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // add dummies to new nodes
     AddDummyChildren(arg0);
 
-    if (arg0.Name == StringLookup.ijt(1151)) {
+    if (arg0.Name == StringLookup.Get(1151)) {
       AddNetworkFolderNode();
       return;
     }
 
-    if (arg0.Name == StringLookup.ijt(1168)) AddArchiveNode();
+    if (arg0.Name == StringLookup.Get(1168)) AddArchiveNode();
   }
   #endregion
 
@@ -1329,11 +1329,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     string[] _sPath;
     try {
-      if (arg0.Name == StringLookup.ijt(1151)) {
+      if (arg0.Name == StringLookup.Get(1151)) {
         _sPath = _networkFolders.ToArray();
       }
-      else if (arg0.Name == StringLookup.ijt(1168)) {
-        _sPath = _archiveFiles.Select(_ => StringLookup.ijt(1170) + _).ToArray();
+      else if (arg0.Name == StringLookup.Get(1168)) {
+        _sPath = _archiveFiles.Select(_ => StringLookup.Get(1170) + _).ToArray();
       }
       else {
         _sPath = kz.gwb(arg0.Name, "*").ToArray();
@@ -1341,7 +1341,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
     catch (Exception _ex) {
       _sPath = Array.Empty<string>();
-      ErrorLog.lkw(StringLookup.ijt(75) + _ex.Message + StringLookup.ijt(1169) + arg0.Name + ")");
+      ErrorLog.lkw(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1169) + arg0.Name + ")");
     }
 
     Array.Sort(_sPath);
@@ -1361,13 +1361,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     foreach (string _cDir in arg0) {
       // Добавляем новые узлы
       if (_ii >= arg1.Nodes.Count || _cDir != arg1.Nodes[_ii].Name) {
-        if (!_cDir.StartsWith(StringLookup.ijt(1151)) &&
-             !_cDir.StartsWith(StringLookup.ijt(1170)) &&
+        if (!_cDir.StartsWith(StringLookup.Get(1151)) &&
+             !_cDir.StartsWith(StringLookup.Get(1170)) &&
              !Directory.Exists(_cDir))
           continue;
         string _cCaption = _cDir;
-        if (_cCaption.StartsWith(StringLookup.ijt(1170)))
-          _cCaption = _cCaption.Substring(StringLookup.ijt(1170).Length);
+        if (_cCaption.StartsWith(StringLookup.Get(1170)))
+          _cCaption = _cCaption.Substring(StringLookup.Get(1170).Length);
         else
           _cCaption = GetNodeCaption(_cDir);
         TreeNode _eNode = arg1.Nodes.Insert(_ii, _cDir, _cCaption);
@@ -1392,14 +1392,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         _eNode2.StateImageIndex = _eNode2.Checked ? StateChecked : StateUnchecked;
       }
 
-      if (_cDir.StartsWith(StringLookup.ijt(1151))) {
+      if (_cDir.StartsWith(StringLookup.Get(1151))) {
         _eNode2.ForeColor = Color.Black;
         // недоступные сетевые папки выделяются серым
         BackgroundWorker.aox(() => {
           if (!Directory.Exists(_cDir))
             InvokeOnMainForm(() => {
               if (!_eNode2.Checked)
-                _eNode2.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.ijt(1161));
+                _eNode2.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
               _eNode2.ForeColor = Color.Gray;
             });
         });
@@ -1432,11 +1432,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg1"></param>
   /// <returns></returns>
   private static string GetNodeCaption(string arg0, bool arg1 = false) {
-    string _cTxt = arg0.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal) ? arg0 : Path.GetFileName(arg0);
+    string _cTxt = arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) ? arg0 : Path.GetFileName(arg0);
     if (arg1) {
-      string _cSuffix = StringLookup.ijt(1157);
+      string _cSuffix = StringLookup.Get(1157);
 
-      _cTxt = _cTxt + StringLookup.ijt(30) + _cSuffix + "]";
+      _cTxt = _cTxt + StringLookup.Get(30) + _cSuffix + "]";
     }
     return _cTxt;
   }
@@ -1455,18 +1455,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         string _path = _eNode.Name;
         BackgroundWorker.aox(() => {
           try {
-            if (!_path.StartsWith(StringLookup.ijt(1170)) && kz.gwd(_path)) {
+            if (!_path.StartsWith(StringLookup.Get(1170)) && kz.gwd(_path)) {
               InvokeOnMainForm(() => {
                 _eNode.Nodes.Add(
-                    StringLookup.ijt(1152),
-                    StringLookup.ijt(1152))
+                    StringLookup.Get(1152),
+                    StringLookup.Get(1152))
                   .Checked =
                   _eNode.Checked;
               });
             }
           }
           catch (Exception _ex) {
-            ErrorLog.lkw(StringLookup.ijt(75) + _ex.Message + StringLookup.ijt(2235) + _path + ")");
+            ErrorLog.lkw(StringLookup.Get(75) + _ex.Message + StringLookup.Get(2235) + _path + ")");
           }
         });
       }
@@ -1509,7 +1509,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     int _iStateIndeterminate = 0;
     for (int _ii = 0; _ii < arg0.Nodes.Count; _ii++) {
       // The add-network-folder action node is not a real child and must not affect the count.
-      if (arg0.Nodes[_ii].Name == StringLookup.ijt(1160)) continue;
+      if (arg0.Nodes[_ii].Name == StringLookup.Get(1160)) continue;
 
       int _iOldState = arg0.Nodes[_ii].StateImageIndex;
       if (_iOldState == StateUnchecked)
@@ -1573,7 +1573,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// </summary>
   private void CollectCheckedPaths(TreeNodeCollection arg0, List<string> arg1, bool arg2, out bool arg3) {
     arg3 = true;
-    if (arg0.Count == 1 && arg0[0].Text == StringLookup.ijt(1152)) {
+    if (arg0.Count == 1 && arg0[0].Text == StringLookup.Get(1152)) {
       arg3 = arg0[0].Checked;
       return;
     }
@@ -1586,12 +1586,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       // Dummies, archive-file nodes and excluded names never produce paths. Archive files are
       // added separately by GetSearchPaths.
-      if (_tNode.Name == StringLookup.ijt(1152) || _tNode.Name.StartsWith(StringLookup.ijt(1170)) || _excludeRegexes.Any(s => s.IsMatch(_tNode.Name)))
+      if (_tNode.Name == StringLookup.Get(1152) || _tNode.Name.StartsWith(StringLookup.Get(1170)) || _excludeRegexes.Any(s => s.IsMatch(_tNode.Name)))
         continue;
       CollectCheckedPaths(_tNode.Nodes, arg1, arg2, out bool _complete);
       // The network and archive roots only group their children and are never emitted as paths
       // themselves.
-      if (_tNode.Name == StringLookup.ijt(1151) || _tNode.Name == StringLookup.ijt(1168)) continue;
+      if (_tNode.Name == StringLookup.Get(1151) || _tNode.Name == StringLookup.Get(1168)) continue;
       if (!_tNode.Checked && _tNode.StateImageIndex != StateChecked) {
         // An unchecked folder under a checked parent becomes a "-path" exclusion. Names containing
         // "<" are placeholder nodes and are skipped.
@@ -1628,8 +1628,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           arg1.AddRange(_trailing);
         }
         catch (Exception _ex) {
-          ErrorLog.llb(StringLookup.ijt(75) + _ex.Message + StringLookup.ijt(1171) + _cDir + ")");
-          MainForm.mli?.dof(string.Format(CultureInfo.CurrentCulture, StringLookup.ijt(1172), _ex.Message, _cDir));
+          ErrorLog.llb(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1171) + _cDir + ")");
+          MainForm.mli?.dof(string.Format(CultureInfo.CurrentCulture, StringLookup.Get(1172), _ex.Message, _cDir));
         }
       }
       else {
@@ -1752,7 +1752,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void OnCheckAllClick(object sender, EventArgs e) {
     string _tag = sender is ToolStripItem _eItem ? TextUtil.ljz(_eItem.Tag) : null;
     // Only the check-all tag checks; every other sender unchecks.
-    bool _xc = _tag == StringLookup.ijt(665);
+    bool _xc = _tag == StringLookup.Get(665);
     CheckAllNodes(_xc);
   }
 
@@ -1806,7 +1806,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     string _cKey1 = TextUtil.ljz(arg0.Tag);
     arg0.ToolTipText = null;
     // A checked button uses the second tooltip key registered in the constructor.
-    if (arg0.Checked) _cKey1 = _cKey1.Replace(StringLookup.ijt(1176), StringLookup.ijt(608));
+    if (arg0.Checked) _cKey1 = _cKey1.Replace(StringLookup.Get(1176), StringLookup.Get(608));
     if (_toolTipTexts.ContainsKey(_cKey1)) arg0.ToolTipText = _toolTipTexts[_cKey1];
   }
 
@@ -1822,7 +1822,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     catch (Exception _ex) {
-      ErrorLog.llb(StringLookup.ijt(75) + _ex.Message + StringLookup.ijt(1177) + arg0 + ")");
+      ErrorLog.llb(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1177) + arg0 + ")");
     }
 
     return false;
@@ -1835,7 +1835,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       mks = false,
       mkt = true,
       mkw = true,
-      mkr = StringLookup.ijt(1151),
+      mkr = StringLookup.Get(1151),
       mkq = (fk.fo)18
     };
     if (_eFolderDialog.ShowDialog() != DialogResult.OK) return;
@@ -1877,7 +1877,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   /// <summary>Выбор файла архива</summary>
   private void AddArchive() {
-    openArchiveDialog.Filter = StringLookup.ijt(1178);
+    openArchiveDialog.Filter = StringLookup.Get(1178);
     if (openArchiveDialog.ShowDialog() != DialogResult.OK) return;
 
     string _selectedFilePath = openArchiveDialog.FileName;
@@ -1953,7 +1953,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       FillProfiles(arg0);
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.ijt(1179));
+      ErrorLog.lld(_ex, StringLookup.Get(1179));
       // устанавливаем старое значение
       profileComboBox.SelectedItem = arg0.nny;
     }
@@ -1966,7 +1966,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       MainForm.cyi.BeginInvoke(arg0);
     }
     catch (Exception _e) {
-      ErrorLog.lld(_e, StringLookup.ijt(1181));
+      ErrorLog.lld(_e, StringLookup.Get(1181));
       MainForm.mli?.dof(_e.Message);
     }
   }
@@ -2032,7 +2032,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       // The archives root cannot be checked while no archive file is registered; when it can, it
       // is expanded so its file nodes exist and receive the cascade.
-      if (_cName == StringLookup.ijt(1168) && e.Node.Checked) {
+      if (_cName == StringLookup.Get(1168) && e.Node.Checked) {
         if (_archiveFiles.Count == 0) {
           e.Node.Checked = false;
           return;
@@ -2044,7 +2044,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       // Same rule for the network root: with no network folders it is unchecked at once, otherwise
       // it is expanded before the children are cascaded.
-      if (_cName == StringLookup.ijt(1151) && e.Node.Checked) {
+      if (_cName == StringLookup.Get(1151) && e.Node.Checked) {
         if (_networkFolders.Count == 0) {
           e.Node.Checked = false;
           return;
@@ -2093,11 +2093,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void OnTreeNodeMouseClick(object sender, TreeNodeMouseClickEventArgs e) {
     if (e.Button == MouseButtons.Left) {
-      if (e.Node?.Name == StringLookup.ijt(1160)) {
+      if (e.Node?.Name == StringLookup.Get(1160)) {
         AddNetworkFolder();
         return;
       }
-      if (e.Node?.Name == StringLookup.ijt(1162)) {
+      if (e.Node?.Name == StringLookup.Get(1162)) {
         AddArchive();
       }
     }
@@ -2124,14 +2124,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     TreeViewHitTestInfo _eHit = treeView.HitTest(e.Location);
     // The checkbox is a state image, so a click on it is toggled here by hand; the
     // add-network-folder node is left out because a click on it opens a dialog instead.
-    if (_eHit.Node != null && _eHit.Location == TreeViewHitTestLocations.StateImage && _eHit.Node.Name != StringLookup.ijt(1160)) {
+    if (_eHit.Node != null && _eHit.Location == TreeViewHitTestLocations.StateImage && _eHit.Node.Name != StringLookup.Get(1160)) {
       _eHit.Node.Checked = !_eHit.Node.Checked;
     }
   }
 
   private void OnTreeMenuOpening(object sender, CancelEventArgs e) {
-    bool _bNetworkFolder = _networkRootNode != null && treeView.SelectedNode != null && treeView.SelectedNode.Parent == _networkRootNode && treeView.SelectedNode.Name != StringLookup.ijt(1160);
-    bool _bArchive = treeView.SelectedNode != null && treeView.SelectedNode.Parent == _archivesRootNode && treeView.SelectedNode.Name != StringLookup.ijt(1162);
+    bool _bNetworkFolder = _networkRootNode != null && treeView.SelectedNode != null && treeView.SelectedNode.Parent == _networkRootNode && treeView.SelectedNode.Name != StringLookup.Get(1160);
+    bool _bArchive = treeView.SelectedNode != null && treeView.SelectedNode.Parent == _archivesRootNode && treeView.SelectedNode.Name != StringLookup.Get(1162);
     slowDriveMenuItem.Available = false;
     if (treeView.SelectedNode?.Tag is DriveEntry _eDrive) {
       (bool, bool) _speed = GetDriveSpeed(_eDrive);
@@ -2192,7 +2192,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   private void OnRemoveNetworkFolderClick(object sender, EventArgs e) {
-    if (_networkRootNode == null || treeView.SelectedNode == null || treeView.SelectedNode.Parent != _networkRootNode || treeView.SelectedNode.Name == StringLookup.ijt(1160)) {
+    if (_networkRootNode == null || treeView.SelectedNode == null || treeView.SelectedNode.Parent != _networkRootNode || treeView.SelectedNode.Name == StringLookup.Get(1160)) {
       return;
     }
 
@@ -2204,9 +2204,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   private void OnRemoveArchiveClick(object sender, EventArgs e) {
-    if (treeView.SelectedNode != null && treeView.SelectedNode.Parent == _archivesRootNode && treeView.SelectedNode.Name != StringLookup.ijt(1162)) {
+    if (treeView.SelectedNode != null && treeView.SelectedNode.Parent == _archivesRootNode && treeView.SelectedNode.Name != StringLookup.Get(1162)) {
       // Node names carry the archive prefix, which must be removed to match the stored file path.
-      _archiveFiles.Remove(treeView.SelectedNode.Name.Replace(StringLookup.ijt(1170), string.Empty));
+      _archiveFiles.Remove(treeView.SelectedNode.Name.Replace(StringLookup.Get(1170), string.Empty));
       treeView.SelectedNode.Remove();
       UpdateParentState(_archivesRootNode);
     }
@@ -2324,7 +2324,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       FillProfiles(bk.mdj.mdf);
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.ijt(1180));
+      ErrorLog.lld(_ex, StringLookup.Get(1180));
     }
   }
 
@@ -2348,7 +2348,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       foreach (string _cPath in _aPaths) {
         // Archive paths are registered first, so AddPaths finds them in _archiveFiles and expands
         // the archive root.
-        if (_cPath.EndsWith(StringLookup.ijt(91), StringComparison.OrdinalIgnoreCase)) {
+        if (_cPath.EndsWith(StringLookup.Get(91), StringComparison.OrdinalIgnoreCase)) {
           AddArchivePath(_cPath);
         }
       }
@@ -2358,7 +2358,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         // Plain folders get "\*" so that AddPaths treats them as recursive. For example, "D:\Data"
         // becomes "D:\Data\*". If the path cannot be combined, invalid characters are stripped and
         // "*" is appended.
-        if (!_cPath.EndsWith("*", StringComparison.Ordinal) && !_cPath.EndsWith(StringLookup.ijt(91), StringComparison.OrdinalIgnoreCase)) {
+        if (!_cPath.EndsWith("*", StringComparison.Ordinal) && !_cPath.EndsWith(StringLookup.Get(91), StringComparison.OrdinalIgnoreCase)) {
           try {
             _aPaths[_ii] = Path.Combine(_cPath, "*");
           }
@@ -2370,7 +2370,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         // UNC paths typed as text are registered as network folders, so the network root can show
         // them.
-        if (_cPath.StartsWith(StringLookup.ijt(1151), StringComparison.Ordinal)) {
+        if (_cPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
           lk _eNetPath = lk.har(_cPath.TrimEnd('*'));
           AddNetworkFolderPath(lk.haq(_eNetPath.han()));
         }
@@ -2386,18 +2386,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     e.Cancel = true;
     Visible = false;
     bk.mdj.mdf = BuildSettings();
-    bk.mdj.asw(StringLookup.ijt(1163), Size);
+    bk.mdj.asw(StringLookup.Get(1163), Size);
     bk.mdj.ass();
   }
 
   private void OnFormShown(object sender, EventArgs e) {
     _isShown = true;
     DialogResult = DialogResult.Cancel;
-    mp _eFormatArgs = en.cay(TextUtil.ljz(findSkippedCheckBox.Tag), StringLookup.ijt(513), null);
+    mp _eFormatArgs = en.cay(TextUtil.ljz(findSkippedCheckBox.Tag), StringLookup.Get(513), null);
     if (mq.hit(_eFormatArgs)) {
-      string _cArg1 = StringLookup.ijt(1173);
-      string _cArg2 = StringLookup.ijt(1174);
-      string _cArg3 = StringLookup.ijt(1175);
+      string _cArg1 = StringLookup.Get(1173);
+      string _cArg2 = StringLookup.Get(1174);
+      string _cArg3 = StringLookup.Get(1175);
       _eFormatArgs = mp.hfy(TextUtil.lkn(_eFormatArgs.nkg, _cArg2, _cArg1, _cArg3));
     }
     toolTip.SetToolTip(findSkippedCheckBox, mp.hga(_eFormatArgs));
@@ -2546,31 +2546,31 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     checkAllMenuItem.Name = "";
     checkAllMenuItem.Size = new Size(262, 22);
-    checkAllMenuItem.Tag = StringLookup.ijt(665);
-    checkAllMenuItem.Text = StringLookup.ijt(666);
+    checkAllMenuItem.Tag = StringLookup.Get(665);
+    checkAllMenuItem.Text = StringLookup.Get(666);
     checkAllMenuItem.Click += OnCheckAllClick;
     //
     // uncheckAllMenuItem
     //
     uncheckAllMenuItem.Name = "";
     uncheckAllMenuItem.Size = new Size(262, 22);
-    uncheckAllMenuItem.Tag = StringLookup.ijt(667);
-    uncheckAllMenuItem.Text = StringLookup.ijt(668);
+    uncheckAllMenuItem.Tag = StringLookup.Get(667);
+    uncheckAllMenuItem.Text = StringLookup.Get(668);
     uncheckAllMenuItem.Click += OnCheckAllClick;
     //
     // removeNetworkFolderMenuItem
     //
     removeNetworkFolderMenuItem.Name = "";
     removeNetworkFolderMenuItem.Size = new Size(262, 22);
-    removeNetworkFolderMenuItem.Tag = StringLookup.ijt(1182);
-    removeNetworkFolderMenuItem.Text = StringLookup.ijt(1183);
+    removeNetworkFolderMenuItem.Tag = StringLookup.Get(1182);
+    removeNetworkFolderMenuItem.Text = StringLookup.Get(1183);
     removeNetworkFolderMenuItem.Click += OnRemoveNetworkFolderClick;
     //
     // removeArchiveMenuItem
     //
     removeArchiveMenuItem.Name = "";
     removeArchiveMenuItem.Size = new Size(262, 22);
-    removeArchiveMenuItem.Text = StringLookup.ijt(1184);
+    removeArchiveMenuItem.Text = StringLookup.Get(1184);
     removeArchiveMenuItem.Click += OnRemoveArchiveClick;
     //
     // slowDriveSeparator
@@ -2582,7 +2582,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     slowDriveMenuItem.Name = "";
     slowDriveMenuItem.Size = new Size(262, 22);
-    slowDriveMenuItem.Text = StringLookup.ijt(1157);
+    slowDriveMenuItem.Text = StringLookup.Get(1157);
     slowDriveMenuItem.Click += OnSlowDriveClick;
     //
     // extraMenuItem
@@ -2590,14 +2590,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     extraMenuItem.DropDownItems.AddRange(new ToolStripItem[] { extraSubMenuItem, extraMenuSeparator });
     extraMenuItem.Name = "";
     extraMenuItem.Size = new Size(262, 22);
-    extraMenuItem.Text = StringLookup.ijt(1185);
+    extraMenuItem.Text = StringLookup.Get(1185);
     extraMenuItem.Visible = false;
     //
     // extraSubMenuItem
     //
     extraSubMenuItem.Name = "";
     extraSubMenuItem.Size = new Size(113, 22);
-    extraSubMenuItem.Text = StringLookup.ijt(1186);
+    extraSubMenuItem.Text = StringLookup.Get(1186);
     //
     // extraMenuSeparator
     //
@@ -2613,18 +2613,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     openFolderMenuItem.Name = "";
     openFolderMenuItem.Size = new Size(262, 22);
-    openFolderMenuItem.Tag = StringLookup.ijt(645);
-    openFolderMenuItem.Text = StringLookup.ijt(645);
+    openFolderMenuItem.Tag = StringLookup.Get(645);
+    openFolderMenuItem.Text = StringLookup.Get(645);
     openFolderMenuItem.Click += OnOpenFolderClick;
     //
     // imageList
     //
-    imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.ijt(1187));
+    imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.Get(1187));
     imageList.TransparentColor = Color.Lime;
-    imageList.Images.SetKeyName(0, StringLookup.ijt(637));
-    imageList.Images.SetKeyName(1, StringLookup.ijt(638));
-    imageList.Images.SetKeyName(2, StringLookup.ijt(639));
-    imageList.Images.SetKeyName(3, StringLookup.ijt(1167));
+    imageList.Images.SetKeyName(0, StringLookup.Get(637));
+    imageList.Images.SetKeyName(1, StringLookup.Get(638));
+    imageList.Images.SetKeyName(2, StringLookup.Get(639));
+    imageList.Images.SetKeyName(3, StringLookup.Get(1167));
     //
     // okButton
     //
@@ -2636,8 +2636,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     okButton.Name = "";
     okButton.Size = new Size(100, 24);
     okButton.TabIndex = 4;
-    okButton.Tag = StringLookup.ijt(1188);
-    okButton.Text = StringLookup.ijt(1189);
+    okButton.Tag = StringLookup.Get(1188);
+    okButton.Text = StringLookup.Get(1189);
     okButton.UseVisualStyleBackColor = true;
     okButton.Click += OnOkClick;
     //
@@ -2651,8 +2651,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     cancelButton.Name = "";
     cancelButton.Size = new Size(75, 24);
     cancelButton.TabIndex = 5;
-    cancelButton.Tag = StringLookup.ijt(580);
-    cancelButton.Text = StringLookup.ijt(593);
+    cancelButton.Tag = StringLookup.Get(580);
+    cancelButton.Text = StringLookup.Get(593);
     cancelButton.UseVisualStyleBackColor = true;
     cancelButton.Click += OnCancelClick;
     //
@@ -2681,8 +2681,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     threadsGroupBox.Size = new Size(358, 67);
     threadsGroupBox.TabIndex = 12;
     threadsGroupBox.TabStop = false;
-    threadsGroupBox.Tag = StringLookup.ijt(1190);
-    threadsGroupBox.Text = StringLookup.ijt(1191);
+    threadsGroupBox.Tag = StringLookup.Get(1190);
+    threadsGroupBox.Text = StringLookup.Get(1191);
     //
     // threadCountComboBox
     //
@@ -2700,9 +2700,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     threadCountLabel.Name = "";
     threadCountLabel.Size = new Size(211, 13);
     threadCountLabel.TabIndex = 17;
-    threadCountLabel.Tag = StringLookup.ijt(1192);
-    threadCountLabel.Text = StringLookup.ijt(1193);
-    toolTip.SetToolTip(threadCountLabel, resources.GetString(StringLookup.ijt(1194)));
+    threadCountLabel.Tag = StringLookup.Get(1192);
+    threadCountLabel.Text = StringLookup.Get(1193);
+    toolTip.SetToolTip(threadCountLabel, resources.GetString(StringLookup.Get(1194)));
     //
     // limitThreadsCheckBox
     //
@@ -2713,9 +2713,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     limitThreadsCheckBox.Name = "";
     limitThreadsCheckBox.Size = new Size(311, 17);
     limitThreadsCheckBox.TabIndex = 16;
-    limitThreadsCheckBox.Tag = StringLookup.ijt(1195);
-    limitThreadsCheckBox.Text = StringLookup.ijt(1196);
-    toolTip.SetToolTip(limitThreadsCheckBox, StringLookup.ijt(1197));
+    limitThreadsCheckBox.Tag = StringLookup.Get(1195);
+    limitThreadsCheckBox.Text = StringLookup.Get(1196);
+    toolTip.SetToolTip(limitThreadsCheckBox, StringLookup.Get(1197));
     limitThreadsCheckBox.UseVisualStyleBackColor = true;
     limitThreadsCheckBox.CheckedChanged += OnLimitThreadsChanged;
     //
@@ -2730,8 +2730,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     compareGroupBox.Size = new Size(357, 85);
     compareGroupBox.TabIndex = 11;
     compareGroupBox.TabStop = false;
-    compareGroupBox.Tag = StringLookup.ijt(1198);
-    compareGroupBox.Text = StringLookup.ijt(1199);
+    compareGroupBox.Tag = StringLookup.Get(1198);
+    compareGroupBox.Text = StringLookup.Get(1199);
     //
     // checkEmptyFilesCheckBox
     //
@@ -2743,9 +2743,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     checkEmptyFilesCheckBox.Name = "";
     checkEmptyFilesCheckBox.Size = new Size(193, 17);
     checkEmptyFilesCheckBox.TabIndex = 13;
-    checkEmptyFilesCheckBox.Tag = StringLookup.ijt(1200);
-    checkEmptyFilesCheckBox.Text = StringLookup.ijt(1201);
-    toolTip.SetToolTip(checkEmptyFilesCheckBox, StringLookup.ijt(1202));
+    checkEmptyFilesCheckBox.Tag = StringLookup.Get(1200);
+    checkEmptyFilesCheckBox.Text = StringLookup.Get(1201);
+    toolTip.SetToolTip(checkEmptyFilesCheckBox, StringLookup.Get(1202));
     checkEmptyFilesCheckBox.UseVisualStyleBackColor = true;
     //
     // dontMixDrivesCheckBox
@@ -2756,9 +2756,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     dontMixDrivesCheckBox.Name = "";
     dontMixDrivesCheckBox.Size = new Size(228, 17);
     dontMixDrivesCheckBox.TabIndex = 14;
-    dontMixDrivesCheckBox.Tag = StringLookup.ijt(1203);
-    dontMixDrivesCheckBox.Text = StringLookup.ijt(1204);
-    toolTip.SetToolTip(dontMixDrivesCheckBox, StringLookup.ijt(1205));
+    dontMixDrivesCheckBox.Tag = StringLookup.Get(1203);
+    dontMixDrivesCheckBox.Text = StringLookup.Get(1204);
+    toolTip.SetToolTip(dontMixDrivesCheckBox, StringLookup.Get(1205));
     dontMixDrivesCheckBox.UseVisualStyleBackColor = true;
     //
     // searchRecycleCheckBox
@@ -2771,9 +2771,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     searchRecycleCheckBox.Name = "";
     searchRecycleCheckBox.Size = new Size(233, 17);
     searchRecycleCheckBox.TabIndex = 15;
-    searchRecycleCheckBox.Tag = StringLookup.ijt(1206);
-    searchRecycleCheckBox.Text = StringLookup.ijt(1207);
-    toolTip.SetToolTip(searchRecycleCheckBox, StringLookup.ijt(1208));
+    searchRecycleCheckBox.Tag = StringLookup.Get(1206);
+    searchRecycleCheckBox.Text = StringLookup.Get(1207);
+    toolTip.SetToolTip(searchRecycleCheckBox, StringLookup.Get(1208));
     searchRecycleCheckBox.UseVisualStyleBackColor = true;
     //
     // scanGroupBox
@@ -2794,8 +2794,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     scanGroupBox.Size = new Size(357, 153);
     scanGroupBox.TabIndex = 10;
     scanGroupBox.TabStop = false;
-    scanGroupBox.Tag = StringLookup.ijt(1209);
-    scanGroupBox.Text = StringLookup.ijt(1210);
+    scanGroupBox.Tag = StringLookup.Get(1209);
+    scanGroupBox.Text = StringLookup.Get(1210);
     //
     // minSizeCheckBox
     //
@@ -2805,8 +2805,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     minSizeCheckBox.Name = "";
     minSizeCheckBox.Size = new Size(77, 17);
     minSizeCheckBox.TabIndex = 7;
-    minSizeCheckBox.Tag = StringLookup.ijt(1211);
-    minSizeCheckBox.Text = StringLookup.ijt(1212);
+    minSizeCheckBox.Tag = StringLookup.Get(1211);
+    minSizeCheckBox.Text = StringLookup.Get(1212);
     minSizeCheckBox.UseVisualStyleBackColor = true;
     minSizeCheckBox.CheckedChanged += OnMinSizeCheckedChanged;
     //
@@ -2818,8 +2818,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     maxSizeCheckBox.Name = "";
     maxSizeCheckBox.Size = new Size(80, 17);
     maxSizeCheckBox.TabIndex = 8;
-    maxSizeCheckBox.Tag = StringLookup.ijt(1213);
-    maxSizeCheckBox.Text = StringLookup.ijt(1214);
+    maxSizeCheckBox.Tag = StringLookup.Get(1213);
+    maxSizeCheckBox.Text = StringLookup.Get(1214);
     maxSizeCheckBox.UseVisualStyleBackColor = true;
     maxSizeCheckBox.CheckedChanged += OnMaxSizeCheckedChanged;
     //
@@ -2843,9 +2843,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     preferHardLinkCheckBox.Name = "";
     preferHardLinkCheckBox.Size = new Size(282, 17);
     preferHardLinkCheckBox.TabIndex = 12;
-    preferHardLinkCheckBox.Tag = StringLookup.ijt(1215);
-    preferHardLinkCheckBox.Text = StringLookup.ijt(1216);
-    toolTip.SetToolTip(preferHardLinkCheckBox, resources.GetString(StringLookup.ijt(1217)));
+    preferHardLinkCheckBox.Tag = StringLookup.Get(1215);
+    preferHardLinkCheckBox.Text = StringLookup.Get(1216);
+    toolTip.SetToolTip(preferHardLinkCheckBox, resources.GetString(StringLookup.Get(1217)));
     preferHardLinkCheckBox.UseVisualStyleBackColor = true;
     //
     // findSkippedCheckBox
@@ -2856,9 +2856,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     findSkippedCheckBox.Name = "";
     findSkippedCheckBox.Size = new Size(348, 17);
     findSkippedCheckBox.TabIndex = 12;
-    findSkippedCheckBox.Tag = StringLookup.ijt(1218);
-    findSkippedCheckBox.Text = StringLookup.ijt(1219);
-    toolTip.SetToolTip(findSkippedCheckBox, resources.GetString(StringLookup.ijt(1220)));
+    findSkippedCheckBox.Tag = StringLookup.Get(1218);
+    findSkippedCheckBox.Text = StringLookup.Get(1219);
+    toolTip.SetToolTip(findSkippedCheckBox, resources.GetString(StringLookup.Get(1220)));
     findSkippedCheckBox.UseVisualStyleBackColor = true;
     //
     // followPartitionsCheckBox
@@ -2871,9 +2871,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     followPartitionsCheckBox.Name = "";
     followPartitionsCheckBox.Size = new Size(277, 17);
     followPartitionsCheckBox.TabIndex = 11;
-    followPartitionsCheckBox.Tag = StringLookup.ijt(1221);
-    followPartitionsCheckBox.Text = StringLookup.ijt(1222);
-    toolTip.SetToolTip(followPartitionsCheckBox, resources.GetString(StringLookup.ijt(1223)));
+    followPartitionsCheckBox.Tag = StringLookup.Get(1221);
+    followPartitionsCheckBox.Text = StringLookup.Get(1222);
+    toolTip.SetToolTip(followPartitionsCheckBox, resources.GetString(StringLookup.Get(1223)));
     followPartitionsCheckBox.UseVisualStyleBackColor = true;
     //
     // maxSizeTextBox
@@ -2891,7 +2891,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     minSizeUnitComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
     minSizeUnitComboBox.FlatStyle = FlatStyle.Flat;
     minSizeUnitComboBox.FormattingEnabled = true;
-    minSizeUnitComboBox.Items.AddRange(new object[] { "B", StringLookup.ijt(883), StringLookup.ijt(884) });
+    minSizeUnitComboBox.Items.AddRange(new object[] { "B", StringLookup.Get(883), StringLookup.Get(884) });
     minSizeUnitComboBox.Location = new Point(163, 17);
     minSizeUnitComboBox.Name = "";
     minSizeUnitComboBox.Size = new Size(50, 21);
@@ -2905,7 +2905,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     maxSizeUnitComboBox.Enabled = false;
     maxSizeUnitComboBox.FlatStyle = FlatStyle.Flat;
     maxSizeUnitComboBox.FormattingEnabled = true;
-    maxSizeUnitComboBox.Items.AddRange(new object[] { "B", StringLookup.ijt(883), StringLookup.ijt(884) });
+    maxSizeUnitComboBox.Items.AddRange(new object[] { "B", StringLookup.Get(883), StringLookup.Get(884) });
     maxSizeUnitComboBox.Location = new Point(163, 39);
     maxSizeUnitComboBox.Name = "";
     maxSizeUnitComboBox.Size = new Size(50, 21);
@@ -2921,9 +2921,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipReparseCheckBox.Name = "";
     skipReparseCheckBox.Size = new Size(281, 17);
     skipReparseCheckBox.TabIndex = 9;
-    skipReparseCheckBox.Tag = StringLookup.ijt(205);
-    skipReparseCheckBox.Text = StringLookup.ijt(1224);
-    toolTip.SetToolTip(skipReparseCheckBox, StringLookup.ijt(1225));
+    skipReparseCheckBox.Tag = StringLookup.Get(205);
+    skipReparseCheckBox.Text = StringLookup.Get(1224);
+    toolTip.SetToolTip(skipReparseCheckBox, StringLookup.Get(1225));
     skipReparseCheckBox.UseVisualStyleBackColor = true;
     //
     // excludeLabel
@@ -2934,8 +2934,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     excludeLabel.Padding = new Padding(0, 4, 0, 0);
     excludeLabel.Size = new Size(45, 17);
     excludeLabel.TabIndex = 4;
-    excludeLabel.Tag = StringLookup.ijt(1226);
-    excludeLabel.Text = StringLookup.ijt(1227);
+    excludeLabel.Tag = StringLookup.Get(1226);
+    excludeLabel.Text = StringLookup.Get(1227);
     excludeLabel.TextAlign = ContentAlignment.MiddleLeft;
     //
     // includeLabel
@@ -2946,8 +2946,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     includeLabel.Padding = new Padding(0, 4, 0, 0);
     includeLabel.Size = new Size(48, 17);
     includeLabel.TabIndex = 7;
-    includeLabel.Tag = StringLookup.ijt(1228);
-    includeLabel.Text = StringLookup.ijt(1229);
+    includeLabel.Tag = StringLookup.Get(1228);
+    includeLabel.Text = StringLookup.Get(1229);
     includeLabel.TextAlign = ContentAlignment.MiddleLeft;
     //
     // skipCdRomButton
@@ -2959,8 +2959,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipCdRomButton.ImageTransparentColor = Color.Magenta;
     skipCdRomButton.Name = "";
     skipCdRomButton.Size = new Size(23, 20);
-    skipCdRomButton.Tag = StringLookup.ijt(212);
-    skipCdRomButton.Text = StringLookup.ijt(1230);
+    skipCdRomButton.Tag = StringLookup.Get(212);
+    skipCdRomButton.Text = StringLookup.Get(1230);
     skipCdRomButton.CheckedChanged += OnDriveFilterChanged;
     //
     // skipNetworkButton
@@ -2972,8 +2972,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipNetworkButton.ImageTransparentColor = Color.Magenta;
     skipNetworkButton.Name = "";
     skipNetworkButton.Size = new Size(23, 20);
-    skipNetworkButton.Tag = StringLookup.ijt(213);
-    skipNetworkButton.Text = StringLookup.ijt(1231);
+    skipNetworkButton.Tag = StringLookup.Get(213);
+    skipNetworkButton.Text = StringLookup.Get(1231);
     skipNetworkButton.CheckedChanged += OnDriveFilterChanged;
     //
     // skipRemovableButton
@@ -2985,8 +2985,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipRemovableButton.ImageTransparentColor = Color.Magenta;
     skipRemovableButton.Name = "";
     skipRemovableButton.Size = new Size(23, 20);
-    skipRemovableButton.Tag = StringLookup.ijt(214);
-    skipRemovableButton.Text = StringLookup.ijt(1232);
+    skipRemovableButton.Tag = StringLookup.Get(214);
+    skipRemovableButton.Text = StringLookup.Get(1232);
     skipRemovableButton.CheckedChanged += OnDriveFilterChanged;
     //
     // toolStrip
@@ -3000,7 +3000,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     toolStrip.Size = new Size(250, 23);
     toolStrip.Stretch = true;
     toolStrip.TabIndex = 12;
-    toolStrip.Text = StringLookup.ijt(1233);
+    toolStrip.Text = StringLookup.Get(1233);
     //
     // uncheckAllButton
     //
@@ -3009,8 +3009,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     uncheckAllButton.ImageTransparentColor = Color.Magenta;
     uncheckAllButton.Name = "";
     uncheckAllButton.Size = new Size(23, 20);
-    uncheckAllButton.Tag = StringLookup.ijt(667);
-    uncheckAllButton.Text = StringLookup.ijt(668);
+    uncheckAllButton.Tag = StringLookup.Get(667);
+    uncheckAllButton.Text = StringLookup.Get(668);
     uncheckAllButton.Click += OnCheckAllClick;
     //
     // checkAllButton
@@ -3020,8 +3020,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     checkAllButton.ImageTransparentColor = Color.Magenta;
     checkAllButton.Name = "";
     checkAllButton.Size = new Size(23, 20);
-    checkAllButton.Tag = StringLookup.ijt(665);
-    checkAllButton.Text = StringLookup.ijt(666);
+    checkAllButton.Tag = StringLookup.Get(665);
+    checkAllButton.Text = StringLookup.Get(666);
     checkAllButton.Click += OnCheckAllClick;
     //
     // checkSeparator
@@ -3044,9 +3044,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     groupByDiskButton.ImageTransparentColor = Color.Magenta;
     groupByDiskButton.Name = "";
     groupByDiskButton.Size = new Size(23, 20);
-    groupByDiskButton.Tag = StringLookup.ijt(1234);
-    groupByDiskButton.Text = StringLookup.ijt(1235);
-    groupByDiskButton.ToolTipText = StringLookup.ijt(1236);
+    groupByDiskButton.Tag = StringLookup.Get(1234);
+    groupByDiskButton.Text = StringLookup.Get(1235);
+    groupByDiskButton.ToolTipText = StringLookup.Get(1236);
     groupByDiskButton.CheckedChanged += OnGroupByDiskChanged;
     //
     // extraLabel1
@@ -3057,7 +3057,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     extraLabel1.Padding = new Padding(0, 4, 0, 0);
     extraLabel1.Size = new Size(68, 17);
     extraLabel1.TabIndex = 13;
-    extraLabel1.Text = StringLookup.ijt(1237);
+    extraLabel1.Text = StringLookup.Get(1237);
     //
     // extraLabel2
     //
@@ -3067,7 +3067,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     extraLabel2.Padding = new Padding(0, 4, 0, 0);
     extraLabel2.Size = new Size(62, 17);
     extraLabel2.TabIndex = 14;
-    extraLabel2.Text = StringLookup.ijt(1238);
+    extraLabel2.Text = StringLookup.Get(1238);
     //
     // optionsPanel
     //
@@ -3117,8 +3117,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     continueButton.Name = "";
     continueButton.Size = new Size(100, 24);
     continueButton.TabIndex = 4;
-    continueButton.Tag = StringLookup.ijt(1239);
-    continueButton.Text = StringLookup.ijt(1240);
+    continueButton.Tag = StringLookup.Get(1239);
+    continueButton.Text = StringLookup.Get(1240);
     continueButton.UseVisualStyleBackColor = true;
     continueButton.Click += OnOkClick;
     //
@@ -3130,22 +3130,22 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     newProfileButton.Name = "";
     newProfileButton.Size = new Size(22, 22);
     newProfileButton.TabIndex = 2;
-    newProfileButton.Tag = StringLookup.ijt(1241);
-    toolTip.SetToolTip(newProfileButton, StringLookup.ijt(1242));
+    newProfileButton.Tag = StringLookup.Get(1241);
+    toolTip.SetToolTip(newProfileButton, StringLookup.Get(1242));
     newProfileButton.UseVisualStyleBackColor = true;
     newProfileButton.Click += OnNewProfileClick;
     //
     // renameProfileButton
     //
     renameProfileButton.Enabled = false;
-    renameProfileButton.Image = (Image)resources.GetObject(StringLookup.ijt(1243));
+    renameProfileButton.Image = (Image)resources.GetObject(StringLookup.Get(1243));
     renameProfileButton.Location = new Point(348, 3);
     renameProfileButton.Margin = new Padding(2, 1, 2, 3);
     renameProfileButton.Name = "";
     renameProfileButton.Size = new Size(22, 22);
     renameProfileButton.TabIndex = 2;
-    renameProfileButton.Tag = StringLookup.ijt(1244);
-    toolTip.SetToolTip(renameProfileButton, StringLookup.ijt(1245));
+    renameProfileButton.Tag = StringLookup.Get(1244);
+    toolTip.SetToolTip(renameProfileButton, StringLookup.Get(1245));
     renameProfileButton.UseVisualStyleBackColor = true;
     renameProfileButton.Click += OnRenameProfileClick;
     //
@@ -3157,8 +3157,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     deleteProfileButton.Name = "";
     deleteProfileButton.Size = new Size(22, 22);
     deleteProfileButton.TabIndex = 2;
-    deleteProfileButton.Tag = StringLookup.ijt(1246);
-    toolTip.SetToolTip(deleteProfileButton, StringLookup.ijt(1247));
+    deleteProfileButton.Tag = StringLookup.Get(1246);
+    toolTip.SetToolTip(deleteProfileButton, StringLookup.Get(1247));
     deleteProfileButton.UseVisualStyleBackColor = true;
     deleteProfileButton.Click += OnDeleteProfileClick;
     //
@@ -3179,22 +3179,22 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // profileLabel
     //
     profileLabel.AutoSize = true;
-    profileLabel.Font = new Font(StringLookup.ijt(544), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 204);
+    profileLabel.Font = new Font(StringLookup.Get(544), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 204);
     profileLabel.Location = new Point(1, 0);
     profileLabel.Margin = new Padding(1, 0, 3, 0);
     profileLabel.Name = "";
     profileLabel.Padding = new Padding(0, 5, 0, 0);
     profileLabel.Size = new Size(47, 18);
     profileLabel.TabIndex = 15;
-    profileLabel.Tag = StringLookup.ijt(1248);
-    profileLabel.Text = StringLookup.ijt(1249);
+    profileLabel.Tag = StringLookup.Get(1248);
+    profileLabel.Text = StringLookup.Get(1249);
     //
     // profileComboBox
     //
     profileComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
     profileComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
     profileComboBox.FormattingEnabled = true;
-    profileComboBox.Items.AddRange(new object[] { StringLookup.ijt(1250) });
+    profileComboBox.Items.AddRange(new object[] { StringLookup.Get(1250) });
     profileComboBox.Location = new Point(54, 2);
     profileComboBox.Margin = new Padding(3, 2, 3, 3);
     profileComboBox.Name = "";
@@ -3228,8 +3228,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     includeFilterTextBox.Name = "";
     includeFilterTextBox.Size = new Size(227, 20);
     includeFilterTextBox.TabIndex = 6;
-    includeFilterTextBox.Tag = StringLookup.ijt(1251);
-    toolTip.SetToolTip(includeFilterTextBox, resources.GetString(StringLookup.ijt(1252)));
+    includeFilterTextBox.Tag = StringLookup.Get(1251);
+    toolTip.SetToolTip(includeFilterTextBox, resources.GetString(StringLookup.Get(1252)));
     includeFilterTextBox.TextChanged += OnFilterTextChanged;
     //
     // excludeFilterTextBox
@@ -3240,9 +3240,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     excludeFilterTextBox.Name = "";
     excludeFilterTextBox.Size = new Size(227, 20);
     excludeFilterTextBox.TabIndex = 5;
-    excludeFilterTextBox.Tag = StringLookup.ijt(1253);
+    excludeFilterTextBox.Tag = StringLookup.Get(1253);
     excludeFilterTextBox.Text = "*";
-    toolTip.SetToolTip(excludeFilterTextBox, StringLookup.ijt(1254));
+    toolTip.SetToolTip(excludeFilterTextBox, StringLookup.Get(1254));
     excludeFilterTextBox.TextChanged += OnFilterTextChanged;
     //
     // toolTip
@@ -3259,9 +3259,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     textPathsLabel.Name = "";
     textPathsLabel.Size = new Size(91, 13);
     textPathsLabel.TabIndex = 1;
-    textPathsLabel.Tag = StringLookup.ijt(1255);
-    textPathsLabel.Text = StringLookup.ijt(1256);
-    toolTip.SetToolTip(textPathsLabel, resources.GetString(StringLookup.ijt(1257)));
+    textPathsLabel.Tag = StringLookup.Get(1255);
+    textPathsLabel.Text = StringLookup.Get(1256);
+    toolTip.SetToolTip(textPathsLabel, resources.GetString(StringLookup.Get(1257)));
     //
     // selectedPathsLabel
     //
@@ -3271,9 +3271,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     selectedPathsLabel.Name = "";
     selectedPathsLabel.Size = new Size(91, 13);
     selectedPathsLabel.TabIndex = 3;
-    selectedPathsLabel.Tag = StringLookup.ijt(1255);
-    selectedPathsLabel.Text = StringLookup.ijt(1256);
-    toolTip.SetToolTip(selectedPathsLabel, resources.GetString(StringLookup.ijt(1258)));
+    selectedPathsLabel.Tag = StringLookup.Get(1255);
+    selectedPathsLabel.Text = StringLookup.Get(1256);
+    toolTip.SetToolTip(selectedPathsLabel, resources.GetString(StringLookup.Get(1258)));
     //
     // pathsTabControl
     //
@@ -3297,8 +3297,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     treeTabPage.Padding = new Padding(3);
     treeTabPage.Size = new Size(242, 454);
     treeTabPage.TabIndex = 0;
-    treeTabPage.Tag = StringLookup.ijt(1259);
-    treeTabPage.Text = StringLookup.ijt(1260);
+    treeTabPage.Tag = StringLookup.Get(1259);
+    treeTabPage.Text = StringLookup.Get(1260);
     //
     // treeSplitContainer
     //
@@ -3335,8 +3335,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     textTabPage.Padding = new Padding(3);
     textTabPage.Size = new Size(242, 454);
     textTabPage.TabIndex = 1;
-    textTabPage.Tag = StringLookup.ijt(1261);
-    textTabPage.Text = StringLookup.ijt(1261);
+    textTabPage.Tag = StringLookup.Get(1261);
+    textTabPage.Text = StringLookup.Get(1261);
     //
     // pathsTextBox
     //
@@ -3352,7 +3352,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     // openArchiveDialog
     //
-    openArchiveDialog.Filter = StringLookup.ijt(1262);
+    openArchiveDialog.Filter = StringLookup.Get(1262);
     //
     // mainSplitContainer
     //
@@ -3380,11 +3380,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     MaximizeBox = false;
     MinimizeBox = false;
     MinimumSize = new Size(652, 520);
-    Name = StringLookup.ijt(1163);
+    Name = StringLookup.Get(1163);
     ShowInTaskbar = false;
     StartPosition = FormStartPosition.CenterParent;
-    Tag = StringLookup.ijt(1263);
-    Text = StringLookup.ijt(1264);
+    Tag = StringLookup.Get(1263);
+    Text = StringLookup.Get(1264);
     FormClosing += OnFormClosing;
     Shown += OnFormShown;
     VisibleChanged += OnVisibleChanged;

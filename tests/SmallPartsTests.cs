@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using Xunit;
+
+public class SmallPartsTests
+{
+    [Fact]
+    public void FileStreamCounterCountsOnlyFileStreams()
+    {
+        string path = Path.GetTempFileName();
+        try
+        {
+            int before = FileStreamCounter.OpenStreamCount;
+            using (var file = new FileStream(path, FileMode.Open))
+            using (var memory = new MemoryStream())
+            {
+                Assert.Equal(before + 1, FileStreamCounter.RegisterStream(file));
+                Assert.Equal(before + 1, FileStreamCounter.RegisterStream(memory));
+                Assert.True(FileStreamCounter.PeakStreamCount >= before + 1);
+                Assert.Equal(before + 1, FileStreamCounter.UnregisterStream(memory));
+                Assert.Equal(before, FileStreamCounter.UnregisterStream(file));
+            }
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void FileChangeRecordIsDueAfterItsDelayAndNamesTheFile()
+    {
+        var args = new FileSystemEventArgs(WatcherChangeTypes.Changed, Path.GetTempPath(), Path.Combine("sub", "a.txt"));
+        DateTime start = DateTime.UtcNow;
+        var record = new FileChangeRecord(args, 500);
+        Assert.InRange(record.ProcessAfter, start.AddMilliseconds(500), DateTime.UtcNow.AddMilliseconds(500));
+        Assert.Equal("a.txt", record.FileName);
+        Assert.Null(new FileChangeRecord(new FileSystemEventArgs(WatcherChangeTypes.Created, "/", null), 0).FileName);
+    }
+
+    private sealed class Sink : IStringSink
+    {
+        public readonly List<KeyValuePair<string, string>> Pairs = new List<KeyValuePair<string, string>>();
+        public void Add(string key, string text) => Pairs.Add(new KeyValuePair<string, string>(key, text));
+    }
+
+    [Fact]
+    public void ResourcesOverridesKeepTextsThatAreNotGiven()
+    {
+        var sink = new Sink();
+        Resources.CopyTo(sink);
+        Assert.Equal(505, sink.Pairs.Count);
+        string key7 = sink.Pairs[7].Key, key8 = sink.Pairs[8].Key, old8 = Resources.Text8;
+
+        Resources.ApplyOverrides(new Dictionary<string, string> { [key7] = "Bytes", [key8] = "" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
+        Assert.Equal("Bytes", Resources.Text7);
+        Assert.Equal(old8, Resources.Text8);
+
+        Resources.ApplyOverrides(new Dictionary<string, string> { [key8] = "Kilobytes" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
+        Assert.Equal("Bytes", Resources.Text7);
+        Assert.Equal("Kilobytes", Resources.Text8);
+
+        var after = new Sink();
+        Resources.CopyTo(after);
+        Assert.Contains(new KeyValuePair<string, string>(key7, "Bytes"), after.Pairs);
+    }
+
+    [Fact]
+    public void TextStyleCopiesAndComparesByValue()
+    {
+        var style = new TextStyle { ForeColor = Color.Red, BackColor = Color.Empty, Font = SystemFonts.DefaultFont };
+        var copy = new TextStyle(style);
+        Assert.Equal(style, copy);
+        Assert.Equal(style.GetHashCode(), copy.GetHashCode());
+        Assert.Equal(Color.Empty, copy.BackColor);
+        copy.BackColor = Color.Blue;
+        Assert.NotEqual(style, copy);
+        Assert.Equal(TextStyle.Default, new TextStyle(null));
+    }
+}
