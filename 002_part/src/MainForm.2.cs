@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -54,12 +55,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly UserPreferences Preferences = new UserPreferences();
     private bool WrapSearch = true;
     private readonly StringBuilder LogBuilder = new StringBuilder();
-    private readonly SessionStore Session = new SessionStore();
+    private readonly ScanSession Session;
 
     public MainForm()
     {
         Instance = this;
-        ActiveScan = new ScanSession(this);
+        Session = new ScanSession(this);
         BaseRowColors = new[]
         {
             Color.White,
@@ -99,7 +100,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     }
 
     // Schriften im Menü konfigurieren
-    [MemberNotNull(nameof(LineNumberFont), nameof(ToolboxFonts), nameof(FormFonts), nameof(BoldFont))]
+    [MemberNotNull(nameof(LineNumberFont), nameof(ToolboxFonts), nameof(FormFonts), nameof(headerFont))]
     private void ApplyFonts()
     {
         ApplyBoldHeaderFonts();
@@ -117,7 +118,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         ToolboxFonts = new[] { SmallFontMenuItem.Font, MediumFontMenuItem.Font, LargeFontMenuItem.Font };
         LineNumberFont = SmallFontMenuItem.Font;
 
-        BoldFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
+        headerFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
         NoteFont = new Font(ResultsGrid.Font.FontFamily, 6f);
     }
 
@@ -184,16 +185,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // Every top-level menu item from FirstFileMenuItem through LastFileMenuItem is cloned into
         // the file-actions drop-down; this depends on those two items keeping their order in
-        // MainMenu.
-        for (int index = MainMenu.Items.IndexOf(FirstFileMenuItem), last = MainMenu.Items.IndexOf(LastFileMenuItem); index <= last; index++)
+        // TopMenu.
+        for (int index = TopMenu.Items.IndexOf(FirstFileMenuItem), last = TopMenu.Items.IndexOf(LastFileMenuItem); index <= last; index++)
         {
-            FileActionsMenu.DropDownItems.Add(CloneMenuItem(MainMenu.Items[index]));
+            FileActionsMenu.DropDownItems.Add(CloneMenuItem(TopMenu.Items[index]));
         }
 
         CultureNames.Clear();
-        CultureNames.AddRange(Options.Cultures);
+        CultureNames.AddRange(Paths.Cultures);
         UpdateOptionItems();
-        OptionMenuItem.Checked = Options.OptionEnabled;
+        OptionMenuItem.Checked = Paths.OptionEnabled;
 
         string[] installedCultures = Translations.GetAvailableLanguages().ToArray();
         EventHandler languageHandler = LanguageMenuItem_Click;
@@ -222,8 +223,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             item.Name = culture;
         }
 
-        MainToolStrip.Visible = Options.ShowMainToolStrip;
-        SideToolStrip.Visible = Options.ShowSideToolStrip;
+        MainToolStrip.Visible = Paths.ShowMainToolStrip;
+        SideToolStrip.Visible = Paths.ShowSideToolStrip;
         Controller.ErrorOccurred += ShowError;
 
         LoadViewSettings();
@@ -303,7 +304,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // Translations.Lookup is called once with an empty key before the configured language is
         // checked; it runs even when the method returns early below.
         Translations.Lookup(string.Empty, null, null);
-        var languageTag = Options.Language;
+        var languageTag = Paths.Language;
         if (StringLookup.Get(197).Equals(languageTag, StringComparison.OrdinalIgnoreCase))
         {
             return;
@@ -375,7 +376,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // A valid setting has exactly three comma-separated parts: the dock tag of the target
         // panel, then the left and top position; anything else leaves the strip where the designer
         // placed it.
-        var data = Options.ToolStripDock.Split(',');
+        var data = Paths.ToolStripDock.Split(',');
 
         if (data == null || data.Length != 3)
         {
@@ -385,7 +386,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         var targetDockString = data[0];
         // When the saved panel is the left panel, where the strip already sits, nothing is moved
         // and the saved position is not applied.
-        if (targetDockString == MainContainer.LeftToolStripPanel.Tag as string)
+        if (targetDockString == ToolContainer.LeftToolStripPanel.Tag as string)
         {
             return;
         }
@@ -394,22 +395,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             foreach (var control in new[]
             {
-                            MainContainer.TopToolStripPanel,
-                            MainContainer.RightToolStripPanel,
-                            MainContainer.BottomToolStripPanel
+                            ToolContainer.TopToolStripPanel,
+                            ToolContainer.RightToolStripPanel,
+                            ToolContainer.BottomToolStripPanel
                         })
                 if ((control != null ? TextUtil.AsString(control.Tag) : null) == targetDockString)
                 {
                     // verschieben
-                    MainContainer.LeftToolStripPanel.Controls.Remove(SearchToolStrip);
-                    control.Controls.Add(SearchToolStrip);
+                    ToolContainer.LeftToolStripPanel.Controls.Remove(SideToolStrip);
+                    control.Controls.Add(SideToolStrip);
                     break;
                 }
 
             // A non-numeric position throws here and is logged, which leaves the strip already
             // moved to its new panel but at its default location.
-            SearchToolStrip.Left = int.Parse(data[1], CultureInfo.InvariantCulture);
-            SearchToolStrip.Top = int.Parse(data[2], CultureInfo.InvariantCulture);
+            SideToolStrip.Left = int.Parse(data[1], CultureInfo.InvariantCulture);
+            SideToolStrip.Top = int.Parse(data[2], CultureInfo.InvariantCulture);
         }
         catch (Exception ex)
         {
@@ -421,13 +422,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         var color = Color.FromArgb(203, 220, 240);
         color = ColorUtil.Brighten(color, 2);
-        MainContainer.LeftToolStripPanel.BackColor = color;
-        MainContainer.TopToolStripPanel.BackColor = color;
-        SearchToolStrip.BackColor = color;
+        ToolContainer.LeftToolStripPanel.BackColor = color;
+        ToolContainer.TopToolStripPanel.BackColor = color;
+        SideToolStrip.BackColor = color;
         ModeMenuItem.BackColor = color;
 
-        ActionToolStrip.BackColor = color;
-        GridContextMenu.BackColor = color;
+        MainToolStrip.BackColor = color;
+        GridMenu.BackColor = color;
         OptionsPanel.BackColor = color;
         this.BackColor = color;
         ListContextMenu.BackColor = color;
@@ -510,9 +511,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
 
         // Spaltenreihenfolge laden
-        if (TextUtil.HasText(Options.ColumnOrder))
+        if (TextUtil.HasText(Paths.ColumnOrder))
         {
-            var displayIndex = Options.ColumnOrder.Split(',');
+            var displayIndex = Paths.ColumnOrder.Split(',');
             // Both loops start at index 1, so the first column keeps its designer display index
             // and width; a display index of 0 is also rejected, which keeps position 0 for that
             // column.
@@ -526,9 +527,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             }
         }
 
-        if (TextUtil.HasText(Options.ColumnWidths))
+        if (TextUtil.HasText(Paths.ColumnWidths))
         {
-            var colWidths = Options.ColumnWidths.Split(',');
+            var colWidths = Paths.ColumnWidths.Split(',');
             for (var i = 1; i < colWidths.Length && i < ResultsGrid.ColumnCount; i++)
             {
                 if (int.TryParse(colWidths[i], out var width))
@@ -690,8 +691,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             {
                 ProgressLabel.Text = string.Empty;
 
-                SearchToolStrip.Enabled = true;
-                ActionToolStrip.Enabled = true;
+                SideToolStrip.Enabled = true;
+                MainToolStrip.Enabled = true;
 
                 StopAnimation();
 
@@ -710,8 +711,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         if (!silent)
         {
             ProgressLabel.Text = Resources.Text68;
-            SearchToolStrip.Enabled = false;
-            ActionToolStrip.Enabled = false;
+            SideToolStrip.Enabled = false;
+            MainToolStrip.Enabled = false;
             SetProgress(0, ProgressBarStyle.Marquee);
         }
     }
@@ -766,19 +767,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         TooltipCache.Clear();
         TimedValues.Clear();
 
-        for (var i = 0; i < MainMenu.Items.Count; i++)
+        for (var i = 0; i < TopMenu.Items.Count; i++)
         {
-            ApplyTranslation(translations, MainMenu.Items[i]);
+            ApplyTranslation(translations, TopMenu.Items[i]);
         }
 
-        for (var i = 0; i < GridContextMenu.Items.Count; i++)
+        for (var i = 0; i < GridMenu.Items.Count; i++)
         {
-            ApplyTranslation(translations, GridContextMenu.Items[i]);
+            ApplyTranslation(translations, GridMenu.Items[i]);
         }
 
-        for (var i = 0; i < ActionToolStrip.Items.Count; i++)
+        for (var i = 0; i < MainToolStrip.Items.Count; i++)
         {
-            ApplyTranslation(translations, ActionToolStrip.Items[i]);
+            ApplyTranslation(translations, MainToolStrip.Items[i]);
         }
 
         ApplyTranslation(translations, ModeMenuItem);

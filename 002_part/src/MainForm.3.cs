@@ -14,12 +14,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         for (int i = 0; i < MainToolStrip.Items.Count; i++) {
             CollectTranslationKeys(MainToolStrip.Items[i], sink);
         }
-        for (int i = 0; i < GridContextMenu.Items.Count; i++) {
-            CollectTranslationKeys(GridContextMenu.Items[i], sink);
+        for (int i = 0; i < GridMenu.Items.Count; i++) {
+            CollectTranslationKeys(GridMenu.Items[i], sink);
         }
         CollectTranslationKeys(ContextHelpItem, sink);
-        for (int i = 0; i < MainStatusStrip.Items.Count; i++) {
-            sink.Add(MainStatusStrip.Items[i].Tag as string, MainStatusStrip.Items[i].Text);
+        for (int i = 0; i < StatusBar.Items.Count; i++) {
+            sink.Add(StatusBar.Items[i].Tag as string, StatusBar.Items[i].Text);
         }
         for (int i = 0; i < ResultsGrid.ColumnCount; i++) {
             string key = ResultsGrid.Columns[i].Tag as string;
@@ -46,15 +46,15 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     public System.Collections.Generic.List<ShortcutEntry> GetShortcuts() {
         System.Collections.Generic.List<ShortcutEntry> entries = new System.Collections.Generic.List<ShortcutEntry>();
-        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)MenuBar.Items)) {
+        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)TopMenu.Items)) {
             CollectShortcuts(item, entries);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
         ToolsMenu, ResultsMenu, SelectionMenu, MarkMenu }) {
             CollectShortcuts(item, entries);
         }
-        for (int i = 0; i < GridContextMenu.Items.Count; i++) {
-            CollectShortcuts(GridContextMenu.Items[i], entries);
+        for (int i = 0; i < GridMenu.Items.Count; i++) {
+            CollectShortcuts(GridMenu.Items[i], entries);
         }
         string[] excluded = new string[] {
             StringLookup.Get(729)};
@@ -108,15 +108,15 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }, (ShortcutEntry p) => {
             return p.Shortcut;
         });
-        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)MenuBar.Items)) {
+        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)TopMenu.Items)) {
             ApplyShortcuts(item, keysByName);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
         ToolsMenu, ResultsMenu, SelectionMenu, MarkMenu }) {
             ApplyShortcuts(item, keysByName);
         }
-        for (int i = 0; i < GridContextMenu.Items.Count; i++) {
-            ApplyShortcuts(GridContextMenu.Items[i], keysByName);
+        for (int i = 0; i < GridMenu.Items.Count; i++) {
+            ApplyShortcuts(GridMenu.Items[i], keysByName);
         }
         // Tooltips are rebuilt from Shortcuts after they change so the shown key texts match.
         RefreshShortcutToolTips();
@@ -216,7 +216,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 // Expected rows: header rows, one row per group, plus entry rows of expanded
                 // groups. Example: 1 header, 3 groups, two expanded with 4 and 2 entries, gives 1
                 // + 3 + 6 = 10.
-                int rowCount = HeaderRowCount + groups.Count + System.Linq.Enumerable.Sum(System.Linq.Enumerable.Select<EntryGroup, int>(System.Linq.Enumerable.Where<EntryGroup>(groups, (EntryGroup group) => {
+                int rowCount = FirstDataRow + groups.Count + System.Linq.Enumerable.Sum(System.Linq.Enumerable.Select<EntryGroup, int>(System.Linq.Enumerable.Where<EntryGroup>(groups, (EntryGroup group) => {
                     return !group.IsCollapsed;
                 }), (EntryGroup group) => {
                     return group.Count;
@@ -224,8 +224,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 int firstRow = FirstVisibleRow;
                 // Scrolling to the top before shrinking RowCount keeps the first visible row from
                 // pointing past the new end.
-                if (ResultsGrid.RowCount > HeaderRowCount) {
-                    FirstVisibleRow = HeaderRowCount;
+                if (ResultsGrid.RowCount > FirstDataRow) {
+                    FirstVisibleRow = FirstDataRow;
                 }
                 // Setting RowCount to 0 first forces a full reset when the grid must shrink,
                 // rather than trimming rows from the end.
@@ -265,7 +265,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     SortedIndexes[TotalColumn.Index] = lastRow.Cells[TotalColumn.Index].PreferredSize.Width;
                     SortedIndexes[StatusColumn.Index] = lastRow.Cells[StatusColumn.Index].PreferredSize.Width;
                 }
-                int nextRow = HeaderRowCount;
+                int nextRow = FirstDataRow;
                 // Starts at ProcessedGroups, which ClearRows resets to 0, so a full reload walks
                 // every group; empty groups get no rows and are not counted.
                 for (int v = ProcessedGroups; v < groups.Count; v++) {
@@ -285,7 +285,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (nextRow < ResultsGrid.RowCount) {
                     ResultsGrid.RowCount = nextRow;
                 }
-                if (ResultsGrid.RowCount > HeaderRowCount) {
+                if (ResultsGrid.RowCount > FirstDataRow) {
                     if (ResultsGrid.RowCount <= firstRow) {
                         firstRow = ResultsGrid.RowCount - 1;
                     }
@@ -293,7 +293,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                         FirstVisibleRow = firstRow;
                     }
                 }
-                if (measureColumns && ResultsGrid.RowCount > HeaderRowCount) {
+                if (measureColumns && ResultsGrid.RowCount > FirstDataRow) {
                     // FilteredIndexes doubles as the row index of the widest preview during
                     // measuring, so the Count column is re-measured on that actual row after all
                     // groups were added.
@@ -453,14 +453,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }
         if (GroupStyle == null) {
             MainForm form = this;
-            CellStyleInfo style = new CellStyleInfo();
+            TextStyle style = new TextStyle();
             style.BackColor = GroupBackColor;
             style.Font = GroupFont;
             form.GroupStyle = style;
         }
         Entries[rowIndex].AddStyle(GroupStyle);
         if (flag) {
-            Entries[rowIndex].AddStyle(new CellStyleInfo {
+            Entries[rowIndex].AddStyle(new TextStyle {
                 BackColor = HighlightedGroupBackColor,
                 Font = GroupFont
             });
@@ -510,7 +510,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             }
             GridRow row = Entries[rowIndex];
             if (entry.Location.HasSource) {
-                CellStyleInfo nameStyle = row.GetCellStyle(NameColumn.Index, true);
+                TextStyle nameStyle = row.GetCellStyle(NameColumn.Index, true);
                 if (nameStyle != null) {
                     nameStyle.ForeColor = System.Drawing.Color.BlueViolet;
                 }
@@ -577,7 +577,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     private void SetGroupCollapsed(int rowIndex, bool collapsed) {
-        if (rowIndex < HeaderRowCount || rowIndex >= ResultsGrid.RowCount) {
+        if (rowIndex < FirstDataRow || rowIndex >= ResultsGrid.RowCount) {
             return;
         }
         EntryGroup group = GetGroupAt(rowIndex);
@@ -732,12 +732,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             return;
         }
         int num = FirstVisibleRow;
-        if (ResultsGrid.RowCount > HeaderRowCount) {
-            FirstVisibleRow = HeaderRowCount;
+        if (ResultsGrid.RowCount > FirstDataRow) {
+            FirstVisibleRow = FirstDataRow;
         }
         ResultsGrid.RowCount = Entries.Count;
         // Clamps the old scroll position to the new last row when the grid shrank.
-        if (num > HeaderRowCount && ResultsGrid.RowCount > HeaderRowCount) {
+        if (num > FirstDataRow && ResultsGrid.RowCount > FirstDataRow) {
             FirstVisibleRow = ((num >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : num);
         }
     }
@@ -808,8 +808,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     private int FindGroupRowIndex(int rowIndex) {
         // Searching backwards from a row up to the header finds its group header; if none is found
         // the first row after the header rows is returned.
-        if (rowIndex < HeaderRowCount) {
-            rowIndex = HeaderRowCount;
+        if (rowIndex < FirstDataRow) {
+            rowIndex = FirstDataRow;
         }
         while (rowIndex >= 0) {
             if (IsGroupRow(rowIndex)) {
@@ -817,7 +817,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             }
             rowIndex--;
         }
-        return HeaderRowCount;
+        return FirstDataRow;
     }
 
     internal void AddLogLine(string line) {
@@ -999,12 +999,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }
         EndGridEdit();
         if (PathPicker == null) {
-            PathPicker = new PathPickerForm(Settings.Profile);
+            PathPicker = new PathPickerForm(Paths.Profile);
         }
         PathPicker.ShowForm(Store.ModalDialogs);
         // Only an OK result starts a scan; otherwise the main window is brought back in front.
         if (PathPicker.DialogResult == System.Windows.Forms.DialogResult.OK) {
-            StartScan(Settings.Profile);
+            StartScan(Paths.Profile);
         }
         else {
             this.BringToFront();
@@ -1022,10 +1022,10 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         // memory.
         System.GC.Collect();
         // Saves the current order of the status panels by their tags before a new scan.
-        object[] value = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<System.Windows.Forms.Control>((System.Collections.IEnumerable)StatusContainer.ContentPanel.Controls), (System.Windows.Forms.Control control) => {
+        object[] value = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<System.Windows.Forms.Control>((System.Collections.IEnumerable)ToolContainer.ContentPanel.Controls), (System.Windows.Forms.Control control) => {
             return control.Tag;
         }));
-        Settings.StatusPanelOrder = value;
+        Paths.StatusPanelOrder = value;
         RefreshTimer.Interval = RefreshInterval;
         RefreshTimer.Enabled = true;
         ResultsHintLabel.Visible = false;

@@ -94,7 +94,7 @@ internal sealed partial class MainForm
 
         if (e.ColumnIndex == SeparatorColumn.Index)
         {
-            FileEntry n = Host.SelectedNodes.FirstOrDefault();
+            FileEntry n = Session.SelectedNodes.FirstOrDefault();
             if (n?.Summary != null)
             {
                 // Created once and owned by this form, so it stays above the form and closes with
@@ -126,8 +126,8 @@ internal sealed partial class MainForm
                 _toolTip.Show();
                 _toolTip.TipText = string.Format(
                     StringLookup.Get(750),
-                        n.Path, LineBreak,
-                        LineBreak,
+                        n.Path, EndOfLine,
+                        EndOfLine,
                         n.Summary.TotalText);
                 return;
             }
@@ -138,10 +138,10 @@ internal sealed partial class MainForm
 
         if (e.ColumnIndex == TreeColumn.Index)
         {
-            CellAction action = HitTestGlyph(e);
+            HitBlock action = HitTestGlyph(e);
             switch (action)
             {
-                case CellAction.OpenSubMenu:
+                case HitBlock.OpenSubMenu:
                     {
                         EntryGroup selectedNode = 
                             GetGroupAt(e.RowIndex);
@@ -154,7 +154,7 @@ internal sealed partial class MainForm
 
                 // If any entry in the group is checked, the click unchecks the subtree. Only a
                 // group with nothing checked gets checked.
-                case CellAction.OpenSubTree:
+                case HitBlock.OpenSubTree:
                     {
                         EntryGroup selectedNode =
                             GetGroupAt(e.RowIndex);
@@ -170,7 +170,7 @@ internal sealed partial class MainForm
                     }
                     break;
 
-                case CellAction.OpenFullTree:
+                case HitBlock.OpenFullTree:
                     {
                         // The one-argument overload reads the current state and the two-argument
                         // overload applies its negation.
@@ -184,19 +184,19 @@ internal sealed partial class MainForm
 
                 // A single selection honours Shift. With several rows, each entry is flipped from
                 // its own state and Shift is ignored, so a mixed selection stays mixed.
-                case CellAction.MarkCurrent:
-                    if (Host.SelectedNodes.Count == 1)
+                case HitBlock.MarkCurrent:
+                    if (Session.SelectedNodes.Count == 1)
                     {
-                        FileEntry n = Host.SelectedNodes.First();
-                        Host.ProcessCommonCheckRows(
+                        FileEntry n = Session.SelectedNodes.First();
+                        Session.ProcessCommonCheckRows(
                             !n.IsChecked, n, null,
                             ModifierKeys == Keys.Shift);
                     }
                     else
                     {
-                        foreach (FileEntry id in Host.SelectedNodes)
+                        foreach (FileEntry id in Session.SelectedNodes)
                         {
-                            Host.ProcessCommonCheckRows(
+                            Session.ProcessCommonCheckRows(
                                 !id.IsChecked, id, null, false);
                         }
                     }
@@ -213,7 +213,7 @@ internal sealed partial class MainForm
                 // Ends the grid's edit mode without committing before the host changes the rows.
                 ResultsGrid.CancelEdit();
                 ResultsGrid.EndEdit();
-                Host.ProcessContractCheckRows(d);
+                Session.ProcessContractCheckRows(d);
             }
         }
         else if (e.ColumnIndex == NameColumn.Index ||
@@ -230,7 +230,7 @@ internal sealed partial class MainForm
                 string originalName = e.ColumnIndex == NameColumn.Index
                 ? d.Target.ToString()
                 : d.Source.ToString();
-                Host.ProcessReplaceRelations(d, originalName);
+                Session.ProcessReplaceRelations(d, originalName);
             }
         }
     }
@@ -244,20 +244,20 @@ internal sealed partial class MainForm
     /// </summary>
     private string GetCellTooltip(DataGridViewCellMouseEventArgs e)
     {
-        if (e.RowIndex >= FirstMainRow)
+        if (e.RowIndex >= FirstDataRow)
         {
             if (e.ColumnIndex == TreeColumn.Index)
             {
-                CellAction ma = HitTestGlyph(e);
+                HitBlock ma = HitTestGlyph(e);
                 switch (ma)
                 {
-                    case CellAction.OpenSubMenu: return Resources.Text31;
-                    case CellAction.OpenSubTree: return Resources.Text32;
-                    case CellAction.OpenFullTree:
+                    case HitBlock.OpenSubMenu: return Resources.Text31;
+                    case HitBlock.OpenSubTree: return Resources.Text32;
+                    case HitBlock.OpenFullTree:
                         return 
                         ApplySameCheckBoxValues
                         ? Resources.Text34 : Resources.Text35;
-                    case CellAction.MarkCurrent: return Resources.Text33;
+                    case HitBlock.MarkCurrent: return Resources.Text33;
 
                     default:
                         return string.Empty;
@@ -388,7 +388,7 @@ internal sealed partial class MainForm
         FileEntry currentRow =
             GetSelectedUnique_CtxOfRow(_prcBeforeReady);
         
-        Host.SelectedNodes = GetSelectedItems(false);
+        Session.SelectedNodes = GetSelectedItems(false);
         
         // Per-row filter items appear only when a single current row exists. The auxiliary and
         // extra items are always available.
@@ -429,9 +429,9 @@ internal sealed partial class MainForm
 
     private void SaveViewOptions(object sender, EventArgs e)
     {
-        Host.SortByFilePath =
+        Session.SortByFilePath =
         SecondaryOptionBox.Checked;
-        Host.SortByState =
+        Session.SortByState =
             PrimaryOptionBox.Checked;
     }
 
@@ -478,7 +478,7 @@ internal sealed partial class MainForm
         // Details need exactly one node and one row. rowItem takes its place when one row is
         // selected but not one node.
         detailsItem.Available = detailsMenuItem.Available =
-            Host.SelectedNodes.Count == 1 && ResultsGrid.SelectedRows.Count == 1;
+            Session.SelectedNodes.Count == 1 && ResultsGrid.SelectedRows.Count == 1;
         rowItem.Available = !detailsItem.Available && ResultsGrid.SelectedRows.Count == 1;
         detailsExtraItem.Available = detailsItem.Available;
         filterSeparator.Available = includeItem.Available = excludeItem.Available = false;
@@ -528,7 +528,7 @@ internal sealed partial class MainForm
         KeepFirstDropDownItem(includeMenu);
         KeepFirstDropDownItem(excludeMenu);
 
-        FileEntry current = Host.CurrentEntry;
+        FileEntry current = Session.CurrentEntry;
         if (current != null)
         {
             includeMenu.Text = TextUtil.FormatWith(Resources.Text284, current.Target);
@@ -540,9 +540,9 @@ internal sealed partial class MainForm
             // target is added if it is related to the current one and not yet present. Its
             // collected keys are added only where missing, so no target appears twice.
             List<ItemFlags> targets = KeyCollector.Collect(current.Target).ToList();
-            if (Host.SelectedNodes.Count > 1)
+            if (Session.SelectedNodes.Count > 1)
             {
-                foreach (FileEntry entry in Host.SelectedNodes.Skip(1))
+                foreach (FileEntry entry in Session.SelectedNodes.Skip(1))
                 {
                     if (ItemFlags.AreRelated(current.Target, entry.Target) &&
                         !targets.Contains(entry.Target))
@@ -635,19 +635,19 @@ internal sealed partial class MainForm
             return;
 
         bool blOpen = tsm.Tag == filterOnItem.Tag;
-        Host.BatchAdjustVisibilityRowsOrGroup(blOpen);
+        Session.BatchAdjustVisibilityRowsOrGroup(blOpen);
     }
 
     private void ClearFilters(object sender,
         EventArgs e)
     {
-        Host.ClearFilters();
+        Session.ClearFilters();
     }
 
     private void ApplyTagFlag(object sender,
                               EventArgs e)
     {
-        contextMenu.Hide();
+        GridMenu.Hide();
         
         if (!(sender is ToolStripItem tsm))
             return;
@@ -657,12 +657,12 @@ internal sealed partial class MainForm
                      value == StringLookup.Get(755);
 
         FileEntry n =
-            Host.CurrentEntry;
+            Session.CurrentEntry;
 
         if (n != null)
         {
             ItemFlags source = n.Source;
-            Host.FilterBySource(isForTagOrElse, source);
+            Session.FilterBySource(isForTagOrElse, source);
         }
     }
 
@@ -676,7 +676,7 @@ internal sealed partial class MainForm
                        value == "1" ||
                        value.StartsWith("+");
 
-        FileEntry n = Host.CurrentEntry;
+        FileEntry n = Session.CurrentEntry;
         string pattern = string.Empty;
         // Tags prefixed "+" or "-" carry their own pattern. Any other tag filters by the current
         // entry's source pattern. An empty pattern applies no filter.
@@ -692,7 +692,7 @@ internal sealed partial class MainForm
         }
 
         if (!TextUtil.IsEmpty(pattern))
-            Host.FilterByText(include, pattern);
+            Session.FilterByText(include, pattern);
     }
 
     private void ApplyStateFlag(
@@ -704,11 +704,11 @@ internal sealed partial class MainForm
         bool cond = TextUtil.AsString(tsm.Tag) == "1";
 
         FileEntry n = 
-            Host.CurrentEntry;
+            Session.CurrentEntry;
 
         if (n != null)
         {
-            Host.ImageCreatedOnly(
+            Session.ImageCreatedOnly(
             cond, n.Kind);
         }
     }
@@ -730,19 +730,19 @@ internal sealed partial class MainForm
 
         if (cond)
         {
-            Host.MarkFolders(setValue);
+            Session.MarkFolders(setValue);
             return;
         }
 
         if (condTogg)
         {
-            Host.MarkFiles(setValue);
+            Session.MarkFiles(setValue);
         }
     }
 
     private void ClearMarks(object sender, EventArgs e)
     {
-        Host.ClearMarks();
+        Session.ClearMarks();
     }
 
     private void ApplyDetailFlag(object sender, EventArgs e)
@@ -751,7 +751,7 @@ internal sealed partial class MainForm
             return;
 
         bool setValue = tsm.Tag == detailsOnItem.Tag;
-        Host.ShowDetails(setValue);
+        Session.ShowDetails(setValue);
     }
 
     private void ApplyGroupFlag(object sender, EventArgs e)
@@ -760,7 +760,7 @@ internal sealed partial class MainForm
             return;
 
         bool setValue = tsm.Tag == groupOnItem.Tag;
-        Host.GroupResults(setValue);
+        Session.GroupResults(setValue);
     }
 
     private void ApplyDisplayFlag(object sender, EventArgs e)
@@ -769,7 +769,7 @@ internal sealed partial class MainForm
             return;
 
         bool setValue = displayOnItem.Tag == tsm.Tag;
-        Host.SetDisplayMode(setValue);
+        Session.SetDisplayMode(setValue);
     }
 
     private void ApplySortFlag(object sender, EventArgs e)
@@ -778,7 +778,7 @@ internal sealed partial class MainForm
             return;
 
         bool setValue = tsm.Tag == sortOnItem.Tag;
-        Host.SortResults(setValue);
+        Session.SortResults(setValue);
     }
 
     private void ConfirmAndMarkItems(
@@ -889,7 +889,7 @@ internal sealed partial class MainForm
                 return;
 
             AppPaths.Current.UseRecycleBin = isRecycle;
-            Host.RemoveListedRows(
+            Session.RemoveListedRows(
                 deleteCandidates, adjustedOnlyInMoveMode, isRecycle);
         }
         catch (Exception ex)
@@ -952,7 +952,7 @@ internal sealed partial class MainForm
         {
             if (dedicatedList.Count == 0)
             {
-                foreach (FileEntry id in Host.SelectedNodes)
+                foreach (FileEntry id in Session.SelectedNodes)
                 {
                     dedicatedList.Add(PathHelper.ToText(id.Path));
                 }
@@ -962,7 +962,7 @@ internal sealed partial class MainForm
         {
             throw new Exception(string.Format(
                         StringLookup.Get(761),
-                            Host.SelectedNodes.Count),
+                            Session.SelectedNodes.Count),
                             exc);
         }
 
@@ -994,7 +994,7 @@ internal sealed partial class MainForm
             if (toData)
             {
                 Clipboard.SetText(
-                    TextUtil.Join(dedicatedList.OfType<string>(), LineBreak),
+                    TextUtil.Join(dedicatedList.OfType<string>(), EndOfLine),
                     TextDataFormat.UnicodeText);
                 return;
             }
@@ -1003,7 +1003,7 @@ internal sealed partial class MainForm
             {
                 Clipboard.SetText(TextUtil.Join(ListUtil.Ordered(dedicatedList.OfType<string>()
                     .Select(m => PathHelper.GetDirectory(m, true)).Distinct())
-                    .ToList(), LineBreak),
+                    .ToList(), EndOfLine),
                     TextDataFormat.UnicodeText);
             }
         }
@@ -1030,7 +1030,7 @@ internal sealed partial class MainForm
             ApplySameCheckBoxValues ? Resources.Text29 : Resources.Text30,
             sessionNameBox.Text);
         DialogResult answer;
-        bool affirmation = UserSettings.RemoveOption;
+        bool affirmation = Paths.RemoveOption;
         if (!SharedProfile.IsShared(SharedSettings))
         {
             answer = MessageBox.Show(item1, AppInfo.ProductName,
@@ -1050,7 +1050,7 @@ internal sealed partial class MainForm
         if (DialogResult.No == answer)
             return;
 
-        UserSettings.RemoveOption = affirmation;
+        Paths.RemoveOption = affirmation;
         ApplyResolutions(null);
     }
 
@@ -1060,7 +1060,7 @@ internal sealed partial class MainForm
     private void ApplyResolutions(
         Dictionary<string, Resolution> resolutions)
     {
-        Host.ApplyResolutions(resolutions, UserSettings.RemoveOption);
+        Session.ApplyResolutions(resolutions, Paths.RemoveOption);
     }
 
     /// <summary>
@@ -1125,7 +1125,7 @@ internal sealed partial class MainForm
         if (_filterDialog.ShowFor(SelectedRecords(), SourceColumn.Visible) != DialogResult.OK)
             return;
 
-        Host.ApplyFilter(new Func<FileEntry, bool>(_filterDialog.Matches),
+        Session.ApplyFilter(new Func<FileEntry, bool>(_filterDialog.Matches),
             _filterDialog.Description);
     }
 
@@ -1149,15 +1149,15 @@ internal sealed partial class MainForm
             detailsExtraItem, rowItem, hiddenToolbarItem
         };
 
-        toolBar.Items.Clear();
-        toolBar.Items.Add(toolbarHeaderItem);
+        SideToolStrip.Items.Clear();
+        SideToolStrip.Items.Add(toolbarHeaderItem);
         foreach (ToolStripMenuItem ts in
                  from ToolStripMenuItem ts in
-                     contextMenu.Items.OfType<ToolStripMenuItem>()
+                     GridMenu.Items.OfType<ToolStripMenuItem>()
                  .Except(samples)
                  select ts)
         {
-            toolBar.Items.Add(BuildToolbarButton(ts));
+            SideToolStrip.Items.Add(BuildToolbarButton(ts));
         }
     }
 

@@ -40,7 +40,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void ApplyFlag(bool value)
     {
-        this.Host.bhb(value);
+        this.Session.bhb(value);
     }
 
     private void RefreshRowsIfReady(object sender, EventArgs e)
@@ -147,7 +147,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void OpenRecentItem(MenuItemModel item)
     {
-        this.Host.bhw(item);
+        this.Session.bhw(item);
     }
 
     private void BuildColumnMenu()
@@ -214,7 +214,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             mode = FilterMode2.cpe;
         }
-        this.Host.bfo(source, mode);
+        this.Session.bfo(source, mode);
     }
 
     private IList<FileEntry> GetSelectedItems(bool includeGroups)

@@ -637,7 +637,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								if (flag5)
 								{
 									string text2 = TargetInspector.Describe(entry);
-									string text3 = PathHelper.ToText(entry.FullPath) + this.LineSeparator;
+									string text3 = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
 									bool flag6 = TextUtil.HasText(entry.Comment);
 									if (flag6)
 									{
@@ -646,15 +646,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 											text3,
 											".",
 											TextUtil.Format(Resources.Text70, entry.Comment),
-											this.LineSeparator
+											this.EndOfLine
 										});
 									}
 									bool isBlocked = entry.IsBlocked;
 									if (isBlocked)
 									{
-										text3 = text3.TrimEnd(Array.Empty<char>()) + this.LineSeparator + StringLookup.Get(752) + Resources.Text41;
+										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
-									arg1.ToolTipText = (text3 + this.LineSeparator + text2).Trim();
+									arg1.ToolTipText = (text3 + this.EndOfLine + text2).Trim();
 								}
 								else
 								{
@@ -663,7 +663,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 									bool isBlocked2 = entry.IsBlocked;
 									if (isBlocked2)
 									{
-										arg1.ToolTipText = arg1.ToolTipText + this.LineSeparator + StringLookup.Get(752) + Resources.Text41;
+										arg1.ToolTipText = arg1.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
 								}
 								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(arg1.ToolTipText, entry.Modified);
@@ -841,7 +841,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag = this.GroupStartRows.Count <= 0;
 			if (!flag)
 			{
-				bool flag2 = this.FixedRowCount > 0;
+				bool flag2 = FirstDataRow > 0;
 				if (flag2)
 				{
 					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
@@ -861,7 +861,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (!flag)
 			{
 				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(arg1.X, arg1.Y);
-				bool flag2 = hitTestInfo.RowIndex >= this.FixedRowCount;
+				bool flag2 = hitTestInfo.RowIndex >= FirstDataRow;
 				if (flag2)
 				{
 					this.SelectRow(hitTestInfo.RowIndex);
@@ -1032,7 +1032,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag3 = this.IsEntryRow(dataGridViewRow.Index);
 				if (flag3)
 				{
-					FileEntry current = this.ItemManager.Current;
+					FileEntry current = this.Session.Current;
 					try
 					{
 						using (IconHandle iconHandle = this.GetIcon((current != null) ? current.Extension : null))
@@ -1064,7 +1064,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					bool flag6 = dataGridViewRow.Index < this.FixedRowCount;
+					bool flag6 = dataGridViewRow.Index < FirstDataRow;
 					if (flag6)
 					{
 						arg1.Cancel = true;
@@ -1078,11 +1078,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenMenuItem.Text = StringLookup.Get(814);
 		this.OpenMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current == null;
 			if (!flag)
 			{
-				this.ItemManager.Open(current);
+				this.Session.Open(current);
 			}
 		};
 		this.OpenLocationMenuItem.Name = "";
@@ -1091,11 +1091,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenLocationMenuItem.Text = StringLookup.Get(816);
 		this.OpenLocationMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current != null;
 			if (flag)
 			{
-				this.ItemManager.OpenLocation(current);
+				this.Session.OpenLocation(current);
 			}
 		};
 		this.RenameMenuItem.Image = IconSet.Rename;
@@ -1140,7 +1140,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							select v;
 							foreach (FileEntry entry in enumerable)
 							{
-								this.ItemManager.Rename(group, entry, name);
+								this.Session.Rename(group, entry, name);
 							}
 							this.ResultsGrid.InvalidateColumn(this.IconColumn.Index);
 						}
@@ -1196,7 +1196,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.EditMenuItem.Text = StringLookup.Get(827);
 		this.EditMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.Edit();
+			this.Session.Edit();
 		};
 		this.GridSeparator3.Name = "";
 		this.GridSeparator3.Size = new Size(454, 6);
@@ -1234,7 +1234,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					try
 					{
-						this.ItemManager.CreateLinks();
+						this.Session.CreateLinks();
 					}
 					catch (Exception ex)
 					{
@@ -1259,7 +1259,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag2 = DialogResult.No == dialogResult;
 				if (!flag2)
 				{
-					this.ItemManager.CreateLinks();
+					this.Session.CreateLinks();
 				}
 			}
 		};
@@ -1328,7 +1328,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					bool flag4 = list2 == null || list2.Count <= 0;
 					if (!flag4)
 					{
-						this.ItemManager.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
+						this.Session.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
 					}
 				}
 			}
@@ -1342,24 +1342,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ProcessMenuItem.Text = StringLookup.Get(697);
 		this.ProcessMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			bool primaryChoice = this.Settings.PrimaryChoice;
-			bool secondaryChoice = this.Settings.SecondaryChoice;
+			bool primaryChoice = Paths.PrimaryChoice;
+			bool secondaryChoice = Paths.SecondaryChoice;
 			string text = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
 			DialogResult dialogResult;
 			if (Environment.OSVersion.Version >= new Version(6, 2))
 			{
-				dialogResult = MessageDialogs.Show(text, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), this.Settings.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = MessageDialogs.Show(text, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
 			else
 			{
-				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), this.Settings.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
 			bool flag = DialogResult.Yes == dialogResult;
 			if (flag)
 			{
-				this.Settings.PrimaryChoice = primaryChoice;
-				this.Settings.SecondaryChoice = secondaryChoice;
-				this.ItemManager.Process(primaryChoice, secondaryChoice);
+				Paths.PrimaryChoice = primaryChoice;
+				Paths.SecondaryChoice = secondaryChoice;
+				this.Session.Process(primaryChoice, secondaryChoice);
 			}
 		};
 		this.MoreMenuItem.DropDownItems.AddRange(new ToolStripItem[]
@@ -1604,11 +1604,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PropertiesMenuItem.Text = StringLookup.Get(645);
 		this.PropertiesMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current != null;
 			if (flag)
 			{
-				this.ItemManager.ShowProperties(current);
+				this.Session.ShowProperties(current);
 			}
 		};
 		this.RefreshTimer.Interval = 1000;
@@ -1743,7 +1743,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UiTimer.Interval = 500;
 		this.UiTimer.Tick += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.ItemManager.NeedsRefresh && this.ResultsGrid.RowCount > 0;
+			bool flag = this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0;
 			if (flag)
 			{
 				this.RefreshRows();
@@ -2199,7 +2199,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			bool flag = this.PinButton.Checked;
 			this.PinButton.Image = (flag ? IconSet.PinActive : IconSet.Pin);
-			this.ItemManager.Pinned = flag;
+			this.Session.Pinned = flag;
 		};
 		this.ClearLogButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this.ClearLogButton.Image = IconSet.Close;
@@ -2369,7 +2369,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag = this.PreviewWindow == null;
 			if (flag)
 			{
-				this.PreviewWindow = new PreviewForm(this.ItemManager);
+				this.PreviewWindow = new PreviewForm(this.Session);
 				this.PreviewWindow.Location = new Point(base.Location.X + base.Size.Width - this.PreviewWindow.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
 				base.AddOwnedForm(this.PreviewWindow);
 			}
@@ -2573,7 +2573,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMenu.ToolTipText = StringLookup.Get(925);
 		this.MarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current == null;
 			if (!flag)
 			{
@@ -2585,10 +2585,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (enabled)
 				{
 					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.ItemManager.Selection.Count > 1;
+					bool flag2 = this.Session.Selection.Count > 1;
 					if (flag2)
 					{
-						foreach (FileEntry entry in this.ItemManager.Selection.Skip(1))
+						foreach (FileEntry entry in this.Session.Selection.Skip(1))
 						{
 							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
 							if (flag3)
@@ -2718,7 +2718,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMoreMenuItem.Text = StringLookup.Get(951);
 		this.MarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkMore();
+			this.Session.MarkMore();
 		};
 		this.UnmarkMenu.DropDownItems.AddRange(new ToolStripItem[]
 		{
@@ -2747,7 +2747,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMenu.Text = StringLookup.Get(952);
 		this.UnmarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current == null;
 			if (!flag)
 			{
@@ -2759,10 +2759,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (enabled)
 				{
 					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.ItemManager.Selection.Count > 1;
+					bool flag2 = this.Session.Selection.Count > 1;
 					if (flag2)
 					{
-						foreach (FileEntry entry in this.ItemManager.Selection.Skip(1))
+						foreach (FileEntry entry in this.Session.Selection.Skip(1))
 						{
 							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
 							if (flag3)
@@ -2848,7 +2848,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSimilarAllMenuItem.Text = StringLookup.Get(962);
 		this.UnmarkSimilarAllMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.UnmarkSimilar();
+			this.Session.UnmarkSimilar();
 		};
 		this.ProtectMainMenuItem.Name = "";
 		this.ProtectMainMenuItem.Size = new Size(434, 26);
@@ -2871,7 +2871,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkProtectedMenuItem.ToolTipText = resources.GetString(StringLookup.Get(969));
 		this.UnmarkProtectedMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.UnmarkProtected();
+			this.Session.UnmarkProtected();
 		};
 		this.UnmarkNewerMenuItem.Name = "";
 		this.UnmarkNewerMenuItem.Size = new Size(434, 26);
@@ -2901,7 +2901,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMoreMenuItem.Text = StringLookup.Get(979);
 		this.UnmarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.UnmarkMore();
+			this.Session.UnmarkMore();
 		};
 		this.ToolsMenu.DropDownItems.AddRange(new ToolStripItem[]
 		{
@@ -2923,7 +2923,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ToolsMenu.Text = StringLookup.Get(981);
 		this.ToolsMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current == null;
 			if (flag)
 			{
@@ -2952,14 +2952,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								if (!flag2)
 								{
 									string val = TextUtil.ToText(toolStripMenuItem.Tag);
-									FileEntry selected = this.ItemManager.Current;
+									FileEntry selected = this.Session.Current;
 									val = PathHelper.Normalize(val);
 									bool flag3 = TextUtil.IsEmpty(val) && selected != null;
 									if (flag3)
 									{
 										val = PathHelper.ToText(selected.Location.GetRoot().ToPath());
 									}
-									this.ItemManager.MarkInFolder(val);
+									this.Session.MarkInFolder(val);
 								}
 							};
 							toolStripItem.Tag = folder;
@@ -2977,7 +2977,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByNameMenuItem.Text = StringLookup.Get(982);
 		this.MarkByNameMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkByName();
+			this.Session.MarkByName();
 		};
 		this.MarkBySizeMenuItem.Name = "";
 		this.MarkBySizeMenuItem.Size = new Size(398, 22);
@@ -2985,7 +2985,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkBySizeMenuItem.Text = StringLookup.Get(983);
 		this.MarkBySizeMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkBySize();
+			this.Session.MarkBySize();
 		};
 		this.MarkByOriginMenuItem.Name = "";
 		this.MarkByOriginMenuItem.Size = new Size(398, 22);
@@ -2993,12 +2993,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByOriginMenuItem.Text = StringLookup.Get(985);
 		this.MarkByOriginMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.ItemManager.Current;
+			FileEntry current = this.Session.Current;
 			bool flag = current == null;
 			if (!flag)
 			{
 				ItemFlags origin = current.Origin;
-				this.ItemManager.MarkByOrigin(origin);
+				this.Session.MarkByOrigin(origin);
 			}
 		};
 		this.MarkByDateMenuItem.Name = "";
@@ -3007,7 +3007,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByDateMenuItem.Text = StringLookup.Get(986);
 		this.MarkByDateMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkByDate();
+			this.Session.MarkByDate();
 		};
 		this.MarkByTypeMenuItem.Name = "";
 		this.MarkByTypeMenuItem.Size = new Size(398, 22);
@@ -3015,7 +3015,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByTypeMenuItem.Text = StringLookup.Get(987);
 		this.MarkByTypeMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkByType();
+			this.Session.MarkByType();
 		};
 		this.MarkByAgeMenuItem.Name = "";
 		this.MarkByAgeMenuItem.Size = new Size(398, 22);
@@ -3023,7 +3023,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByAgeMenuItem.Text = StringLookup.Get(989);
 		this.MarkByAgeMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkByAge();
+			this.Session.MarkByAge();
 		};
 		this.MarkOldestMenuItem.Name = "";
 		this.MarkOldestMenuItem.Size = new Size(398, 22);
@@ -3031,7 +3031,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkOldestMenuItem.Text = StringLookup.Get(990);
 		this.MarkOldestMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkOldest();
+			this.Session.MarkOldest();
 		};
 		this.MarkNewestMenuItem.Name = "";
 		this.MarkNewestMenuItem.Size = new Size(398, 22);
@@ -3039,7 +3039,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewestMenuItem.Text = StringLookup.Get(992);
 		this.MarkNewestMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkNewest();
+			this.Session.MarkNewest();
 		};
 		this.MarkLargestMenuItem.Name = "";
 		this.MarkLargestMenuItem.Size = new Size(398, 22);
@@ -3047,7 +3047,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkLargestMenuItem.Text = StringLookup.Get(994);
 		this.MarkLargestMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ItemManager.MarkLargest();
+			this.Session.MarkLargest();
 		};
 		this.MarkCustomMenuItem.Name = "";
 		this.MarkCustomMenuItem.Size = new Size(398, 22);
@@ -3065,7 +3065,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag2 = dialogResult != DialogResult.OK;
 			if (!flag2)
 			{
-				this.ItemManager.MarkWhere(new Func<FileEntry, bool>(this.CustomFilter.Matches));
+				this.Session.MarkWhere(new Func<FileEntry, bool>(this.CustomFilter.Matches));
 			}
 		};
 		this.ViewDropDown.Image = IconSet.View;
@@ -3365,13 +3365,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.GroupModeBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
 		{
 			HashSet<FileEntry> hash = this.MarkedEntries.ToHashSet<FileEntry>();
-			this.ItemManager.ClearMarks(false);
+			this.Session.ClearMarks(false);
 			GroupMode groupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
-			this.ItemManager.GroupMode = groupMode;
+			this.Session.GroupMode = groupMode;
 			bool includes = Enumerable.Any<FileEntry>(hash);
 			if (includes)
 			{
-				this.ItemManager.Mark(new Func<FileEntry, bool>(hash.Contains));
+				this.Session.Mark(new Func<FileEntry, bool>(hash.Contains));
 			}
 		};
 		this.GroupModeLabel.AutoSize = true;
@@ -3568,7 +3568,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				this.Context.Store.Flush();
 				SessionContext.Current.Flush();
-				this.Settings.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.IsSameItem(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
+				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.IsSameItem(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
 				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
 				select uk).ToArray<DataGridViewColumn>();
 				bool includes = array.Any((DataGridViewColumn p) => p.DisplayIndex != p.Index);
@@ -3577,25 +3577,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					IEnumerable<string> val = from s in array
 					select ColumnHelper.ToInvariantString(s.DisplayIndex);
-					this.Settings.ColumnOrder = string.Join(",", val);
+					Paths.ColumnOrder = string.Join(",", val);
 				}
 				IEnumerable<string> val2 = from t in array
 				select ColumnHelper.ToInvariantString(t.Width);
-				this.Settings.ColumnWidths = string.Join(",", val2);
-				this.Settings.ToolbarPosition = string.Empty;
+				Paths.ColumnWidths = string.Join(",", val2);
+				Paths.ToolbarPosition = string.Empty;
 				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
 				if (flag3)
 				{
-					this.Settings.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
+					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
 					{
 						this.SideToolStrip.Parent?.Tag,
 						this.SideToolStrip.Left,
 						this.SideToolStrip.Top
 					});
 				}
-				this.Settings.ConfirmEnabled = this.ConfirmMenuItem.Checked;
-				this.Settings.Cultures = this.CultureNames;
-				this.Settings.Save();
+				Paths.ConfirmEnabled = this.ConfirmMenuItem.Checked;
+				Paths.Cultures = this.CultureNames;
+				Paths.Save();
 				this.Controller.Stop();
 			}
 			catch (Exception ex)

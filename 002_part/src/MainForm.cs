@@ -316,7 +316,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private ToolStripMenuItem[]? _mainMenuItems;
     ToolStripMenuItem? _programsMenu;
-    CellStyleInfo? _cellStyle;
+    TextStyle? _cellStyle;
 
     CustomLineCap? ArrowCap;
 
@@ -357,7 +357,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private IContainer components;
     private DataGridView ResultsGrid;
     private Timer RefreshTimer;
-    private StatusStrip statusBar;
+    private StatusStrip StatusBar;
     private ToolStripStatusLabel statusLabel1;
     private Timer timer1;
     private CheckBox SecondaryOptionBox;
@@ -393,7 +393,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem14;
     private ToolStripMenuItem toolStripMenuItem15;
     private ToolStripMenuItem toolStripMenuItem16;
-    private ToolStrip toolBar;
+    private ToolStrip SideToolStrip;
     private ToolStripStatusLabel statusLabel8;
     private SaveFileDialog saveFileDialog1;
     private ToolStripSeparator toolStripSeparator5;
@@ -419,7 +419,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStrip toolStrip1;
     private ToolTip toolTip1;
     private ToolStripSeparator toolStripSeparator9;
-    private MenuStrip menuBar;
+    private MenuStrip TopMenu;
     private ToolStripMenuItem toolStripMenuItem27;
     private ToolStripMenuItem toolStripMenuItem28;
     private ToolStripMenuItem toolStripMenuItem29;
@@ -602,13 +602,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private static AppPaths Paths => AppPaths.mdj;
 
-    private IList<FileEntry> Tools => Host.miu;
+    private IList<FileEntry> Tools => Session.miu;
 
-    private px PrimaryItems => Host.mjc;
+    private px PrimaryItems => Session.mjc;
 
-    private px SecondaryItems => Host.mjd;
+    private px SecondaryItems => Session.mjd;
 
-    private bs HostState => Host.miy;
+    private bs HostState => Session.miy;
 
     public Boolean SourceColumnVisible => SourceColumn.Visible;
 
@@ -680,20 +680,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private IEnumerable<DataGridViewColumn> VisibleColumns => ResultsGrid.Columns.OfType<DataGridViewColumn>().Where(_ => _.Visible);
 
-    private bool IsModified => Host.miw;
+    private bool IsModified => Session.miw;
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public MenuChoice CurrentChoice
     {
-        get => Host.mjs;
-        private set => Host.mjs = value;
+        get => Session.mjs;
+        private set => Session.mjs = value;
     }
 
-    public bool HostFlagA => Host.mjn;
+    public bool HostFlagA => Session.mjn;
 
-    public bool HostFlagB => Host.mjo;
+    public bool HostFlagB => Session.mjo;
 
-    public sj HostContext => Host.mix;
+    public sj HostContext => Session.mix;
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public PathPickerForm PathPicker 

@@ -151,15 +151,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		UpdateMenuStates();
 		TypeConverter keysConverter = TypeDescriptor.GetConverter(typeof(Keys));
-		int lastIndex = toolBar.Items.Count - 1;
+		int lastIndex = SideToolStrip.Items.Count - 1;
 		for (int i = 0; i <= lastIndex; i++)
 		{
-			ToolStripItem toolbarItem = toolBar.Items[i];
+			ToolStripItem toolbarItem = SideToolStrip.Items[i];
 			if (toolbarItem.Tag is ToolStripItem menuItem)
 			{
 				// A toolbar button is enabled only when its menu item is enabled and available and
 				// the grid has rows beyond the header rows.
-				toolbarItem.Enabled = menuItem.Enabled && ResultsGrid.RowCount > headerRowCount && menuItem.Available;
+				toolbarItem.Enabled = menuItem.Enabled && ResultsGrid.RowCount > FirstDataRow && menuItem.Available;
 				toolbarItem.Available = menuItem.Available;
 				toolbarItem.Text = menuItem.Text;
 				toolbarItem.ToolTipText = menuItem.ToolTipText;
@@ -186,8 +186,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		}
-		FileEntry currentEntry = Host.CurrentEntry;
-		ToolStripItem entryActionItem = toolBar.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryActionMenuItem);
+		FileEntry currentEntry = Session.CurrentEntry;
+		ToolStripItem entryActionItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryActionMenuItem);
 		if (entryActionItem != null)
 		{
 			string actionText = string.Empty;
@@ -202,7 +202,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				actionDropDown.DropDownItems.Clear();
 			}
 		}
-		ToolStripItem entryFolderItem = toolBar.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryFolderMenuItem);
+		ToolStripItem entryFolderItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryFolderMenuItem);
 		if (entryFolderItem != null)
 		{
 			string folderText = string.Empty;
@@ -217,7 +217,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				folderDropDown.DropDownItems.Clear();
 			}
 		}
-		bool hasRows = ResultsGrid.RowCount > headerRowCount;
+		bool hasRows = ResultsGrid.RowCount > FirstDataRow;
 		profileButton.Enabled = hasRows;
 		highlightButton.Enabled = hasRows;
 		groupButton.Enabled = hasRows;
@@ -237,12 +237,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		}
-		findMenuItem.Enabled = ResultsGrid.RowCount > headerRowCount;
-		if (findForm != null && ResultsGrid.RowCount == headerRowCount)
+		findMenuItem.Enabled = ResultsGrid.RowCount > FirstDataRow;
+		if (findForm != null && ResultsGrid.RowCount == FirstDataRow)
 		{
 			findForm.Visible = false;
 		}
-		statisticsMenuItem.Enabled = Host.Statistics.Count > 0;
+		statisticsMenuItem.Enabled = Session.Statistics.Count > 0;
 		// When nothing is filtered, the filter is unchecked and filtered-only mode is switched
 		// off, so the grid is not left showing only filtered entries with none to show.
 		if (filteredEntries.Any())
@@ -252,21 +252,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		else
 		{
 			filterMenuItem.Checked = false;
-			Host.ShowFilteredOnly = false;
+			Session.ShowFilteredOnly = false;
 			filterMenuItem.Enabled = false;
 		}
 		// Hides disabled tools only while there are rows; with an empty grid, availability keeps
 		// the menu's value.
 		if (hideDisabledTools && hasRows)
 		{
-			ToolStripItemCollection toolStripItemCollection = toolBar.Items;
+			ToolStripItemCollection toolStripItemCollection = SideToolStrip.Items;
 			int lastToolIndex = toolStripItemCollection.Count - 1;
 			for (int k = 0; k <= lastToolIndex; k++)
 			{
 				toolStripItemCollection[k].Available = toolStripItemCollection[k].Enabled;
 			}
 		}
-		PrimaryOptionBox.Enabled = Host.OptionAvailable;
+		PrimaryOptionBox.Enabled = Session.OptionAvailable;
 	}
 
 	private void ToggleHiddenPanelOnChord(object? sender, EventArgs e)
@@ -350,7 +350,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					groupRow = FindGroupRowIndex(groupRow);
 					// Moves to the first entry of the previous group: scans up from just above the
 					// current group's header for the next header, then selects the row below it.
-					for (int row = groupRow - 1; row >= headerRowCount; row--)
+					for (int row = groupRow - 1; row >= FirstDataRow; row--)
 					{
 						if (IsGroupRow(row))
 						{
@@ -438,7 +438,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				// With several rows selected, Space toggles the marks of all selected entries in
 				// one call.
 				HashSet<FileEntry> selectedEntries = GetSelectedItems(true).ToHashSet();
-				Host.ToggleMarks(selectedEntries, FilterMode2.Toggle);
+				Session.ToggleMarks(selectedEntries, FilterMode2.Toggle);
 				e.Handled = true;
 			}
 			if (e.Handled)
@@ -507,12 +507,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			LogBuilder.Remove(0, LogBuilder.Length);
 		}
-		int lastMenuIndex = gridContextMenu.Items.Count - 1;
+		int lastMenuIndex = GridMenu.Items.Count - 1;
 		// Forwards the key to the first enabled, available context menu item whose shortcut
 		// matches, searching one submenu level. The loop ends once a match is handled.
 		for (int i = 0; i <= lastMenuIndex && !e.Handled; i++)
 		{
-			if (!(gridContextMenu.Items[i] is ToolStripMenuItem { Enabled: not false, Available: not false } toolStripMenuItem))
+			if (!(GridMenu.Items[i] is ToolStripMenuItem { Enabled: not false, Available: not false } toolStripMenuItem))
 			{
 				continue;
 			}
@@ -601,7 +601,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				column.HeaderCell.Style.Font = null;
 			}
 		}
-		Host.Sorting = new System.ValueTuple<ColumnInfo2, SortOrder>(ColumnKinds[sortColumn], order);
+		Session.Sorting = new System.ValueTuple<ColumnKind, SortOrder>(ColumnKinds[sortColumn], order);
 	}
 
 	private void OnOpenFileRequested(object? sender, EventArgs e)
@@ -729,7 +729,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		FileEntry entry = GetEntryAt(rowIndex);
 		// The entry's group comes from the group header row above it.
 		EntryGroup group = GetGroupAt(FindGroupRowIndex(rowIndex));
-		Host.UpdateEntry(group, entry, value);
+		Session.UpdateEntry(group, entry, value);
 	}
 
 	public void OnCheckForUpdates(object? sender, EventArgs e)
@@ -784,9 +784,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void CheckDailyRefresh()
 	{
-		if (UserSettings.DailyRefresh)
+		if (Paths.DailyRefresh)
 		{
-			TimeSpan timeSpan = DateTime.Now - UserSettings.LastRefresh;
+			TimeSpan timeSpan = DateTime.Now - Paths.LastRefresh;
 			// A negative elapsed time, with the last refresh later than now, also forces a
 			// refresh; otherwise it waits at least 24 hours.
 			if (timeSpan.Ticks < 0 || timeSpan.TotalHours >= 24.0)
@@ -842,9 +842,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				profileName = args[i + 1];
 				// An unknown profile asks the user. "No" cancels the search; "Yes" keeps going
 				// with the name as given.
-				if (UserSettings.Search.Profiles.Find(profileName) == null)
+				if (Paths.Search.Profiles.Find(profileName) == null)
 				{
-					string profileList = TextUtil.Join(UserSettings.Search.Profiles.Items.Select((SearchProfile profile) => "'" + profile.Name + "'"), StringLookup.Get(236));
+					string profileList = TextUtil.Join(Paths.Search.Profiles.Items.Select((SearchProfile profile) => "'" + profile.Name + "'"), StringLookup.Get(236));
 					if (MessageBox.Show(TextUtil.Format(Resources.Text162, profileName) + paragraphBreak + TextUtil.Format(Resources.Text163, profileList) + paragraphBreak + Resources.Text164, AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 					{
 						cancelled = true;
@@ -971,29 +971,29 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		else
 		{
-			columnPanel.ShowStatistics(Host.Statistics);
+			columnPanel.ShowStatistics(Session.Statistics);
 		}
 	}
 
 	public int GetCurrentFontIndex()
 	{
-		return VersionInfoHelper.IndexOf(fontChoices, base.Font);
+		return VersionInfoHelper.IndexOf(FormFonts, base.Font);
 	}
 
 	public void SetFontSize(int index)
 	{
-		// Clamps the index, so -3 gives the first size and 99 the last. fontChoices, menuFonts and
-		// fontSizeMenuItems must line up index for index.
-		index = Math.Min(Math.Max(index, 0), fontChoices.Length - 1);
+		// Clamps the index, so -3 gives the first size and 99 the last. FormFonts, ToolboxFonts and
+		// FontMenuItems must line up index for index.
+		index = Math.Min(Math.Max(index, 0), FormFonts.Length - 1);
 		if (index == GetCurrentFontIndex())
 		{
 			return;
 		}
-		ToolStripMenuItem[] sizeItems = fontSizeMenuItems;
-		Font font = (menuFont = menuFonts[index]);
-		menuBar.Font = (statusStrip.Font = (toolBar.Font = font));
+		ToolStripMenuItem[] sizeItems = FontMenuItems;
+		Font font = (LineNumberFont = ToolboxFonts[index]);
+		TopMenu.Font = (StatusBar.Font = (SideToolStrip.Font = font));
 		editorPanel.Visible = false;
-		base.Font = fontChoices[index];
+		base.Font = FormFonts[index];
 		// Taken after the form font changes, so it follows the new size while the grid inherits
 		// the form font.
 		headerFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
@@ -1002,7 +1002,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			sizeItems[i].Checked = false;
 			// Each size menu item is drawn in the font it selects.
-			sizeItems[i].Font = menuFonts[i];
+			sizeItems[i].Font = ToolboxFonts[i];
 		}
 		sizeItems[index].Checked = true;
 		ApplyBoldHeaderFonts();
@@ -1024,7 +1024,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 		// An item that is not found gives -1, which falls back to the first size.
-		int index = Math.Max(VersionInfoHelper.IndexOf(fontSizeMenuItems, toolStripMenuItem), 0);
+		int index = Math.Max(VersionInfoHelper.IndexOf(FontMenuItems, toolStripMenuItem), 0);
 		SetFontSize(index);
 	}
 
@@ -1063,7 +1063,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		if (entries.Count > 0)
 		{
-			Host.SetMarks(entries, mark);
+			Session.SetMarks(entries, mark);
 		}
 	}
 

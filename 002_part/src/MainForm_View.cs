@@ -210,8 +210,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			// Only the newest 1000 lines are shown. With 1500 lines, the first 500 are skipped.
 			string displayText = LogLines.Count <= 1000 ?
-				TextUtil.Join(LogLines, LineSeparator)
-				: TextUtil.Join(LogLines.Skip(LogLines.Count - 1000), LineSeparator);
+				TextUtil.Join(LogLines, EndOfLine)
+				: TextUtil.Join(LogLines.Skip(LogLines.Count - 1000), EndOfLine);
 			LogBox.Text = displayText;
 			// Puts the caret at the end so that ScrollToCaret brings the newest line into view.
 			LogBox.SelectionStart = displayText.Length;
@@ -308,7 +308,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 
-		CellStyleInfo colAttr = row.GetColAttribute(columnIndex, false) ?? row.GetColAttribute() ?? CellStyleInfo.Default;
+		TextStyle colAttr = row.GetColAttribute(columnIndex, false) ?? row.GetColAttribute() ?? TextStyle.Default;
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 
 		FileEntry item = ItemListOf(e.RowIndex);
@@ -499,7 +499,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return;
 		}
-		CellStyleInfo colAttr = theRow.GetColAttribute(e.ColumnIndex, false) ?? theRow.GetColAttribute() ?? CellStyleInfo.Default;
+		TextStyle colAttr = theRow.GetColAttribute(e.ColumnIndex, false) ?? theRow.GetColAttribute() ?? TextStyle.Default;
 
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 		Rectangle bounds = e.CellBounds;

@@ -157,8 +157,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       _defaultImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
 
       // создаем временную папку, если её нет
-      Directory.CreateDirectory(lk.haq(bk.mdh));
-      _defaultImageIndex = GetPathIconIndex(lk.haq(bk.mdh));
+      Directory.CreateDirectory(PathHelper.haq(bk.mdh));
+      _defaultImageIndex = GetPathIconIndex(PathHelper.haq(bk.mdh));
     }
     catch (Exception _ex) {
       ErrorLog.lld(_ex, string.Format(StringLookup.Get(1265), bk.mdh));
@@ -499,7 +499,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     if (arg0.nnj) arg0.nnf = threadCountComboBox.SelectedIndex + 1;
 
     char[] _argInvalidPath = Path.GetInvalidPathChars();
-    char[] _argInvalidFile = lk.hab;
+    char[] _argInvalidFile = PathHelper.hab;
     char[] _argSpliters = { ';', ',' };
 
     // do not allow slashes or reverse slashes etc.
@@ -507,7 +507,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       List<string> _listEx = new List<string>();
       foreach (string _cItemFolder in excludeFilterTextBox.Text.Split(_argSpliters)) {
         string _cItem = _cItemFolder.Trim();
-        // Only the part after the last character from lk.hab is kept, so a typed folder prefix is
+        // Only the part after the last character from PathHelper.hab is kept, so a typed folder prefix is
         // dropped and just the name mask remains.
         int _idxFolderEnd = _cItem.LastIndexOfAny(_argInvalidFile);
         if (_idxFolderEnd >= 0) {
@@ -602,7 +602,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     List<string> _listPath = new List<string>();
     if (TextUtil.ljw(_cPath)) {
       if (TextUtil.lkf(_cPath) == '*') {
-        _cPath = lk.hau(_cPath, false);
+        _cPath = PathHelper.hau(_cPath, false);
       }
 
       _listPath.Add(_cPath);
@@ -615,7 +615,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           break;
         }
 
-        string _net = lk.hau(_cPath, false);
+        string _net = PathHelper.hau(_cPath, false);
         if (_net == _cPath && arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
           _listPath.Add(StringLookup.Get(1151));
           break;
@@ -2363,16 +2363,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             _aPaths[_ii] = Path.Combine(_cPath, "*");
           }
           catch {
-            _aPaths[_ii] = lk.hav(_aPaths[_ii], '#').Replace("#", string.Empty);
-            _aPaths[_ii] = lk.hax(_aPaths[_ii]) + "*";
+            _aPaths[_ii] = PathHelper.hav(_aPaths[_ii], '#').Replace("#", string.Empty);
+            _aPaths[_ii] = PathHelper.hax(_aPaths[_ii]) + "*";
           }
         }
 
         // UNC paths typed as text are registered as network folders, so the network root can show
         // them.
         if (_cPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
-          lk _eNetPath = lk.har(_cPath.TrimEnd('*'));
-          AddNetworkFolderPath(lk.haq(_eNetPath.han()));
+          PathHelper _eNetPath = PathHelper.har(_cPath.TrimEnd('*'));
+          AddNetworkFolderPath(PathHelper.haq(_eNetPath.han()));
         }
       }
 

@@ -1,0 +1,5 @@
+/// <summary>TODO</summary>
+internal enum FilterMode2
+{
+    Toggle,
+}

@@ -1,0 +1,4 @@
+/// <summary>TODO</summary>
+internal class LocalizedText
+{
+}

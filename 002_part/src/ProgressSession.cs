@@ -1,0 +1,8 @@
+/// <summary>TODO</summary>
+internal class ProgressSession
+{
+    /// <summary>TODO</summary>
+    internal class OperationResult
+    {
+    }
+}

@@ -1,0 +1,5 @@
+/// <summary>TODO</summary>
+internal enum Resolution
+{
+    None,
+}

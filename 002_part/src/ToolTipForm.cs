@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+/// <summary>TODO</summary>
+internal class ToolTipForm : Form
+{
+}

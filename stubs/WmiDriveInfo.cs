@@ -1,0 +1,10 @@
+// Stand-in: TODO
+namespace WmiDriveInfo.WmiObjects
+{
+}
+namespace WmiDriveInfo.WmiObjects
+{
+    internal class WmiDiskDriveInfo
+    {
+    }
+}
