@@ -15,18 +15,18 @@ public static class BackgroundTasks
             aggregate = task.Exception;
             if (aggregate is not null)
             {
-                ErrorReporter.gcp(aggregate, StringLookup.Get(1841));
+                ErrorLog.Log(aggregate, StringLookup.Get(1841));
                 foreach (Exception inner in aggregate.InnerExceptions)
                 {
                     try
                     {
                         // A failure while showing one message is logged here so the remaining
                         // inner exceptions are still shown.
-                        MainForm.odj?.kar(inner.Message);
+                        MainForm.Instance?.ShowError(inner.Message);
                     }
                     catch (Exception exception)
                     {
-                        ErrorReporter.gcp(exception, StringLookup.Get(1841));
+                        ErrorLog.Log(exception, StringLookup.Get(1841));
                     }
                 }
             }

@@ -1,4 +1,4 @@
-/// <summary>TODO</summary>
+/// <summary>MainForm's Document; declared only, no member is used.</summary>
 internal class DocumentModel
 {
 }

@@ -13,7 +13,7 @@ public readonly struct FileChangeRecord
 
     public DateTime ProcessAfter => this.processAfter;
 
-    public string FileName => PathHelper.haw(this.FileEvent.Name);
+    public string FileName => PathHelper.GetFileName(this.FileEvent.Name);
 
     public WatcherChangeTypes ChangeType => this.FileEvent.ChangeType;
 

@@ -1,5 +1,10 @@
-/// <summary>TODO</summary>
+/// <summary>How ScanSession.ToggleMarks changes the marks of the given entries.</summary>
 internal enum FilterMode2
 {
+    /// <summary>Each entry's mark is flipped.</summary>
     Toggle,
+    /// <summary>The entries are marked.</summary>
+    Include,
+    /// <summary>The entries are unmarked.</summary>
+    Exclude,
 }

@@ -1,5 +1,13 @@
-/// <summary>TODO</summary>
+/// <summary>The glyph of the tree column that a mouse point is on.</summary>
 internal enum HitBlock
 {
     Default,
+    /// <summary>The check glyph of a group row.</summary>
+    PackCollapseButton,
+    /// <summary>The expand/collapse glyph of a group row.</summary>
+    PartLinker,
+    /// <summary>The check glyph of an entry row.</summary>
+    FileCollapseButton,
+    /// <summary>The marker of an entry row.</summary>
+    FileCheckBox,
 }

@@ -21,19 +21,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly Dictionary<Color, Brush> BrushesByColor = new Dictionary<Color, Brush>(5);
     private readonly Dictionary<int, string> TextByCode = new Dictionary<int, string>(100);
     private readonly Dictionary<string, (string dhash, DateTime stamp)> TimedValues = new Dictionary<string, (string dhash, DateTime stamp)>(500);
-    private readonly Bitmap PlainGlyph = Images.Glyph;
-    private readonly Bitmap FilledGlyph = Images.GlyphFilled;
-    private readonly Bitmap MixedGlyph = Images.GlyphMixed;
-    private readonly Bitmap CheckedGlyph = Images.GlyphChecked;
-    private readonly Bitmap ToolbarBitmap5 = Images.Toolbar5;
-    private readonly Bitmap StartMarkerOn = Images.StartOn;
-    private readonly Bitmap StartMarkerOff = Images.StartOff;
-    private readonly Bitmap EndMarkerOn = Images.EndOn;
-    private readonly Bitmap EndMarkerOff = Images.EndOff;
-    private readonly Bitmap ExpandedGlyph = Images.Expanded;
-    private readonly Bitmap CollapsedGlyph = Images.Collapsed;
-    private readonly Bitmap ToolbarBitmap12 = Images.Toolbar12;
-    private readonly Bitmap ToolbarBitmap13 = Images.Toolbar13;
+    private readonly Bitmap PlainGlyph = IconSet.Glyph;
+    private readonly Bitmap FilledGlyph = IconSet.GlyphFilled;
+    private readonly Bitmap MixedGlyph = IconSet.GlyphMixed;
+    private readonly Bitmap CheckedGlyph = IconSet.GlyphChecked;
+    private readonly Bitmap ToolbarBitmap5 = IconSet.Toolbar5;
+    private readonly Bitmap StartMarkerOn = IconSet.StartOn;
+    private readonly Bitmap StartMarkerOff = IconSet.StartOff;
+    private readonly Bitmap EndMarkerOn = IconSet.EndOn;
+    private readonly Bitmap EndMarkerOff = IconSet.EndOff;
+    private readonly Bitmap ExpandedGlyph = IconSet.Expanded;
+    private readonly Bitmap CollapsedGlyph = IconSet.Collapsed;
+    private readonly Bitmap ToolbarBitmap12 = IconSet.Toolbar12;
+    private readonly Bitmap ToolbarBitmap13 = IconSet.Toolbar13;
     private readonly HashSet<string> PendingNames = new HashSet<string>();
     private readonly HashSet<ItemFlags> PendingKeys = new HashSet<ItemFlags>();
     private Stopwatch LoadTimer = new Stopwatch();
@@ -61,7 +61,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         Instance = this;
         Session = new ScanSession(this);
-        BaseRowColors = new[]
+        _colorsDifference = new[]
         {
             Color.White,
             Color.LightSteelBlue,
@@ -70,17 +70,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             Color.FromArgb(-5921),
             Color.FromArgb(-81749)
         };
-        // RowColors starts as a copy of BaseRowColors, so changing it leaves the base palette
+        // _colorsDifference2 starts as a copy of _colorsDifference, so changing it leaves the base palette
         // intact; index 3 is set twice because index 2 is brightened from the first value before
         // index 3 is overwritten.
-        RowColors = BaseRowColors.ToArray();
-        RowColors[1] = Color.LightSkyBlue;
-        RowColors[0] = ColorUtil.Brighten(RowColors[1], 20);
-        RowColors[3] = Color.FromArgb(-1391365);
-        RowColors[2] = ColorUtil.Brighten(RowColors[3], 10);
-        RowColors[3] = Color.FromArgb(-728579);
-        RowColors[5] = Color.FromArgb(-6043905);
-        RowColors[4] = ColorUtil.Brighten(RowColors[5], 15);
+        _colorsDifference2 = _colorsDifference.ToArray();
+        _colorsDifference2[1] = Color.LightSkyBlue;
+        _colorsDifference2[0] = ColorUtil.Brighten(_colorsDifference2[1], 20);
+        _colorsDifference2[3] = Color.FromArgb(-1391365);
+        _colorsDifference2[2] = ColorUtil.Brighten(_colorsDifference2[3], 10);
+        _colorsDifference2[3] = Color.FromArgb(-728579);
+        _colorsDifference2[5] = Color.FromArgb(-6043905);
+        _colorsDifference2[4] = ColorUtil.Brighten(_colorsDifference2[5], 15);
 
         InitializeComponent();
         ApplyFonts();
@@ -92,11 +92,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             Session = null;
         }
-        WindowInitDone = true;
+        selectionEventsEnabled = true;
         StartupTrace.Stop();
-        RestoreRecentState();
-        RefreshToolbar();
-        IsReady = true;
+        RebuildRecentMenu();
+        RefreshToolbarState();
+        layoutReady = true;
     }
 
     // Schriften im Menü konfigurieren
@@ -105,18 +105,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         ApplyBoldHeaderFonts();
 
-        MediumFontMenuItem.Font = FontUtil.WithSize(MediumFontMenuItem.Font, 11f);
+        UnitsKbMenuItem.Font = FontUtil.WithSize(UnitsKbMenuItem.Font, 11f);
         // The large font is derived from the medium item's font after it was resized, so the
         // family and style of both match.
-        LargeFontMenuItem.Font = FontUtil.WithSize(MediumFontMenuItem.Font, 14f);
-        HeaderLabel.Font = FontUtil.WithStyle(HeaderLabel.Font, FontStyle.Bold);
-        SubHeaderLabel.Font = FontUtil.WithStyle(SubHeaderLabel.Font, FontStyle.Bold);
+        UnitsMbMenuItem.Font = FontUtil.WithSize(UnitsKbMenuItem.Font, 14f);
+        CloseFilterButton.Font = FontUtil.WithStyle(CloseFilterButton.Font, FontStyle.Bold);
+        FilterCaptionLabel.Font = FontUtil.WithStyle(FilterCaptionLabel.Font, FontStyle.Bold);
 
         // FormFonts, ToolboxFonts and FontMenuItems line up by index as small, medium and large;
         // the wheel handler relies on this order.
         FormFonts = new[] { Font, FontUtil.WithSize(Font, 10f), FontUtil.WithSize(Font, 12f) };
-        ToolboxFonts = new[] { SmallFontMenuItem.Font, MediumFontMenuItem.Font, LargeFontMenuItem.Font };
-        LineNumberFont = SmallFontMenuItem.Font;
+        ToolboxFonts = new[] { UnitsAutoMenuItem.Font, UnitsKbMenuItem.Font, UnitsMbMenuItem.Font };
+        LineNumberFont = UnitsAutoMenuItem.Font;
 
         headerFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
         NoteFont = new Font(ResultsGrid.Font.FontFamily, 6f);
@@ -128,8 +128,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         ShowLogMenuItem.Font = FontUtil.WithStyle(GetItemFont(ShowLogMenuItem), FontStyle.Bold);
         HighlightedItem2.Font = FontUtil.WithStyle(GetItemFont(HighlightedItem2), FontStyle.Bold);
         HighlightedItem3.Font = FontUtil.WithStyle(GetItemFont(HighlightedItem3), FontStyle.Bold);
-        HeaderLabel.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
-        SubHeaderLabel.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
+        CloseFilterButton.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
+        FilterCaptionLabel.Font = FontUtil.WithStyle(Font, FontStyle.Bold);
     }
 
     [MemberNotNull(nameof(FontMenuItems))]
@@ -139,18 +139,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         TreeColumn.Tag = StringLookup.Get(714);
         IconColumn.Tag = StringLookup.Get(661);
-        KindColumn.Tag = StringLookup.Get(715);
+        ExtensionColumn.Tag = StringLookup.Get(715);
         NameColumn.Tag = StringLookup.Get(388);
         StatusColumn.Tag = StringLookup.Get(716);
         CountColumn.Tag = StringLookup.Get(717);
-        DateColumn.Tag = StringLookup.Get(53);
+        ModifiedColumn.Tag = StringLookup.Get(53);
         TotalColumn.Tag = StringLookup.Get(718);
         SourceColumn.Tag = StringLookup.Get(659);
         SeparatorColumn.Tag = StringLookup.Get(719);
-        PathColumn.Tag = StringLookup.Get(720);
+        GroupCountColumn.Tag = StringLookup.Get(720);
 
         ColumnKinds = new Dictionary<DataGridViewColumn, ColumnKind>
-            (11) { [TreeColumn] = ColumnKind.Tree, [IconColumn] = ColumnKind.Icon, [KindColumn] = ColumnKind.Kind, [NameColumn] = ColumnKind.Name, [SourceColumn] = ColumnKind.Source, [StatusColumn] = ColumnKind.Status, [CountColumn] = ColumnKind.Count, [DateColumn] = ColumnKind.Date, [TotalColumn] = ColumnKind.Total, [SeparatorColumn] = ColumnKind.Separator, [PathColumn] = ColumnKind.Path };
+            (11) { [TreeColumn] = ColumnKind.Tree, [IconColumn] = ColumnKind.Icon, [ExtensionColumn] = ColumnKind.Kind, [NameColumn] = ColumnKind.Name, [SourceColumn] = ColumnKind.Source, [StatusColumn] = ColumnKind.Status, [CountColumn] = ColumnKind.Count, [ModifiedColumn] = ColumnKind.Date, [TotalColumn] = ColumnKind.Total, [SeparatorColumn] = ColumnKind.Separator, [GroupCountColumn] = ColumnKind.Path };
 
         if (!Visible)
         {
@@ -158,18 +158,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
 
         MainSplit.Panel2Collapsed = true;
-        ErrorIndicator.Visible = false;
+        UpdateButton.Visible = false;
         object fallbackIcon = LoadFallbackIcon();
         MainToolStrip.Tag = fallbackIcon;
         StatusColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
-        // The debug and test items are taken out of the options menu and their fields set to null,
-        // so any later code must check these fields for null.
-        OptionsMenu.DropDownItems.Remove(DebugMenuItem);
-        OptionsMenu.DropDownItems.Remove(TestMenuItem);
-        DebugMenuItem = null;
-        TestMenuItem = null;
+        // The options menu of this version holds no debug or test items: they sit in DebugMenu,
+        // which stays hidden until the key sequence in OnGridKeyDown reveals it.
 
-        Icon = Images.AppIcon;
+        Icon = IconSet.AppIcon;
         // When the application icon resource is missing, the fallback icon stored on
         // MainToolStrip.Tag is used instead.
         if (Icon == null)
@@ -177,27 +173,27 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             Icon = MainToolStrip.Tag as Icon;
         }
 
-        FontMenuItems = new ToolStripMenuItem[] { SmallFontMenuItem, MediumFontMenuItem, LargeFontMenuItem };
-        OverlayIcon = Images.Overlay;
-        BadgeImage = Images.Badge;
+        FontMenuItems = new ToolStripMenuItem[] { UnitsAutoMenuItem, UnitsKbMenuItem, UnitsMbMenuItem };
+        OverlayIcon = IconSet.Overlay;
+        BadgeImage = IconSet.Badge;
         UpdateMenuStates();
         SelectViewMode(DefaultViewMenuItem);
 
-        // Every top-level menu item from FirstFileMenuItem through LastFileMenuItem is cloned into
+        // Every top-level menu item from MarkMenu through ToolsMenu is cloned into
         // the file-actions drop-down; this depends on those two items keeping their order in
         // TopMenu.
-        for (int index = TopMenu.Items.IndexOf(FirstFileMenuItem), last = TopMenu.Items.IndexOf(LastFileMenuItem); index <= last; index++)
+        for (int index = TopMenu.Items.IndexOf(MarkMenu), last = TopMenu.Items.IndexOf(ToolsMenu); index <= last; index++)
         {
-            FileActionsMenu.DropDownItems.Add(CloneMenuItem(TopMenu.Items[index]));
+            ViewDropDown.DropDownItems.Add(CloneMenuItemWithSubitems(TopMenu.Items[index]));
         }
 
         CultureNames.Clear();
         CultureNames.AddRange(Paths.Cultures);
-        UpdateOptionItems();
-        OptionMenuItem.Checked = Paths.OptionEnabled;
+        RebuildRecentFilesMenu();
+        ConfirmMenuItem.Checked = Paths.ConfirmEnabled;
 
         string[] installedCultures = Translations.GetAvailableLanguages().ToArray();
-        EventHandler languageHandler = LanguageMenuItem_Click;
+        EventHandler languageHandler = SelectEncodingItem;
         foreach (var culture in installedCultures)
         {
             var toolStripTag = culture;
@@ -217,7 +213,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                     // Mache mit sprachunabhängigem String weiter.
                 }
             }
-            var item = LanguageMenu.DropDownItems.Add(toolStripTag, null, languageHandler);
+            var item = LanguageMenuItem.DropDownItems.Add(toolStripTag, null, languageHandler);
             // Naming the item after the raw tag is what lets SelectCulture find it with
             // IndexOfKey, even though its text may carry the native name.
             item.Name = culture;
@@ -231,7 +227,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         RestoreToolStripPanel();
         SelectCulture(installedCultures);
 
-        FormTitle = AppInfo.ProductName + " " + VersionInfo.Version;
+        FormTitle = AppInfo.Title + " " + VersionInfo.Version;
         if (BuildInfo.IsPreview)
         {
             string suffix = StringLookup.Get(30) + Resources.Text93 + "]";
@@ -240,22 +236,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         Text = FormTitle;
 
         string assemblyName = Assembly.GetExecutingAssembly().GetName().ToString();
-        AssemblyInfoLabel.Text = assemblyName;
-        AssemblyInfoLabel.Tag = assemblyName;
+        DebugLabel.Text = assemblyName;
+        DebugLabel.Tag = assemblyName;
 
         Controller.Initialize(true);
 
         if (LogLines.Count >= 0)
-            if (SelectedItem is IComparable comparable)
+            if (selectedEntry is IComparable comparable)
             {
                 LeftStatusLabel.Text = comparable.CompareTo(this).ToString();
-                LeftStatusLabel.Text = comparable.CompareTo(HoveredItem).ToString();
+                LeftStatusLabel.Text = comparable.CompareTo(LastHitRow).ToString();
             }
 
         // The ClassicDialogsMenuItem, AutoExpandMenuItem and DefaultViewMenuItem check marks are
         // set only after Controller.Initialize, so they reflect the configuration the controller
         // has just loaded.
-        ClassicDialogsMenuItem.Checked = AppConfig.UseClassicDialogs;
+        ClassicDialogsMenuItem.Checked = Paths.UseClassicDialogs;
         UpdateRowMetrics();
         AutoExpandMenuItem.Checked = AutoExpand;
         DefaultViewMenuItem.Checked = true;
@@ -267,7 +263,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 return;
             }
             var menuitems = FontMenuItems;
-            var value = Util.IndexOf(menuitems, menuitems.FirstOrDefault(e => e.Checked));
+            var value = VersionInfoHelper.IndexOf(menuitems, menuitems.FirstOrDefault(e => e.Checked));
             // One wheel notch is a delta of 120, so smaller deltas from fine-grained wheels leave
             // the size unchanged and a large delta still moves only one step.
             if (arg1.Delta >= 120)
@@ -282,12 +278,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             // IndexOf presumably yields -1 and the result becomes 0 or stays in range.
             value = Math.Max(0, Math.Min(value, menuitems.Length - 1));
 
-            FontSizeMenuItem_Click(menuitems[value], arg1);
+            OnFontSizeMenuClick(menuitems[value], arg1);
         };
         ApplyPanelColors();
         RestoreLayout();
         LoadShortcutFile();
-        Shortcuts = CollectAllShortcuts();
+        Shortcuts = GetShortcuts();
     }
 
     public static void ApplyMainIconAndFont(Form form)
@@ -338,8 +334,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         if (toolStripTagForDefault != null)
         {
-            LanguageHintItem.Available = false;
-            LanguageFeedbackItem.Available = false;
+            DefaultLanguageMenuItem.Available = false;
+            LanguageSeparator.Available = false;
         }
 
         var toolStripTag = tag.FirstOrDefault(s =>
@@ -363,10 +359,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         if (toolStripTag != null)
         {
-            var index = LanguageMenu.DropDownItems.IndexOfKey(toolStripTag);
+            var index = LanguageMenuItem.DropDownItems.IndexOfKey(toolStripTag);
             // IndexOfKey returns -1 when no item has that name, and Math.Max turns that into 0, so
             // the first language entry is clicked instead of an index exception being thrown.
-            LanguageMenuItem_Click(LanguageMenu.DropDownItems[Math.Max(0, index)], EventArgs.Empty);
+            SelectEncodingItem(LanguageMenuItem.DropDownItems[Math.Max(0, index)], EventArgs.Empty);
         }
     }
 
@@ -376,7 +372,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // A valid setting has exactly three comma-separated parts: the dock tag of the target
         // panel, then the left and top position; anything else leaves the strip where the designer
         // placed it.
-        var data = Paths.ToolStripDock.Split(',');
+        var data = Paths.ToolbarPosition.Split(',');
 
         if (data == null || data.Length != 3)
         {
@@ -399,7 +395,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                             ToolContainer.RightToolStripPanel,
                             ToolContainer.BottomToolStripPanel
                         })
-                if ((control != null ? TextUtil.AsString(control.Tag) : null) == targetDockString)
+                if ((control != null ? TextUtil.AsText(control.Tag) : null) == targetDockString)
                 {
                     // verschieben
                     ToolContainer.LeftToolStripPanel.Controls.Remove(SideToolStrip);
@@ -414,7 +410,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
         catch (Exception ex)
         {
-            ErrorLog.Write(ex, StringLookup.Get(722));
+            ErrorLog.Log(ex, StringLookup.Get(722));
         }
     }
 
@@ -425,13 +421,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         ToolContainer.LeftToolStripPanel.BackColor = color;
         ToolContainer.TopToolStripPanel.BackColor = color;
         SideToolStrip.BackColor = color;
-        ModeMenuItem.BackColor = color;
+        PinButton.BackColor = color;
 
         MainToolStrip.BackColor = color;
         GridMenu.BackColor = color;
         OptionsPanel.BackColor = color;
         this.BackColor = color;
-        ListContextMenu.BackColor = color;
+        SearchMenu.BackColor = color;
     }
 
     // Liest die benutzerdefinierte Tastenkombinationen
@@ -441,7 +437,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             // The file in the user data folder takes precedence; the copy next to the program is
             // used only when the user file is absent.
-            var filePath = Path.Combine(Folders.GetPath(AppConfig.DataFolder), StringLookup.Get(723));
+            var filePath = Path.Combine(PathHelper.ToText(AppPaths.SettingsFolder), StringLookup.Get(723));
 
             if (!File.Exists(filePath))
             {
@@ -460,7 +456,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                     .Select(arg0 => new ShortcutEntry(arg0[0].Trim(), ParseKeys(arg0[1].Trim(), converter), null))
                     .ToList();
 
-                ApplyShortcutList(shortCutItems);
+                SetShortcuts(shortCutItems);
 
                 // The path is stored only after the shortcuts were applied, so it stays empty when
                 // no file was found or reading failed.
@@ -469,7 +465,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
         catch (Exception ex)
         {
-            ErrorLog.Write(ex, StringLookup.Get(724));
+            ErrorLog.Log(ex, StringLookup.Get(724));
         }
     }
 
@@ -487,11 +483,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void RestoreLayout()
     {
-        MoveToMonitor(AppConfig.MainWindow.Monitor);
+        MoveToMonitor(Paths.MainWindow.Monitor);
 
-        if (AppConfig.MainWindow.Bounds.HasValue && Screen.PrimaryScreen != null)
+        if (Paths.MainWindow.Bounds.HasValue && Screen.PrimaryScreen != null)
         {
-            var rect = AppConfig.MainWindow.Bounds.Value;
+            var rect = Paths.MainWindow.Bounds.Value;
 
             // The saved position is restored only when its top-left corner lies on the primary
             // screen; the size is always restored but capped to that screen.
@@ -505,9 +501,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             Height = Math.Min(rect.Height, Screen.PrimaryScreen.Bounds.Height);
         }
 
-        if (AppConfig.MainWindow.State.HasValue)
+        if (Paths.MainWindow.State.HasValue)
         {
-            WindowState = AppConfig.MainWindow.State.Value;
+            WindowState = Paths.MainWindow.State.Value;
         }
 
         // Spaltenreihenfolge laden
@@ -541,7 +537,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
         else if (WindowState != FormWindowState.Maximized)
         {
-            AutoSizeColumns();
+            ResizeColumnsToFit();
         }
     }
 
@@ -553,7 +549,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
         catch (Exception e)
         {
-            ErrorLog.Write(e, StringLookup.Get(725));
+            ErrorLog.Log(e, StringLookup.Get(725));
             ShowError(e.Message);
         }
     }
@@ -574,12 +570,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // The thumbnail strip is the row height plus 10 plus the border on both sides; a 19 px row
         // with a 2 px border gives 33 px.
-        ThumbnailHeight = ResultsGrid.RowTemplate.Height + 10 + GetBorderSize() * 2;
-        ThumbnailStrip.Height = ThumbnailHeight;
-        ThumbnailStrip.Location = new Point(0, ResultsGrid.RowTemplate.Height + 2);
-        if (ResultsGrid.RowCount > ThumbnailRowLimit)
+        DefaultRowHeight = ResultsGrid.RowTemplate.Height + 10 + GetBorderSize() * 2;
+        FilterPanel.Height = DefaultRowHeight;
+        FilterPanel.Location = new Point(0, ResultsGrid.RowTemplate.Height + 2);
+        if (ResultsGrid.RowCount > FirstDataRow)
         {
-            SetThumbnailsVisible(false);
+            HideFilterPanel();
         }
     }
 
@@ -596,16 +592,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         if (!(Controller.LastError is null))
         {
-            ErrorIndicator.Visible = true;
-            ErrorIndicator.ToolTipText = TextUtil.Format(Resources.Text63, Util.Describe(Controller.LastError));
+            UpdateButton.Visible = true;
+            UpdateButton.ToolTipText = TextUtil.Format(Resources.Text63, VersionInfoHelper.Describe(Controller.LastError));
 
-            var tsloc = ErrorIndicator.Bounds;
-            var parent = ErrorIndicator.GetCurrentParent();
+            var tsloc = UpdateButton.Bounds;
+            var parent = UpdateButton.GetCurrentParent();
             if (parent != null)
             {
                 var location = parent.PointToScreen(new Point(tsloc.Left, tsloc.Top));
                 location = this.PointToClient(location);
-                ToolTips.Show(ErrorIndicator.Text, this, location, 5000);
+                HintToolTip.Show(UpdateButton.Text, this, location, 5000);
             }
 
             if (messageField != null)
@@ -617,15 +613,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The rest runs only when the state object is the check button's tag, which marks a result
         // from a check started by that button; the button is enabled again and success is reported
         // only when no error was recorded.
-        if (messageField != CheckButton.Tag)
+        if (messageField != CheckUpdatesMenuItem.Tag)
         {
             return;
         }
 
-        CheckButton.Enabled = true;
+        CheckUpdatesMenuItem.Enabled = true;
         if (Controller?.LastError is null)
         {
-            MessageBox.Show(this, Resources.Text67, AppInfo.ApplicationName);
+            MessageBox.Show(this, Resources.Text67, AppInfo.Title);
         }
     }
 
@@ -637,10 +633,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             return;
         }
 
-        var text = string.Format(Resources.Text66, AppInfo.ApplicationName, Util.Describe(Controller.LastError));
-        // The question is asked only once; after ErrorPromptShown is set, later calls go straight
+        var text = string.Format(Resources.Text66, AppInfo.Title, VersionInfoHelper.Describe(Controller.LastError));
+        // The question is asked only once; after restartPending is set, later calls go straight
         // to showing the log and closing.
-        if (!ErrorPromptShown && DialogResult.Yes != MessageBox.Show(text, AppInfo.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+        if (!restartPending && DialogResult.Yes != MessageBox.Show(text, AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
         {
             return;
         }
@@ -658,7 +654,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
         }
 
-        ErrorPromptShown = true;
+        restartPending = true;
         TryClose();
     }
 
@@ -678,7 +674,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         catch (Exception e)
         {
             ShowError(e.Message);
-            ErrorLog.Write(e, StringLookup.Get(726));
+            ErrorLog.Log(e, StringLookup.Get(726));
         }
     }
 
@@ -694,7 +690,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 SideToolStrip.Enabled = true;
                 MainToolStrip.Enabled = true;
 
-                StopAnimation();
+                ResetProgress();
 
                 if (cancelled)
                 {
@@ -713,7 +709,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             ProgressLabel.Text = Resources.Text68;
             SideToolStrip.Enabled = false;
             MainToolStrip.Enabled = false;
-            SetProgress(0, ProgressBarStyle.Marquee);
+            ShowProgress(0, ProgressBarStyle.Marquee);
         }
     }
 
@@ -764,7 +760,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // Both caches are cleared first so that no text cached in the old language is reused after
         // the switch.
-        TooltipCache.Clear();
+        TextByCode.Clear();
         TimedValues.Clear();
 
         for (var i = 0; i < TopMenu.Items.Count; i++)
@@ -782,14 +778,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             ApplyTranslation(translations, MainToolStrip.Items[i]);
         }
 
-        ApplyTranslation(translations, ModeMenuItem);
+        ApplyTranslation(translations, PinButton);
 
-        for (var i = 0; i < ListContextMenu.Items.Count; i++)
+        for (var i = 0; i < SearchMenu.Items.Count; i++)
         {
-            ApplyTranslation(translations, ListContextMenu.Items[i]);
+            ApplyTranslation(translations, SearchMenu.Items[i]);
         }
 
-        ApplyTranslation(translations, HelpMenuItem);
+        ApplyTranslation(translations, ExtraMenuItem);
 
         for (var i = 0; i < ResultsGrid.ColumnCount; i++)
         {
@@ -834,7 +830,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
             if (TextUtil.HasText(possiblyValue))
             {
-                ToolTips.SetToolTip(control, possiblyValue);
+                HintToolTip.SetToolTip(control, possiblyValue);
             }
         }
 
@@ -856,22 +852,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         FileCountModeBox.Items.AddRange(fileCountModes);
 
         object[] orderModes = { Resources.Text214, Resources.Text215, Resources.Text216, Resources.Text217 };
-        OrderModeBox.Items.Clear();
-        OrderModeBox.Items.AddRange(orderModes);
+        GroupModeBox.Items.Clear();
+        GroupModeBox.Items.AddRange(orderModes);
         // Refilling the box discards the previous selection, so the first order mode is selected
         // again on every language change.
-        OrderModeBox.SelectedIndex = 0;
+        GroupModeBox.SelectedIndex = 0;
 
-        ToolTips.SetToolTip(PathInputBox, Resources.Text173);
+        HintToolTip.SetToolTip(PathInputBox, Resources.Text173);
 
-        var fileActions = TextUtil.AsString(Translations.Find(translations, StringLookup.Get(553), null, null)).Replace("&", string.Empty);
-        ToolTips.SetToolTip(HeaderLabel, fileActions);
+        var fileActions = TextUtil.AsText(Translations.Find(translations, StringLookup.Get(553), null, null)).Replace("&", string.Empty);
+        HintToolTip.SetToolTip(CloseFilterButton, fileActions);
 
         // Shortcuts are applied again after the texts change, and the menu states and toolbar are
         // refreshed.
-        ReapplyShortcuts();
+        RefreshShortcutToolTips();
         UpdateMenuStates();
-        RefreshToolbar();
+        RefreshToolbarState();
     }
 
     public static void CollectTranslationKeys(ToolStripItem item, IStringSink sink)
@@ -979,8 +975,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         return new Control[]
         {
-            HelpLinkLabel,
-            AboutLabel
+            FilterCaptionLabel,
+            GroupModeLabel
         };
     }
 }

@@ -4,11 +4,11 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     public void CollectTranslations(IStringSink sink) {
         foreach (System.Windows.Forms.ToolStripDropDownItem menu in new System.Windows.Forms.ToolStripDropDownItem[] {
-        FileMenu, EditMenu, HelpMenu }) {
+        FileMenu, OptionsMenu, HelpMenu }) {
             CollectTranslationKeys(menu, sink);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ResultsMenu, SelectionMenu, MarkMenu }) {
+        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
             CollectTranslationKeys(item, sink);
         }
         for (int i = 0; i < MainToolStrip.Items.Count; i++) {
@@ -17,7 +17,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         for (int i = 0; i < GridMenu.Items.Count; i++) {
             CollectTranslationKeys(GridMenu.Items[i], sink);
         }
-        CollectTranslationKeys(ContextHelpItem, sink);
+        CollectTranslationKeys(ExtraMenuItem, sink);
         for (int i = 0; i < StatusBar.Items.Count; i++) {
             sink.Add(StatusBar.Items[i].Tag as string, StatusBar.Items[i].Text);
         }
@@ -30,8 +30,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }
             }
         }
-        for (int i = 0; i < TrayMenu.Items.Count; i++) {
-            CollectTranslationKeys(TrayMenu.Items[i], sink);
+        for (int i = 0; i < SearchMenu.Items.Count; i++) {
+            CollectTranslationKeys(SearchMenu.Items[i], sink);
         }
         foreach (System.Windows.Forms.Control control in GetTranslatedControls()) {
             // Controls whose tag carries the tooltip suffix are skipped here; their tooltip keys
@@ -50,7 +50,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             CollectShortcuts(item, entries);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ResultsMenu, SelectionMenu, MarkMenu }) {
+        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
             CollectShortcuts(item, entries);
         }
         for (int i = 0; i < GridMenu.Items.Count; i++) {
@@ -85,12 +85,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         foreach (ShortcutEntry shortcut in entries) {
             if (!shortcut.Key.EndsWith(StringLookup.Get(730))) {
                 if (!shortcut.Key.StartsWith(StringLookup.Get(727))) {
-                    shortcut.Description = TextUtil.AsString(Translations.Translate(translations, shortcut.Key, null, null));
+                    shortcut.Description = TextUtil.AsText(Translations.Find(translations, shortcut.Key, null, null));
                 }
             } else {
                 // Paired keys take the description of their base key with the two-character suffix
                 // removed, plus a marker text; a blank base description stays blank.
-                shortcut.Description = TextUtil.AsString(Translations.Translate(translations, shortcut.Key.Substring(0, shortcut.Key.Length - 2), null, null));
+                shortcut.Description = TextUtil.AsText(Translations.Find(translations, shortcut.Key.Substring(0, shortcut.Key.Length - 2), null, null));
                 if (TextUtil.HasText(shortcut.Description)) {
                     shortcut.Description += StringLookup.Get(731);
                 }
@@ -112,7 +112,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             ApplyShortcuts(item, keysByName);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ResultsMenu, SelectionMenu, MarkMenu }) {
+        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
             ApplyShortcuts(item, keysByName);
         }
         for (int i = 0; i < GridMenu.Items.Count; i++) {
@@ -132,7 +132,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             // The tooltip is re-translated first, so appending shortcut texts does not pile up on
             // repeated calls.
             ApplyTranslation(translations, button);
-            string key = TextUtil.AsString(button.Tag);
+            string key = TextUtil.AsText(button.Tag);
             if (TextUtil.HasText(button.ToolTipText)) {
                 ShortcutEntry shortcut = System.Linq.Enumerable.FirstOrDefault<ShortcutEntry>(shortcuts, (ShortcutEntry entry) => {
                     return entry.Key == key;
@@ -155,8 +155,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         ReloadCounter = 0;
         // Remember the group shown at the top before clearing, so LoadRows can scroll back to it
         // by id after the rows are rebuilt.
-        if (FirstVisibleRow > 0) {
-            int groupRow = FindGroupRowIndex(FirstVisibleRow);
+        if (LastDisplayedSelectedRowOrPrimary > 0) {
+            int groupRow = FindGroupRowIndex(LastDisplayedSelectedRowOrPrimary);
             EntryGroup group = GetGroupAt(groupRow);
             if (group != null && group.Count > 0) {
                 ReloadCounter = group[0].GroupId;
@@ -165,7 +165,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Entries.Clear();
         ResultsGrid.RowCount = 0;
         TimedValues.Clear();
-        HoverPreview?.Hide();
+        Preview?.Hide();
         ThumbnailLoader.Instance().CancelPending();
         ProcessedGroups = 0;
         LoadedCount = 0;
@@ -192,7 +192,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         try {
             SeparatorColumn.Visible = false;
             ExtraColumn.Visible = false;
-            using (PooledList<EntryGroup> pooled = Store.RentGroups()) {
+            using (PooledList<EntryGroup> pooled = HostContext.RentGroups()) {
                 System.Collections.Generic.List<EntryGroup> groups = pooled.List;
                 System.Collections.Generic.List<FileEntry> entries = ListPool<FileEntry>.Shared.RentAndAddRange(ListUtil.Flatten<FileEntry>(groups));
                 bool hasSource = System.Linq.Enumerable.Any<ItemFlags>(System.Linq.Enumerable.Select<FileEntry, ItemFlags>(entries, (FileEntry entry) => {
@@ -221,11 +221,11 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }), (EntryGroup group) => {
                     return group.Count;
                 }));
-                int firstRow = FirstVisibleRow;
+                int firstRow = LastDisplayedSelectedRowOrPrimary;
                 // Scrolling to the top before shrinking RowCount keeps the first visible row from
                 // pointing past the new end.
                 if (ResultsGrid.RowCount > FirstDataRow) {
-                    FirstVisibleRow = FirstDataRow;
+                    LastDisplayedSelectedRowOrPrimary = FirstDataRow;
                 }
                 // Setting RowCount to 0 first forces a full reset when the grid must shrink,
                 // rather than trimming rows from the end.
@@ -236,9 +236,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (rowCount > Entries.Capacity) {
                     Entries.Capacity = rowCount;
                 }
-                if (ShowsFilterRow) {
+                if (AllowSave) {
                     ResultsGrid.Rows[0].Frozen = true;
-                    ResultsGrid.Rows[0].Height = FilterRowHeight;
+                    ResultsGrid.Rows[0].Height = DefaultRowHeight;
                     Entries.Add(new GridRow(Preferences));
                 }
                 else if (ResultsGrid.RowCount > 0) {
@@ -258,7 +258,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     FilteredIndexes = new int[ResultsGrid.ColumnCount + 2];
                     System.Windows.Forms.DataGridViewRow lastRow = ResultsGrid.Rows[ResultsGrid.RowCount - 1];
                     SortedIndexes[IconColumn.Index] = lastRow.Cells[IconColumn.Index].PreferredSize.Width;
-                    SortedIndexes[PathColumn.Index] = lastRow.Cells[PathColumn.Index].PreferredSize.Width;
+                    SortedIndexes[GroupCountColumn.Index] = lastRow.Cells[GroupCountColumn.Index].PreferredSize.Width;
                     SortedIndexes[NameColumn.Index] = lastRow.Cells[NameColumn.Index].PreferredSize.Width;
                     SortedIndexes[SourceColumn.Index] = lastRow.Cells[SourceColumn.Index].PreferredSize.Width;
                     SortedIndexes[CountColumn.Index] = lastRow.Cells[CountColumn.Index].PreferredSize.Width;
@@ -290,7 +290,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                         firstRow = ResultsGrid.RowCount - 1;
                     }
                     if (firstRow >= 0) {
-                        FirstVisibleRow = firstRow;
+                        LastDisplayedSelectedRowOrPrimary = firstRow;
                     }
                 }
                 if (measureColumns && ResultsGrid.RowCount > FirstDataRow) {
@@ -309,7 +309,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (!hasSource) {
                     SecondaryOptionBox.Checked = false;
                 }
-                UpdateColumnLayout();
+                ResizeColumnsToFit();
                 NumberRows();
             }
             return;
@@ -335,7 +335,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             if (IsEntryRow(i)) {
                 // Entry rows are numbered 1, 2, 3 within each group; any non-entry row, such as a
                 // group header, restarts the count.
-                Entries[i].HeaderText = FormatRowNumber(number = number + 1);
+                Entries[i].HeaderText = SizeToString(number = number + 1);
             }
             else {
                 number = 0;
@@ -348,12 +348,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         // LoadRows rebuild every row and indexes shift.
         MainForm.SelectionSnapshot snapshot = new MainForm.SelectionSnapshot();
         int scrollOffset = ResultsGrid.HorizontalScrollingOffset;
-        int firstRow = FirstVisibleRow;
+        int firstRow = LastDisplayedSelectedRowOrPrimary;
         snapshot.SelectedGroup = null;
         snapshot.SelectedEntry = null;
         snapshot.TopGroup = null;
         snapshot.TopEntry = null;
-        System.Windows.Forms.DataGridViewRow selectedRow = SelectedRow;
+        System.Windows.Forms.DataGridViewRow selectedRow = FirstSelectedRow;
         if (selectedRow != null) {
             snapshot.SelectedGroup = GetGroupOfRow(selectedRow);
             snapshot.SelectedEntry = GetEntryOfRow(selectedRow);
@@ -425,7 +425,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (ResultsGrid.RowCount <= firstRow) {
                     firstRow = ResultsGrid.RowCount - 1;
                 }
-                FirstVisibleRow = firstRow;
+                LastDisplayedSelectedRowOrPrimary = firstRow;
             }
             // Horizontal scroll is restored last because the reload resets it.
             ResultsGrid.HorizontalScrollingOffset = scrollOffset;
@@ -451,18 +451,18 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         else {
             Entries[rowIndex] = value;
         }
-        if (GroupStyle == null) {
+        if (_cellStyle == null) {
             MainForm form = this;
             TextStyle style = new TextStyle();
             style.BackColor = GroupBackColor;
-            style.Font = GroupFont;
-            form.GroupStyle = style;
+            style.Font = headerFont;
+            form._cellStyle = style;
         }
-        Entries[rowIndex].AddStyle(GroupStyle);
+        Entries[rowIndex].AddStyle(_cellStyle);
         if (flag) {
             Entries[rowIndex].AddStyle(new TextStyle {
                 BackColor = HighlightedGroupBackColor,
-                Font = GroupFont
+                Font = headerFont
             });
         }
         rowIndex++;
@@ -472,9 +472,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         int num2 = 0;
         int num3 = 0;
         int num4 = items[0].GroupId;
-        System.Drawing.Color[] array = StripeColors;
+        System.Drawing.Color[] array = _colorsDifference;
         if (flag) {
-            array = HighlightedStripeColors;
+            array = _colorsDifference2;
         }
         // The stripe palette holds colour pairs; each pair is one band, giving Length / 2 bands.
         // With 6 colours there are 3 bands and num5 is 2, the last band index before wrapping to
@@ -533,10 +533,10 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             if (SortedIndexes.Length != 0) {
                 // Only texts at least as long as the longest one measured so far are measured, an
                 // approximation that keeps MeasureText calls rare on large result sets.
-                if (entry.DisplayPath.Length >= FilteredIndexes[IconColumn.Index]) {
-                    int val = System.Windows.Forms.TextRenderer.MeasureText(entry.DisplayPath, IconColumn.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
+                if (entry.Name.Length >= FilteredIndexes[IconColumn.Index]) {
+                    int val = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
                     SortedIndexes[IconColumn.Index] = Math.Max(SortedIndexes[IconColumn.Index], val);
-                    FilteredIndexes[IconColumn.Index] = entry.DisplayPath.Length;
+                    FilteredIndexes[IconColumn.Index] = entry.Name.Length;
                 }
                 string text = entry.Location.ToString();
                 if (text.Length >= FilteredIndexes[NameColumn.Index]) {
@@ -556,7 +556,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     SortedIndexes[CountColumn.Index] = entry.PreviewWidth;
                     FilteredIndexes[CountColumn.Index] = rowIndex;
                 }
-                string text3 = FormatStatus(entry.Status);
+                string text3 = FormatStatus(entry.State);
                 // Unlike the other columns this uses a strict greater-than, so a status text of
                 // the same length as the last measured one is not measured again.
                 if (text3.Length > FilteredIndexes[StatusColumn.Index]) {
@@ -566,9 +566,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }
                 // The number column is measured once, from the first entry seen, since only its
                 // first value is used.
-                if (SortedIndexes[NumberColumn.Index] == 0) {
-                    int val5 = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), NumberColumn.DefaultCellStyle.Font).Width + NumberColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[NumberColumn.Index] = val5;
+                if (SortedIndexes[ModifiedColumn.Index] == 0) {
+                    int val5 = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[ModifiedColumn.Index] = val5;
                 }
             }
             rowIndex++;
@@ -731,34 +731,34 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (Entries.Count == ResultsGrid.RowCount) {
             return;
         }
-        int num = FirstVisibleRow;
+        int num = LastDisplayedSelectedRowOrPrimary;
         if (ResultsGrid.RowCount > FirstDataRow) {
-            FirstVisibleRow = FirstDataRow;
+            LastDisplayedSelectedRowOrPrimary = FirstDataRow;
         }
         ResultsGrid.RowCount = Entries.Count;
         // Clamps the old scroll position to the new last row when the grid shrank.
         if (num > FirstDataRow && ResultsGrid.RowCount > FirstDataRow) {
-            FirstVisibleRow = ((num >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : num);
+            LastDisplayedSelectedRowOrPrimary = ((num >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : num);
         }
     }
 
     private void UpdateCommandStates() {
         ScanSession.SelectionState state = Session.GetState();
-        SelectedCountLabel.Text = state.CheckedCount.ToString();
-        SelectedSizeLabel.Text = SizeFormatter.Format(state.CheckedSize);
+        FilesCountLabel.Text = state.CheckedCount.ToString();
+        SizeLabel.Text = SizeFormatter.Format(state.CheckedSize);
         bool isBusy = state.IsBusy;
-        ScanToolButton.Enabled = !isBusy;
-        ScanMenuItem.Enabled = !isBusy;
+        NewSearchButton.Enabled = !isBusy;
+        SearchNewMenuItem.Enabled = !isBusy;
         SelectAllMenuItem.Enabled = !isBusy && (state.CheckedState != System.Windows.Forms.CheckState.Checked);
         MarkAllMenuItem.Enabled = !isBusy && (state.MarkedState != System.Windows.Forms.CheckState.Checked);
         OptionsToolButton.Enabled = !isBusy;
-        OptionsMenuItem.Enabled = !isBusy;
+        OptionsMenu.Enabled = !isBusy;
         ProfilesMenuItem.Enabled = !isBusy;
         ProfilesToolButton.Enabled = !isBusy;
         ImportMenuItem.Enabled = !isBusy;
         LoadResultsMenuItem.Enabled = !isBusy;
         PathsMenuItem.Enabled = !isBusy;
-        DeleteCheckedMenuItem.Enabled = !isBusy && state.CanDelete;
+        DeletePermanentMenuItem.Enabled = !isBusy && state.CanDelete;
         UndoMenuItem.Enabled = !isBusy && state.CanRestore;
         SettingsMenuItem.Enabled = !isBusy;
         LanguageMenuItem.Enabled = !isBusy;
@@ -771,29 +771,29 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         UnmarkAllToolButton.Enabled = state.MarkedState != System.Windows.Forms.CheckState.Unchecked;
         UnmarkAllMenuItem.Enabled = state.MarkedState != System.Windows.Forms.CheckState.Unchecked;
         SaveResultsToolButton.Enabled = flag;
-        SaveResultsMenuItem.Enabled = flag;
-        ExportMenuItem.Enabled = flag;
+        SaveMenuItem.Enabled = flag;
+        ExportHiddenMenuItem.Enabled = flag;
         CopyToolButton.Enabled = flag;
         CopyMenuItem.Enabled = flag;
         MoveMenuItem.Enabled = flag;
         InvertMenuItem.Enabled = flag;
         DeleteToolButton.Enabled = state.CanDelete;
         DeleteMenuItem.Enabled = state.CanDelete;
-        LinksMenuItem.Enabled = System.Linq.Enumerable.Any<FileEntry>(AllEntries, (FileEntry entry) => {
+        LinkMenuItem.Enabled = System.Linq.Enumerable.Any<FileEntry>(AllEntries, (FileEntry entry) => {
             return entry.LinkCount > 1;
         });
         RenameMenuItem.Enabled = flag;
         RestoreMenuItem.Enabled = state.CanRestore && flag;
         SelectByMenuItem.Enabled = flag;
         SortMenuItem.Enabled = flag;
-        FilterMenuItem.Enabled = flag;
+        filterMenuItem.Enabled = flag;
         BackMenuItem.Enabled = state.CanGoBack;
         UpdateFilterButtons();
     }
 
     private void UpdateSizeLabel() {
-        long scannedBytes = ScannedStats.Bytes;
-        long totalBytes = TotalStats.Bytes;
+        long scannedBytes = ScannedStats.TotalBytes;
+        long totalBytes = TotalStats.TotalBytes;
         ScannedSizeLabel.Text = ((totalBytes != 0L) ? (SizeFormatter.Format(scannedBytes) + "/" + SizeFormatter.Format(totalBytes)) : SizeFormatter.Format(scannedBytes));
         if (scannedBytes != 0L) {
             WelcomePicture.Visible = false;
@@ -820,7 +820,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         return FirstDataRow;
     }
 
-    internal void AddLogLine(string line) {
+    public void AddLogLine(string line) {
         string text = line;
         // Calls from other threads are sent to the UI thread, where the same method runs again.
         if (!UiDispatcher.CheckAccess()) {
@@ -844,12 +844,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     private void SaveResults(string path, System.Collections.Generic.List<EntryGroup> groups) {
         // Results are only written with a valid registration; otherwise the call does nothing.
-        if (TextUtil.IsEmpty(path) || Registration == null || !RegistrationCheck.IsValid(Registration)) {
+        if (TextUtil.IsEmpty(path) || Registration == null || !LicenseChecker.IsValid(Registration)) {
             return;
         }
         try {
             new ResultWriter(Session.Options.ExportColumns).Write(path, groups);
-            AddRecentResult(path);
+            AddToRecentFiles(path);
         }
         catch (System.Exception ex) {
             ErrorLog.Log(ex, StringLookup.Get(734));
@@ -885,7 +885,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     ResultsGrid.ClearSelection();
                     ResultsGrid.Rows[i].Selected = true;
                     // Five rows of context are kept above the match, when that many exist.
-                    FirstVisibleRow = i - 5;
+                    LastDisplayedSelectedRowOrPrimary = i - 5;
                 }
                 return i;
             }
@@ -897,13 +897,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (entry == null) {
             return false;
         }
-        if (SearchableColumns[IconColumn.Index] && entry.DisplayPath.IndexOf(TextUtil.Normalize(SearchText), System.StringComparison.OrdinalIgnoreCase) >= 0) {
+        if (SearchableColumns[IconColumn.Index] && entry.Name.IndexOf(TextUtil.TrimOrEmpty(SearchText), System.StringComparison.OrdinalIgnoreCase) >= 0) {
             return true;
         }
-        if (SearchableColumns[NameColumn.Index] && entry.Location.AsText().ContainsText(SearchText, true)) {
+        if (SearchableColumns[NameColumn.Index] && entry.Location.ContainsText(SearchText, true)) {
             return true;
         }
-        if (SearchableColumns[SourceColumn.Index] && entry.Location.HasSource && entry.SourceLocation.AsText().ContainsText(SearchText, true)) {
+        if (SearchableColumns[SourceColumn.Index] && entry.Location.HasSource && entry.SourceLocation.ContainsText(SearchText, true)) {
             return true;
         }
         return false;
@@ -941,10 +941,10 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     public void ResetProgress() {
-        TaskProgressBar.Visible = false;
-        TaskProgressBar.Value = 0;
+        ScanProgressBar.Visible = false;
+        ScanProgressBar.Value = 0;
         ProgressLabel.Text = string.Empty;
-        this.Text = BaseTitle;
+        this.Text = FormTitle;
         TaskbarProgress.SetState(this.Handle, TaskbarProgress.ProgressState.NoProgress);
     }
 
@@ -954,9 +954,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }
         if (permille >= 0) {
             try {
-                TaskProgressBar.Visible = true;
-                if (TaskProgressBar.Style != style) {
-                    TaskProgressBar.Style = style;
+                ScanProgressBar.Visible = true;
+                if (ScanProgressBar.Style != style) {
+                    ScanProgressBar.Style = style;
                     TaskbarProgress.ProgressState state = TaskbarProgress.ProgressState.Normal;
                     if (style == System.Windows.Forms.ProgressBarStyle.Marquee) {
                         state = TaskbarProgress.ProgressState.Indeterminate;
@@ -968,19 +968,19 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 ErrorLog.Log(ex, StringLookup.Get(736));
             }
             // Same value again returns early, skipping the label, taskbar and title updates.
-            if (permille == TaskProgressBar.Value) {
+            if (permille == ScanProgressBar.Value) {
                 return;
             }
             try {
                 // Clamped to the bar maximum because setting Value above it throws.
-                permille = System.Math.Min(permille, TaskProgressBar.Maximum);
-                TaskProgressBar.Value = permille;
+                permille = System.Math.Min(permille, ScanProgressBar.Maximum);
+                ScanProgressBar.Value = permille;
                 // The taskbar takes the value out of 1000, so permille maps directly; 455 shows
                 // 45.5%.
                 TaskbarProgress.SetValue(this.Handle, (ulong)permille, 1000uL);
                 ProgressLabel.Text = ((double)permille * 0.1).ToString(StringLookup.Get(735), System.Globalization.CultureInfo.CurrentCulture) + "%";
-                OnProgressUpdated(null, null);
-                this.Text = ProgressLabel.Text + " " + BaseTitle;
+                OnPanelResize(null, null);
+                this.Text = ProgressLabel.Text + " " + FormTitle;
             }
             catch (System.Exception ex) {
                 ErrorLog.Log(ex, StringLookup.Get(737));
@@ -989,22 +989,22 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     private void ClosePreview() {
-        PreviewWindow?.Release();
-        PreviewWindow = null;
+        Preview?.Release();
+        Preview = null;
     }
 
     private void OnScanClick(object sender, System.EventArgs e) {
-        if (IsClosing) {
+        if (IsClosed) {
             return;
         }
-        EndGridEdit();
+        FinishEditing();
         if (PathPicker == null) {
-            PathPicker = new PathPickerForm(Paths.Profile);
+            PathPicker = new PathPickerForm(Paths.Search);
         }
-        PathPicker.ShowForm(Store.ModalDialogs);
+        PathPicker.ShowForm(HostContext.ModalDialogs);
         // Only an OK result starts a scan; otherwise the main window is brought back in front.
         if (PathPicker.DialogResult == System.Windows.Forms.DialogResult.OK) {
-            StartScan(Paths.Profile);
+            StartScan(Paths.Search);
         }
         else {
             this.BringToFront();
@@ -1015,7 +1015,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Session.Start(profile, System.Array.Empty<string>());
     }
 
-    private void PrepareNewScan() {
+    public void PrepareNewScan() {
         ClearLog();
         ResetResults();
         // Old results have just been released, so a collection is forced before the new scan fills
@@ -1028,7 +1028,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Paths.StatusPanelOrder = value;
         RefreshTimer.Interval = RefreshInterval;
         RefreshTimer.Enabled = true;
-        ResultsHintLabel.Visible = false;
+        PlaceholderLabel.Visible = false;
     }
 
     private void ClearLog() {

@@ -41,7 +41,7 @@ internal sealed partial class MainForm
                 Point pos = Cursor.Position;
                 
                 BuildColumnMenu();
-                columnMenu.Show(pos.X, pos.Y);
+                EmptyMenu.Show(pos.X, pos.Y);
             }
 
             // Header clicks never reach the row handling below, which would look up an entry at
@@ -51,11 +51,11 @@ internal sealed partial class MainForm
 
         // In apply-same-values mode row 0 is a control row. Every path through this branch
         // returns, so it never toggles check boxes.
-        if (_applySameValues && e.RowIndex == 0)
+        if (AllowSave && e.RowIndex == 0)
         {
             if (e.Button == MouseButtons.Right)
             {
-                _menuAdjustMagAndOrder.Show(Cursor.Position);
+                FilterMenu.Show(Cursor.Position);
                 return;
             }
 
@@ -66,7 +66,7 @@ internal sealed partial class MainForm
 
                 if (bounds.Contains(Cursor.Position))
                 {
-                    _menuAdjustMagAndOrder.Show(Cursor.Position);
+                    FilterMenu.Show(Cursor.Position);
                     return;
                 }
             }
@@ -74,7 +74,7 @@ internal sealed partial class MainForm
             // A column missing from CellBounds gives an empty rectangle, which contains no point,
             // so no editor opens.
             Rectangle rectTabAtColumnHeader =
-                DictionaryUtil.GetOrDefault(CellBounds,
+                DictionaryUtil.GetValueOrDefault(CellBounds,
                     e.ColumnIndex, default(Rectangle));
             Point pointAtColumnHeader = ResultsGrid.PointToClient(
                 Cursor.Position);
@@ -95,15 +95,15 @@ internal sealed partial class MainForm
         if (e.ColumnIndex == SeparatorColumn.Index)
         {
             FileEntry n = Session.SelectedNodes.FirstOrDefault();
-            if (n?.Summary != null)
+            if (n?.Details != null)
             {
                 // Created once and owned by this form, so it stays above the form and closes with
                 // it.
                 if (_toolTip == null)
                 {
                     _toolTip = new ToolTipForm();
-                    _toolTip.Text = LocalizedText.Resolve(
-                        Localizer.Lookup(StringLookup.Get(719), null, null));
+                    _toolTip.Text = TranslationEntry.GetText(
+                        Translations.Lookup(StringLookup.Get(719), null, null));
                     AddOwnedForm(_toolTip);
                 }
 
@@ -126,9 +126,9 @@ internal sealed partial class MainForm
                 _toolTip.Show();
                 _toolTip.TipText = string.Format(
                     StringLookup.Get(750),
-                        n.Path, EndOfLine,
+                        n.FullPath, EndOfLine,
                         EndOfLine,
-                        n.Summary.TotalText);
+                        n.Details);
                 return;
             }
         }
@@ -141,20 +141,20 @@ internal sealed partial class MainForm
             HitBlock action = HitTestGlyph(e);
             switch (action)
             {
-                case HitBlock.OpenSubMenu:
+                case HitBlock.PartLinker:
                     {
                         EntryGroup selectedNode = 
                             GetGroupAt(e.RowIndex);
                         
                         if (selectedNode != null)
-                            CheckBoxClick_OpenSubMenu(e.RowIndex,
-                                                  !selectedNode.IsChecked);
+                            SetGroupCollapsed(e.RowIndex,
+                                                  !selectedNode.IsCollapsed);
                     }
                     break;
 
                 // If any entry in the group is checked, the click unchecks the subtree. Only a
                 // group with nothing checked gets checked.
-                case HitBlock.OpenSubTree:
+                case HitBlock.PackCollapseButton:
                     {
                         EntryGroup selectedNode =
                             GetGroupAt(e.RowIndex);
@@ -164,31 +164,31 @@ internal sealed partial class MainForm
                             bool isChecked = selectedNode.Any(
                                 id => id.IsChecked);
                             
-                            CheckBoxClick_OpenSubTree(e.RowIndex,
+                            SetGroupChecked(e.RowIndex,
                                                       !isChecked);
                         }
                     }
                     break;
 
-                case HitBlock.OpenFullTree:
+                case HitBlock.FileCheckBox:
                     {
                         // The one-argument overload reads the current state and the two-argument
                         // overload applies its negation.
-                        bool isChecked = this.CheckBoxClick_OpenFullTree(
+                        bool isChecked = this.IsEntryPinned(
                         e.RowIndex);
                         isChecked = !isChecked;
-                        this.CheckBoxClick_OpenFullTree(e.RowIndex,
+                        this.SetEntryPinned(e.RowIndex,
                                                         isChecked);
                     }
                     break;
 
                 // A single selection honours Shift. With several rows, each entry is flipped from
                 // its own state and Shift is ignored, so a mixed selection stays mixed.
-                case HitBlock.MarkCurrent:
+                case HitBlock.FileCollapseButton:
                     if (Session.SelectedNodes.Count == 1)
                     {
                         FileEntry n = Session.SelectedNodes.First();
-                        Session.ProcessCommonCheckRows(
+                        Session.SetChecked(
                             !n.IsChecked, n, null,
                             ModifierKeys == Keys.Shift);
                     }
@@ -196,7 +196,7 @@ internal sealed partial class MainForm
                     {
                         foreach (FileEntry id in Session.SelectedNodes)
                         {
-                            Session.ProcessCommonCheckRows(
+                            Session.SetChecked(
                                 !id.IsChecked, id, null, false);
                         }
                     }
@@ -206,7 +206,7 @@ internal sealed partial class MainForm
         else if (e.ColumnIndex == IconColumn.Index)
         {
             FileEntry d = GetEntryAt(e.RowIndex);
-            if (d != null && d.IsLeaf &&
+            if (d != null && !d.IsDirectory &&
                     e.X > 16 &&
                     e.Clicks == 2)
             {
@@ -228,8 +228,8 @@ internal sealed partial class MainForm
             if (d != null)
             {
                 string originalName = e.ColumnIndex == NameColumn.Index
-                ? d.Target.ToString()
-                : d.Source.ToString();
+                ? d.Location.ToString()
+                : d.SourceLocation.ToString();
                 Session.ProcessReplaceRelations(d, originalName);
             }
         }
@@ -251,13 +251,13 @@ internal sealed partial class MainForm
                 HitBlock ma = HitTestGlyph(e);
                 switch (ma)
                 {
-                    case HitBlock.OpenSubMenu: return Resources.Text31;
-                    case HitBlock.OpenSubTree: return Resources.Text32;
-                    case HitBlock.OpenFullTree:
+                    case HitBlock.PartLinker: return Resources.Text31;
+                    case HitBlock.PackCollapseButton: return Resources.Text32;
+                    case HitBlock.FileCheckBox:
                         return 
-                        ApplySameCheckBoxValues
+                        AppPaths.FlagEnabled
                         ? Resources.Text34 : Resources.Text35;
-                    case HitBlock.MarkCurrent: return Resources.Text33;
+                    case HitBlock.FileCollapseButton: return Resources.Text33;
 
                     default:
                         return string.Empty;
@@ -292,7 +292,7 @@ internal sealed partial class MainForm
 
             if (e.ColumnIndex == SourceColumn.Index)
             {
-                if (node_ctx.Target.IsAvailableToLink)
+                if (node_ctx.Location.IsAvailableToLink)
                     return Resources.Text40;
                 return string.Empty;
             }
@@ -320,10 +320,10 @@ internal sealed partial class MainForm
 
             return string.Empty;
         }
-        else if (e.RowIndex == 0 && _applySameValues)
+        else if (e.RowIndex == 0 && AllowSave)
         {
             Rectangle bounds =
-                DictionaryUtil.GetOrDefault(CellBounds,
+                DictionaryUtil.GetValueOrDefault(CellBounds,
                 e.ColumnIndex, default(Rectangle));
             Point pt = ResultsGrid.PointToClient(
                 Cursor.Position);
@@ -341,9 +341,9 @@ internal sealed partial class MainForm
 
     private void RefreshSelectionState(bool suppressReselect)
     {
-        if (!suppressReselect && _prcBeforeReady != null &&
-            _prcBeforeReady.Index == 0 &&
-            _applySameValues && _rowIndex == 1)
+        if (!suppressReselect && FirstSelectedRow != null &&
+            FirstSelectedRow.Index == 0 &&
+            AllowSave && _rowIndex == 1)
         {
             // The stack is scanned for a caller whose method name contains a looked-up text. Only
             // then is row 1 selected again, after 200 ms, so the selection change in progress
@@ -386,38 +386,38 @@ internal sealed partial class MainForm
         }
 
         FileEntry currentRow =
-            GetSelectedUnique_CtxOfRow(_prcBeforeReady);
+            GetEntryOfRow(FirstSelectedRow);
         
         Session.SelectedNodes = GetSelectedItems(false);
         
         // Per-row filter items appear only when a single current row exists. The auxiliary and
         // extra items are always available.
         bool isAvailable = currentRow != null;
-        kindShowItem.Available = isAvailable;
-        kindShowMenuItem.Available = isAvailable;
-        selectionItem.Available = isAvailable;
-        includeMenu.Available = isAvailable;
-        selectionMenuItem.Available = isAvailable;
-        kindHideItem.Available = isAvailable;
-        kindHideMenuItem.Available = isAvailable;
-        selectionExtraItem.Available = isAvailable;
-        excludeMenu.Available = isAvailable;
-        selectionExtraMenuItem.Available = isAvailable;
-        auxiliaryItem.Available = true;
-        auxiliaryMenuItem.Available = true;
-        extraItem.Available = true;
-        extraMenuItem.Available = true;
+        MarkFirstMenuItem.Available = isAvailable;
+        MarkFirstMainMenuItem.Available = isAvailable;
+        MarkInFolderMenuItem.Available = isAvailable;
+        MarkFolderMenuItem.Available = isAvailable;
+        MarkInFolderTreeMenuItem.Available = isAvailable;
+        UnmarkIndexMenuItem.Available = isAvailable;
+        UnmarkIndexMainMenuItem.Available = isAvailable;
+        UnmarkInFolderMenuItem.Available = isAvailable;
+        UnmarkFolderMenuItem.Available = isAvailable;
+        UnmarkInFolderTreeMenuItem.Available = isAvailable;
+        MarkExtraMenuItem1.Available = true;
+        MarkExtraMenuItem2.Available = true;
+        UnmarkExtraMenuItem1.Available = true;
+        UnmarkExtraMenuItem2.Available = true;
         if (currentRow != null)
         {
-            string text = TextUtil.FormatWith(
-                Resources.Text287, currentRow.Kind);
-            kindShowItem.Text = text;
-            kindShowMenuItem.Text = text;
+            string text = TextUtil.Format(
+                Resources.Text287, currentRow.Extension);
+            MarkFirstMenuItem.Text = text;
+            MarkFirstMainMenuItem.Text = text;
 
-            text = TextUtil.FormatWith(
-                Resources.Text310, currentRow.Kind);
-            kindHideItem.Text = text;
-            kindHideMenuItem.Text = text;
+            text = TextUtil.Format(
+                Resources.Text310, currentRow.Extension);
+            UnmarkIndexMenuItem.Text = text;
+            UnmarkIndexMainMenuItem.Text = text;
         }
 
         RefreshToolbarState();
@@ -429,9 +429,9 @@ internal sealed partial class MainForm
 
     private void SaveViewOptions(object sender, EventArgs e)
     {
-        Session.SortByFilePath =
+        Session.HigherContrastMode =
         SecondaryOptionBox.Checked;
-        Session.SortByState =
+        Session.HideOrdinaryFiles =
             PrimaryOptionBox.Checked;
     }
 
@@ -448,51 +448,51 @@ internal sealed partial class MainForm
         if (!hasRows)
             groups = Array.Empty<EntryGroup>();
         else
-            groups = SelectedRecords();
+            groups = GetVisibleGroups();
 
         bool anyMarked = hasEntries &&
-            ListUtil.Flatten(groups).Any(entry => entry.IsMarked);
+            ListUtil.Flatten(groups).Any(entry => entry.IsChecked);
 
-        processItem.Enabled = hasEntries;
-        markItem.Enabled = hasEntries &&
+        ProcessMenuItem.Enabled = hasEntries;
+        DeleteMenuItem.Enabled = hasEntries &&
             _visibleEntries.Any(entry => !entry.IsReadOnly);
-        markMenuItem.Enabled = markItem.Enabled;
+        DeletePermanentMenuItem.Enabled = DeleteMenuItem.Enabled;
         groupItem.Enabled = hasEntries;
-        copyItem.Enabled = hasEntries || ResultsGrid.SelectedRows.Count > 0;
-        applyItem.Enabled = (anyMarked && _menuChoice == MenuChoice.Primary) & hasEntries;
+        CopyInfoMenuItem.Enabled = hasEntries || ResultsGrid.SelectedRows.Count > 0;
+        applyItem.Enabled = (anyMarked && CurrentChoice == MenuChoice.Primary) & hasEntries;
         applyAlternateItem.Visible = SessionContext.ProfilesSupported;
-        applyAlternateItem.Enabled = (anyMarked && _menuChoice == MenuChoice.Alternate &&
+        applyAlternateItem.Enabled = (anyMarked && CurrentChoice == MenuChoice.Alternate &&
                                       SessionContext.ProfilesEnabled) & hasEntries;
         // A FileId of zero is treated as having no file id, so such entries never enable the link
         // items.
-        hardLinkItem.Enabled = _visibleEntries.Any(entry =>
+        LinkMenuItem.Enabled = _visibleEntries.Any(entry =>
             entry.FileId > 0u && entry.LinkCount > 1);
-        linkedItem.Available = linkedItem.Enabled = _visibleEntries.Any(entry =>
+        LinkMarkedMenuItem.Available = LinkMarkedMenuItem.Enabled = _visibleEntries.Any(entry =>
             entry.FileId > 0u && entry.IsLinked);
         // Only uncompressed entries larger than one cluster of their volume qualify.
         compactItem.Enabled = _visibleEntries.Any(entry =>
             !entry.IsCompressed &&
-            FileAccessHelper.IsDirectoryEntry(entry.Source) &&
-            entry.Size > SessionContext.GetClusterSize(entry.Source.GetVolume().Root));
+            FileAccessHelper.IsDirectoryEntry(entry.SourceLocation) &&
+            entry.Size > SessionContext.GetClusterSize(entry.SourceLocation.GetRoot().GetPath()));
 
-        // Details need exactly one node and one row. rowItem takes its place when one row is
+        // Details need exactly one node and one row. RenameGroupMenuItem takes its place when one row is
         // selected but not one node.
-        detailsItem.Available = detailsMenuItem.Available =
+        OpenMenuItem.Available = OpenLocationMenuItem.Available =
             Session.SelectedNodes.Count == 1 && ResultsGrid.SelectedRows.Count == 1;
-        rowItem.Available = !detailsItem.Available && ResultsGrid.SelectedRows.Count == 1;
-        detailsExtraItem.Available = detailsItem.Available;
-        filterSeparator.Available = includeItem.Available = excludeItem.Available = false;
-        if (!detailsItem.Enabled)
+        RenameGroupMenuItem.Available = !OpenMenuItem.Available && ResultsGrid.SelectedRows.Count == 1;
+        PropertiesMenuItem.Available = OpenMenuItem.Available;
+        filterSeparator.Available = MarkSubmenuItem.Available = UnmarkSubmenuItem.Available = false;
+        if (!OpenMenuItem.Enabled)
         {
-            detailsItem.Image = detailsMenuItem.Image = null;
+            OpenMenuItem.Image = OpenLocationMenuItem.Image = null;
         }
 
-        checkAllItem.Enabled = hasRows && groups.Any(group => !group.IsChecked);
-        uncheckAllItem.Enabled = hasRows && groups.Any(group => group.IsChecked);
+        checkAllItem.Enabled = hasRows && groups.Any(group => !group.IsCollapsed);
+        uncheckAllItem.Enabled = hasRows && groups.Any(group => group.IsCollapsed);
 
-        profileButton.Visible = SessionContext.ProfilesSupported;
-        profileMenuItem.Visible = profileButton.Visible;
-        alternateItem.Enabled = SessionContext.ProfilesEnabled;
+        ModeDropDown.Visible = SessionContext.ProfilesSupported;
+        profileMenuItem.Visible = ModeDropDown.Visible;
+        ModeStopMenuItem.Enabled = SessionContext.ProfilesEnabled;
         themeMenuItem.Enabled = hasRows;
         layoutMenuItem.Enabled = hasRows;
         UpdateStatusText();
@@ -508,49 +508,49 @@ internal sealed partial class MainForm
     {
         if (_statusKey != StringLookup.Get(517))
         {
-            string key = TextUtil.AsString(languageItem.Tag);
-            LocalizedText current = Localizer.Lookup(key, null, null);
-            LocalizedText fallback = Localizer.LookupIn(Localizer.Fallback, key, null, null);
-            languageItem.Text = string.Format(StringLookup.Get(28), current, fallback);
+            string key = TextUtil.AsText(LanguageMenuItem.Tag);
+            TranslationEntry current = Translations.Lookup(key, null, null);
+            TranslationEntry fallback = Translations.Find(Translations.Fallback, key, null, null);
+            LanguageMenuItem.Text = string.Format(StringLookup.Get(28), current, fallback);
         }
 
-        if (!alternateItem.Enabled)
+        if (!ModeStopMenuItem.Enabled)
         {
-            LocalizedText caption = Localizer.Lookup(
-                TextUtil.AsString(alternateItem.Tag), null, null);
+            TranslationEntry caption = Translations.Lookup(
+                TextUtil.AsText(ModeStopMenuItem.Tag), null, null);
             string hint = Resources.Text178;
-            alternateItem.Text = string.Format(StringLookup.Get(753), caption, hint);
+            ModeStopMenuItem.Text = string.Format(StringLookup.Get(753), caption, hint);
         }
     }
 
     private void RebuildFilterMenus()
     {
-        KeepFirstDropDownItem(includeMenu);
-        KeepFirstDropDownItem(excludeMenu);
+        KeepFirstDropDownItem(MarkFolderMenuItem);
+        KeepFirstDropDownItem(UnmarkFolderMenuItem);
 
         FileEntry current = Session.CurrentEntry;
         if (current != null)
         {
-            includeMenu.Text = TextUtil.FormatWith(Resources.Text284, current.Target);
-            excludeMenu.Text = TextUtil.FormatWith(Resources.Text309, current.Target);
-            includeFolderItem.Text = TextUtil.FormatWith(Resources.Text281, current.Target);
-            excludeFolderItem.Text = TextUtil.FormatWith(Resources.Text307, current.Target);
+            MarkFolderMenuItem.Text = TextUtil.Format(Resources.Text284, current.Location);
+            UnmarkFolderMenuItem.Text = TextUtil.Format(Resources.Text309, current.Location);
+            MarkFolderOnlyMenuItem.Text = TextUtil.Format(Resources.Text281, current.Location);
+            UnmarkFolderOnlyMenuItem.Text = TextUtil.Format(Resources.Text307, current.Location);
 
             // Starts with the keys of the current entry. For each further selected entry, its own
             // target is added if it is related to the current one and not yet present. Its
             // collected keys are added only where missing, so no target appears twice.
-            List<ItemFlags> targets = KeyCollector.Collect(current.Target).ToList();
+            List<ItemFlags> targets = KeyCollector.GetAncestors(current.Location).ToList();
             if (Session.SelectedNodes.Count > 1)
             {
                 foreach (FileEntry entry in Session.SelectedNodes.Skip(1))
                 {
-                    if (ItemFlags.AreRelated(current.Target, entry.Target) &&
-                        !targets.Contains(entry.Target))
+                    if (ItemFlags.AreRelated(current.Location, entry.Location) &&
+                        !targets.Contains(entry.Location))
                     {
-                        targets.Add(entry.Target);
+                        targets.Add(entry.Location);
                     }
 
-                    List<ItemFlags> extra = KeyCollector.Collect(entry.Target)
+                    List<ItemFlags> extra = KeyCollector.GetAncestors(entry.Location)
                         .Except(targets).ToList();
                     targets.AddRange(extra);
                 }
@@ -562,10 +562,10 @@ internal sealed partial class MainForm
                 // still added.
                 try
                 {
-                    if (includeMenu.Enabled)
+                    if (MarkFolderMenuItem.Enabled)
                     {
-                        ToolStripItem item = includeMenu.DropDownItems.Add(
-                            TextUtil.FormatWith(Resources.Text284, target));
+                        ToolStripItem item = MarkFolderMenuItem.DropDownItems.Add(
+                            TextUtil.Format(Resources.Text284, target));
                         item.Click += ApplyTextFilter;
                         // A null target yields a bare "+" or "-" tag. ApplyTextFilter then falls
                         // back to the parent folder of the current entry when the rest normalizes
@@ -573,10 +573,10 @@ internal sealed partial class MainForm
                         item.Tag = "+" + target?.ToString();
                     }
 
-                    if (excludeMenu.Enabled)
+                    if (UnmarkFolderMenuItem.Enabled)
                     {
-                        ToolStripItem item = excludeMenu.DropDownItems.Add(
-                            TextUtil.FormatWith(Resources.Text309, target));
+                        ToolStripItem item = UnmarkFolderMenuItem.DropDownItems.Add(
+                            TextUtil.Format(Resources.Text309, target));
                         item.Click += ApplyTextFilter;
                         item.Tag = "-" + target?.ToString();
                     }
@@ -616,15 +616,15 @@ internal sealed partial class MainForm
         // very Tag instance of checkAllItem. The same rule holds for every Tag comparison in this
         // file.
         bool setValue = checkAllItem.Tag == tsm.Tag;
-        foreach (EntryGroup n in SelectedRecords())
-            n.IsChecked = setValue;
-        UpdateProgressAndGrid(false);
+        foreach (EntryGroup n in GetVisibleGroups())
+            n.IsCollapsed = setValue;
+        ReloadRows(false);
     }
 
     private void PositionFilterButton(object sender,
                                       EventArgs e)
     {
-        filterButton.Location =
+        ClearLogButton.Location =
             new Point(LogBox.Right - 34, 2);
     }
 
@@ -652,7 +652,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        string value = TextUtil.AsString(tsm.Tag);
+        string value = TextUtil.AsText(tsm.Tag);
         bool isForTagOrElse = value == "1" ||
                      value == StringLookup.Get(755);
 
@@ -661,7 +661,7 @@ internal sealed partial class MainForm
 
         if (n != null)
         {
-            ItemFlags source = n.Source;
+            ItemFlags source = n.SourceLocation;
             Session.FilterBySource(isForTagOrElse, source);
         }
     }
@@ -671,7 +671,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        string value = TextUtil.AsString(tsm.Tag);
+        string value = TextUtil.AsText(tsm.Tag);
         bool include = value == StringLookup.Get(756) ||
                        value == "1" ||
                        value.StartsWith("+");
@@ -684,11 +684,11 @@ internal sealed partial class MainForm
         {
             pattern = PathHelper.Normalize(value.Substring(1));
             if (TextUtil.IsEmpty(pattern) && n != null)
-                pattern = PathHelper.ToText(n.Target.GetParent().GetPath());
+                pattern = PathHelper.ToText(n.Location.GetParent().GetPath());
         }
         else if (n != null)
         {
-            pattern = n.Source.ToPattern();
+            pattern = n.SourceLocation.GetPath();
         }
 
         if (!TextUtil.IsEmpty(pattern))
@@ -701,7 +701,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool cond = TextUtil.AsString(tsm.Tag) == "1";
+        bool cond = TextUtil.AsText(tsm.Tag) == "1";
 
         FileEntry n = 
             Session.CurrentEntry;
@@ -709,7 +709,7 @@ internal sealed partial class MainForm
         if (n != null)
         {
             Session.ImageCreatedOnly(
-            cond, n.Kind);
+            cond, n.Extension);
         }
     }
 
@@ -719,14 +719,14 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == markFoldersItem.Tag ||
-            tsm.Tag == markFilesItem.Tag;
-        bool cond = tsm.Tag == markFoldersItem.Tag ||
-            tsm.Tag == unmarkFoldersItem.Tag;
-        // && binds tighter than ||: files are affected by markFilesItem (when not a folder item)
-        // or by unmarkFilesItem. Folder items take priority and return early.
-        bool condTogg = !cond && tsm.Tag == markFilesItem.Tag ||
-                        tsm.Tag == unmarkFilesItem.Tag;
+        bool setValue = tsm.Tag == MarkGroup1MenuItem.Tag ||
+            tsm.Tag == MarkGroup2MenuItem.Tag;
+        bool cond = tsm.Tag == MarkGroup1MenuItem.Tag ||
+            tsm.Tag == UnmarkGroup1MenuItem.Tag;
+        // && binds tighter than ||: files are affected by MarkGroup2MenuItem (when not a folder item)
+        // or by UnmarkGroup2MenuItem. Folder items take priority and return early.
+        bool condTogg = !cond && tsm.Tag == MarkGroup2MenuItem.Tag ||
+                        tsm.Tag == UnmarkGroup2MenuItem.Tag;
 
         if (cond)
         {
@@ -790,7 +790,7 @@ internal sealed partial class MainForm
         FinishEditing();
         bool nextBatch = false;
         List<FileEntry> deleteCandidates = new List<FileEntry>();
-        bool adjustedOnlyInMoveMode = tsm.Tag == markItem.Tag;
+        bool adjustedOnlyInMoveMode = tsm.Tag == DeleteMenuItem.Tag;
 
         try
         {
@@ -801,7 +801,7 @@ internal sealed partial class MainForm
             // "rest too" box (nextBatch) is set, later fully checked groups reuse the last answer
             // without asking: No skips them, Yes includes them. Cancel ends the whole operation
             // with nothing removed.
-            foreach (EntryGroup id in SelectedRecords())
+            foreach (EntryGroup id in GetVisibleGroups())
             {
                 bool jumpOver = false;
                 if (id.Count > 0)
@@ -818,7 +818,7 @@ internal sealed partial class MainForm
                         // line when the group holds more.
                         for (int i = 0; i < Math.Min(5, id.Count); i++)
                         {
-                            sb.AppendLine(SessionContext.ShortenPath(PathHelper.ToText(id[i].Path), 65));
+                            sb.AppendLine(SessionContext.ShortenPath(PathHelper.ToText(id[i].FullPath), 65));
                         }
                         if (id.Count > 5)
                             sb.AppendLine(StringLookup.Get(757));
@@ -830,7 +830,7 @@ internal sealed partial class MainForm
                             // highlighted behind the dialog.
                             for (int i = 0; i < Entries.Count; i++)
                             {
-                                if (VersionInfoHelper.IsSame(GetEntryAt(i), refers))
+                                if (VersionInfoHelper.AreSame(GetEntryAt(i), refers))
                                 {
                                     ResultsGrid.ClearSelection();
                                     ResultsGrid.Rows[i].Selected = true;
@@ -839,9 +839,9 @@ internal sealed partial class MainForm
                                 }
                             }
 
-                            response = LegacyMessageDialogs.ShowMessageBox(
+                            response = LegacyMessageDialogs.Show(
                                 sb.ToString(),
-                                AppInfo.ProductName,
+                                AppInfo.Title,
                                 Resources.Text106,
                                 ref nextBatch,
                                 null,
@@ -863,7 +863,7 @@ internal sealed partial class MainForm
                 var filtered =
                     id.Where(td => td.IsChecked)
                     .ToLookup(td => td.Container)
-                    .Select(th => th.OrderBy(w => w.Target.IsAvailableToLink).First())
+                    .Select(th => th.OrderBy(w => w.Location.IsAvailableToLink).First())
                     .ToList();
                 if (!jumpOver && filtered.Count > 0)
                     deleteCandidates.AddRange(filtered);
@@ -874,12 +874,12 @@ internal sealed partial class MainForm
 
             // Move mode always uses the recycle bin and shows no check box text. The user's choice
             // is written back only after Yes, so No leaves the stored setting as it was.
-            bool isRecycle = AppPaths.Current.UseRecycleBin | adjustedOnlyInMoveMode;
+            bool isRecycle = Paths.UseRecycleBin | adjustedOnlyInMoveMode;
             string checkText = !adjustedOnlyInMoveMode ? Resources.Text107 : string.Empty;
             DialogResult resultYesNo =
-                LegacyMessageDialogs.ShowMessageBox(string.Format(CultureInfo.CurrentCulture, Resources.Text28,
+                LegacyMessageDialogs.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text28,
                      deleteCandidates.Count),
-                     AppInfo.ProductName,
+                     AppInfo.Title,
                      checkText,
                      ref isRecycle,
                      Resources.Text108,
@@ -888,14 +888,14 @@ internal sealed partial class MainForm
             if (DialogResult.Yes != resultYesNo)
                 return;
 
-            AppPaths.Current.UseRecycleBin = isRecycle;
+            Paths.UseRecycleBin = isRecycle;
             Session.RemoveListedRows(
                 deleteCandidates, adjustedOnlyInMoveMode, isRecycle);
         }
         catch (Exception ex)
         {
-            ErrorLog.Write(ex, StringLookup.Get(758));
-            ShowErrorMessage(ex.Message);
+            ErrorLog.Log(ex, StringLookup.Get(758));
+            ShowError(ex.Message);
         }
     }
 
@@ -908,9 +908,9 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool pathAsStore = tsm.Tag == copyAsFilesItem.Tag;
-        bool pathAsClipData = tsm.Tag == copyAsTextItem.Tag;
-        bool pathOfClipETC = tsm.Tag == copyFoldersItem.Tag;
+        bool pathAsStore = tsm.Tag == CopyNameMenuItem.Tag;
+        bool pathAsClipData = tsm.Tag == CopyFullPathMenuItem.Tag;
+        bool pathOfClipETC = tsm.Tag == CopyPathMenuItem.Tag;
 
         try
         {
@@ -919,7 +919,7 @@ internal sealed partial class MainForm
         }
         catch (Exception ex)
         {
-            ErrorLog.Write(ex, StringLookup.Get(759));
+            ErrorLog.Log(ex, StringLookup.Get(759));
         }
     }
 
@@ -938,7 +938,7 @@ internal sealed partial class MainForm
                 FileEntry d = GetEntryAt(i);
                 if (d != null && d.IsChecked)
                 {
-                    dedicatedList.Add(PathHelper.ToText(d.Path));
+                    dedicatedList.Add(PathHelper.ToText(d.FullPath));
                 }
             }
         }
@@ -954,7 +954,7 @@ internal sealed partial class MainForm
             {
                 foreach (FileEntry id in Session.SelectedNodes)
                 {
-                    dedicatedList.Add(PathHelper.ToText(id.Path));
+                    dedicatedList.Add(PathHelper.ToText(id.FullPath));
                 }
             }
         }
@@ -1001,7 +1001,7 @@ internal sealed partial class MainForm
 
             if (useCopy)
             {
-                Clipboard.SetText(TextUtil.Join(ListUtil.Ordered(dedicatedList.OfType<string>()
+                Clipboard.SetText(TextUtil.Join(ListUtil.Sorted(dedicatedList.OfType<string>()
                     .Select(m => PathHelper.GetDirectory(m, true)).Distinct())
                     .ToList(), EndOfLine),
                     TextDataFormat.UnicodeText);
@@ -1009,7 +1009,7 @@ internal sealed partial class MainForm
         }
         catch (Exception ex)
         {
-            ErrorLog.Write(ex, StringLookup.Get(762));
+            ErrorLog.Log(ex, StringLookup.Get(762));
             MessageBox.Show(ex.Message);
         }
     }
@@ -1026,20 +1026,20 @@ internal sealed partial class MainForm
                                   EventArgs e)
     {
         FinishEditing();
-        string item1 = TextUtil.FormatWith(
-            ApplySameCheckBoxValues ? Resources.Text29 : Resources.Text30,
-            sessionNameBox.Text);
+        string item1 = TextUtil.Format(
+            AppPaths.FlagEnabled ? Resources.Text29 : Resources.Text30,
+            ModeDropDown.Text);
         DialogResult answer;
         bool affirmation = Paths.RemoveOption;
-        if (!SharedProfile.IsShared(SharedSettings))
+        if (!SharedProfile.IsShared(Registration))
         {
-            answer = MessageBox.Show(item1, AppInfo.ProductName,
+            answer = MessageBox.Show(item1, AppInfo.Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
         else
         {
-            answer = LegacyMessageDialogs.ShowMessageBox(item1,
-                AppInfo.ProductName,
+            answer = LegacyMessageDialogs.Show(item1,
+                AppInfo.Title,
                 Resources.Text71,
                 ref affirmation,
                 Resources.Text72,
@@ -1073,7 +1073,7 @@ internal sealed partial class MainForm
         try
         {
             LoadEntries(result.Entries);
-            UpdateProgressAndGrid(false);
+            ReloadRows(false);
             ShowResolutionDialog(result);
         }
         catch (Exception exc)
@@ -1105,7 +1105,7 @@ internal sealed partial class MainForm
                 nothingChosen = false;
             // Keyed by path text, so if two conflicts share a path the later choice wins. If every
             // choice is None, nothing is applied.
-            resolutions[PathHelper.ToText(conflict.Entry.Path)] = conflict.Choice;
+            resolutions[PathHelper.ToText(conflict.Entry.FullPath)] = conflict.Choice;
         }
 
         if (!nothingChosen)
@@ -1118,15 +1118,15 @@ internal sealed partial class MainForm
     /// </summary>
     private void ShowFilterDialog(object sender, EventArgs e)
     {
-        if (_filterDialog == null)
-            _filterDialog = new FilterDialog();
+        if (Filter == null)
+            Filter = new FilterDialog();
 
-        _filterDialog.SetMode(FilterMode.Default);
-        if (_filterDialog.ShowFor(SelectedRecords(), SourceColumn.Visible) != DialogResult.OK)
+        Filter.SetMode(FilterMode.Default);
+        if (Filter.ShowFor(GetVisibleGroups(), SourceColumn.Visible) != DialogResult.OK)
             return;
 
-        Session.ApplyFilter(new Func<FileEntry, bool>(_filterDialog.Matches),
-            _filterDialog.Description);
+        Session.ApplyFilter(new Func<FileEntry, bool>(Filter.Matches),
+            Filter.Description);
     }
 
     #endregion
@@ -1145,12 +1145,12 @@ internal sealed partial class MainForm
         // first. Only ToolStripMenuItem entries are copied, so separators are not.
         ToolStripMenuItem[] samples = new[]
         {
-            detailsItem, detailsMenuItem, loadMenu,
-            detailsExtraItem, rowItem, hiddenToolbarItem
+            OpenMenuItem, OpenLocationMenuItem, MoreMenuItem,
+            PropertiesMenuItem, RenameGroupMenuItem, ProtectMenuItem
         };
 
         SideToolStrip.Items.Clear();
-        SideToolStrip.Items.Add(toolbarHeaderItem);
+        SideToolStrip.Items.Add(PinButton);
         foreach (ToolStripMenuItem ts in
                  from ToolStripMenuItem ts in
                      GridMenu.Items.OfType<ToolStripMenuItem>()

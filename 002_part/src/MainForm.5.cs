@@ -12,30 +12,30 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 {
     private void ApplyModeSelection(ToolStripMenuItem item)
     {
-        // The mode is cmz only when lll(item, defaultItem) holds; any other item selects cna.
-        MenuChoice choice = (VersionInfoHelper.lll(item, this.defaultItem) ? MenuChoice.cmz : MenuChoice.cna);
-        bool? sessionState = ScanSession.biv()?.cec();
+        // The mode is Primary only when AreSame(item, ModeStartMenuItem) holds; any other item selects Alternate.
+        MenuChoice choice = (VersionInfoHelper.AreSame(item, this.ModeStartMenuItem) ? MenuChoice.Primary : MenuChoice.Alternate);
+        bool? sessionState = ScanSession.GetLicense()?.IsRegistered();
         // A null session, or a null result from cec, counts as false.
         bool sessionFlag = sessionState.GetValueOrDefault();
         // The message does not cancel the change: the alternate mode is still applied below.
-        if (choice == MenuChoice.cna && !sessionFlag)
+        if (choice == MenuChoice.Alternate && !sessionFlag)
         {
             MessageBox.Show(Resources.Text177, base.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         if (sessionFlag)
         {
             // This runs for either mode whenever the session flag is true.
-            AppPaths.mdj.mdf.nog = long.MaxValue;
+            AppPaths.Current.Search.nog = long.MaxValue;
         }
-        this.profileButton.Text = item.Text;
-        this.profileButton.Image = item.Image;
-        this.profileButton.ToolTipText = item.ToolTipText;
-        this.profileButton.ForeColor = item.ForeColor;
-        this.profileButton.Tag = item.Tag;
-        this.mlz = choice;
+        this.ModeDropDown.Text = item.Text;
+        this.ModeDropDown.Image = item.Image;
+        this.ModeDropDown.ToolTipText = item.ToolTipText;
+        this.ModeDropDown.ForeColor = item.ForeColor;
+        this.ModeDropDown.Tag = item.Tag;
+        this.CurrentChoice = choice;
         // Exactly one of the two mode items ends up checked.
-        this.defaultItem.Checked = this.mlz == MenuChoice.cmz;
-        this.alternateItem.Checked = this.mlz == MenuChoice.cna;
+        this.ModeStartMenuItem.Checked = this.CurrentChoice == MenuChoice.Primary;
+        this.ModeStopMenuItem.Checked = this.CurrentChoice == MenuChoice.Alternate;
     }
 
     private void ApplyFlag(bool value)
@@ -45,12 +45,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void RefreshRowsIfReady(object sender, EventArgs e)
     {
-        if (!this.mmc.nvn)
+        if (!this.HostContext.nvn)
         {
             return;
         }
         // The pooled wrapper is disposed as soon as ApplyItems returns.
-        using (PooledList<EntryGroup> pooled = this.mmc.keb())
+        using (PooledList<EntryGroup> pooled = this.HostContext.RentGroups())
         {
             this.ApplyItems(pooled.List, true);
         }
@@ -65,16 +65,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             IsBalloon = false
         };
         StringBuilder stringBuilder = new StringBuilder();
-        string text = this.mln.ToString();
+        string text = this.SecondaryItems.ToString();
         // A section is added only when ljw accepts its text. If neither is accepted, an empty
         // balloon is shown.
-        if (TextUtil.ljw(text))
+        if (TextUtil.HasText(text))
         {
             stringBuilder.AppendLine(Resources.Text186);
             stringBuilder.AppendLine(text);
         }
-        string text2 = this.mlm.ToString();
-        if (TextUtil.ljw(text2))
+        string text2 = this.PrimaryItems.ToString();
+        if (TextUtil.HasText(text2))
         {
             stringBuilder.AppendLine(Resources.Text187);
             stringBuilder.AppendLine(text2);
@@ -84,42 +84,42 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             // The balloon opens 50 pixels above the label's origin and closes after duration
             // milliseconds.
-            this.BalloonTip.Show(text3, this.hintLabel, 0, -50, duration);
+            this.BalloonTip.Show(text3, this.StatusBar, 0, -50, duration);
         }
         catch (Exception ex)
         {
             // A failure to show the balloon is logged and not rethrown.
-            ErrorLog.lld(ex, StringLookup.Get(795));
+            ErrorLog.Log(ex, StringLookup.Get(795));
         }
     }
 
     private void EditRecentList(object sender, EventArgs e)
     {
-        RecentListDialog dialog = new RecentListDialog(this.mlo.mip);
+        RecentListDialog dialog = new RecentListDialog(this.HostState.mip);
         if (dialog.ShowDialog() == DialogResult.OK)
         {
             // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
             // before baw runs.
-            this.mlo.mip = dialog.cgo;
+            this.HostState.mip = dialog.cgo;
             this.RebuildRecentMenu();
-            this.mlo.baw();
+            this.HostState.baw();
         }
     }
 
     private void RebuildRecentMenu()
     {
-        List<MenuItemModel> mip = this.mlo.mip;
+        List<MenuItemModel> mip = this.HostState.mip;
         // The two extra slots hold the separator and the manage item.
         List<ToolStripItem> list = new List<ToolStripItem>(2 + mip.Count);
         // Clearing first keeps repeated rebuilds from adding duplicate entries.
-        this.loadMenu.DropDownItems.Clear();
+        this.MoreMenuItem.DropDownItems.Clear();
         foreach (MenuItemModel item in mip)
         {
             // The tag is the prefix plus the text with spaces and '=' turned into '_', e.g. "a
             // b=c" becomes prefix + "a_b_c".
-            ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(item.mil)
+            ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(item.Text)
             {
-                Tag = StringLookup.Get(727) + item.mil.Replace(' ', '_').Replace('=', '_')
+                Tag = StringLookup.Get(727) + item.Text.Replace(' ', '_').Replace('=', '_')
             };
             toolStripMenuItem.Click += delegate(object sender, EventArgs e)
             {
@@ -132,11 +132,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             list.Add(new ToolStripSeparator());
         }
-        list.Add(this.manageItem);
-        this.loadMenu.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
+        list.Add(this.MoreSettingsMenuItem);
+        this.MoreMenuItem.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
         // The second menu is filled only if an item tagged with the bare prefix exists. Otherwise
         // only loadMenu is updated.
-        ToolStripMenuItem toolStripMenuItem2 = this.menuButton.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
+        ToolStripMenuItem toolStripMenuItem2 = this.ViewDropDown.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
         if (toolStripMenuItem2 == null)
         {
             return;
@@ -152,19 +152,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void BuildColumnMenu()
     {
-        using (PooledList<EntryGroup> pooled = this.mmc.keb())
+        using (PooledList<EntryGroup> pooled = this.HostContext.RentGroups())
         {
             List<EntryGroup> list = pooled.List;
             // These are computed once and decide whether the Source and Separator items can be
             // used.
-            bool flag = ListUtil.lhd<FileEntry>(list).Any((FileEntry entry) => entry.odi);
-            bool flag2 = ListUtil.lhd<FileEntry>(list).Any((FileEntry entry) => entry.obx.ofw);
-            this.columnMenu.Items.Clear();
+            bool flag = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.NeedsSeparator);
+            bool flag2 = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.Location.HasSource);
+            this.EmptyMenu.Items.Clear();
             foreach (DataGridViewColumn column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>())
             {
                 DataGridViewColumn target = column;
                 // The hidden column never gets a menu item.
-                if (target != this.hiddenColumn)
+                if (target != this.LastColumn)
                 {
                     // Columns up to NameColumn cannot be toggled. selectColumn is enabled but is
                     // not toggled on click.
@@ -172,7 +172,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                     {
                         Text = column.HeaderText,
                         Checked = column.Visible,
-                        Enabled = column.Index > this.NameColumn.Index || column.Index == this.selectColumn.Index,
+                        Enabled = column.Index > this.NameColumn.Index || column.Index == this.ExtensionColumn.Index,
                         CheckOnClick = (column.Index > this.NameColumn.Index),
                         Tag = column
                     };
@@ -194,7 +194,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                             toolStripMenuItem.Checked = target.Visible;
                         };
                     }
-                    this.columnMenu.Items.Add(toolStripMenuItem);
+                    this.EmptyMenu.Items.Add(toolStripMenuItem);
                 }
             }
         }
@@ -205,16 +205,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The set drops entries that are selected more than once.
         HashSet<FileEntry> source = this.GetSelectedItems(true).ToHashSet<FileEntry>();
         // If the sender is neither menu item, cpd is used.
-        FilterMode2 mode = FilterMode2.cpd;
-        if (sender == this.includeItem)
+        FilterMode2 mode = FilterMode2.Toggle;
+        if (sender == this.MarkSubmenuItem)
         {
-            mode = FilterMode2.cpc;
+            mode = FilterMode2.Include;
         }
-        else if (sender == this.excludeItem)
+        else if (sender == this.UnmarkSubmenuItem)
         {
-            mode = FilterMode2.cpe;
+            mode = FilterMode2.Exclude;
         }
-        this.Session.bfo(source, mode);
+        this.Session.ToggleMarks(source, mode);
     }
 
     private IList<FileEntry> GetSelectedItems(bool includeGroups)
@@ -224,20 +224,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             return new List<FileEntry>();
         }
         // Rows are taken in grid order, and rows that map to no entry are dropped.
-        List<FileEntry> list = (from m in (from i in (from DataGridViewRow row in this.mlw
+        List<FileEntry> list = (from m in (from i in (from DataGridViewRow row in this.AllSelectedRows
         orderby row.Index
         select row)
-        select this.dnn(i.Index))
+        select this.GetEntryAt(i.Index))
         where m != null
         select m).ToList<FileEntry>();
         // The group lookup is used only when no row maps directly to an entry and includeGroups is
         // set.
         if (list.Count == 0 & includeGroups)
         {
-            IEnumerable<FileEntry> enumerable = ListUtil.lhd<FileEntry>(from m in (from i in (from DataGridViewRow row in this.mlw
+            IEnumerable<FileEntry> enumerable = ListUtil.Flatten<FileEntry>(from m in (from i in (from DataGridViewRow row in this.AllSelectedRows
             orderby row.Index
             select row)
-            select this.dnl(i))
+            select this.GetGroupOfRow(i))
             where m != null
             select m);
             list.AddRange(enumerable);
@@ -269,7 +269,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             {
                 pen.Dispose();
             }
-            IDisposable disposable = this.mmc;
+            IDisposable disposable = this.HostContext;
             if (disposable != null)
             {
                 disposable.Dispose();

@@ -371,7 +371,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (flag2)
 				{
 					string text = this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value as string;
-					this.RenameAt(rowIndex, text + string.Empty);
+					this.UpdateCellValue(rowIndex, text + string.Empty);
 					this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
 					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
 					this.ResultsGrid.Rows[rowIndex].Selected = true;
@@ -384,10 +384,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellFormatting += delegate(object arg0, DataGridViewCellFormattingEventArgs arg1)
 		{
-			bool flag = this.HasFilterRow && arg1.RowIndex == 0;
+			bool flag = AllowSave && arg1.RowIndex == 0;
 			if (flag)
 			{
-				ColumnInfo columnInfo = this.GetColumnInfo(this.IconColumn.Index);
+				ColumnInfo columnInfo = this.EntryForColumn(this.IconColumn.Index);
 				bool flag2 = columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null;
 				if (flag2)
 				{
@@ -407,7 +407,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			else
 			{
-				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
 				bool flag5 = entry != null;
 				if (flag5)
 				{
@@ -435,14 +435,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								bool flag9 = arg1.ColumnIndex == this.StatusColumn.Index;
 								if (flag9)
 								{
-									arg1.Value = this.FormatState(entry.State, entry.StateDetail);
+									arg1.Value = this.FormatStatus(entry.State, entry.StateDetail);
 								}
 								else
 								{
 									bool flag10 = arg1.ColumnIndex == this.CountColumn.Index;
 									if (flag10)
 									{
-										arg1.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : this.FormatCount(entry.LinkCount)) : null);
+										arg1.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
 									}
 									else
 									{
@@ -453,7 +453,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 											if (flag12)
 											{
 												int num = entry.CopyCount;
-												arg1.Value = ((num >= 0) ? this.FormatCount(num) : "?");
+												arg1.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
 											}
 											else
 											{
@@ -465,17 +465,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 											bool flag13 = arg1.ColumnIndex == this.ModifiedColumn.Index;
 											if (flag13)
 											{
-												arg1.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? this.FormatDate(entry.Modified) : StringLookup.Get(769));
+												arg1.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
 											}
 											else
 											{
 												bool flag14 = arg1.ColumnIndex == this.SourceColumn.Index;
 												if (flag14)
 												{
-													bool isSpecial = entry.Location.IsSpecial;
+													bool isSpecial = entry.Location.HasSource;
 													if (isSpecial)
 													{
-														string value = entry.Origin.ToString();
+														string value = entry.SourceLocation.ToString();
 														arg1.Value = value;
 														bool flag15 = value == StringLookup.Get(770);
 														if (flag15)
@@ -489,10 +489,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 													bool flag16 = arg1.ColumnIndex == this.SeparatorColumn.Index;
 													if (flag16)
 													{
-														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details.Text);
+														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details);
 														if (flag17)
 														{
-															arg1.Value = entry.Details.Text.Replace(StringLookup.Get(85), StringLookup.Get(771));
+															arg1.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
 														}
 													}
 												}
@@ -506,14 +506,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					EntryGroup group = this.GetGroup(arg1.RowIndex);
+					EntryGroup group = this.GetGroupAt(arg1.RowIndex);
 					bool flag18 = group != null && group.Count > 0;
 					if (flag18)
 					{
 						bool flag19 = arg1.ColumnIndex == this.IconColumn.Index;
 						if (flag19)
 						{
-							string text = this.FormatGroupTitle(group.Count);
+							string text = this.GetStringFromSmallInt32(group.Count);
 							bool flag20 = group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial;
 							if (flag20)
 							{
@@ -526,14 +526,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							bool flag21 = arg1.ColumnIndex == this.StatusColumn.Index;
 							if (flag21)
 							{
-								arg1.Value = this.FormatGroupState(group[0].State);
+								arg1.Value = this.FormatStatus(group[0].State);
 							}
 							else
 							{
 								bool flag22 = arg1.ColumnIndex == this.GroupCountColumn.Index;
 								if (flag22)
 								{
-									arg1.Value = this.FormatCount(group.Count);
+									arg1.Value = GetStringFromLong(group.Count);
 								}
 							}
 						}
@@ -541,18 +541,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
-		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
+		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
+		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
 		this.ResultsGrid.CellMouseEnter += delegate(object arg0, DataGridViewCellEventArgs arg1)
 		{
 			bool flag = arg1.ColumnIndex == this.IconColumn.Index;
 			if (flag)
 			{
-				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
 				bool flag2 = entry == null;
 				if (!flag2)
 				{
-					bool isMarked = entry.IsMarked;
+					bool isMarked = entry.IsChecked;
 					if (isMarked)
 					{
 						PopupService.Instance().Owner = this;
@@ -574,11 +574,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			try
 			{
-				this.HintLabel.Text = this.GetCellHint(arg1);
+				this.HintLabel.Text = this.GetCellTooltip(arg1);
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.Write(ex, StringLookup.Get(751));
+				ErrorLog.Log(ex, StringLookup.Get(751));
 			}
 		};
 		this.ResultsGrid.CellPainting += delegate(object arg0, DataGridViewCellPaintingEventArgs arg1)
@@ -588,7 +588,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				try
 				{
-					bool flag2 = this.HasFilterRow && arg1.RowIndex == 0;
+					bool flag2 = AllowSave && arg1.RowIndex == 0;
 					if (flag2)
 					{
 						this.PaintHeaderCell(arg1);
@@ -600,7 +600,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				catch (Exception ex)
 				{
-					ErrorLog.Write(ex, StringLookup.Get(744));
+					ErrorLog.Log(ex, StringLookup.Get(744));
 					this.PaintErrorCell(arg1, ex);
 				}
 			}
@@ -613,11 +613,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag2 = arg1.ColumnIndex > this.IconColumn.Index;
 				if (flag2)
 				{
-					arg1.ToolTipText = TextUtil.ToText(this.ResultsGrid.Rows[arg1.RowIndex].Cells[arg1.ColumnIndex].FormattedValue);
+					arg1.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[arg1.RowIndex].Cells[arg1.ColumnIndex].FormattedValue);
 				}
 				else
 				{
-					FileEntry entry = this.GetEntry(arg1.RowIndex);
+					FileEntry entry = this.GetEntryAt(arg1.RowIndex);
 					bool flag3 = entry == null;
 					if (!flag3)
 					{
@@ -649,7 +649,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 											this.EndOfLine
 										});
 									}
-									bool isBlocked = entry.IsBlocked;
+									bool isBlocked = entry.IsProtected;
 									if (isBlocked)
 									{
 										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
@@ -660,7 +660,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								{
 									FileVersionInfo versionInfo = entry.VersionInfo;
 									arg1.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
-									bool isBlocked2 = entry.IsBlocked;
+									bool isBlocked2 = entry.IsProtected;
 									if (isBlocked2)
 									{
 										arg1.ToolTipText = arg1.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
@@ -686,7 +686,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag = arg1.ColumnIndex != this.IconColumn.Index;
 			if (!flag)
 			{
-				FileEntry entry = this.GetEntry(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
 				bool flag2 = entry != null;
 				if (flag2)
 				{
@@ -701,7 +701,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				string text = arg1.Value as string;
 				int rowIndex = arg1.RowIndex;
-				this.RenameAt(rowIndex, text);
+				this.UpdateCellValue(rowIndex, text);
 				this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
 			}
 		};
@@ -713,7 +713,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag2 = arg1.ColumnIndex == this.StatusColumn.Index;
 				if (flag2)
 				{
-					this.SortByColumn(this.StatusColumn, SortOrder.Descending);
+					this.OnColumnSortChanged(this.StatusColumn, SortOrder.Descending);
 				}
 				else
 				{
@@ -729,7 +729,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					});
 					if (flag3)
 					{
-						this.SortByColumn(this.ResultsGrid.Columns[arg1.ColumnIndex], SortOrder.Ascending);
+						this.OnColumnSortChanged(this.ResultsGrid.Columns[arg1.ColumnIndex], SortOrder.Ascending);
 					}
 				}
 			}
@@ -756,17 +756,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.SelectionChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.SelectionUpdating;
+			bool flag = this.IsSuspended;
 			if (!flag)
 			{
-				this.SelectionUpdating = true;
+				this.IsSuspended = true;
 				try
 				{
-					this.OnSelectionChanged(false);
+					this.RefreshSelectionState(false);
 				}
 				finally
 				{
-					this.SelectionUpdating = false;
+					this.IsSuspended = false;
 				}
 			}
 		};
@@ -786,11 +786,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag2 = array2.Length < 1;
 			if (!flag2)
 			{
-				string text = TextUtil.NormalizePath(array2.FirstOrDefault<string>());
+				string text = PathHelper.Normalize(array2.FirstOrDefault<string>());
 				bool flag3 = text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
 				if (flag3)
 				{
-					this.LoadResultsFile(text);
+					this.OpenFile(text);
 				}
 				else
 				{
@@ -816,14 +816,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								}
 								catch (Exception ex)
 								{
-									ErrorLog.Write(ex, StringLookup.Get(793));
+									ErrorLog.Log(ex, StringLookup.Get(793));
 								}
 							}
 						}
 					}
 					else
 					{
-						this.StartSearch(array2, string.Empty, string.Empty);
+						this.OpenPaths(array2, string.Empty, string.Empty);
 					}
 				}
 			}
@@ -864,7 +864,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag2 = hitTestInfo.RowIndex >= FirstDataRow;
 				if (flag2)
 				{
-					this.SelectRow(hitTestInfo.RowIndex);
+					this.SelectRowByIndex(hitTestInfo.RowIndex);
 				}
 				this.GridMenu.Show(this.ResultsGrid, arg1.X, arg1.Y);
 			}
@@ -1019,9 +1019,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				arg1.Cancel = true;
 			}
-			this.UpdateGridMenu();
-			this.UpdateMarkMenu();
-			DataGridViewRow dataGridViewRow = this.CurrentRow;
+			this.UpdateMenuStates();
+			this.RebuildFilterMenus();
+			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
 			bool flag2 = dataGridViewRow == null;
 			if (flag2)
 			{
@@ -1032,10 +1032,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag3 = this.IsEntryRow(dataGridViewRow.Index);
 				if (flag3)
 				{
-					FileEntry current = this.Session.Current;
+					FileEntry current = this.Session.CurrentEntry;
 					try
 					{
-						using (IconHandle iconHandle = this.GetIcon((current != null) ? current.Extension : null))
+						using (IconHandle iconHandle = this.FileIconForFilename((current != null) ? current.Extension : null))
 						{
 							bool flag4 = iconHandle.Icon != null;
 							if (flag4)
@@ -1046,11 +1046,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					catch (Exception ex)
 					{
-						ErrorLog.Write(ex, StringLookup.Get(754));
+						ErrorLog.Log(ex, StringLookup.Get(754));
 					}
 					try
 					{
-						Icon icon = ShellIcons.GetIcon(TextUtil.ToText((current != null) ? current.Location : null), false);
+						Icon icon = ShellIcons.GetIcon(TextUtil.AsText((current != null) ? current.Location : null), false);
 						bool flag5 = icon != null;
 						if (flag5)
 						{
@@ -1059,7 +1059,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					catch (Exception ex2)
 					{
-						ErrorLog.Write(ex2, StringLookup.Get(754));
+						ErrorLog.Log(ex2, StringLookup.Get(754));
 					}
 				}
 				else
@@ -1078,7 +1078,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenMenuItem.Text = StringLookup.Get(814);
 		this.OpenMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
 			if (!flag)
 			{
@@ -1091,7 +1091,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenLocationMenuItem.Text = StringLookup.Get(816);
 		this.OpenLocationMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current != null;
 			if (flag)
 			{
@@ -1117,11 +1117,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameGroupMenuItem.ToolTipText = StringLookup.Get(821);
 		this.RenameGroupMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			DataGridViewRow dataGridViewRow = this.CurrentRow;
+			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
 			bool flag = dataGridViewRow == null || !this.IsGroupRow(dataGridViewRow.Index);
 			if (!flag)
 			{
-				EntryGroup group = this.GetGroupOf(dataGridViewRow);
+				EntryGroup group = this.GetGroupOfRow(dataGridViewRow);
 				bool flag2 = group == null;
 				if (!flag2)
 				{
@@ -1154,7 +1154,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSubmenuItem.Text = StringLookup.Get(592);
 		this.MarkSubmenuItem.Click += delegate(object _, EventArgs __)
 		{
-			this.OnSubmenuItemClick(_, __);
+			this.OnSelectionFilterClicked(_, __);
 		};
 		this.UnmarkSubmenuItem.Name = "";
 		this.UnmarkSubmenuItem.Size = new Size(457, 26);
@@ -1162,7 +1162,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSubmenuItem.Text = StringLookup.Get(598);
 		this.UnmarkSubmenuItem.Click += delegate(object _, EventArgs __)
 		{
-			this.OnSubmenuItemClick(_, __);
+			this.OnSelectionFilterClicked(_, __);
 		};
 		this.InvertSubmenuItem.Name = "";
 		this.InvertSubmenuItem.Size = new Size(457, 26);
@@ -1170,7 +1170,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.InvertSubmenuItem.Text = StringLookup.Get(599);
 		this.InvertSubmenuItem.Click += delegate(object _, EventArgs __)
 		{
-			this.OnSubmenuItemClick(_, __);
+			this.OnSelectionFilterClicked(_, __);
 		};
 		this.GridSeparator1.Name = "";
 		this.GridSeparator1.Size = new Size(454, 6);
@@ -1223,7 +1223,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMenuItem.Text = StringLookup.Get(694);
 		this.LinkMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			int num = this.MarkedEntries.Count((FileEntry e) => e.CopyCount > 1 && e.IsMarked);
+			int num = this.MarkedEntries.Count((FileEntry e) => e.CopyCount > 1 && e.IsChecked);
 			bool flag = num == 0;
 			if (!flag)
 			{
@@ -1238,7 +1238,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					catch (Exception ex)
 					{
-						ErrorLog.Write(ex, StringLookup.Get(763));
+						ErrorLog.Log(ex, StringLookup.Get(763));
 					}
 				}
 			}
@@ -1251,7 +1251,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMarkedMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
 			this.FinishEditing();
-			int num = this.MarkedEntries.Count((FileEntry e) => e.IsLinked && e.IsMarked);
+			int num = this.MarkedEntries.Count((FileEntry e) => e.IsLinked && e.IsChecked);
 			bool flag = num == 0;
 			if (!flag)
 			{
@@ -1272,7 +1272,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DeleteMenuItem.Size = new Size(457, 26);
 		this.DeleteMenuItem.Tag = StringLookup.Get(688);
 		this.DeleteMenuItem.Text = StringLookup.Get(688);
-		this.DeleteMenuItem.Click += this.OnDeleteClick;
+		this.DeleteMenuItem.Click += this.ConfirmAndMarkItems;
 		this.DeletePermanentMenuItem.Image = IconSet.DeletePermanent;
 		this.DeletePermanentMenuItem.ImageTransparentColor = Color.Lime;
 		this.DeletePermanentMenuItem.Name = "";
@@ -1280,7 +1280,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DeletePermanentMenuItem.Size = new Size(457, 26);
 		this.DeletePermanentMenuItem.Tag = StringLookup.Get(689);
 		this.DeletePermanentMenuItem.Text = StringLookup.Get(690);
-		this.DeletePermanentMenuItem.Click += this.OnDeleteClick;
+		this.DeletePermanentMenuItem.Click += this.ConfirmAndMarkItems;
 		this.MoveMenuItem.Image = IconSet.Move;
 		this.MoveMenuItem.ImageTransparentColor = Color.Lime;
 		this.MoveMenuItem.Name = "";
@@ -1294,19 +1294,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			List<FileEntry> list = new List<FileEntry>();
 			Dictionary<string, FileEntry> dictionary = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
 			HashSet<string> hashSet = new HashSet<string>();
-			foreach (EntryGroup group in this.GetGroups())
+			foreach (EntryGroup group in this.GetVisibleGroups())
 			{
 				foreach (FileEntry entry in group)
 				{
-					hashSet.Add(entry.Origin.ToString());
+					hashSet.Add(entry.SourceLocation.ToString());
 					bool flag = !entry.IsChecked || entry.IsDirectory;
 					if (!flag)
 					{
-						string text = PathHelper.ToText(entry.TargetPath);
-						bool flag2 = DictionaryUtil.HasKey(dictionary, text);
+						string text = PathHelper.ToText(entry.FullPath);
+						bool flag2 = DictionaryUtil.ContainsKey(dictionary, text);
 						if (flag2)
 						{
-							bool isSpecial = entry.Location.IsSpecial;
+							bool isSpecial = entry.Location.HasSource;
 							if (isSpecial)
 							{
 								continue;
@@ -1374,7 +1374,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MoreSettingsMenuItem.Size = new Size(342, 22);
 		this.MoreSettingsMenuItem.Tag = StringLookup.Get(583);
 		this.MoreSettingsMenuItem.Text = StringLookup.Get(834);
-		this.MoreSettingsMenuItem.Click += this.OnSettingsClick;
+		this.MoreSettingsMenuItem.Click += this.EditRecentList;
 		this.GridSeparator5.Name = "";
 		this.GridSeparator5.Size = new Size(454, 6);
 		this.CopyInfoMenuItem.DropDownItems.AddRange(new ToolStripItem[]
@@ -1398,7 +1398,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyPathMenuItem.Tag = StringLookup.Get(836);
 		this.CopyPathMenuItem.Text = StringLookup.Get(837);
 		this.CopyPathMenuItem.ToolTipText = StringLookup.Get(838);
-		this.CopyPathMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyPathMenuItem.Click += this.HandleCopyCommand;
 		this.CopyFullPathMenuItem.Image = IconSet.CopyFullPath;
 		this.CopyFullPathMenuItem.ImageTransparentColor = Color.Lime;
 		this.CopyFullPathMenuItem.Name = "";
@@ -1407,7 +1407,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyFullPathMenuItem.Tag = StringLookup.Get(839);
 		this.CopyFullPathMenuItem.Text = StringLookup.Get(840);
 		this.CopyFullPathMenuItem.ToolTipText = StringLookup.Get(841);
-		this.CopyFullPathMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyFullPathMenuItem.Click += this.HandleCopyCommand;
 		this.CopyNameMenuItem.Image = IconSet.CopyName;
 		this.CopyNameMenuItem.ImageTransparentColor = Color.Lime;
 		this.CopyNameMenuItem.Name = "";
@@ -1415,7 +1415,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyNameMenuItem.Tag = StringLookup.Get(842);
 		this.CopyNameMenuItem.Text = StringLookup.Get(843);
 		this.CopyNameMenuItem.ToolTipText = StringLookup.Get(844);
-		this.CopyNameMenuItem.Click += this.OnCopyInfoClick;
+		this.CopyNameMenuItem.Click += this.HandleCopyCommand;
 		this.CopyTableMenuItem.Name = "";
 		this.CopyTableMenuItem.Size = new Size(408, 22);
 		this.CopyTableMenuItem.Tag = StringLookup.Get(845);
@@ -1441,7 +1441,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			list.Add(stringBuilder);
 			foreach (DataGridViewRow dataGridViewRow in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
 			{
-				FileEntry entry = this.GetEntry(dataGridViewRow.Index);
+				FileEntry entry = this.GetEntryAt(dataGridViewRow.Index);
 				bool flag = entry == null;
 				if (!flag)
 				{
@@ -1458,7 +1458,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								bool visible2 = d2.Visible;
 								if (visible2)
 								{
-									string text = TextUtil.ToText(d2.FormattedValue);
+									string text = TextUtil.AsText(d2.FormattedValue);
 									bool flag2 = text.Contains("\n");
 									if (flag2)
 									{
@@ -1490,7 +1490,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.Write(ex, StringLookup.Get(798));
+				ErrorLog.Log(ex, StringLookup.Get(798));
 				MessageBox.Show(ex.Message);
 			}
 		};
@@ -1502,7 +1502,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkAllMenuItem.Size = new Size(457, 26);
 		this.MarkAllMenuItem.Tag = StringLookup.Get(665);
 		this.MarkAllMenuItem.Text = StringLookup.Get(666);
-		this.MarkAllMenuItem.Click += this.OnMarkAllClick;
+		this.MarkAllMenuItem.Click += this.ToggleAllRowsFlag;
 		this.MarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 		{
 			this.MarkFolderOnlyMenuItem
@@ -1513,52 +1513,52 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkFolderMenuItem.Size = new Size(457, 26);
 		this.MarkFolderMenuItem.Tag = StringLookup.Get(756);
 		this.MarkFolderMenuItem.Text = StringLookup.Get(847);
-		this.MarkFolderMenuItem.Click += this.OnMarkFolderClick;
+		this.MarkFolderMenuItem.Click += this.ApplyTextFilter;
 		this.MarkFolderOnlyMenuItem.Name = "";
 		this.MarkFolderOnlyMenuItem.Size = new Size(265, 22);
 		this.MarkFolderOnlyMenuItem.Tag = StringLookup.Get(755);
 		this.MarkFolderOnlyMenuItem.Text = StringLookup.Get(848);
-		this.MarkFolderOnlyMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.MarkFolderOnlyMenuItem.Click += this.ApplyTagFlag;
 		this.MarkFirstMenuItem.Image = IconSet.MarkFirst;
 		this.MarkFirstMenuItem.Name = "";
 		this.MarkFirstMenuItem.Size = new Size(457, 26);
 		this.MarkFirstMenuItem.Tag = "1";
 		this.MarkFirstMenuItem.Text = StringLookup.Get(849);
-		this.MarkFirstMenuItem.Click += this.OnMarkIndexClick;
+		this.MarkFirstMenuItem.Click += this.ApplyStateFlag;
 		this.FindMenuItem.Image = IconSet.Find;
 		this.FindMenuItem.Name = "";
 		this.FindMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
 		this.FindMenuItem.Size = new Size(457, 26);
 		this.FindMenuItem.Tag = StringLookup.Get(850);
 		this.FindMenuItem.Text = StringLookup.Get(851);
-		this.FindMenuItem.Click += this.OnFindClick;
+		this.FindMenuItem.Click += this.OnFindMenuClick;
 		this.UnmarkAllMenuItem.Image = IconSet.UnmarkAll;
 		this.UnmarkAllMenuItem.Name = "";
 		this.UnmarkAllMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.A);
 		this.UnmarkAllMenuItem.Size = new Size(457, 26);
 		this.UnmarkAllMenuItem.Tag = StringLookup.Get(667);
 		this.UnmarkAllMenuItem.Text = StringLookup.Get(668);
-		this.UnmarkAllMenuItem.Click += this.OnMarkAllClick;
+		this.UnmarkAllMenuItem.Click += this.ToggleAllRowsFlag;
 		this.UnmarkGroup1MenuItem.Image = IconSet.UnmarkGroup1;
 		this.UnmarkGroup1MenuItem.Name = "";
 		this.UnmarkGroup1MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);
 		this.UnmarkGroup1MenuItem.Size = new Size(457, 26);
 		this.UnmarkGroup1MenuItem.Tag = StringLookup.Get(852);
 		this.UnmarkGroup1MenuItem.Text = StringLookup.Get(853);
-		this.UnmarkGroup1MenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup1MenuItem.Click += this.ApplyTriStateMark;
 		this.UnmarkGroup2MenuItem.Image = IconSet.UnmarkGroup2;
 		this.UnmarkGroup2MenuItem.Name = "";
 		this.UnmarkGroup2MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
 		this.UnmarkGroup2MenuItem.Size = new Size(457, 26);
 		this.UnmarkGroup2MenuItem.Tag = StringLookup.Get(854);
 		this.UnmarkGroup2MenuItem.Text = StringLookup.Get(855);
-		this.UnmarkGroup2MenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup2MenuItem.Click += this.ApplyTriStateMark;
 		this.UnmarkIndexMenuItem.Image = IconSet.UnmarkIndex;
 		this.UnmarkIndexMenuItem.Name = "";
 		this.UnmarkIndexMenuItem.Size = new Size(457, 26);
 		this.UnmarkIndexMenuItem.Tag = "";
 		this.UnmarkIndexMenuItem.Text = StringLookup.Get(856);
-		this.UnmarkIndexMenuItem.Click += this.OnMarkIndexClick;
+		this.UnmarkIndexMenuItem.Click += this.ApplyStateFlag;
 		this.MarkSimilarMenuItem.Image = IconSet.Similar;
 		this.MarkSimilarMenuItem.Name = "";
 		this.MarkSimilarMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
@@ -1576,12 +1576,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkFolderMenuItem.Size = new Size(457, 26);
 		this.UnmarkFolderMenuItem.Tag = StringLookup.Get(859);
 		this.UnmarkFolderMenuItem.Text = StringLookup.Get(860);
-		this.UnmarkFolderMenuItem.Click += this.OnMarkFolderClick;
+		this.UnmarkFolderMenuItem.Click += this.ApplyTextFilter;
 		this.UnmarkFolderOnlyMenuItem.Name = "";
 		this.UnmarkFolderOnlyMenuItem.Size = new Size(280, 22);
 		this.UnmarkFolderOnlyMenuItem.Tag = StringLookup.Get(861);
 		this.UnmarkFolderOnlyMenuItem.Text = StringLookup.Get(862);
-		this.UnmarkFolderOnlyMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.UnmarkFolderOnlyMenuItem.Click += this.ApplyTagFlag;
 		this.InvertMenuItem.Image = IconSet.Invert;
 		this.InvertMenuItem.Name = "";
 		this.InvertMenuItem.ShortcutKeys = (Keys.Control | Keys.I);
@@ -1604,7 +1604,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PropertiesMenuItem.Text = StringLookup.Get(645);
 		this.PropertiesMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current != null;
 			if (flag)
 			{
@@ -1624,10 +1624,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				this.TickLabel.Text = num.ToString();
 				this.SyncLogLines();
-				bool isFinished = this.Context.Job.IsFinished;
+				bool isFinished = this.HostContext.Job.IsFinished;
 				if (!isFinished)
 				{
-					int num2 = (int)this.Context.Job.Watch.Elapsed.TotalSeconds;
+					int num2 = (int)this.HostContext.Job.Watch.Elapsed.TotalSeconds;
 					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
 				}
 				this.LoadNextPage();
@@ -1666,15 +1666,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LeftStatusLabel.Name = "";
 		this.LeftStatusLabel.Size = new Size(26, 29);
 		this.LeftStatusLabel.Text = StringLookup.Get(865);
-		this.LeftStatusLabel.Click += this.OnStatusHover;
-		this.LeftStatusLabel.MouseHover += this.OnStatusHover;
+		this.LeftStatusLabel.Click += this.RefreshRowsIfReady;
+		this.LeftStatusLabel.MouseHover += this.RefreshRowsIfReady;
 		this.RightStatusLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
 		this.RightStatusLabel.BorderStyle = Border3DStyle.SunkenInner;
 		this.RightStatusLabel.Name = "";
 		this.RightStatusLabel.Size = new Size(26, 29);
 		this.RightStatusLabel.Text = StringLookup.Get(865);
-		this.RightStatusLabel.Click += this.OnStatusHover;
-		this.RightStatusLabel.MouseHover += this.OnStatusHover;
+		this.RightStatusLabel.Click += this.RefreshRowsIfReady;
+		this.RightStatusLabel.MouseHover += this.RefreshRowsIfReady;
 		this.FilesCaptionLabel.Name = "";
 		this.FilesCaptionLabel.Size = new Size(60, 29);
 		this.FilesCaptionLabel.Tag = StringLookup.Get(866);
@@ -1700,18 +1700,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ErrorsLabel.Text = StringLookup.Get(865);
 		this.ErrorsLabel.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.ShowErrors(20000);
+			this.ShowInfoBalloon(20000);
 		};
 		this.ErrorsLabel.MouseHover += delegate(object arg0, EventArgs arg1)
 		{
-			this.ShowErrors(6000);
+			this.ShowInfoBalloon(6000);
 		};
 		this.ScanProgressBar.AutoSize = false;
 		this.ScanProgressBar.Maximum = 1000;
 		this.ScanProgressBar.Name = "";
 		this.ScanProgressBar.Size = new Size(201, 28);
 		this.ScanProgressBar.Visible = false;
-		this.ScanProgressBar.VisibleChanged += this.OnProgressVisibleChanged;
+		this.ScanProgressBar.VisibleChanged += this.OnPanelResize;
 		this.HintLabel.BorderSides = ToolStripStatusLabelBorderSides.All;
 		this.HintLabel.BorderStyle = Border3DStyle.SunkenOuter;
 		this.HintLabel.ForeColor = Color.DarkBlue;
@@ -1719,7 +1719,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.HintLabel.Size = new Size(352, 29);
 		this.HintLabel.Spring = true;
 		this.HintLabel.TextAlign = ContentAlignment.MiddleLeft;
-		this.HintLabel.Click += this.OnHintClick;
+		this.HintLabel.Click += this.ToggleHiddenPanelOnChord;
 		this.ElapsedCaptionLabel.Name = "";
 		this.ElapsedCaptionLabel.Size = new Size(91, 29);
 		this.ElapsedCaptionLabel.Tag = StringLookup.Get(870);
@@ -1738,7 +1738,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MemoryLabel.Text = StringLookup.Get(865);
 		this.MemoryLabel.TextAlign = ContentAlignment.MiddleRight;
 		this.MemoryLabel.Visible = false;
-		this.MemoryLabel.Click += this.OnHintClick;
+		this.MemoryLabel.Click += this.ToggleHiddenPanelOnChord;
 		this.UiTimer.Enabled = true;
 		this.UiTimer.Interval = 500;
 		this.UiTimer.Tick += delegate(object arg0, EventArgs arg1)
@@ -1746,7 +1746,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag = this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0;
 			if (flag)
 			{
-				this.RefreshRows();
+				this.ReloadRows();
 			}
 			bool visible = this.MemoryLabel.Visible;
 			if (visible)
@@ -1765,7 +1765,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					this.LastHitRow = num;
 				}
 			}
-			this.Text = this.WindowTitle;
+			this.Text = this.FormTitle;
 		};
 		this.SecondaryOptionBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		this.SecondaryOptionBox.AutoSize = true;
@@ -1779,7 +1779,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SecondaryOptionBox.Text = StringLookup.Get(875);
 		this.HintToolTip.SetToolTip(this.SecondaryOptionBox, StringLookup.Get(876));
 		this.SecondaryOptionBox.UseVisualStyleBackColor = true;
-		this.SecondaryOptionBox.CheckedChanged += this.OnOptionChanged;
+		this.SecondaryOptionBox.CheckedChanged += this.SaveViewOptions;
 		this.LogBox.BackColor = SystemColors.Window;
 		this.LogBox.Dock = DockStyle.Fill;
 		this.LogBox.Location = new Point(0, 0);
@@ -1952,14 +1952,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterKindBox.TabIndex = 3;
 		this.FilterKindBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null;
+			bool flag = this.selectedEntry == null;
 			if (!flag)
 			{
-				EntryKind kind = this.CurrentFilter.Kinds.FirstOrDefault((EntryKind c) => PathUtil.GetKindName(c) == TextUtil.ToText(this.FilterKindBox.SelectedItem));
-				bool flag2 = this.CurrentFilter.Kind != kind;
+				EntryKind kind = this.selectedEntry.Kinds.FirstOrDefault((EntryKind c) => PathUtil.GetKindName(c) == TextUtil.AsText(this.FilterKindBox.SelectedItem));
+				bool flag2 = this.selectedEntry.Kind != kind;
 				if (flag2)
 				{
-					this.CurrentFilter.Kind = kind;
+					this.selectedEntry.Kind = kind;
 					this.ApplyFilters();
 				}
 			}
@@ -1976,18 +1976,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterTextBox.Text = StringLookup.Get(882);
 		this.FilterTextBox.TextChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null;
+			bool flag = this.selectedEntry == null;
 			if (!flag)
 			{
-				bool flag2 = TextUtil.ToText(this.CurrentFilter.Value) != this.FilterTextBox.Text;
+				bool flag2 = TextUtil.AsText(this.selectedEntry.Value) != this.FilterTextBox.Text;
 				if (flag2)
 				{
-					this.CurrentFilter.Value = this.FilterTextBox.Text;
-					bool flag3 = TextUtil.HasText(this.FilterTextBox.Text) && this.CurrentFilter.Kind == EntryKind.None;
+					this.selectedEntry.Value = this.FilterTextBox.Text;
+					bool flag3 = TextUtil.HasText(this.FilterTextBox.Text) && this.selectedEntry.Kind == EntryKind.None;
 					if (flag3)
 					{
-						this.CurrentFilter.Kind = EntryKind.Contains;
-						this.FilterKindBox.SelectedItem = PathUtil.GetKindName(this.CurrentFilter.Kind);
+						this.selectedEntry.Kind = EntryKind.Contains;
+						this.FilterKindBox.SelectedItem = PathUtil.GetKindName(this.selectedEntry.Kind);
 					}
 					this.ApplyFilters();
 				}
@@ -2031,7 +2031,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterSizeBox.ThousandsSeparator = true;
 		this.FilterSizeBox.ValueChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null || this.FilterUnitBox.SelectedIndex < 0;
+			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
 			if (!flag)
 			{
 				decimal d = this.FilterSizeBox.Value;
@@ -2043,14 +2043,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					1073741824m
 				};
 				d *= array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long? num = this.CurrentFilter.Value as long?;
+				long? num = this.selectedEntry.Value as long?;
 				decimal? num2 = (num != null) ? new decimal?((decimal)num.GetValueOrDefault()) : null;
 				decimal? num3 = num2;
 				decimal num4 = d;
 				bool flag2 = !(num3.GetValueOrDefault() == num4 & num3 != null);
 				if (flag2)
 				{
-					this.CurrentFilter.Value = (long)d;
+					this.selectedEntry.Value = (long)d;
 					this.ApplyFilters();
 				}
 			}
@@ -2072,7 +2072,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterUnitBox.Tag = StringLookup.Get(886);
 		this.FilterUnitBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null || this.FilterUnitBox.SelectedIndex < 0;
+			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
 			if (!flag)
 			{
 				decimal[] array = new decimal[]
@@ -2083,7 +2083,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					1073741824m
 				};
 				decimal num = array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long valueOrDefault = (this.CurrentFilter.Value as long?).GetValueOrDefault(0L);
+				long valueOrDefault = (this.selectedEntry.Value as long?).GetValueOrDefault(0L);
 				this.FilterSizeBox.DecimalPlaces = ((num == decimal.One) ? 0 : 3);
 				this.FilterSizeBox.Value = valueOrDefault / num;
 			}
@@ -2097,11 +2097,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterDatePicker.TabIndex = 1;
 		this.FilterDatePicker.ValueChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null;
+			bool flag = this.selectedEntry == null;
 			if (!flag)
 			{
 				DateTime value = this.FilterDatePicker.Value;
-				this.CurrentFilter.Value = value;
+				this.selectedEntry.Value = value;
 				this.ApplyFilters();
 			}
 		};
@@ -2114,14 +2114,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterValueBox.TabIndex = 1;
 		this.FilterValueBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null || this.FilterValueBox.SelectedIndex < 0;
+			bool flag = this.selectedEntry == null || this.FilterValueBox.SelectedIndex < 0;
 			if (!flag)
 			{
-				bool flag2 = !(this.CurrentFilter is TextEntry);
+				bool flag2 = !(this.selectedEntry is TextEntry);
 				if (flag2)
 				{
-					string text = TextUtil.ToText(this.FilterValueBox.SelectedItem);
-					this.CurrentFilter.Value = text;
+					string text = TextUtil.AsText(this.FilterValueBox.SelectedItem);
+					this.selectedEntry.Value = text;
 					this.ApplyFilters();
 				}
 				else
@@ -2155,12 +2155,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ApplyFilterButton.Click += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CurrentFilter == null;
+			bool flag = this.selectedEntry == null;
 			if (!flag)
 			{
-				this.CurrentFilter.Clear();
+				this.selectedEntry.Clear();
 				this.ApplyFilters();
-				this.UpdateMenus();
+				this.UpdateCommandStates();
 				this.HideFilterPanel();
 			}
 		};
@@ -2226,7 +2226,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PrimaryOptionBox.Text = StringLookup.Get(893);
 		this.HintToolTip.SetToolTip(this.PrimaryOptionBox, StringLookup.Get(894));
 		this.PrimaryOptionBox.UseVisualStyleBackColor = true;
-		this.PrimaryOptionBox.CheckedChanged += this.OnOptionChanged;
+		this.PrimaryOptionBox.CheckedChanged += this.SaveViewOptions;
 		this.SaveResultsDialog.DefaultExt = StringLookup.Get(895);
 		this.SaveResultsDialog.Filter = StringLookup.Get(896);
 		this.OpenResultsDialog.Filter = StringLookup.Get(897);
@@ -2236,7 +2236,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.NewSearchButton.Size = new Size(111, 24);
 		this.NewSearchButton.Tag = StringLookup.Get(898);
 		this.NewSearchButton.Text = StringLookup.Get(899);
-		this.NewSearchButton.Click += this.OnNewSearchClick;
+		this.NewSearchButton.Click += this.OnScanClick;
 		this.ToolSeparator1.Name = "";
 		this.ToolSeparator1.Size = new Size(6, 27);
 		this.SearchButton.Image = IconSet.Search;
@@ -2246,7 +2246,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchButton.Tag = StringLookup.Get(900);
 		this.SearchButton.Text = StringLookup.Get(901);
 		this.SearchButton.ToolTipText = StringLookup.Get(902);
-		this.SearchButton.Click += this.OnSearchClick;
+		this.SearchButton.Click += this.OnFindMenuClick;
 		this.SearchButton.MouseEnter += delegate(object arg0, EventArgs arg1)
 		{
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
@@ -2269,7 +2269,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UpdateButton.TextDirection = ToolStripTextDirection.Horizontal;
 		this.UpdateButton.Click += delegate(object arg0, EventArgs arg1)
 		{
-			this.CheckForUpdates();
+			this.ConfirmSaveChanges();
 		};
 		this.UpdateButton.TextChanged += delegate(object arg0, EventArgs arg1)
 		{
@@ -2312,7 +2312,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterButton.Size = new Size(131, 24);
 		this.FilterButton.Tag = StringLookup.Get(905);
 		this.FilterButton.Text = StringLookup.Get(906);
-		this.FilterButton.CheckedChanged += this.OnFilterToggled;
+		this.FilterButton.CheckedChanged += this.ShowFilterDialog;
 		this.ToolSeparator3.Name = "";
 		this.ToolSeparator3.Size = new Size(6, 27);
 		this.ModeLabel.Name = "";
@@ -2338,7 +2338,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ModeStartMenuItem.Tag = StringLookup.Get(909);
 		this.ModeStartMenuItem.Text = StringLookup.Get(909);
 		this.ModeStartMenuItem.ToolTipText = resources.GetString(StringLookup.Get(910));
-		this.ModeStartMenuItem.Click += this.OnModeClick;
+		this.ModeStartMenuItem.Click += this.OnToolMenuClick;
 		this.ModeStopMenuItem.ForeColor = Color.Red;
 		this.ModeStopMenuItem.Image = IconSet.ModeStop;
 		this.ModeStopMenuItem.Name = "";
@@ -2346,7 +2346,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ModeStopMenuItem.Tag = StringLookup.Get(911);
 		this.ModeStopMenuItem.Text = StringLookup.Get(911);
 		this.ModeStopMenuItem.ToolTipText = resources.GetString(StringLookup.Get(912));
-		this.ModeStopMenuItem.Click += this.OnModeClick;
+		this.ModeStopMenuItem.Click += this.OnToolMenuClick;
 		this.ToolSeparator4.Name = "";
 		this.ToolSeparator4.Size = new Size(6, 27);
 		this.ReportButton.Image = IconSet.Report;
@@ -2355,7 +2355,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ReportButton.Size = new Size(54, 24);
 		this.ReportButton.Tag = StringLookup.Get(913);
 		this.ReportButton.Text = StringLookup.Get(913);
-		this.ReportButton.Click += this.OnReportClick;
+		this.ReportButton.Click += this.ToggleSummaryWindow;
 		this.ToolSeparator5.Name = "";
 		this.ToolSeparator5.Size = new Size(6, 27);
 		this.PreviewButton.Image = IconSet.Preview;
@@ -2366,14 +2366,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PreviewButton.Text = StringLookup.Get(914);
 		this.PreviewButton.Click += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.PreviewWindow == null;
+			bool flag = this.Preview == null;
 			if (flag)
 			{
-				this.PreviewWindow = new PreviewForm(this.Session);
-				this.PreviewWindow.Location = new Point(base.Location.X + base.Size.Width - this.PreviewWindow.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
-				base.AddOwnedForm(this.PreviewWindow);
+				this.Preview = new PreviewForm(this.Session);
+				this.Preview.Location = new Point(base.Location.X + base.Size.Width - this.Preview.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
+				base.AddOwnedForm(this.Preview);
 			}
-			this.PreviewWindow.Show();
+			this.Preview.Show();
 		};
 		this.HintToolTip.IsBalloon = true;
 		this.HintToolTip.ShowAlways = true;
@@ -2431,7 +2431,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						this.FileMenu.DropDownItems[i].Enabled = AvailabilityRules.IsAvailable(this.Session);
 					}
 				}
-				this.UpdateMenus();
+				this.UpdateCommandStates();
 			}
 		};
 		this.SaveMenuItem.Enabled = false;
@@ -2478,7 +2478,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					{
 						string text2 = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
 						string fileName = Path.Combine(text2, filename);
-						using (PooledList<EntryGroup> groups = this.Context.GetGroups())
+						using (PooledList<EntryGroup> groups = this.HostContext.RentGroups())
 						{
 							this.SaveResults(fileName, groups.List);
 							MessageBox.Show(StringLookup.Get(774) + text + StringLookup.Get(775) + text2 + "\"");
@@ -2488,7 +2488,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag4 = dialogResult == DialogResult.OK;
 				if (flag4)
 				{
-					using (PooledList<EntryGroup> groups2 = this.Context.GetGroups())
+					using (PooledList<EntryGroup> groups2 = this.HostContext.RentGroups())
 					{
 						this.SaveResults(this.SaveResultsDialog.FileName, groups2.List);
 					}
@@ -2496,7 +2496,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			catch (Exception ex3)
 			{
-				ErrorLog.Write(ex3, StringLookup.Get(776));
+				ErrorLog.Log(ex3, StringLookup.Get(776));
 				MessageBox.Show(ex3.Message);
 			}
 		};
@@ -2506,7 +2506,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LoadResultsMenuItem.Size = new Size(206, 22);
 		this.LoadResultsMenuItem.Tag = StringLookup.Get(918);
 		this.LoadResultsMenuItem.Text = StringLookup.Get(919);
-		this.LoadResultsMenuItem.Click += this.OnOpenResultsClick;
+		this.LoadResultsMenuItem.Click += this.OnOpenFileRequested;
 		this.RecentMenuItem.Image = IconSet.Recent;
 		this.RecentMenuItem.Name = "";
 		this.RecentMenuItem.Size = new Size(206, 22);
@@ -2573,7 +2573,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMenu.ToolTipText = StringLookup.Get(925);
 		this.MarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
 			if (!flag)
 			{
@@ -2585,12 +2585,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (enabled)
 				{
 					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.Selection.Count > 1;
+					bool flag2 = this.Session.SelectedNodes.Count > 1;
 					if (flag2)
 					{
-						foreach (FileEntry entry in this.Session.Selection.Skip(1))
+						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
+							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
 							if (flag3)
 							{
 								list.Add(entry.Location);
@@ -2604,7 +2604,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						try
 						{
 							ToolStripItem toolStripItem = this.MarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text284, location));
-							toolStripItem.Click += this.OnMarkFolderClick;
+							toolStripItem.Click += this.ApplyTextFilter;
 							toolStripItem.Tag = "+" + ((location != null) ? location.ToString() : null);
 						}
 						catch
@@ -2614,7 +2614,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.MarkMenu.MouseHover += this.OnMenuHover;
+		this.MarkMenu.MouseHover += this.OnDropDownOpening;
 		this.MarkAllMainMenuItem.Image = IconSet.MarkAll;
 		this.MarkAllMainMenuItem.Name = "";
 		this.MarkAllMainMenuItem.ShortcutKeys = (Keys.Control | Keys.A);
@@ -2622,7 +2622,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkAllMainMenuItem.Tag = StringLookup.Get(665);
 		this.MarkAllMainMenuItem.Text = StringLookup.Get(666);
 		this.MarkAllMainMenuItem.ToolTipText = StringLookup.Get(926);
-		this.MarkAllMainMenuItem.Click += this.OnMarkAllClick;
+		this.MarkAllMainMenuItem.Click += this.ToggleAllRowsFlag;
 		this.MarkGroup1MenuItem.Image = IconSet.MarkGroup1;
 		this.MarkGroup1MenuItem.Name = "";
 		this.MarkGroup1MenuItem.ShortcutKeys = (Keys.Control | Keys.D1);
@@ -2630,7 +2630,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkGroup1MenuItem.Tag = StringLookup.Get(927);
 		this.MarkGroup1MenuItem.Text = StringLookup.Get(928);
 		this.MarkGroup1MenuItem.ToolTipText = StringLookup.Get(929);
-		this.MarkGroup1MenuItem.Click += this.OnMarkGroupClick;
+		this.MarkGroup1MenuItem.Click += this.ApplyTriStateMark;
 		this.MarkGroup2MenuItem.Image = IconSet.MarkGroup2;
 		this.MarkGroup2MenuItem.Name = "";
 		this.MarkGroup2MenuItem.ShortcutKeys = (Keys.Control | Keys.D2);
@@ -2638,7 +2638,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkGroup2MenuItem.Tag = StringLookup.Get(930);
 		this.MarkGroup2MenuItem.Text = StringLookup.Get(931);
 		this.MarkGroup2MenuItem.ToolTipText = StringLookup.Get(932);
-		this.MarkGroup2MenuItem.Click += this.OnMarkGroupClick;
+		this.MarkGroup2MenuItem.Click += this.ApplyTriStateMark;
 		this.MarkInFolderMenuItem.Image = IconSet.MarkFolder;
 		this.MarkInFolderMenuItem.Name = "";
 		this.MarkInFolderMenuItem.ShortcutKeys = (Keys.Control | Keys.D);
@@ -2646,19 +2646,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkInFolderMenuItem.Tag = StringLookup.Get(755);
 		this.MarkInFolderMenuItem.Text = StringLookup.Get(848);
 		this.MarkInFolderMenuItem.ToolTipText = StringLookup.Get(933);
-		this.MarkInFolderMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.MarkInFolderMenuItem.Click += this.ApplyTagFlag;
 		this.MarkInFolderTreeMenuItem.Image = IconSet.MarkInFolder;
 		this.MarkInFolderTreeMenuItem.Name = "";
 		this.MarkInFolderTreeMenuItem.Size = new Size(370, 26);
 		this.MarkInFolderTreeMenuItem.Tag = StringLookup.Get(756);
 		this.MarkInFolderTreeMenuItem.Text = StringLookup.Get(847);
-		this.MarkInFolderTreeMenuItem.Click += this.OnMarkFolderClick;
+		this.MarkInFolderTreeMenuItem.Click += this.ApplyTextFilter;
 		this.MarkFirstMainMenuItem.Image = IconSet.MarkFirst;
 		this.MarkFirstMainMenuItem.Name = "";
 		this.MarkFirstMainMenuItem.Size = new Size(370, 26);
 		this.MarkFirstMainMenuItem.Tag = "1";
 		this.MarkFirstMainMenuItem.Text = StringLookup.Get(849);
-		this.MarkFirstMainMenuItem.Click += this.OnMarkIndexClick;
+		this.MarkFirstMainMenuItem.Click += this.ApplyStateFlag;
 		this.MarkSimilarMainMenuItem.Image = IconSet.MarkSimilar;
 		this.MarkSimilarMainMenuItem.Name = "";
 		this.MarkSimilarMainMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
@@ -2674,7 +2674,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FindMainMenuItem.Tag = StringLookup.Get(850);
 		this.FindMainMenuItem.Text = StringLookup.Get(851);
 		this.FindMainMenuItem.ToolTipText = StringLookup.Get(937);
-		this.FindMainMenuItem.Click += this.OnFindClick;
+		this.FindMainMenuItem.Click += this.OnFindMenuClick;
 		this.InvertMainMenuItem.Image = IconSet.Invert;
 		this.InvertMainMenuItem.Name = "";
 		this.InvertMainMenuItem.ShortcutKeys = (Keys.Control | Keys.I);
@@ -2705,13 +2705,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkExtraMenuItem1.Tag = StringLookup.Get(946);
 		this.MarkExtraMenuItem1.Text = StringLookup.Get(947);
 		this.MarkExtraMenuItem1.Visible = false;
-		this.MarkExtraMenuItem1.Click += this.OnExtraMarkClick;
+		this.MarkExtraMenuItem1.Click += this.SelectRelatedRows;
 		this.MarkExtraMenuItem2.Name = "";
 		this.MarkExtraMenuItem2.Size = new Size(370, 26);
 		this.MarkExtraMenuItem2.Tag = StringLookup.Get(948);
 		this.MarkExtraMenuItem2.Text = StringLookup.Get(949);
 		this.MarkExtraMenuItem2.Visible = false;
-		this.MarkExtraMenuItem2.Click += this.OnExtraMarkClick;
+		this.MarkExtraMenuItem2.Click += this.SelectRelatedRows;
 		this.MarkMoreMenuItem.Name = "";
 		this.MarkMoreMenuItem.Size = new Size(370, 26);
 		this.MarkMoreMenuItem.Tag = StringLookup.Get(950);
@@ -2747,7 +2747,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMenu.Text = StringLookup.Get(952);
 		this.UnmarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
 			if (!flag)
 			{
@@ -2759,12 +2759,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (enabled)
 				{
 					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.Selection.Count > 1;
+					bool flag2 = this.Session.SelectedNodes.Count > 1;
 					if (flag2)
 					{
-						foreach (FileEntry entry in this.Session.Selection.Skip(1))
+						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.IsRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
+							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
 							if (flag3)
 							{
 								list.Add(entry.Location);
@@ -2778,7 +2778,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						try
 						{
 							ToolStripItem toolStripItem = this.UnmarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text309, location));
-							toolStripItem.Click += this.OnMarkFolderClick;
+							toolStripItem.Click += this.ApplyTextFilter;
 							toolStripItem.Tag = "-" + ((location != null) ? location.ToString() : null);
 						}
 						catch
@@ -2788,7 +2788,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.UnmarkMenu.MouseHover += this.OnMenuHover;
+		this.UnmarkMenu.MouseHover += this.OnDropDownOpening;
 		this.UnmarkAllMainMenuItem.Image = IconSet.UnmarkAll;
 		this.UnmarkAllMainMenuItem.Name = "";
 		this.UnmarkAllMainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.A);
@@ -2796,7 +2796,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkAllMainMenuItem.Tag = StringLookup.Get(667);
 		this.UnmarkAllMainMenuItem.Text = StringLookup.Get(668);
 		this.UnmarkAllMainMenuItem.ToolTipText = StringLookup.Get(953);
-		this.UnmarkAllMainMenuItem.Click += this.OnMarkAllClick;
+		this.UnmarkAllMainMenuItem.Click += this.ToggleAllRowsFlag;
 		this.UnmarkGroup1MainMenuItem.Image = IconSet.UnmarkGroup1;
 		this.UnmarkGroup1MainMenuItem.Name = "";
 		this.UnmarkGroup1MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);
@@ -2804,7 +2804,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkGroup1MainMenuItem.Tag = StringLookup.Get(852);
 		this.UnmarkGroup1MainMenuItem.Text = StringLookup.Get(954);
 		this.UnmarkGroup1MainMenuItem.ToolTipText = StringLookup.Get(955);
-		this.UnmarkGroup1MainMenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup1MainMenuItem.Click += this.ApplyTriStateMark;
 		this.UnmarkGroup2MainMenuItem.Image = IconSet.UnmarkGroup2;
 		this.UnmarkGroup2MainMenuItem.Name = "";
 		this.UnmarkGroup2MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
@@ -2812,7 +2812,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkGroup2MainMenuItem.Tag = StringLookup.Get(854);
 		this.UnmarkGroup2MainMenuItem.Text = StringLookup.Get(956);
 		this.UnmarkGroup2MainMenuItem.ToolTipText = StringLookup.Get(957);
-		this.UnmarkGroup2MainMenuItem.Click += this.OnMarkGroupClick;
+		this.UnmarkGroup2MainMenuItem.Click += this.ApplyTriStateMark;
 		this.UnmarkInFolderMenuItem.Image = IconSet.UnmarkFolder;
 		this.UnmarkInFolderMenuItem.Name = "";
 		this.UnmarkInFolderMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D);
@@ -2820,19 +2820,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkInFolderMenuItem.Tag = StringLookup.Get(861);
 		this.UnmarkInFolderMenuItem.Text = StringLookup.Get(862);
 		this.UnmarkInFolderMenuItem.ToolTipText = StringLookup.Get(958);
-		this.UnmarkInFolderMenuItem.Click += this.OnMarkFolderOnlyClick;
+		this.UnmarkInFolderMenuItem.Click += this.ApplyTagFlag;
 		this.UnmarkInFolderTreeMenuItem.Image = IconSet.UnmarkInFolder;
 		this.UnmarkInFolderTreeMenuItem.Name = "";
 		this.UnmarkInFolderTreeMenuItem.Size = new Size(434, 26);
 		this.UnmarkInFolderTreeMenuItem.Tag = StringLookup.Get(859);
 		this.UnmarkInFolderTreeMenuItem.Text = StringLookup.Get(860);
-		this.UnmarkInFolderTreeMenuItem.Click += this.OnMarkFolderClick;
+		this.UnmarkInFolderTreeMenuItem.Click += this.ApplyTextFilter;
 		this.UnmarkIndexMainMenuItem.Image = IconSet.UnmarkIndex;
 		this.UnmarkIndexMainMenuItem.Name = "";
 		this.UnmarkIndexMainMenuItem.Size = new Size(434, 26);
 		this.UnmarkIndexMainMenuItem.Tag = "";
 		this.UnmarkIndexMainMenuItem.Text = StringLookup.Get(856);
-		this.UnmarkIndexMainMenuItem.Click += this.OnMarkIndexClick;
+		this.UnmarkIndexMainMenuItem.Click += this.ApplyStateFlag;
 		this.UnmarkSimilarMenuItem.Image = IconSet.Similar;
 		this.UnmarkSimilarMenuItem.Name = "";
 		this.UnmarkSimilarMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.L);
@@ -2888,13 +2888,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkExtraMenuItem1.Tag = StringLookup.Get(974);
 		this.UnmarkExtraMenuItem1.Text = StringLookup.Get(975);
 		this.UnmarkExtraMenuItem1.Visible = false;
-		this.UnmarkExtraMenuItem1.Click += this.OnExtraMarkClick;
+		this.UnmarkExtraMenuItem1.Click += this.SelectRelatedRows;
 		this.UnmarkExtraMenuItem2.Name = "";
 		this.UnmarkExtraMenuItem2.Size = new Size(434, 26);
 		this.UnmarkExtraMenuItem2.Tag = StringLookup.Get(976);
 		this.UnmarkExtraMenuItem2.Text = StringLookup.Get(977);
 		this.UnmarkExtraMenuItem2.Visible = false;
-		this.UnmarkExtraMenuItem2.Click += this.OnExtraMarkClick;
+		this.UnmarkExtraMenuItem2.Click += this.SelectRelatedRows;
 		this.UnmarkMoreMenuItem.Name = "";
 		this.UnmarkMoreMenuItem.Size = new Size(434, 26);
 		this.UnmarkMoreMenuItem.Tag = StringLookup.Get(978);
@@ -2923,7 +2923,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ToolsMenu.Text = StringLookup.Get(981);
 		this.ToolsMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
 			if (flag)
 			{
@@ -2951,13 +2951,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								bool flag2 = toolStripMenuItem == null;
 								if (!flag2)
 								{
-									string val = TextUtil.ToText(toolStripMenuItem.Tag);
-									FileEntry selected = this.Session.Current;
+									string val = TextUtil.AsText(toolStripMenuItem.Tag);
+									FileEntry selected = this.Session.CurrentEntry;
 									val = PathHelper.Normalize(val);
 									bool flag3 = TextUtil.IsEmpty(val) && selected != null;
 									if (flag3)
 									{
-										val = PathHelper.ToText(selected.Location.GetRoot().ToPath());
+										val = PathHelper.ToText(selected.Location.GetRoot().GetPath());
 									}
 									this.Session.MarkInFolder(val);
 								}
@@ -2993,11 +2993,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByOriginMenuItem.Text = StringLookup.Get(985);
 		this.MarkByOriginMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			FileEntry current = this.Session.Current;
+			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
 			if (!flag)
 			{
-				ItemFlags origin = current.Origin;
+				ItemFlags origin = current.SourceLocation;
 				this.Session.MarkByOrigin(origin);
 			}
 		};
@@ -3055,17 +3055,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkCustomMenuItem.Text = StringLookup.Get(996);
 		this.MarkCustomMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
-			bool flag = this.CustomFilter == null;
+			bool flag = this.Filter == null;
 			if (flag)
 			{
-				this.CustomFilter = new FilterDialog();
+				this.Filter = new FilterDialog();
 			}
-			this.CustomFilter.SetMode(FilterMode.Selection);
-			DialogResult dialogResult = this.CustomFilter.ShowFor(this.GetGroups(), this.SourceColumn.Visible);
+			this.Filter.SetMode(FilterMode.Selection);
+			DialogResult dialogResult = this.Filter.ShowFor(this.GetVisibleGroups(), this.SourceColumn.Visible);
 			bool flag2 = dialogResult != DialogResult.OK;
 			if (!flag2)
 			{
-				this.Session.MarkWhere(new Func<FileEntry, bool>(this.CustomFilter.Matches));
+				this.Session.MarkWhere(new Func<FileEntry, bool>(this.Filter.Matches));
 			}
 		};
 		this.ViewDropDown.Image = IconSet.View;
@@ -3075,7 +3075,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ViewDropDown.Tag = StringLookup.Get(997);
 		this.ViewDropDown.Text = StringLookup.Get(997);
 		this.ViewDropDown.ToolTipText = StringLookup.Get(998);
-		this.ViewDropDown.MouseHover += this.OnMenuHover;
+		this.ViewDropDown.MouseHover += this.OnDropDownOpening;
 		this.MenuSeparator2.Name = "";
 		this.MenuSeparator2.Size = new Size(6, 23);
 		this.OptionsMenu.DropDownItems.AddRange(new ToolStripItem[]
@@ -3108,7 +3108,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DefaultLanguageMenuItem.Name = "";
 		this.DefaultLanguageMenuItem.Size = new Size(169, 22);
 		this.DefaultLanguageMenuItem.Text = StringLookup.Get(516);
-		this.DefaultLanguageMenuItem.Click += this.OnLanguageClick;
+		this.DefaultLanguageMenuItem.Click += this.SelectEncodingItem;
 		this.LanguageSeparator.Name = "";
 		this.LanguageSeparator.Size = new Size(166, 6);
 		this.UnitsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
@@ -3127,17 +3127,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnitsAutoMenuItem.Size = new Size(124, 22);
 		this.UnitsAutoMenuItem.Tag = StringLookup.Get(1002);
 		this.UnitsAutoMenuItem.Text = StringLookup.Get(1003);
-		this.UnitsAutoMenuItem.Click += this.OnUnitsClick;
+		this.UnitsAutoMenuItem.Click += this.OnFontSizeMenuClick;
 		this.UnitsKbMenuItem.Name = "";
 		this.UnitsKbMenuItem.Size = new Size(124, 22);
 		this.UnitsKbMenuItem.Tag = StringLookup.Get(1004);
 		this.UnitsKbMenuItem.Text = StringLookup.Get(1005);
-		this.UnitsKbMenuItem.Click += this.OnUnitsClick;
+		this.UnitsKbMenuItem.Click += this.OnFontSizeMenuClick;
 		this.UnitsMbMenuItem.Name = "";
 		this.UnitsMbMenuItem.Size = new Size(124, 22);
 		this.UnitsMbMenuItem.Tag = StringLookup.Get(1006);
 		this.UnitsMbMenuItem.Text = StringLookup.Get(1007);
-		this.UnitsMbMenuItem.Click += this.OnUnitsClick;
+		this.UnitsMbMenuItem.Click += this.OnFontSizeMenuClick;
 		this.ConfirmMenuItem.Checked = true;
 		this.ConfirmMenuItem.CheckState = CheckState.Checked;
 		this.ConfirmMenuItem.Name = "";
@@ -3170,10 +3170,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag = keyBindingDialog.ShowDialog() == DialogResult.OK;
 			if (flag)
 			{
-				this.ApplyShortcuts(keyBindingDialog.Shortcuts);
+				this.SetShortcuts(keyBindingDialog.Shortcuts);
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
 				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
-				select m.Command + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.KeyData);
+				select m.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.Shortcut);
 				PathHelper folder = AppPaths.SettingsFolder;
 				bool flag2 = AppPaths.IsPortable();
 				if (flag2)
@@ -3192,7 +3192,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SettingsMenuItem.Size = new Size(342, 22);
 		this.SettingsMenuItem.Tag = StringLookup.Get(583);
 		this.SettingsMenuItem.Text = StringLookup.Get(834);
-		this.SettingsMenuItem.Click += this.OnSettingsClick;
+		this.SettingsMenuItem.Click += this.EditRecentList;
 		this.MenuSeparator3.Name = "";
 		this.MenuSeparator3.Size = new Size(6, 23);
 		this.HelpMenu.Alignment = ToolStripItemAlignment.Right;
@@ -3274,7 +3274,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					this.CheckUpdatesMenuItem.Enabled = false;
 				}
 				object tag = toolStripItem.Tag;
-				this.CheckUpdates(tag);
+				this.ReloadDataSource(tag);
 			}
 		};
 		this.HelpSeparator.Name = "";
@@ -3371,7 +3371,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool includes = Enumerable.Any<FileEntry>(hash);
 			if (includes)
 			{
-				this.Session.Mark(new Func<FileEntry, bool>(hash.Contains));
+				this.Session.MarkWhere(new Func<FileEntry, bool>(hash.Contains));
 			}
 		};
 		this.GroupModeLabel.AutoSize = true;
@@ -3431,27 +3431,27 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.SearchMenu.Name = "";
 		this.SearchMenu.Size = new Size(167, 92);
-		this.SearchMenu.Click += this.OnNewSearchClick;
+		this.SearchMenu.Click += this.OnScanClick;
 		this.SearchNewMenuItem.Name = "";
 		this.SearchNewMenuItem.Size = new Size(166, 22);
 		this.SearchNewMenuItem.Tag = StringLookup.Get(898);
 		this.SearchNewMenuItem.Text = StringLookup.Get(898);
-		this.SearchNewMenuItem.Click += this.OnNewSearchClick;
+		this.SearchNewMenuItem.Click += this.OnScanClick;
 		this.SearchFilterMenuItem.Name = "";
 		this.SearchFilterMenuItem.Size = new Size(166, 22);
 		this.SearchFilterMenuItem.Tag = StringLookup.Get(905);
 		this.SearchFilterMenuItem.Text = StringLookup.Get(905);
-		this.SearchFilterMenuItem.Click += this.OnFilterToggled;
+		this.SearchFilterMenuItem.Click += this.ShowFilterDialog;
 		this.SearchFindMenuItem.Name = "";
 		this.SearchFindMenuItem.Size = new Size(166, 22);
 		this.SearchFindMenuItem.Tag = StringLookup.Get(900);
 		this.SearchFindMenuItem.Text = StringLookup.Get(900);
-		this.SearchFindMenuItem.Click += this.OnSearchClick;
+		this.SearchFindMenuItem.Click += this.OnFindMenuClick;
 		this.SearchReportMenuItem.Name = "";
 		this.SearchReportMenuItem.Size = new Size(166, 22);
 		this.SearchReportMenuItem.Tag = StringLookup.Get(913);
 		this.SearchReportMenuItem.Text = StringLookup.Get(913);
-		this.SearchReportMenuItem.Click += this.OnReportClick;
+		this.SearchReportMenuItem.Click += this.ToggleSummaryWindow;
 		this.StatusTimer.Interval = 10000;
 		this.StatusTimer.Tick += delegate(object arg0, EventArgs arg1)
 		{
@@ -3493,14 +3493,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								{
 									if (num3 >= 30)
 									{
-										num3 = this.RoundDownTo(num3, 10);
+										num3 = RoundDownTo(num3, 10);
 									}
 									text = TextUtil.Format((num3 == 1) ? Resources.Text210 : Resources.Text211, num3);
 								}
 								else if (num3 < 120)
 								{
 									text = Resources.Text208;
-									num3 = this.RoundDownTo(num3 - 60, 10);
+									num3 = RoundDownTo(num3 - 60, 10);
 									if (num3 > 0)
 									{
 										string text2 = Resources.Text211;
@@ -3511,14 +3511,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								{
 									if (num4 >= 20)
 									{
-										num4 = this.RoundDownTo(num4, 5);
+										num4 = RoundDownTo(num4, 5);
 									}
 									text = TextUtil.Format(Resources.Text209, num4);
 								}
 								else if (num3 < 7200)
 								{
 									text = Resources.Text206;
-									num4 = this.RoundDownTo(num4 - 60, 5);
+									num4 = RoundDownTo(num4 - 60, 5);
 									if (num4 > 0)
 									{
 										string text3 = Resources.Text209;
@@ -3556,19 +3556,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		base.StartPosition = FormStartPosition.CenterScreen;
 		base.Activated += delegate(object _, EventArgs __)
 		{
-			this.OnActivationChanged(_, __);
+			this.UpdateFindFormOpacity(_, __);
 		};
 		base.Deactivate += delegate(object _, EventArgs __)
 		{
-			this.OnActivationChanged(_, __);
+			this.UpdateFindFormOpacity(_, __);
 		};
 		base.FormClosing += delegate(object arg0, FormClosingEventArgs arg1)
 		{
 			try
 			{
-				this.Context.Store.Flush();
+				this.HostContext.Flush();
 				SessionContext.Current.Flush();
-				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.IsSameItem(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
+				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.AreSame(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
 				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
 				select uk).ToArray<DataGridViewColumn>();
 				bool includes = array.Any((DataGridViewColumn p) => p.DisplayIndex != p.Index);
@@ -3595,22 +3595,23 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				Paths.ConfirmEnabled = this.ConfirmMenuItem.Checked;
 				Paths.Cultures = this.CultureNames;
+				this.UpdateLayoutState();
 				Paths.Save();
 				this.Controller.Stop();
 			}
 			catch (Exception ex)
 			{
-				ErrorLog.Write(ex, StringLookup.Get(768));
+				ErrorLog.Log(ex, StringLookup.Get(768));
 			}
 		};
 		base.FormClosed += delegate(object arg0, FormClosedEventArgs arg1)
 		{
 			this.IsClosed = true;
-			this.Instance = null;
+			Instance = null;
 		};
 		base.Shown += delegate(object arg0, EventArgs arg1)
 		{
-			bool visible = LicenseChecker.IsValid(ScanSession.Load());
+			bool visible = LicenseChecker.IsValid(ScanSession.GetLicense());
 			this.FileMenu.Available = visible;
 			this.InvokeOnUi(delegate()
 			{
@@ -3622,11 +3623,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			});
 			this.RestoreLayout();
-			this.RestoreState();
+			this._windowRealized = true;
+			this.InitializeView();
 		};
 		base.SizeChanged += delegate(object arg0, EventArgs arg1)
 		{
-			this.OnProgressVisibleChanged(null, null);
+			this.OnPanelResize(null, null);
 			bool flag = base.WindowState == FormWindowState.Minimized;
 			if (flag)
 			{
@@ -3663,21 +3665,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			else
 			{
-				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry m) => m.KeyData == eventArgs.KeyData);
+				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry m) => m.Shortcut == eventArgs.KeyData);
 				bool flag2 = shortcutEntry != null;
 				if (flag2)
 				{
-					string text = shortcutEntry.Command;
+					string text = shortcutEntry.Key;
 					bool flag3 = text.EndsWith(StringLookup.Get(730));
 					if (flag3)
 					{
 						text = text.Substring(0, text.Length - 2);
 					}
-					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem o) => TextUtil.ToText(o.Tag) == text);
+					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem o) => TextUtil.AsText(o.Tag) == text);
 					bool flag4 = toolStripMenuItem != null && toolStripMenuItem.Enabled;
 					if (flag4)
 					{
-						this.ClickMethod?.Invoke(toolStripMenuItem, new object[] { EventArgs.Empty });
+						_callAddFilePreviewAsyncTask2?.Invoke(toolStripMenuItem, new object[] { EventArgs.Empty });
 					}
 				}
 			}

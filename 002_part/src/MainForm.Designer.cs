@@ -212,6 +212,4 @@ internal sealed partial class MainForm
 	private ToolStripMenuItem SearchFindMenuItem;
 	private ToolStripMenuItem SearchReportMenuItem;
 	private ContextMenuStrip EmptyMenu;
-	private PreviewForm PreviewWindow;
-	private FilterDialog CustomFilter;
 }

@@ -34,7 +34,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // Every access to PrimaryIcons locks the object llq returns for it. Any new access must
         // use the same lock.
-        lock (VersionInfoHelper.llq(PrimaryIcons))
+        lock (VersionInfoHelper.SyncRootOf(PrimaryIcons))
         {
             foreach (var kvp in PrimaryIcons)
             {
@@ -66,7 +66,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         get
         {
             int total;
-            lock (VersionInfoHelper.llq(PrimaryIcons))
+            lock (VersionInfoHelper.SyncRootOf(PrimaryIcons))
             {
                 total = PrimaryIcons.Count;
                 if (total > MaxIconsInCache)
@@ -75,7 +75,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 }
             }
 
-            lock (VersionInfoHelper.llq(SecondaryIcons))
+            lock (VersionInfoHelper.SyncRootOf(SecondaryIcons))
             {
                 total += SecondaryIcons.Count;
             }
@@ -94,7 +94,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         if (emptyCacheKey.Key != groupNumber)
         {
-            var groupNumberString = SizeFormatter.jot(groupNumber);
+            var groupNumberString = SizeFormatter.FormatNumber(groupNumber);
             emptyCacheKey.Set(groupNumber, groupNumberString);
             return groupNumberString;
         }
@@ -109,12 +109,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         if (lastKeyTicks == groupNumber &&
             lastKeyId == similar &&
-            TextUtil.ljw(_lastFormattedPair))
+            TextUtil.HasText(_lastFormattedPair))
         {
             return _lastFormattedPair;
         }
 
-        var formatted = SizeFormatter.jot(groupNumber) + "/" + SizeFormatter.jot(similar);
+        var formatted = SizeFormatter.FormatNumber(groupNumber) + "/" + SizeFormatter.FormatNumber(similar);
         lastKeyTicks = groupNumber;
         lastKeyId = similar;
         _lastFormattedPair = formatted;
@@ -177,7 +177,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         var extension = fileName.ToLower();
         // When lju holds for the lowered name, the key is replaced by the string from ijt(713), so
         // all such names share that one entry.
-        if (TextUtil.lju(extension))
+        if (TextUtil.IsBlank(extension))
         {
             extension = StringLookup.Get(713);
         }
@@ -191,12 +191,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // handle is marked true. Cached results are always marked false.
         if (MemoryPressureHigh)
         {
-            return new IconHandle(j.aao(extension, out _), true);
+            return new IconHandle(ShellIcons.GetTypeIcon(extension, out _), true);
         }
         
         // Only this path stores an icon under the name key, and it always goes through the
         // content-hash cache first.
-        icon = IconCacheByName.GetOrAdd(extension, i => GetIconFromExtension(j.aao(i, out _)));
+        icon = IconCacheByName.GetOrAdd(extension, i => GetIconFromExtension(ShellIcons.GetTypeIcon(i, out _)));
         return new IconHandle(icon, false);
     }
 
@@ -211,8 +211,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         using var stream = new MemoryStream();
         icon.Save(stream);
         stream.Position = 0;
-        var cacheKey = rz.jtm(XxHash128.Hash(stream.GetBuffer()));
-        lock (VersionInfoHelper.llq(PrimaryIcons))
+        var cacheKey = new MediaKind(XxHash128.Hash(stream.GetBuffer()));
+        lock (VersionInfoHelper.SyncRootOf(PrimaryIcons))
         {
             if (PrimaryIcons.TryGetValue(cacheKey, out var buffered))
             {
@@ -238,8 +238,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         using var stream = new MemoryStream();
         icon.Save(stream);
         stream.Position = 0;
-        var cacheKey = rz.jtm(XxHash128.Hash(stream.GetBuffer()));
-        lock (VersionInfoHelper.llq(SecondaryIcons))
+        var cacheKey = new MediaKind(XxHash128.Hash(stream.GetBuffer()));
+        lock (VersionInfoHelper.SyncRootOf(SecondaryIcons))
         {
             if (SecondaryIcons.TryGetValue(cacheKey, out var buffered))
             {
@@ -262,11 +262,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // cached path below passes false.
         if (MemoryPressureHigh)
         {
-            return new IconHandle(j.aap(flags.ToString(), true), true);
+            return new IconHandle(ShellIcons.GetIcon(flags.ToString(), true), true);
 
         }
         
-        buffered = IconCacheByKey.GetOrAdd(flags, c => GetGenericIcon(j.aap(c.ToString(), false)));
+        buffered = IconCacheByKey.GetOrAdd(flags, c => GetGenericIcon(ShellIcons.GetIcon(c.ToString(), false)));
         return new IconHandle(buffered, false);
     }
 
@@ -455,7 +455,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripSeparator toolStripSeparator14;
     private ToolStripMenuItem toolStripMenuItem51;
     private ToolStripMenuItem toolStripMenuItem52;
-    private Panel editorPanel;
     private Panel panel2;
     private TableLayoutPanel tableLayoutPanel1;
     private Label editorLabel;
@@ -480,9 +479,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem54;
     private Panel panel5;
     private ToolStripMenuItem toolStripMenuItem55;
-    private ToolStripDropDownButton profileButton;
-    private ToolStripMenuItem defaultItem;
-    private ToolStripMenuItem alternateItem;
     private ToolStripSeparator toolStripSeparator17;
     private ToolStripMenuItem toolStripMenuItem56;
     private ToolStripMenuItem toolStripMenuItem57;
@@ -512,7 +508,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem81;
     private ToolStripMenuItem toolStripMenuItem82;
     private ToolStripMenuItem toolStripMenuItem83;
-    private ToolStripDropDownButton menuButton;
     private ContextMenuStrip contextMenuStrip4;
     private ToolStripMenuItem toolStripMenuItem84;
     private ToolStripMenuItem toolStripMenuItem85;
@@ -522,7 +517,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem88;
     private ToolStripStatusLabel statusLabel9;
     private ToolStripStatusLabel statusLabel10;
-    private Label hintLabel;
     private ToolStripMenuItem toolStripMenuItem89;
     private Label label1;
     private ToolStripButton toolStripButton6;
@@ -537,16 +531,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem95;
     private ToolStripMenuItem toolStripMenuItem96;
     private ToolStripMenuItem toolStripMenuItem97;
-    private ToolStripMenuItem loadMenu;
-    private ToolStripMenuItem manageItem;
     private ToolStripMenuItem toolStripMenuItem98;
     private ToolStripStatusLabel ProgressLabel;
     private Timer StatusTimer;
-    private ContextMenuStrip columnMenu;
     private TableLayoutPanel tableLayoutPanel3;
     private ComboBox comboBox1;
     private Label label2;
-    private ToolStripMenuItem themeMenuItem;
     private ToolStripMenuItem toolStripMenuItem99;
     private ToolStripMenuItem toolStripMenuItem100;
     private ToolStripMenuItem toolStripMenuItem101;
@@ -561,8 +551,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripMenuItem toolStripMenuItem109;
     private ToolStripMenuItem toolStripMenuItem110;
     private ToolStripMenuItem toolStripMenuItem111;
-    private ToolStripMenuItem includeItem;
-    private ToolStripMenuItem excludeItem;
     private ToolStripMenuItem toolStripMenuItem112;
     private ToolStripMenuItem toolStripMenuItem113;
     private ToolStripSeparator toolStripSeparator19;
@@ -570,7 +558,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ToolStripSeparator toolStripSeparator20;
     private DataGridViewTextBoxColumn TreeColumn;
     private DataGridViewTextBoxColumn IconColumn;
-    private DataGridViewTextBoxColumn selectColumn;
     private DataGridViewTextBoxColumn NameColumn;
     private DataGridViewTextBoxColumn SourceColumn;
     private DataGridViewTextBoxColumn StatusColumn;
@@ -579,7 +566,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private DataGridViewTextBoxColumn ninthDataColumn;
     private DataGridViewTextBoxColumn SeparatorColumn;
     private DataGridViewTextBoxColumn extraColumn;
-    private DataGridViewTextBoxColumn hiddenColumn;
     private ToolStripMenuItem toolStripMenuItem114;
     private ToolStripMenuItem toolStripMenuItem115;
     private ToolStripMenuItem toolStripMenuItem116;
@@ -600,7 +586,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         private set => _monospaceFont = value;
     }
 
-    private static AppPaths Paths => AppPaths.mdj;
+    private static AppPaths Paths => AppPaths.Current;
 
     private IList<FileEntry> Tools => Session.miu;
 
@@ -620,16 +606,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         get
         {
-            return Paths.mcj;
+            return Paths.AllowSave;
         }
 
         set
         {
-            Paths.mcj = value;
+            Paths.AllowSave = value;
         }
     }
 
-    private static bool ReportCollisions => Paths.mci;
+    private static bool ReportCollisions => Paths.ReportCollisions;
 
     /// <summary>
     /// Data rows start at index 1 when AllowSave is on and at 0 otherwise.
@@ -666,7 +652,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
     }
 
-    private static String DataRecordLogFile => en.cai;
+    private static String DataRecordLogFile => Translations.LanguageFile;
 
     /// <summary>
     /// Null when nothing is selected.

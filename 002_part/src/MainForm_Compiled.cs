@@ -17,17 +17,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return new ToolStripSeparator();
 		}
-		if (clickMethod == null)
+		if (_callAddFilePreviewAsyncTask2 == null)
 		{
 			// The reflected non-public method is looked up once and cached; clicks forwarded from
 			// copies call it on the original item.
-			clickMethod = typeof(ToolStripItem).GetMethod(StringLookup.Get(764), BindingFlags.Instance | BindingFlags.NonPublic);
+			_callAddFilePreviewAsyncTask2 = typeof(ToolStripItem).GetMethod(StringLookup.Get(764), BindingFlags.Instance | BindingFlags.NonPublic);
 		}
-		if (forwardClickHandler == null)
+		if (_itemClickHandler == null)
 		{
 			// One shared handler for every copy. It forwards the click to the item stored in the
 			// sender's Tag, so each copy needs its source item in Tag.
-			forwardClickHandler = new EventHandler((object? sender, EventArgs e) =>
+			_itemClickHandler = new EventHandler((object? sender, EventArgs e) =>
 			{
 				if (!(sender is ToolStripItem clickedItem))
 				{
@@ -35,16 +35,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				if (clickedItem.Tag is ToolStripItem targetItem)
 				{
-					clickMethod?.Invoke(targetItem, MenuArgs.Wrap(new object[] { e }));
+					_callAddFilePreviewAsyncTask2?.Invoke(targetItem, MenuArgs.Wrap(new object[] { e }));
 				}
 			});
 		}
 		ToolStripItem button = null;
 		// Items with subitems become drop-down buttons. The two entry items are excluded and get
 		// plain buttons, and RefreshToolbarState later sets their text from the current entry.
-		if (source is ToolStripMenuItem { DropDownItems: var dropDownItems } menuItem && dropDownItems.Count > 0 && menuItem != entryActionMenuItem && menuItem != entryFolderMenuItem)
+		if (source is ToolStripMenuItem { DropDownItems: var dropDownItems } menuItem && dropDownItems.Count > 0 && menuItem != MarkFolderMenuItem && menuItem != UnmarkFolderMenuItem)
 		{
-			ToolStripDropDownButton dropDownButton = new ToolStripDropDownButton(source.Text, source.Image, forwardClickHandler);
+			ToolStripDropDownButton dropDownButton = new ToolStripDropDownButton(source.Text, source.Image, _itemClickHandler);
 			EventHandler hoverHandler = EventHolder.RefreshRequested;
 			// The hover handler is created once and stored so that every drop-down button shares
 			// the same delegate.
@@ -58,7 +58,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			for (int i = 0; i <= lastIndex; i++)
 			{
 				ToolStripItem subItem = menuItem.DropDownItems[i];
-				ToolStripMenuItem copy = new ToolStripMenuItem(subItem.Text, subItem.Image, forwardClickHandler)
+				ToolStripMenuItem copy = new ToolStripMenuItem(subItem.Text, subItem.Image, _itemClickHandler)
 				{
 					Tag = subItem
 				};
@@ -78,7 +78,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		if (button == null)
 		{
-			button = new ToolStripMenuItem(source.Text, source.Image, forwardClickHandler);
+			button = new ToolStripMenuItem(source.Text, source.Image, _itemClickHandler);
 		}
 		// RefreshToolbarState finds the source menu item through this Tag to copy its enabled
 		// state, availability and text.
@@ -114,7 +114,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return new ToolStripSeparator();
 		}
-		ToolStripMenuItem copy = new ToolStripMenuItem(source.Text, source.Image, forwardClickHandler)
+		ToolStripMenuItem copy = new ToolStripMenuItem(source.Text, source.Image, _itemClickHandler)
 		{
 			Tag = source,
 			ToolTipText = source.ToolTipText,
@@ -127,7 +127,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			for (int i = 0; i <= lastIndex; i++)
 			{
 				ToolStripItem subItem = sourceMenuItem.DropDownItems[i];
-				ToolStripMenuItem subCopy = new ToolStripMenuItem(subItem.Text, subItem.Image, forwardClickHandler)
+				ToolStripMenuItem subCopy = new ToolStripMenuItem(subItem.Text, subItem.Image, _itemClickHandler)
 				{
 					Tag = subItem,
 					ToolTipText = subItem.ToolTipText
@@ -187,13 +187,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 		}
 		FileEntry currentEntry = Session.CurrentEntry;
-		ToolStripItem entryActionItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryActionMenuItem);
+		ToolStripItem entryActionItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == MarkFolderMenuItem);
 		if (entryActionItem != null)
 		{
 			string actionText = string.Empty;
 			if (entryActionItem.Enabled && currentEntry != null)
 			{
-				actionText = TextUtil.Format(Resources.Text284, currentEntry.DisplayName);
+				actionText = TextUtil.Format(Resources.Text284, currentEntry.Location);
 			}
 			entryActionItem.ToolTipText = actionText;
 			entryActionItem.Text = actionText;
@@ -202,13 +202,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				actionDropDown.DropDownItems.Clear();
 			}
 		}
-		ToolStripItem entryFolderItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == entryFolderMenuItem);
+		ToolStripItem entryFolderItem = SideToolStrip.Items.OfType<ToolStripItem>().FirstOrDefault((ToolStripItem item) => item.Tag == UnmarkFolderMenuItem);
 		if (entryFolderItem != null)
 		{
 			string folderText = string.Empty;
 			if (entryFolderItem.Enabled && currentEntry != null)
 			{
-				folderText = TextUtil.Format(Resources.Text309, currentEntry.DisplayName);
+				folderText = TextUtil.Format(Resources.Text309, currentEntry.Location);
 			}
 			entryFolderItem.ToolTipText = folderText;
 			entryFolderItem.Text = folderText;
@@ -218,15 +218,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 		}
 		bool hasRows = ResultsGrid.RowCount > FirstDataRow;
-		profileButton.Enabled = hasRows;
+		ModeDropDown.Enabled = hasRows;
 		highlightButton.Enabled = hasRows;
-		groupButton.Enabled = hasRows;
+		GroupModeBox.Enabled = hasRows;
 		selectionButton.Enabled = hasRows;
-		menuButton.Enabled = hasRows;
-		premiumButton.Enabled = AvailabilityRules.IsAllowed(SharedSettings) && hasRows;
-		if (menuButton.Enabled)
+		ViewDropDown.Enabled = hasRows;
+		premiumButton.Enabled = AvailabilityRules.IsAllowed(Registration) && hasRows;
+		if (ViewDropDown.Enabled)
 		{
-			ToolStripItemCollection dropDownItems = menuButton.DropDownItems;
+			ToolStripItemCollection dropDownItems = ViewDropDown.DropDownItems;
 			int lastDropDownIndex = dropDownItems.Count - 1;
 			for (int j = 0; j <= lastDropDownIndex; j++)
 			{
@@ -237,12 +237,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		}
-		findMenuItem.Enabled = ResultsGrid.RowCount > FirstDataRow;
-		if (findForm != null && ResultsGrid.RowCount == FirstDataRow)
+		FindMenuItem.Enabled = ResultsGrid.RowCount > FirstDataRow;
+		if (Finder != null && ResultsGrid.RowCount == FirstDataRow)
 		{
-			findForm.Visible = false;
+			Finder.Visible = false;
 		}
-		statisticsMenuItem.Enabled = Session.Statistics.Count > 0;
+		SearchReportMenuItem.Enabled = Session.Statistics.Count > 0;
 		// When nothing is filtered, the filter is unchecked and filtered-only mode is switched
 		// off, so the grid is not left showing only filtered entries with none to show.
 		if (filteredEntries.Any())
@@ -275,7 +275,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// Toggles the panel only while Ctrl, Alt and Shift are all held.
 		if ((keys & Keys.Control) != 0 && (keys & Keys.Alt) != 0 && (keys & Keys.Shift) != 0)
 		{
-			hiddenPanel.Visible = !hiddenPanel.Visible;
+			MemoryLabel.Visible = !MemoryLabel.Visible;
 		}
 	}
 
@@ -287,9 +287,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		// The default preset is applied with no values. Other presets are parsed from the item
 		// text split on '|', with empty parts dropped.
-		if (VersionInfoHelper.AreSame(toolStripMenuItem, defaultPresetMenuItem))
+		if (VersionInfoHelper.AreSame(toolStripMenuItem, DefaultLanguageMenuItem))
 		{
-			PresetStore.Apply(null, TextUtil.AsText(defaultPresetMenuItem.Text));
+			PresetStore.Apply(null, TextUtil.AsText(DefaultLanguageMenuItem.Text));
 		}
 		else
 		{
@@ -302,13 +302,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 		}
 		// Before any preset has been chosen, the default preset counts as the checked one.
-		if (checkedPresetMenuItem == null)
+		if (SelectedLanguageItem == null)
 		{
-			checkedPresetMenuItem = defaultPresetMenuItem;
+			SelectedLanguageItem = DefaultLanguageMenuItem;
 		}
-		checkedPresetMenuItem.Checked = false;
+		SelectedLanguageItem.Checked = false;
 		toolStripMenuItem.Checked = true;
-		checkedPresetMenuItem = toolStripMenuItem;
+		SelectedLanguageItem = toolStripMenuItem;
 	}
 
 	private bool IsSuspended
@@ -412,24 +412,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				if (IsGroupRow(currentRow.Index))
 				{
-					if ((keys & Keys.Control) == 0 && GetRowGroup(currentRow) is EntryGroup { } group)
+					if ((keys & Keys.Control) == 0 && GetGroupOfRow(currentRow) is EntryGroup { } group)
 					{
 						// Space on a group header unmarks the whole group if any entry is marked,
 						// otherwise marks them all. Ctrl+Space on a header is not handled here and
 						// falls through.
-						bool isMarked = group.Any((FileEntry entry) => entry.IsMarked);
-						SetGroupMarked(currentRow.Index, !isMarked);
+						bool isMarked = group.Any((FileEntry entry) => entry.IsChecked);
+						SetGroupChecked(currentRow.Index, !isMarked);
 						e.Handled = true;
 					}
 				}
 				else if ((keys & Keys.Control) == 0)
 				{
-					SetEntryMarked(currentRow.Index, !IsEntryMarked(currentRow.Index));
+					SetEntryChecked(currentRow.Index, !IsEntryChecked(currentRow.Index));
 					e.Handled = true;
 				}
-				else if (IsEntryFlaggable(currentRow.Index))
+				else if (IsEntryRow(currentRow.Index))
 				{
-					SetEntryFlagged(currentRow.Index, !IsEntryFlagged(currentRow.Index));
+					SetEntryPinned(currentRow.Index, !IsEntryPinned(currentRow.Index));
 					e.Handled = true;
 				}
 			}
@@ -483,7 +483,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				LogBuilder.Append((char)e.KeyValue);
 				if (LogBuilder.Length == StringLookup.Get(772).Length && LogBuilder.ToString() == StringLookup.Get(772))
 				{
-					hiddenFeaturesMenuItem.Visible = true;
+					DebugMenu.Visible = true;
 					e.Handled = true;
 					return;
 				}
@@ -496,9 +496,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		if (e.KeyData == Keys.F3)
 		{
-			if (findForm != null && findForm.Visible)
+			if (Finder != null && Finder.Visible)
 			{
-				findForm.FindNext();
+				Finder.FindNext();
 			}
 			// F3 is consumed even when the find window is not showing.
 			e.Handled = true;
@@ -518,7 +518,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			if (toolStripMenuItem.ShortcutKeys == e.KeyData)
 			{
-				clickMethod?.Invoke(toolStripMenuItem, MenuArgs.None);
+				_callAddFilePreviewAsyncTask2?.Invoke(toolStripMenuItem, MenuArgs.None);
 				e.Handled = true;
 				continue;
 			}
@@ -527,7 +527,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				if (!e.Handled && toolStripMenuItem.DropDownItems[j] is ToolStripMenuItem { Enabled: not false, Available: not false, ShortcutKeys: var shortcutKeys } subMenuItem && shortcutKeys == e.KeyData)
 				{
-					clickMethod?.Invoke(subMenuItem, MenuArgs.None);
+					_callAddFilePreviewAsyncTask2?.Invoke(subMenuItem, MenuArgs.None);
 					e.Handled = true;
 				}
 			}
@@ -565,18 +565,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void OnPanelResize(object? sender, EventArgs e)
 	{
-		if (pathBox.Visible)
+		if (ScanProgressBar.Visible)
 		{
 			// For any non-negative width this sets it to 0, so the net result is the strip width
 			// minus 50, e.g. 600 gives 550.
-			pathBox.Width = Math.Min(0, pathBox.Width);
-			pathBox.Width += pathStrip.Width - 50;
+			ScanProgressBar.Width = Math.Min(0, ScanProgressBar.Width);
+			ScanProgressBar.Width += StatusBar.Width - 50;
 		}
 		// The status items are shown only while the path box is hidden.
-		int lastIndex = new ToolStripItem[5] { statusLabel, statusSeparator, statusButton, sizeLabel, countLabel }.Length - 1;
+		int lastIndex = new ToolStripItem[5] { LeftStatusLabel, FilesCaptionLabel, RightStatusLabel, SizeLabel, FilesCountLabel }.Length - 1;
 		for (int i = 0; i <= lastIndex; i++)
 		{
-			new ToolStripItem[5] { statusLabel, statusSeparator, statusButton, sizeLabel, countLabel }[i].Visible = !pathBox.Visible;
+			new ToolStripItem[5] { LeftStatusLabel, FilesCaptionLabel, RightStatusLabel, SizeLabel, FilesCountLabel }[i].Visible = !ScanProgressBar.Visible;
 		}
 	}
 
@@ -609,24 +609,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		try
 		{
 			string text = null;
-			if (sender == openMenuItem)
+			if (sender == LoadResultsMenuItem)
 			{
 				DialogResult dialogResult = DialogResult.Cancel;
 				try
 				{
-					dialogResult = openFileDialog.ShowDialog();
+					dialogResult = OpenResultsDialog.ShowDialog();
 				}
 				catch (Exception ex)
 				{
-					ErrorLog.Write(ex, StringLookup.Get(777));
+					ErrorLog.Log(ex, StringLookup.Get(777));
 					// If the dialog fails, it is retried with AutoUpgradeEnabled off. A second
 					// failure reaches the outer catch and is shown to the user.
-					openFileDialog.AutoUpgradeEnabled = false;
-					dialogResult = openFileDialog.ShowDialog();
+					OpenResultsDialog.AutoUpgradeEnabled = false;
+					dialogResult = OpenResultsDialog.ShowDialog();
 				}
 				if (dialogResult == DialogResult.OK)
 				{
-					text = openFileDialog.FileName;
+					text = OpenResultsDialog.FileName;
 				}
 			}
 			else if (sender is ToolStripItem toolStripItem)
@@ -638,15 +638,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				// The current document is closed and state reset before the new file loads;
 				// GC.Collect then frees the closed document's data first.
-				CloseDocument();
-				AppContext.Reset();
+				ResetResults();
+				ClearIconCache();
 				GC.Collect();
 				OpenFile(text);
 			}
 		}
 		catch (Exception ex2)
 		{
-			ErrorLog.Write(ex2, StringLookup.Get(778));
+			ErrorLog.Log(ex2, StringLookup.Get(778));
 			MessageBox.Show(ex2.Message);
 		}
 	}
@@ -680,13 +680,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		catch (Exception ex)
 		{
-			ErrorLog.Write(ex, StringLookup.Get(779));
+			ErrorLog.Log(ex, StringLookup.Get(779));
 		}
 	}
 
 	private void RebuildRecentFilesMenu()
 	{
-		recentFilesMenuItem.DropDownItems.Clear();
+		RecentMenuItem.DropDownItems.Clear();
 		// Iterates over a copy because paths to missing files are removed from CultureNames inside
 		// the loop.
 		string[] recentFiles = CultureNames.ToArray();
@@ -694,14 +694,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (File.Exists(text))
 			{
-				recentFilesMenuItem.DropDownItems.Add(text, null, OnOpenFileRequested);
+				RecentMenuItem.DropDownItems.Add(text, null, OnOpenFileRequested);
 			}
 			else
 			{
 				CultureNames.Remove(text);
 			}
 		}
-		recentFilesMenuItem.Enabled = recentFilesMenuItem.DropDownItems.Count > 0;
+		RecentMenuItem.Enabled = RecentMenuItem.DropDownItems.Count > 0;
 	}
 
 	private void ResizeColumnsToFit()
@@ -714,7 +714,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// from the flexible columns in proportion to their widths, so excess 100 with icon 20 and
 		// name 180 (source hidden) takes 10 and 90. Negative excess widens them; integer division
 		// can leave the total a few pixels off.
-		int excess = sizedColumns.Aggregate(0, (int total, DataGridViewColumn column) => column.Width + total) - ResultsGrid.Width;
+		int excess = VisibleColumns.Aggregate(0, (int total, DataGridViewColumn column) => column.Width + total) - ResultsGrid.Width;
 		int flexibleWidth = IconColumn.Width + NameColumn.Width + (SourceColumn.Visible ? SourceColumn.Width : 0);
 		IconColumn.Width -= IconColumn.Width * excess / flexibleWidth;
 		NameColumn.Width -= NameColumn.Width * excess / flexibleWidth;
@@ -729,7 +729,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		FileEntry entry = GetEntryAt(rowIndex);
 		// The entry's group comes from the group header row above it.
 		EntryGroup group = GetGroupAt(FindGroupRowIndex(rowIndex));
-		Session.UpdateEntry(group, entry, value);
+		Session.Rename(group, entry, value);
 	}
 
 	public void OnCheckForUpdates(object? sender, EventArgs e)
@@ -867,7 +867,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					ShowStatusMessage(StringLookup.Get(791) + fileArg + StringLookup.Get(792));
+					ShowError(StringLookup.Get(791) + fileArg + StringLookup.Get(792));
 				}
 			}
 		}
@@ -875,7 +875,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// refused.
 		if (folders.Count > 0 && !cancelled)
 		{
-			StartSearch(folders.ToArray(), profileName, startFile);
+			OpenPaths(folders.ToArray(), profileName, startFile);
 		}
 	}
 
@@ -885,7 +885,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		LicenseInfo license = ScanSession.GetLicense();
 		// The prerelease check runs only while the hidden features menu is available and the
 		// license has not expired.
-		if (hiddenFeaturesMenuItem.Available && license != null && !license.IsExpired())
+		if (DebugMenu.Available && license != null && !license.IsExpired())
 		{
 			Controller.CheckPrerelease(updateProgress);
 		}
@@ -909,32 +909,32 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	private void ShowFindForm()
 	{
 		// The find window is unavailable while the grid has no rows beyond the header rows.
-		if (!findMenuItem.Enabled)
+		if (!FindMenuItem.Enabled)
 		{
 			return;
 		}
-		if (findForm == null)
+		if (Finder == null)
 		{
-			findForm = new FindForm();
+			Finder = new FindForm();
 			// On first creation it is placed at the form's right edge, level with the path strip,
 			// and owned by this form.
-			findForm.Location = new Point(base.Location.X + base.Size.Width - findForm.Size.Width, base.Location.Y + pathStrip.Location.Y);
-			AddOwnedForm(findForm);
+			Finder.Location = new Point(base.Location.X + base.Size.Width - Finder.Size.Width, base.Location.Y + StatusBar.Location.Y);
+			AddOwnedForm(Finder);
 		}
 		else
 		{
-			findForm.Visible = false;
-			findForm.Show();
+			Finder.Visible = false;
+			Finder.Show();
 		}
-		findForm.Show();
+		Finder.Show();
 	}
 
 	private void UpdateFindFormOpacity(object? sender, EventArgs e)
 	{
-		if (findForm != null && findForm.Visible && ActiveForm != findForm)
+		if (Finder != null && Finder.Visible && ActiveForm != Finder)
 		{
 			// An inactive find window is made partly transparent.
-			findForm.Opacity = 0.7;
+			Finder.Opacity = 0.7;
 		}
 	}
 
@@ -961,17 +961,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	private void ToggleSummaryWindow(object? sender, EventArgs e)
 	{
 		// A new panel is created when none exists or its handle is zero.
-		if (columnPanel == null || columnPanel.Handle == IntPtr.Zero)
+		if (ColumnView == null || ColumnView.Handle == IntPtr.Zero)
 		{
-			columnPanel = new ColumnPanel();
+			ColumnView = new ColumnPanel();
 		}
-		if (columnPanel.Visible)
+		if (ColumnView.Visible)
 		{
-			columnPanel.Hide();
+			ColumnView.Hide();
 		}
 		else
 		{
-			columnPanel.ShowStatistics(Session.Statistics);
+			ColumnView.ShowStatistics(Session.Statistics);
 		}
 	}
 
@@ -992,7 +992,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		ToolStripMenuItem[] sizeItems = FontMenuItems;
 		Font font = (LineNumberFont = ToolboxFonts[index]);
 		TopMenu.Font = (StatusBar.Font = (SideToolStrip.Font = font));
-		editorPanel.Visible = false;
+		FilterPanel.Visible = false;
 		base.Font = FormFonts[index];
 		// Taken after the form font changes, so it follows the new size while the grid inherits
 		// the form font.
@@ -1008,12 +1008,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		ApplyBoldHeaderFonts();
 		// Open secondary windows are closed and cleared so they are rebuilt at the new font when
 		// next opened.
-		detailsForm?.Close();
-		detailsForm = null;
-		propertiesForm?.Close();
-		propertiesForm = null;
-		columnPanel?.Close();
-		columnPanel = null;
+		Preview?.Close();
+		Preview = null;
+		Filter?.Close();
+		Filter = null;
+		ColumnView?.Close();
+		ColumnView = null;
 		UpdateRowMetrics();
 	}
 
@@ -1034,13 +1034,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return;
 		}
-		DataGridViewRow dataGridViewRow = contextRow;
+		DataGridViewRow dataGridViewRow = FirstSelectedRow;
 		if (dataGridViewRow == null)
 		{
 			return;
 		}
 		// Items sharing the mark-above or mark-below tag set marks; any other tag clears them.
-		bool mark = toolStripItem.Tag == markAboveMenuItem.Tag || toolStripItem.Tag == markBelowMenuItem.Tag;
+		bool mark = toolStripItem.Tag == MarkExtraMenuItem1.Tag || toolStripItem.Tag == MarkExtraMenuItem2.Tag;
 		HashSet<FileEntry> entries = new HashSet<FileEntry>();
 		// By default this covers row 1 up to, but not including, the context row. A tag containing
 		// the lookup text covers the rows after it to the end instead.
@@ -1063,7 +1063,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		if (entries.Count > 0)
 		{
-			Session.SetMarks(entries, mark);
+			Session.SetCheckedRange(entries, mark);
 		}
 	}
 

@@ -62,7 +62,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			session.RemoveDuplicateFinished = session.SearchFinished = false;
 
 			// 获取最新的页数据。
-			using (PooledList<EntryGroup> itemsReadOnly = searchResult.GetPagedItems(LoadedCount))
+			using (PooledList<EntryGroup> itemsReadOnly = HostContext.GetPagedItems(LoadedCount))
 			{
 				List<EntryGroup> items = itemsReadOnly.List;
 				if (items.Count > 0)
@@ -117,7 +117,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		// While a flush is running, new items are not queued at all. Their icons are only picked
 		// up by a later call or lazily during painting.
-		if (IsFlushing || isQuitting)
+		if (IsFlushing || IsClosed)
 		{
 			return;
 		}
@@ -125,13 +125,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		List<FileEntry> entries = ListPool<FileEntry>.Shared.RentAndAddRange(ListUtil.Flatten<FileEntry>(items));
 
 		// 筛选掉已经开始获取图标的项。
-		IEnumerable<string> filePaths = from o in (from m in entries select m.FullPath) where !TextUtil.IsNullOrWhiteSpace(o) && !IconCacheByName.ContainsKey(o) select o;
+		IEnumerable<string> filePaths = from o in (from m in entries select m.FullPath) where !TextUtil.IsBlank(o) && !IconCacheByName.ContainsKey(o) select o;
 
 		// 加入获取图标队列。
 		PendingNames.UnionWith(filePaths);
 		// Shared entries are excluded here; their name cell draws a fixed icon instead of one
 		// keyed by FullName.
-		IEnumerable<ItemFlags> keys = from p in entries where !p.IsShared && !IconCacheByKey.ContainsKey(p.FullName) select p.FullName;
+		IEnumerable<ItemFlags> keys = from p in entries where !p.IsShared && !IconCacheByKey.ContainsKey(p.Location) select p.Location;
 		PendingKeys.UnionWith(keys);
 		// The LINQ queries above are deferred. UnionWith has already enumerated them, so the list
 		// can be returned to the pool only after both UnionWith calls.
@@ -145,29 +145,29 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		IsFlushing = true;
 		// IsFlushing stays true until the worker's finally block runs, so at most one background
 		// flush works on the pending sets at a time.
-		BackgroundWorker.Run(() =>
+		BackgroundTasks.RunWithFaultLogging(() =>
 		{
 			try
 			{
 				foreach (string path in PendingNames)
 				{
-					if (isQuitting)
+					if (IsClosed)
 					{
 						return;
 					}
 
 					// 从磁盘中对该图标做缓存。
-					LoadIcon(path);
+					FileIconForFilename(path);
 				}
 
 				foreach (ItemFlags key in PendingKeys)
 				{
-					if (isQuitting)
+					if (IsClosed)
 					{
 						return;
 					}
 
-					LoadIcon(key);
+					IconForExtension(key);
 				}
 			}
 			finally
@@ -188,13 +188,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		// Equal counts mean every message is already shown. Otherwise only the messages from index
 		// LogLines.Count onward are appended.
-		if (LogLines.Count == searchResult.Messages.Count)
+		if (LogLines.Count == HostContext.Messages.Count)
 		{
 			// 没有需要载入的数据，已全部完成。
 			return;
 		}
 
-		using (PooledList<string> resultReadOnly = searchResult.Messages.GetSnapshotRentedList(LogLines.Count))
+		using (PooledList<string> resultReadOnly = HostContext.Messages.GetSnapshotRentedList(LogLines.Count))
 		{
 			LogLines.AddRange(resultReadOnly.List);
 			RefreshLogBox();
@@ -308,23 +308,23 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 
-		TextStyle colAttr = row.GetColAttribute(columnIndex, false) ?? row.GetColAttribute() ?? TextStyle.Default;
+		TextStyle colAttr = row.GetCellStyle(columnIndex, false) ?? row.GetRowStyle(false) ?? TextStyle.Default;
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 
-		FileEntry item = ItemListOf(e.RowIndex);
+		FileEntry item = GetEntryAt(e.RowIndex);
 
 		// 选定的行使用固定的颜色。
 		Graphics g = e.Graphics;
 		Rectangle bounds = e.CellBounds;
 
-		Color bgColor = colAttr.BgColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BgColor;
-		Color fgColor = colAttr.FgColor.IsEmpty ? e.CellStyle.ForeColor : colAttr.FgColor;
+		Color bgColor = colAttr.BackColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BackColor;
+		Color fgColor = colAttr.ForeColor.IsEmpty ? e.CellStyle.ForeColor : colAttr.ForeColor;
 		// Selection colors override both the per-column and the row attributes.
 		bgColor = isRowSelected ? e.CellStyle.SelectionBackColor : bgColor;
 		fgColor = isRowSelected ? e.CellStyle.SelectionForeColor : fgColor;
 
-		Brush bgBrush = GetSolidBrush(bgColor);
-		string currentCellText = TextUtil.TrimAndToString(e.FormattedValue);
+		Brush bgBrush = LongBrush(bgColor);
+		string currentCellText = TextUtil.TrimOrEmpty(e.FormattedValue);
 
 		GraphicsUtil.FillRectangle(g, bgBrush, bounds);
 
@@ -375,7 +375,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						gm, currentCellText.Substring(index, SearchText.Length), font, textBounds.Size, cellStyleFlags);
 					searchTextBounds.Offset(
 						TextRenderer.MeasureText(gm, currentCellText.Substring(0, index), font, textBounds.Size, cellStyleFlags).Width, 0);
-					Brush theBrush = GetSolidBrush(!isRowSelected ? Color.Yellow : Color.Green);
+					Brush theBrush = LongBrush(!isRowSelected ? Color.Yellow : Color.Green);
 					GraphicsUtil.FillRectangle(g, theBrush, searchTextBounds);
 				}
 			}
@@ -395,9 +395,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (TextUtil.HasText(currentCellText) && item != null)
 			{
-				using (IconHandle lazyIcon = LoadIcon(item.FullPath))
+				using (IconHandle lazyIcon = FileIconForFilename(item.FullPath))
 				{
-					Icon shellIcon = lazyIcon.Data;
+					Icon shellIcon = lazyIcon.Icon;
 					if (shellIcon != null)
 					{
 						// Centers the icon vertically. For example, a 22-pixel row with a 16-pixel
@@ -409,7 +409,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							GraphicsUtil.DrawIcon(g, OverlayIcon, bounds.X + shellIcon.Width, bounds.Y + verticalOffset);
 						}
 
-						if (item.IsLink && BadgeImage != null)
+						if (item.IsLinked && BadgeImage != null)
 						{
 							// 绘制快捷方式小图标。
 							GraphicsUtil.DrawImage(g, BadgeImage, bounds.X, bounds.Y + verticalOffset + 6, 10, 10);
@@ -428,23 +428,23 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					Icon fileIcon = null;
 					if (item.IsShared)
 					{
-						using (IconHandle lazyIcon = LoadIcon(StringLookup.Get(91)))
+						using (IconHandle lazyIcon = FileIconForFilename(StringLookup.Get(91)))
 						{
-							fileIcon = lazyIcon.Data;
+							fileIcon = lazyIcon.Icon;
 						}
 					}
 					else
 					{
-						using (IconHandle lazyIcon = LoadIcon(item.FullName))
+						using (IconHandle lazyIcon = IconForExtension(item.Location))
 						{
-							fileIcon = lazyIcon.Data;
+							fileIcon = lazyIcon.Icon;
 						}
 					}
 					if (fileIcon != null)
 					{
 						int verticalOffset = (bounds.Height - fileIcon.Height) / 2;
 						GraphicsUtil.DrawIcon(g, fileIcon, bounds.X, bounds.Y + verticalOffset);
-						if (item.FullName.IsLink && BadgeImage != null)
+						if (item.Location.IsLink && BadgeImage != null)
 						{
 							GraphicsUtil.DrawImage(g, BadgeImage, bounds.X, bounds.Y + verticalOffset + 6, 10, 10);
 						}
@@ -452,9 +452,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else if (columnIndex == SourceColumn.Index)
 				{
-					using (IconHandle lazyIcon = LoadIcon(item.DirectoryName))
+					using (IconHandle lazyIcon = IconForExtension(item.SourceLocation))
 					{
-						Icon folderIcon = lazyIcon.Data;
+						Icon folderIcon = lazyIcon.Icon;
 						if (folderIcon != null)
 						{
 							int verticalOffset = (bounds.Height - folderIcon.Height) / 2;
@@ -480,8 +480,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		if (e.RowIndex < ResultsGrid.RowCount - 1)
 		{
 			// 获取下一行数据。如果不属于此分组则绘制底线。
-			FileEntry nextRow = ItemListOf(e.RowIndex + 1);
-			if (nextRow != null && nextRow.DuplicateGroupNumber != item.DuplicateGroupNumber)
+			FileEntry nextRow = GetEntryAt(e.RowIndex + 1);
+			if (nextRow != null && nextRow.GroupId != item.GroupId)
 			{
 				GraphicsUtil.DrawLine(e.Graphics, Pens.Black, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
 			}
@@ -499,14 +499,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return;
 		}
-		TextStyle colAttr = theRow.GetColAttribute(e.ColumnIndex, false) ?? theRow.GetColAttribute() ?? TextStyle.Default;
+		TextStyle colAttr = theRow.GetCellStyle(e.ColumnIndex, false) ?? theRow.GetRowStyle(false) ?? TextStyle.Default;
 
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 		Rectangle bounds = e.CellBounds;
-		Color bgColor = colAttr.BgColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BgColor;
+		Color bgColor = colAttr.BackColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BackColor;
 
 		// 获取数据画刷，然后清空被占用的区域。
-		Brush bgBrush = GetSolidBrush(isRowSelected ? e.CellStyle.SelectionBackColor : bgColor);
+		Brush bgBrush = LongBrush(isRowSelected ? e.CellStyle.SelectionBackColor : bgColor);
 		GraphicsUtil.FillRectangle(e.Graphics, bgBrush, bounds);
 
 		// When the grid is scrolled horizontally, a gray edge separates this column from the
@@ -516,11 +516,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			GraphicsUtil.DrawLine(e.Graphics, Pens.Gray, bounds.Right - 1, bounds.Top, bounds.Right - 1, bounds.Bottom);
 		}
 
-		GroupRow folderRow = GroupRowAt(e.RowIndex);
+		GroupRow folderRow = GetGroupRow(e.RowIndex);
 
 		if (folderRow != null)
 		{
-			Bitmap image = folderRow.Group.IsExpanded ? ExpandedGlyph : CollapsedGlyph;
+			Bitmap image = !folderRow.Group.IsCollapsed ? ExpandedGlyph : CollapsedGlyph;
 			int vert = (bounds.Height - image.Height) / 2;
 			// The expander bounds are stored on the row so that HitTestGlyph can test later clicks
 			// against them.
@@ -540,7 +540,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// Clears the bounds recorded by an earlier paint so that a stale marker area cannot be hit
 		// after the layout changes.
 		itemRow.ResetLocationBounds();
-		FileEntry item = ItemListOf(e.RowIndex);
+		FileEntry item = GetEntryAt(e.RowIndex);
 
 		if (item != null)
 		{
@@ -549,7 +549,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (item.DuplicateIndex > 0 && !DictionaryUtil.ContainsKey(GroupStartRows, item.DuplicateIndex))
 			{
 				int startRow = e.RowIndex;
-				while (item.IsSameGroup(ItemListOf(startRow - 1)))
+				while (item.IsSameGroup(GetEntryAt(startRow - 1)))
 				{
 					--startRow;
 				}
@@ -560,11 +560,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				Image image = null;
 				if (paintLinked && item.DuplicateIndex == 0U)
 				{
-					image = item.IsMarked ? StartMarkerOn : StartMarkerOff;
+					image = item.IsPinned ? StartMarkerOn : StartMarkerOff;
 				}
-				else if (paintCollapser && !item.FullName.IsLink)
+				else if (paintCollapser && !item.Location.IsLink)
 				{
-					image = item.IsMarked ? EndMarkerOn : EndMarkerOff;
+					image = item.IsPinned ? EndMarkerOn : EndMarkerOff;
 				}
 				if (image != null)
 				{
@@ -576,7 +576,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 
 			Bitmap rightArrow = item.IsChecked ? FilledGlyph : PlainGlyph;
-			if (item.IsLink)
+			if (item.IsLinked)
 			{
 				rightArrow = item.IsChecked ? CheckedGlyph : ToolbarBitmap5;
 			}
@@ -585,7 +585,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			// can use the full width.
 			if (item.DuplicateIndex > 0 && rightArrow != null)
 			{
-				FileEntry prev = ItemListOf(e.RowIndex - 1);
+				FileEntry prev = GetEntryAt(e.RowIndex - 1);
 				if (item.HaveAnyOtherRelation(prev))
 				{
 					// The pen is created lazily and reused across paints; its dash style is set on
@@ -602,7 +602,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 					// The lower half of the connector is drawn only when the next row is related
 					// too, which continues the dashed line downward.
-					prev = ItemListOf(e.RowIndex + 1);
+					prev = GetEntryAt(e.RowIndex + 1);
 					if (item.HaveAnyOtherRelation(prev))
 					{
 						GraphicsUtil.DrawLine(e.Graphics, DashPen, midX, bounds.Y + bounds.Height, midX, bounds.Y + bounds.Height / 2);
@@ -621,15 +621,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (e.RowIndex < ResultsGrid.RowCount - 1)
 			{
 				// 获取下一行数据。如果不属于此分组则绘制底线。
-				FileEntry nextRow = ItemListOf(e.RowIndex + 1);
-				if (nextRow != null && nextRow.DuplicateGroupNumber != item.DuplicateGroupNumber)
+				FileEntry nextRow = GetEntryAt(e.RowIndex + 1);
+				if (nextRow != null && nextRow.GroupId != item.GroupId)
 				{
 					GraphicsUtil.DrawLine(e.Graphics, Pens.Black, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
 				}
 			}
 
 			GridRow noteRow = Entries[e.RowIndex];
-			if (TextUtil.HasText(noteRow.NoteText))
+			if (TextUtil.HasText(noteRow.HeaderText))
 			{
 				// The note starts after the width of a marker image and stops before the arrow
 				// glyph when one is drawn.
@@ -641,7 +641,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					right = bounds.Right - rightArrow.Width - 1 - left;
 				}
 				Rectangle textBounds = new Rectangle(left, top, right, bounds.Bottom - top);
-				GraphicsUtil.DrawText(e.Graphics, noteRow.NoteText, NoteFont, textBounds, Color.Gray, TextFormatFlags.Default);
+				GraphicsUtil.DrawText(e.Graphics, noteRow.HeaderText, NoteFont, textBounds, Color.Gray, TextFormatFlags.Default);
 			}
 		}
 		e.Handled = true;
@@ -663,7 +663,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Graphics g = e.Graphics;
 
 			Rectangle bounds = e.CellBounds;
-			GraphicsUtil.FillRectangle(e.Graphics, GetSolidBrush(e.CellStyle.BackColor), bounds);
+			GraphicsUtil.FillRectangle(e.Graphics, LongBrush(e.CellStyle.BackColor), bounds);
 
 			int left = bounds.X + 3 + e.CellStyle.Padding.Left,
 				top = bounds.Y + 3 + e.CellStyle.Padding.Top;
@@ -693,26 +693,26 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		Graphics g = e.Graphics;
 		IDeviceContext gm = g;
 		Color headerBgColor = Color.WhiteSmoke;
-		Brush bgBrush = GetSolidBrush(headerBgColor);
+		Brush bgBrush = LongBrush(headerBgColor);
 		Rectangle bounds = e.CellBounds;
 		GraphicsUtil.FillRectangle(g, bgBrush, bounds);
 
 		int columnIndex = e.ColumnIndex;
 		if (columnIndex > 0)
 		{
-			ColumnInfo searchInfo = ColumnInfoAt(columnIndex);
+			ColumnInfo searchInfo = EntryForColumn(columnIndex);
 			if (searchInfo == null)
 			{
 				return;
 			}
 
 			string text = string.Empty;
-			if (!PathUtil.IsEmpty(searchInfo.KeywordText) && !searchInfo.IsLinkedRequirementInvalid)
+			if (!PathUtil.IsEmpty(searchInfo.Kind) && !searchInfo.IsLinkedRequirementInvalid)
 			{
 				// 显示搜索文本。
-				text = PathUtil.ToDisplayText(searchInfo.KeywordText);
+				text = PathUtil.GetKindName(searchInfo.Kind);
 			}
-			string separatorText = TextUtil.TrimOrEmpty(searchInfo.SeparatorText);
+			string separatorText = TextUtil.TrimOrEmpty(searchInfo.Value);
 
 			int left = bounds.X + 3, top = bounds.Y + 3;
 			Rectangle textBounds = new Rectangle(left, top, bounds.Right - left, bounds.Bottom - top - 3);
@@ -741,7 +741,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Rectangle lineBounds = RectUtil.GrowWidth(RectUtil.WithLocation(textBounds, PointUtil.OffsetX(textBounds.Location, inTextSize.Width)), -inTextSize.Width - 5);
 
 			// 灰色突出显示。
-			Brush lineBackBrush = TextUtil.IsNullOrEmpty(separatorText) || PathUtil.IsEmpty(searchInfo.KeywordText) ? Brushes.GhostWhite : Brushes.White;
+			Brush lineBackBrush = TextUtil.IsEmpty(separatorText) || PathUtil.IsEmpty(searchInfo.Kind) ? Brushes.GhostWhite : Brushes.White;
 
 			GraphicsUtil.FillRectangle(g, lineBackBrush, lineBounds);
 			GraphicsUtil.DrawRectangle(g, Pens.DarkGray, lineBounds);
@@ -769,7 +769,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			FileEntry first = ItemListOf(rowIndex);
+			FileEntry first = GetEntryAt(rowIndex);
 			// 非重复行的组号为0。
 			if (first == null || first.DuplicateIndex == 0U)
 			{
@@ -788,10 +788,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					groupItems.Add(current);
 				}
 				nextIndex++;
-				current = ItemListOf(nextIndex);
+				current = GetEntryAt(nextIndex);
 			}
 
-			List<FileEntry> neighbors = ListUtil.ToRentedList(groupItems.Where(u => !first.HaveAnyOtherRelation(u)));
+			List<FileEntry> neighbors = ListPool<FileEntry>.Shared.RentAndAddRange(groupItems.Where(u => !first.HaveAnyOtherRelation(u)));
 			int count = groupItems.Count;
 			// The bracket spans every row of the group, minus 4 pixels. For example, 3 rows of 22
 			// pixels give 62.
@@ -799,16 +799,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Rectangle intersectionBounds = Rectangle.Empty;
 			Rectangle firstCell;
 			// When the group starts above the first displayed row, the position is anchored at
-			// displayStartRow and shifted upward by the number of hidden rows.
-			if (displayStartRow <= rowIndex)
+			// LastDisplayedSelectedRowOrPrimary and shifted upward by the number of hidden rows.
+			if (LastDisplayedSelectedRowOrPrimary <= rowIndex)
 			{
 				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, rowIndex, false);
 			}
 			else
 			{
 				// 需要固定在开始行处。
-				intersectionBounds = firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, displayStartRow, false);
-				firstCell.Offset(0, (rowIndex - displayStartRow) * firstCell.Height);
+				intersectionBounds = firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, LastDisplayedSelectedRowOrPrimary, false);
+				firstCell.Offset(0, (rowIndex - LastDisplayedSelectedRowOrPrimary) * firstCell.Height);
 			}
 
 			if (count > 1)
@@ -855,7 +855,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 			if (first.HasMarker && paintLinked)
 			{
-				Bitmap marker = first.IsMarked ? StartMarkerOn : StartMarkerOff;
+				Bitmap marker = first.IsPinned ? StartMarkerOn : StartMarkerOff;
 				bool hasNeighbors = neighbors.Any();
 				ItemRow itemRow = (ItemRow)Entries[rowIndex];
 				if (!hasNeighbors)
@@ -913,7 +913,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			FileEntry currentRow = ItemListOf(pivot);
+			FileEntry currentRow = GetEntryAt(pivot);
 			if (currentRow == null || currentRow.DuplicateIndex == 0U)
 			{
 				return;
@@ -927,15 +927,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			int height = rowHeight * (best - 1);
 
 			Rectangle firstCell;
-			if (displayStartRow <= topRow)
+			if (LastDisplayedSelectedRowOrPrimary <= topRow)
 			{
 				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, topRow, false);
 			}
 			else
 			{
 				// 需要固定在开始行处。
-				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, displayStartRow, false);
-				firstCell.Offset(0, (topRow - displayStartRow) * firstCell.Height);
+				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, LastDisplayedSelectedRowOrPrimary, false);
+				firstCell.Offset(0, (topRow - LastDisplayedSelectedRowOrPrimary) * firstCell.Height);
 			}
 
 			// A pivot and a current on the same row give nothing to connect.

@@ -1,4 +1,6 @@
-/// <summary>TODO</summary>
+/// <summary>An entry of the user's tool list in the grid menu.</summary>
 internal class MenuItemModel
 {
+    /// <summary>The caption of the menu item.</summary>
+    public string Text { get; set; }
 }

@@ -121,7 +121,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   public PathPickerForm() {
     InitializeComponent();
     MainForm.ApplyMainIconAndFont(this);
-    Size _cSavedSize = bk.mdj.asx(StringLookup.Get(1163));
+    Size _cSavedSize = AppPaths.Current.GetWindowSize(StringLookup.Get(1163));
     if (!_cSavedSize.IsEmpty) {
       Size = _cSavedSize;
     }
@@ -129,7 +129,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // The button is checked when grouping is off; OnGroupByDiskChanged uses the same inversion.
     groupByDiskButton.Checked = !_groupByDisk;
 
-    _excludeRegexes = bk.mdj.mdf.iro.Select(_ => new Regex(_, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
+    _excludeRegexes = AppPaths.Current.Search.iro.Select(_ => new Regex(_, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
 
     foreach (ToolStripButton _eTsb in new[] { skipCdRomButton, skipNetworkButton, skipRemovableButton, groupByDiskButton }) {
       if (!(_eTsb.Tag is string _cKey1)) continue;
@@ -137,7 +137,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       if (_eTsb.Image != null) {
         imageList.Images.Add(_cKey1, _eTsb.Image);
       }
-      string _cTxt = TextUtil.ljz(_eTsb.Text);
+      string _cTxt = TextUtil.AsText(_eTsb.Text);
       _toolTipTexts[_cKey1] = _cTxt;
       // Each toolbar key gets a second tooltip entry for its checked state. UpdateButtonToolTip
       // applies the same replacement when the button is checked.
@@ -145,30 +145,30 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       _toolTipTexts[_cKey2] = _cTxt.Replace(StringLookup.Get(1176), StringLookup.Get(608));
     }
 
-    imageList.Images.Add(StringLookup.Get(1151), bp.mgt);
-    imageList.Images.Add(StringLookup.Get(1161), bp.mfp);
-    imageList.Images.Add(StringLookup.Get(1160), bp.mdt);
-    imageList.Images.Add(StringLookup.Get(1162), bp.mds);
-    imageList.Images.Add(StringLookup.Get(1155), bp.mgk);
-    imageList.Images.Add(StringLookup.Get(1156), bp.mhz);
+    imageList.Images.Add(StringLookup.Get(1151), IconSet.NetworkRoot);
+    imageList.Images.Add(StringLookup.Get(1161), IconSet.Folder);
+    imageList.Images.Add(StringLookup.Get(1160), IconSet.AddNetworkFolder);
+    imageList.Images.Add(StringLookup.Get(1162), IconSet.Add);
+    imageList.Images.Add(StringLookup.Get(1155), IconSet.HardDisk);
+    imageList.Images.Add(StringLookup.Get(1156), IconSet.SolidStateDisk);
 
     try {
       // Falls back to the resource folder icon if creating or probing the temporary folder throws.
       _defaultImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
 
       // создаем временную папку, если её нет
-      Directory.CreateDirectory(PathHelper.haq(bk.mdh));
-      _defaultImageIndex = GetPathIconIndex(PathHelper.haq(bk.mdh));
+      Directory.CreateDirectory(PathHelper.ToText(AppPaths.TempFolder));
+      _defaultImageIndex = GetPathIconIndex(PathHelper.ToText(AppPaths.TempFolder));
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, string.Format(StringLookup.Get(1265), bk.mdh));
+      ErrorLog.Log(_ex, string.Format(StringLookup.Get(1265), AppPaths.TempFolder));
     }
 
     // The form's own DialogResult property is hidden by the new property below; Cancel holds until
     // OK or Continue is pressed.
     DialogResult = DialogResult.Cancel;
-    if (en.cae != null) {
-      ApplyLanguage(en.cae);
+    if (Translations.Current != null) {
+      ApplyLanguage(Translations.Current);
     }
 
     // Defaults
@@ -184,7 +184,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // max thread count combo box list
     int _iThreadCount = Environment.ProcessorCount * 3 / 2;
-    if (bk.mdj.mdf.nny.nnf > _iThreadCount) _iThreadCount = Math.Min(bk.mdj.mdf.nny.nnf, Environment.ProcessorCount * 2);
+    if (AppPaths.Current.Search.nny.nnf > _iThreadCount) _iThreadCount = Math.Min(AppPaths.Current.Search.nny.nnf, Environment.ProcessorCount * 2);
     object[] _aThreadCountArr = Enumerable.Range(1, _iThreadCount).Select(_ => (object)_.ToString()).ToArray();
     threadCountComboBox.Items.AddRange(_aThreadCountArr);
     // Preselects "5", or the last entry when fewer than five exist.
@@ -210,12 +210,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       return;
     }
 
-    _networkFolders = ListUtil.lgx(searchSettings.nnw, 0);
+    _networkFolders = ListUtil.CopyToList(searchSettings.nnw, 0);
     // Archive files that are missing on disk are dropped when the dialog is built.
     _archiveFiles = searchSettings.nnx.Where(File.Exists).ToList();
     // The network root exists only when eu.cdq allows it. Every later use checks _networkRootNode
     // for null.
-    if (eu.cdq(MainForm.mmo)) {
+    if (eu.cdq(MainForm.Registration)) {
       // узел сетевых папок
       _networkRootNode = treeView.Nodes.Add(StringLookup.Get(1151), Resources.Text95);
       _networkRootNode.ImageIndex = _networkRootNode.SelectedImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1151));
@@ -250,7 +250,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         // Чтобы разделять пути, состоящие из множества каталогов, необходимо найти уже имеющиеся элементы
         // Например: пришла строка "P:\Multimedia\Photo\Sort*", где ноды Multimedia, Photo уже созданы.
-        string _sPath2 = TextUtil.lks(_sPath.Replace("*", string.Empty), '-');
+        string _sPath2 = TextUtil.TrimStart(_sPath.Replace("*", string.Empty), '-');
         // Paths for which kz.gwk is false are not folders in the tree. They are matched only
         // against archive nodes by full text, and then skipped.
         if (!kz.gwk(_sPath2)) {
@@ -356,10 +356,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       return;
     }
 
-    arg0.nnz.iql();
+    arg0.Profiles.iql();
     profileComboBox.Items.Clear();
-    profileComboBox.Items.Add(arg0.nnz.nnq);
-    object[] _obj = arg0.nnz.iqm().Cast<object>().ToArray();
+    profileComboBox.Items.Add(arg0.Profiles.nnq);
+    object[] _obj = arg0.Profiles.iqm().Cast<object>().ToArray();
     profileComboBox.Items.AddRange(_obj);
     profileComboBox.SelectedItem = arg0.nny;
   }
@@ -447,9 +447,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // For example, 0 selects "1", and 99 with 12 items selects "12".
     threadCountComboBox.SelectedIndex = wa.ljc(1, arg0.nnf, threadCountComboBox.Items.Count) - 1;
 
-    mp _eFormatArgs = en.cay(TextUtil.ljz(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
-    if (mq.hit(_eFormatArgs)) {
-      toolTip.SetToolTip(preferHardLinkCheckBox, mp.hga(_eFormatArgs.hht(StringLookup.Get(1153), arg0.nni.ToString())));
+    TranslationEntry _eFormatArgs = Translations.Lookup(TextUtil.AsText(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
+    if (TranslationEntries.IsSet(_eFormatArgs)) {
+      toolTip.SetToolTip(preferHardLinkCheckBox, TranslationEntry.GetText(_eFormatArgs.Replace(StringLookup.Get(1153), arg0.nni.ToString())));
     }
 
     _archiveFiles.Clear();
@@ -480,8 +480,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     arg0.nmu = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
     arg0.nmt = followPartitionsCheckBox.Checked;
     arg0.nmx = checkEmptyFilesCheckBox.Checked;
-    arg0.nmv = eu.cdo(MainForm.mmo) && findSkippedCheckBox.Checked;
-    arg0.nmy = eu.cdn(MainForm.mmo) && searchRecycleCheckBox.Checked;
+    arg0.nmv = eu.cdo(MainForm.Registration) && findSkippedCheckBox.Checked;
+    arg0.nmy = eu.cdn(MainForm.Registration) && searchRecycleCheckBox.Checked;
     arg0.nnm = preferHardLinkCheckBox.Checked;
     arg0.nmw = dontMixDrivesCheckBox.Checked;
     arg0.nna = skipCdRomButton.Checked;
@@ -499,7 +499,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     if (arg0.nnj) arg0.nnf = threadCountComboBox.SelectedIndex + 1;
 
     char[] _argInvalidPath = Path.GetInvalidPathChars();
-    char[] _argInvalidFile = PathHelper.hab;
+    char[] _argInvalidFile = PathHelper.FolderSeparators;
     char[] _argSpliters = { ';', ',' };
 
     // do not allow slashes or reverse slashes etc.
@@ -507,7 +507,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       List<string> _listEx = new List<string>();
       foreach (string _cItemFolder in excludeFilterTextBox.Text.Split(_argSpliters)) {
         string _cItem = _cItemFolder.Trim();
-        // Only the part after the last character from PathHelper.hab is kept, so a typed folder prefix is
+        // Only the part after the last character from PathHelper.FolderSeparators is kept, so a typed folder prefix is
         // dropped and just the name mask remains.
         int _idxFolderEnd = _cItem.LastIndexOfAny(_argInvalidFile);
         if (_idxFolderEnd >= 0) {
@@ -535,7 +535,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         _listEx.Add(_cItem);
       }
 
-      if (!ListUtil.lgr(_listEx)) {
+      if (!ListUtil.IsNullOrEmpty(_listEx)) {
         arg0.nmk = _listEx.ToArray();
       }
     }
@@ -563,7 +563,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         _listInc.Add(_cItem);
       }
 
-      if (!ListUtil.lgr(_listInc)) {
+      if (!ListUtil.IsNullOrEmpty(_listInc)) {
         arg0.nml = _listInc.ToArray();
       }
     }
@@ -582,7 +582,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Если опция недоступна - она отключается
   /// </summary>
   private void UpdateOptionAvailability() {
-    if (!kp.fim(ScanSession.biv())) {
+    if (!LicenseChecker.IsValid(ScanSession.GetLicense())) {
       findSkippedCheckBox.Enabled = searchRecycleCheckBox.Enabled = false;
     }
   }
@@ -600,9 +600,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // entry being the parent of the one before it.
     string _cPath = arg0.TrimStart('-');
     List<string> _listPath = new List<string>();
-    if (TextUtil.ljw(_cPath)) {
-      if (TextUtil.lkf(_cPath) == '*') {
-        _cPath = PathHelper.hau(_cPath, false);
+    if (TextUtil.HasText(_cPath)) {
+      if (TextUtil.LastChar(_cPath) == '*') {
+        _cPath = PathHelper.GetDirectory(_cPath, false);
       }
 
       _listPath.Add(_cPath);
@@ -610,12 +610,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       // reached. In those cases the network root name is appended as the last element.
       while (_cPath != null && _cPath.Length > 3) {
         // путь лежит внутри одной из сетевых папок
-        if (_networkFolders.Any(_ => TextUtil.lkg(_, _cPath))) {
+        if (_networkFolders.Any(_ => TextUtil.EqualsIgnoreCase(_, _cPath))) {
           _listPath.Add(StringLookup.Get(1151));
           break;
         }
 
-        string _net = PathHelper.hau(_cPath, false);
+        string _net = PathHelper.GetDirectory(_cPath, false);
         if (_net == _cPath && arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
           _listPath.Add(StringLookup.Get(1151));
           break;
@@ -652,31 +652,31 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     int _right3 = excludeFilterTextBox.Right;
 
     foreach (Control _cControl in GetTranslatableControls()) {
-      string _cLine = TextUtil.ljy(_cControl.Tag as string);
+      string _cLine = TextUtil.OrEmpty(_cControl.Tag as string);
       string _cTt;
 
-      mp _eFormatArgs = en.caz(arg0, _cLine, null, null);
+      TranslationEntry _eFormatArgs = Translations.Find(arg0, _cLine, null, null);
 
       if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
-        if (mq.hit(_eFormatArgs)) {
-          _cControl.Text = mp.hga(_eFormatArgs);
+        if (TranslationEntries.IsSet(_eFormatArgs)) {
+          _cControl.Text = TranslationEntry.GetText(_eFormatArgs);
         }
 
-        _cTt = mp.hga(en.caz(arg0, _cLine, StringLookup.Get(513), string.Empty));
+        _cTt = TranslationEntry.GetText(Translations.Find(arg0, _cLine, StringLookup.Get(513), string.Empty));
       }
       else {
-        _cTt = mp.hga(_eFormatArgs);
+        _cTt = TranslationEntry.GetText(_eFormatArgs);
       }
 
-      if (TextUtil.ljw(_cTt)) {
+      if (TextUtil.HasText(_cTt)) {
         toolTip.SetToolTip(_cControl, _cTt);
       }
     }
 
     foreach (string _cKey in _toolTipTexts.Keys.ToArray()) {
-      mp _eFormatArgs = en.caz(arg0, _cKey, null, null);
-      if (mq.hit(_eFormatArgs)) {
-        _toolTipTexts[_cKey] = mp.hga(_eFormatArgs);
+      TranslationEntry _eFormatArgs = Translations.Find(arg0, _cKey, null, null);
+      if (TranslationEntries.IsSet(_eFormatArgs)) {
+        _toolTipTexts[_cKey] = TranslationEntry.GetText(_eFormatArgs);
       }
     }
 
@@ -749,14 +749,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   public void CollectTranslations(IStringSink arg0) {
     foreach (Control _cControl in GetTranslatableControls()) {
-      string _cLine = TextUtil.ljy(_cControl.Tag as string);
+      string _cLine = TextUtil.OrEmpty(_cControl.Tag as string);
 
       if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
         arg0.Add(_cControl.Tag as string, _cControl.Text);
       }
 
       string _cToolTip = toolTip.GetToolTip(_cControl);
-      if (TextUtil.ljw(_cToolTip)) {
+      if (TextUtil.HasText(_cToolTip)) {
         if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
           _cLine += StringLookup.Get(513);
         }
@@ -804,7 +804,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         return true;
       }
       catch (Exception _ex) {
-        ErrorLog.lld(_ex, StringLookup.Get(2233));
+        ErrorLog.Log(_ex, StringLookup.Get(2233));
       }
 
       return false;
@@ -845,7 +845,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #endregion
 
   private void UpdateDriveNodes() {
-    ListUtil.lgu(treeView.Nodes.OfType<TreeNode>(), nu => {
+    ListUtil.ForEach(treeView.Nodes.OfType<TreeNode>(), nu => {
       // Top-level dummies are removed before the drive list is rebuilt.
       if (nu.Name == StringLookup.Get(1152)) {
         nu.Remove();
@@ -855,13 +855,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // проверяем, есть ли среди доступных путей поиска новые дисковые устройства
     string[] _slLogicalDrives = Directory.GetLogicalDrives();
 
-    List<TreeNode> _eRootNodes = FindNodes(treeView.Nodes, _ => wi.llm(_slLogicalDrives, _.Name)).ToList();
+    List<TreeNode> _eRootNodes = FindNodes(treeView.Nodes, _ => VersionInfoHelper.Contains(_slLogicalDrives, _.Name)).ToList();
 
     // удаляем отсутствующие или отфильтрованные диски
     foreach (TreeNode _eRemovedNode in _eRootNodes) {
       // Drive nodes for letters that are gone, or now filtered out, are removed along with their
       // subtrees.
-      if (wi.lln(_slLogicalDrives, _eRemovedNode.Name) < 0 || !IsDriveUsable(_eRemovedNode.Tag as DriveEntry)) {
+      if (VersionInfoHelper.IndexOf(_slLogicalDrives, _eRemovedNode.Name) < 0 || !IsDriveUsable(_eRemovedNode.Tag as DriveEntry)) {
         _eRemovedNode.Remove();
       }
     }
@@ -894,7 +894,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       _eRootNode.Tag = _eDrive;
 
       // remove the dummy node of a drive without subdirectories
-      BackgroundWorker.aox(() => {
+      BackgroundTasks.RunWithFaultLogging(() => {
         // Runs off the UI thread; only the tree change is marshalled back with BeginInvoke.
         if (HasSubdirectories(_eRootNode.Name)) return;
 
@@ -905,7 +905,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             if (_eRootNode.Nodes.Count == 1 && _eRootNode.Nodes[0].Name == StringLookup.Get(1152)) _eRootNode.Nodes.Clear();
           }
           catch (Exception _e) {
-            ErrorLog.lld(_e, StringLookup.Get(2234));
+            ErrorLog.Log(_e, StringLookup.Get(2234));
           }
         }));
       });
@@ -931,7 +931,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       foreach (WmiDiskDriveInfo _nncjw in _lWmiDisks) {
         TreeNode _eDriveNode = _aDrives
-          .Where(_ => _.DriveInfo.DeviceID == _nncjw.DeviceID && _.DriveInfo.DriveLetters.Any(fc => fc == ListUtil.lhj(_nncjw.DriveLetters)))
+          .Where(_ => _.DriveInfo.DeviceID == _nncjw.DeviceID && _.DriveInfo.DriveLetters.Any(fc => fc == ListUtil.FirstItem(_nncjw.DriveLetters)))
           .Select(_ => _.Node)
           .FirstOrDefault();
         if (_eDriveNode == null) {
@@ -946,7 +946,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           _eDriveNode.StateImageIndex = -1;
 
           // Move tree nodes from root to the disk node
-          TreeNode _eTn = _driveTreeNodes.FirstOrDefault(_ => _.Name.Substring(0, 2) == _nncjw2);
+          TreeNode _eTn = _driveTreeNodes.FirstOrDefault(_ => wk.DriveName(_.Name) == _nncjw2);
           if (_eTn == null) {
             continue;
           }
@@ -999,9 +999,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0">drive</param>
   /// <returns></returns>
   private string GetDriveCaption(DriveEntry arg0) {
-    string _cCaption = arg0.nqz.Substring(0, 2);
+    string _cCaption = wk.DriveName(arg0.nqz);
     try {
-      if (TextUtil.ljw(TextUtil.lkb(arg0.nqy))) {
+      if (TextUtil.HasText(TextUtil.TrimOrEmpty(arg0.nqy))) {
         _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), arg0.nqy, _cCaption).Trim();
       }
 
@@ -1012,7 +1012,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.Get(1158));
+      ErrorLog.Log(_ex, StringLookup.Get(1158));
     }
 
     return _cCaption;
@@ -1024,16 +1024,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0"></param>
   /// <returns></returns>
   private (bool, bool) GetDriveSpeed(DriveEntry arg0) {
-    char _cLiteral = arg0.nqz.First();
-    WmiDiskDriveInfo _eParent = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __.FirstOrDefault() == _cLiteral));
+    string _cLiteral = wk.DriveName(arg0.nqz);
+    WmiDiskDriveInfo _eParent = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __ == _cLiteral));
     // An SSD is never reported as slow; the slow flag comes from settings only for non-SSD drives.
     if (_eParent?.IsSsd ?? false) return (true, false);
     return GetSlowState(arg0.nqx);
   }
 
   private static (bool, bool) GetSlowState(string arg0) {
-    if (TextUtil.ljw(arg0)) {
-      bool _bSlow = bk.mdj.mdf.__n2dd904f80e9073126fcb808f(arg0);
+    if (TextUtil.HasText(arg0)) {
+      bool _bSlow = AppPaths.Current.Search.__n2dd904f80e9073126fcb808f(arg0);
       return (false, _bSlow);
     }
 
@@ -1047,7 +1047,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       UpdateDriveCaptions();
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, "UpdateWmiDriveInfoAsync");
+      ErrorLog.Log(_ex, "UpdateWmiDriveInfoAsync");
     }
   }
 
@@ -1066,7 +1066,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
       catch (Exception _ex) {
-        ErrorLog.lld(_ex, StringLookup.Get(1159));
+        ErrorLog.Log(_ex, StringLookup.Get(1159));
       }
     }
 
@@ -1110,7 +1110,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0"></param>
   /// <returns></returns>
   private int GetIconIndex(string arg0) {
-    Icon _cIcon = j.aao(arg0, out int _iId);
+    Icon _cIcon = ShellIcons.GetTypeIcon(arg0, out int _iId);
     string _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
     int _iIdx = imageList.Images.IndexOfKey(_cIdAsKey);
     // Icons are cached in the image list by shell icon id; a new one is drawn onto the tree's back
@@ -1119,7 +1119,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       Bitmap _image = new Bitmap(_cIcon.Width, _cIcon.Height);
       using (Graphics _gDraw = Graphics.FromImage(_image)) {
         _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
-        GraphicsUtil.fic(_gDraw, _cIcon, 0, 0);
+        GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
       }
       imageList.Images.Add(_cIdAsKey, _image);
       _iIdx = imageList.Images.Count - 1;
@@ -1137,7 +1137,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0"></param>
   /// <returns></returns>
   private int GetPathIconIndex(string arg0) {
-    Icon _cIcon = j.aaq(arg0, out int _iId, false);
+    Icon _cIcon = ShellIcons.GetPathIcon(arg0, out int _iId, false);
     if (_cIcon == null) {
       return _defaultImageIndex;
     }
@@ -1160,7 +1160,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     catch (Exception _ex) {
-      ErrorLog.lkw(_ex.Message + StringLookup.Get(1165));
+      ErrorLog.LogWarning(_ex.Message + StringLookup.Get(1165));
     }
 
     string _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
@@ -1174,13 +1174,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       Bitmap _image = new Bitmap(_cIcon.Width, _cIcon.Height);
       using (Graphics _gDraw = Graphics.FromImage(_image)) {
         _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
-        GraphicsUtil.fic(_gDraw, _cIcon, 0, 0);
+        GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
 
         if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
           // для WinXP пометка ссылок стрелкой (аля для ярлыков)
           Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
           if (_eImage2 != null) {
-            GraphicsUtil.fid(_gDraw, _eImage2, 0, 6, 10, 10);
+            GraphicsUtil.DrawImage(_gDraw, _eImage2, 0, 6, 10, 10);
           }
         }
       }
@@ -1212,7 +1212,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         arg0 = arg0.Substring(StringLookup.Get(1170).Length);
       }
 
-      _cIcon = j.aaq(arg0, out int _iId, false);
+      _cIcon = ShellIcons.GetPathIcon(arg0, out int _iId, false);
       try {
         bool _bFile = true;
         // Removable drives with that name, network drives and optical drives are not probed with
@@ -1232,7 +1232,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
       catch (Exception _e) {
-        ErrorLog.lkw(_e.Message + StringLookup.Get(1165));
+        ErrorLog.LogWarning(_e.Message + StringLookup.Get(1165));
       }
 
       _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
@@ -1252,7 +1252,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           Image _image = new Bitmap(_cIcon.Width, _cIcon.Height);
           using (Graphics _gDraw = Graphics.FromImage(_image)) {
             _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
-            GraphicsUtil.fic(_gDraw, _cIcon, 0, 0);
+            GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
 
             // Before Windows Vista (major version 6) an arrow overlay is drawn for those paths,
             // like a shortcut.
@@ -1260,7 +1260,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
               // для WinXP пометка ссылок стрелкой (аля для ярлыков)
               Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
               if (_eImage2 != null) {
-                GraphicsUtil.fid(_gDraw, _eImage2, 0, 6, 10, 10);
+                GraphicsUtil.DrawImage(_gDraw, _eImage2, 0, 6, 10, 10);
               }
             }
           }
@@ -1273,7 +1273,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       arg1?.Invoke(_iIndex);
     }
 
-    BackgroundWorker.aox(_wLoad);
+    BackgroundTasks.RunWithFaultLogging(_wLoad);
     InvokeOnMainForm(_wCallback);
   }
   #endregion
@@ -1293,7 +1293,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // удаляем отсутствующие директории
     for (int _ii = 0; _ii < arg0.Nodes.Count; _ii++) {
-      if (wi.lln(_sPath, arg0.Nodes[_ii].Name) >= 0) continue;
+      if (VersionInfoHelper.IndexOf(_sPath, arg0.Nodes[_ii].Name) >= 0) continue;
 
       // Steps back after the removal so the next node, which moved into this index, is not
       // skipped.
@@ -1341,7 +1341,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
     catch (Exception _ex) {
       _sPath = Array.Empty<string>();
-      ErrorLog.lkw(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1169) + arg0.Name + ")");
+      ErrorLog.LogWarning(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1169) + arg0.Name + ")");
     }
 
     Array.Sort(_sPath);
@@ -1395,7 +1395,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       if (_cDir.StartsWith(StringLookup.Get(1151))) {
         _eNode2.ForeColor = Color.Black;
         // недоступные сетевые папки выделяются серым
-        BackgroundWorker.aox(() => {
+        BackgroundTasks.RunWithFaultLogging(() => {
           if (!Directory.Exists(_cDir))
             InvokeOnMainForm(() => {
               if (!_eNode2.Checked)
@@ -1453,7 +1453,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       TreeNode _eNode = arg0.Nodes[_ii];
       if (_eNode.Nodes.Count == 0) {
         string _path = _eNode.Name;
-        BackgroundWorker.aox(() => {
+        BackgroundTasks.RunWithFaultLogging(() => {
           try {
             if (!_path.StartsWith(StringLookup.Get(1170)) && kz.gwd(_path)) {
               InvokeOnMainForm(() => {
@@ -1466,7 +1466,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             }
           }
           catch (Exception _ex) {
-            ErrorLog.lkw(StringLookup.Get(75) + _ex.Message + StringLookup.Get(2235) + _path + ")");
+            ErrorLog.LogWarning(StringLookup.Get(75) + _ex.Message + StringLookup.Get(2235) + _path + ")");
           }
         });
       }
@@ -1526,7 +1526,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // A folder that was itself checked earlier, and for which kz.gwf is true, counts as checked
     // even when none of its children is checked. This keeps it from being cleared when its
     // children are unchecked.
-    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.lgm(CheckedStates, arg0, false) && kz.gwf(arg0.Name))
+    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.GetValueOrDefault(CheckedStates, arg0, false) && kz.gwf(arg0.Name))
       _iStateChecked++;
     if (_iStateIndeterminate > 0 || _iStateUnchecked > 0 && _iStateChecked > 0)
       _iNewState = StateIndeterminate;
@@ -1628,8 +1628,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           arg1.AddRange(_trailing);
         }
         catch (Exception _ex) {
-          ErrorLog.llb(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1171) + _cDir + ")");
-          MainForm.mli?.dof(string.Format(CultureInfo.CurrentCulture, StringLookup.Get(1172), _ex.Message, _cDir));
+          ErrorLog.LogInfo(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1171) + _cDir + ")");
+          MainForm.Instance?.AddLogLine(string.Format(CultureInfo.CurrentCulture, StringLookup.Get(1172), _ex.Message, _cDir));
         }
       }
       else {
@@ -1666,7 +1666,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     if (minSizeCheckBox.Checked) {
       // The unit index is a power of 1024: B=0, KB=1, MB=2. For example, 512 with KB gives 512 <<
       // 10 = 524288 bytes.
-      return TextUtil.lki(minSizeTextBox.Text, 0L) << (10 * minSizeUnitComboBox.SelectedIndex);
+      return TextUtil.ParseLong(minSizeTextBox.Text, 0L) << (10 * minSizeUnitComboBox.SelectedIndex);
     }
 
     return 0;
@@ -1676,7 +1676,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     if (maxSizeCheckBox.Checked) {
       // Same unit shift as the minimum. With the box unchecked the limit is long.MaxValue, which
       // LoadProfile reads as "no maximum".
-      return TextUtil.lki(maxSizeTextBox.Text, 0L) << (10 * maxSizeUnitComboBox.SelectedIndex);
+      return TextUtil.ParseLong(maxSizeTextBox.Text, 0L) << (10 * maxSizeUnitComboBox.SelectedIndex);
     }
 
     return long.MaxValue;
@@ -1684,7 +1684,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void OnOkClick(object sender, EventArgs e) {
     // ignore rights error
-    bk.mdj.mdf.noa = sender == continueButton;
+    AppPaths.Current.Search.noa = sender == continueButton;
     DialogResult = DialogResult.OK;
   }
 
@@ -1695,7 +1695,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   public new DialogResult DialogResult { get; set; }
 
   public SearchProfile2 BuildSettings() {
-    SearchProfile2 _eSs = bk.mdj.mdf;
+    SearchProfile2 _eSs = AppPaths.Current.Search;
     // The order of calls matters: the profile is saved, from the tree, first, and only then are
     // the search paths taken from the active tab.
     SaveProfile(_eSs.nny);
@@ -1704,7 +1704,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     if (ReferenceEquals(pathsTabControl.SelectedTab, textTabPage)) {
       // save plain text
-      string[] _argData2 = TextUtil.lkq(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
+      string[] _argData2 = TextUtil.Split(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
       _eSs.nnu = _argData2;
     }
 
@@ -1721,7 +1721,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="diskInfo"></param>
   /// <returns></returns>
   public static IEnumerable<string> GetDriveFolders(WmiDiskDriveInfo diskInfo) {
-    return wk.llw(diskInfo, bk.mdj.mdf.irr);
+    return wk.llw(diskInfo, AppPaths.Current.Search.irr);
   }
 
   /// <summary>
@@ -1730,7 +1730,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0"></param>
   /// <returns></returns>
   public static string JoinPaths(string[] arg0) {
-    if (ListUtil.lgr(arg0)) return string.Empty;
+    if (ListUtil.IsNullOrEmpty(arg0)) return string.Empty;
 
     return string.Join(";", arg0.ToArray());
   }
@@ -1750,7 +1750,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   private void OnCheckAllClick(object sender, EventArgs e) {
-    string _tag = sender is ToolStripItem _eItem ? TextUtil.ljz(_eItem.Tag) : null;
+    string _tag = sender is ToolStripItem _eItem ? TextUtil.AsText(_eItem.Tag) : null;
     // Only the check-all tag checks; every other sender unchecks.
     bool _xc = _tag == StringLookup.Get(665);
     CheckAllNodes(_xc);
@@ -1775,15 +1775,15 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     ToolStripButton _eTsb = sender as ToolStripButton;
     if (_eTsb == null) return;
 
-    string _cKey = TextUtil.ljz(_eTsb.Tag);
+    string _cKey = TextUtil.AsText(_eTsb.Tag);
     Image _image = imageList.Images[_cKey];
     if (_image != null) {
       if (_eTsb.Checked) {
         Bitmap _dc = new Bitmap(_image);
         using (Graphics _gDraw = Graphics.FromImage(_dc)) {
           Pen _ePen1 = new Pen(Color.Red);
-          GraphicsUtil.fig(_gDraw, _ePen1, 0, 0, _dc.Size.Width, _dc.Size.Height);
-          GraphicsUtil.fig(_gDraw, _ePen1, 0, _dc.Size.Height, _dc.Size.Width, 0);
+          GraphicsUtil.DrawLine(_gDraw, _ePen1, 0, 0, _dc.Size.Width, _dc.Size.Height);
+          GraphicsUtil.DrawLine(_gDraw, _ePen1, 0, _dc.Size.Height, _dc.Size.Width, 0);
         }
 
         _image = _dc;
@@ -1803,7 +1803,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// </summary>
   /// <param name="arg0"></param>
   private void UpdateButtonToolTip(ToolStripButton arg0) {
-    string _cKey1 = TextUtil.ljz(arg0.Tag);
+    string _cKey1 = TextUtil.AsText(arg0.Tag);
     arg0.ToolTipText = null;
     // A checked button uses the second tooltip key registered in the constructor.
     if (arg0.Checked) _cKey1 = _cKey1.Replace(StringLookup.Get(1176), StringLookup.Get(608));
@@ -1822,7 +1822,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     catch (Exception _ex) {
-      ErrorLog.llb(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1177) + arg0 + ")");
+      ErrorLog.LogInfo(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1177) + arg0 + ")");
     }
 
     return false;
@@ -1917,7 +1917,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       MessageBox.Show(Resources.Text100);
     }
     catch (Exception _ex) {
-      MessageBox.Show(TextUtil.lkm(Resources.Text101, _ex.Message, arg0));
+      MessageBox.Show(TextUtil.Format(Resources.Text101, _ex.Message, arg0));
     }
 
     return false;
@@ -1928,18 +1928,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// </summary>
   private void CreateProfile(SearchProfile2 arg0) {
     hn _rdlg = new hn("", "");
-    _rdlg.Text = mp.hga(en.cay(TextUtil.lka(newProfileButton.Tag), null, null));
+    _rdlg.Text = TranslationEntry.GetText(Translations.Lookup(TextUtil.AsText(newProfileButton.Tag), null, null));
     // On cancel or an empty name, the combo box goes back to the active profile.
-    if (_rdlg.ShowDialog() != DialogResult.OK || TextUtil.ljx(_rdlg.mms)) {
+    if (_rdlg.ShowDialog() != DialogResult.OK || TextUtil.IsBlank(_rdlg.mms)) {
       // устанавливаем старое значение
       profileComboBox.SelectedItem = arg0.nny;
       return;
     }
 
     // An existing name selects that profile instead of creating a duplicate.
-    if (arg0.nnz.iqp(_rdlg.mms) != null) {
+    if (arg0.Profiles.Find(_rdlg.mms) != null) {
       // такое имя уже есть
-      profileComboBox.SelectedItem = arg0.nnz.iqp(_rdlg.mms);
+      profileComboBox.SelectedItem = arg0.Profiles.Find(_rdlg.mms);
       return;
     }
 
@@ -1948,12 +1948,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       // settings.
       SearchProfile _ms = arg0.nny.iqa(_rdlg.mms);
 
-      arg0.nnz.iqo(_ms);
+      arg0.Profiles.iqo(_ms);
       arg0.nny = _ms;
       FillProfiles(arg0);
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.Get(1179));
+      ErrorLog.Log(_ex, StringLookup.Get(1179));
       // устанавливаем старое значение
       profileComboBox.SelectedItem = arg0.nny;
     }
@@ -1963,11 +1963,11 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     try {
       // Posts to the main form's message loop. It is used from worker threads and never waits for
       // the action to run.
-      MainForm.cyi.BeginInvoke(arg0);
+      MainForm.Instance.BeginInvoke(arg0);
     }
     catch (Exception _e) {
-      ErrorLog.lld(_e, StringLookup.Get(1181));
-      MainForm.mli?.dof(_e.Message);
+      ErrorLog.Log(_e, StringLookup.Get(1181));
+      MainForm.Instance?.AddLogLine(_e.Message);
     }
   }
 
@@ -1983,8 +1983,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void SetDriveSlow(TreeNode arg0, bool arg1, DriveEntry arg2) {
     string _cDriveRoot = arg2.nqx;
-    if (!TextUtil.ljv(_cDriveRoot)) {
-      bk.mdj.mdf.itk(_cDriveRoot, arg1);
+    if (!TextUtil.IsEmpty(_cDriveRoot)) {
+      AppPaths.Current.Search.itk(_cDriveRoot, arg1);
       string _cCaption = GetDriveCaption(arg2);
       arg0.Text = _cCaption;
     }
@@ -2141,7 +2141,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         slowDriveMenuItem.Checked = true;
         slowDriveMenuItem.Text = Resources.Text218;
       }
-      else if (TextUtil.ljw(_eDrive.nqx)) {
+      else if (TextUtil.HasText(_eDrive.nqx)) {
         slowDriveMenuItem.Available = true;
         slowDriveMenuItem.Enabled = true;
         if (_speed.Item2) {
@@ -2239,7 +2239,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       // Archives are marked slow by their base path from jkc; the caption is then rebuilt from the
       // stored value.
-      bk.mdj.mdf.itk(ArchiveEntry.jkc(_eArchive), !_eItem.Checked);
+      AppPaths.Current.Search.itk(ArchiveEntry.jkc(_eArchive), !_eItem.Checked);
       (bool, bool) _state = GetSlowState(ArchiveEntry.jkc(_eArchive));
       treeView.SelectedNode.Text = GetNodeCaption(treeView.SelectedNode.Name, _state.Item2);
     }
@@ -2300,10 +2300,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       return;
     }
 
-    hn _rdlg = new hn(_eProfile.nmi, "");
-    if (_rdlg.ShowDialog() == DialogResult.OK && !TextUtil.ljx(_rdlg.mms)) {
+    hn _rdlg = new hn(_eProfile.Name, "");
+    if (_rdlg.ShowDialog() == DialogResult.OK && !TextUtil.IsBlank(_rdlg.mms)) {
       _eProfile.ipz(_rdlg.mms);
-      FillProfiles(bk.mdj.mdf);
+      FillProfiles(AppPaths.Current.Search);
     }
   }
 
@@ -2312,24 +2312,24 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       return;
     }
 
-    if (MessageBox.Show(TextUtil.lkl(Resources.Text160, _eProfile.nmi), ey.mkj, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) {
+    if (MessageBox.Show(TextUtil.Format(Resources.Text160, _eProfile.Name), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) {
       return;
     }
 
     try {
       // Switches to the default profile before the selected one is removed, so the active profile
       // never points at a deleted one.
-      bk.mdj.mdf.nny = bk.mdj.mdf.nnz.nnq;
-      bk.mdj.mdf.nnz.iqs(_eProfile);
-      FillProfiles(bk.mdj.mdf);
+      AppPaths.Current.Search.nny = AppPaths.Current.Search.Profiles.nnq;
+      AppPaths.Current.Search.Profiles.iqs(_eProfile);
+      FillProfiles(AppPaths.Current.Search);
     }
     catch (Exception _ex) {
-      ErrorLog.lld(_ex, StringLookup.Get(1180));
+      ErrorLog.Log(_ex, StringLookup.Get(1180));
     }
   }
 
   private void OnProfileChanged(object sender, EventArgs e) {
-    SearchProfile2 _eSs = bk.mdj.mdf;
+    SearchProfile2 _eSs = AppPaths.Current.Search;
     // Index 0 is the default profile, which cannot be renamed or deleted.
     renameProfileButton.Enabled = deleteProfileButton.Enabled = profileComboBox.SelectedIndex > 0;
     _eSs.nny = profileComboBox.SelectedItem as SearchProfile;
@@ -2343,7 +2343,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
 
     if (pathsTabControl.SelectedTab == treeTabPage) {
-      string[] _aPaths = TextUtil.lkq(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
+      string[] _aPaths = TextUtil.Split(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
       CheckAllNodes(false);
       foreach (string _cPath in _aPaths) {
         // Archive paths are registered first, so AddPaths finds them in _archiveFiles and expands
@@ -2363,16 +2363,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             _aPaths[_ii] = Path.Combine(_cPath, "*");
           }
           catch {
-            _aPaths[_ii] = PathHelper.hav(_aPaths[_ii], '#').Replace("#", string.Empty);
-            _aPaths[_ii] = PathHelper.hax(_aPaths[_ii]) + "*";
+            _aPaths[_ii] = PathHelper.ReplaceInvalidChars(_aPaths[_ii], '#').Replace("#", string.Empty);
+            _aPaths[_ii] = PathHelper.AddTrailingSeparator(_aPaths[_ii]) + "*";
           }
         }
 
         // UNC paths typed as text are registered as network folders, so the network root can show
         // them.
         if (_cPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
-          PathHelper _eNetPath = PathHelper.har(_cPath.TrimEnd('*'));
-          AddNetworkFolderPath(PathHelper.haq(_eNetPath.han()));
+          PathHelper _eNetPath = PathHelper.Parse(_cPath.TrimEnd('*'));
+          AddNetworkFolderPath(PathHelper.ToText(_eNetPath.GetShareRoot()));
         }
       }
 
@@ -2385,26 +2385,26 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // settings and window size are saved on every close.
     e.Cancel = true;
     Visible = false;
-    bk.mdj.mdf = BuildSettings();
-    bk.mdj.asw(StringLookup.Get(1163), Size);
-    bk.mdj.ass();
+    AppPaths.Current.Search = BuildSettings();
+    AppPaths.Current.SetWindowSize(StringLookup.Get(1163), Size);
+    AppPaths.Current.Save();
   }
 
   private void OnFormShown(object sender, EventArgs e) {
     _isShown = true;
     DialogResult = DialogResult.Cancel;
-    mp _eFormatArgs = en.cay(TextUtil.ljz(findSkippedCheckBox.Tag), StringLookup.Get(513), null);
-    if (mq.hit(_eFormatArgs)) {
+    TranslationEntry _eFormatArgs = Translations.Lookup(TextUtil.AsText(findSkippedCheckBox.Tag), StringLookup.Get(513), null);
+    if (TranslationEntries.IsSet(_eFormatArgs)) {
       string _cArg1 = StringLookup.Get(1173);
       string _cArg2 = StringLookup.Get(1174);
       string _cArg3 = StringLookup.Get(1175);
-      _eFormatArgs = mp.hfy(TextUtil.lkn(_eFormatArgs.nkg, _cArg2, _cArg1, _cArg3));
+      _eFormatArgs = TranslationEntry.FromText(TextUtil.Format(_eFormatArgs.Text, _cArg2, _cArg1, _cArg3));
     }
-    toolTip.SetToolTip(findSkippedCheckBox, mp.hga(_eFormatArgs));
+    toolTip.SetToolTip(findSkippedCheckBox, TranslationEntry.GetText(_eFormatArgs));
     // Clearing it makes LoadProfile apply the active profile even when it is the same object as
     // before.
     _currentProfile = null;
-    LoadProfile(bk.mdj.mdf.nny);
+    LoadProfile(AppPaths.Current.Search.nny);
   }
 
   #endregion
@@ -2619,7 +2619,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     // imageList
     //
-    imageList.ImageStream = (ImageListStreamer)resources.GetObject(StringLookup.Get(1187));
+    imageList.Images.AddRange(new Image[] { IconSet.StateUnchecked, IconSet.StateChecked, IconSet.StateMixed, IconSet.Cross });
     imageList.TransparentColor = Color.Lime;
     imageList.Images.SetKeyName(0, StringLookup.Get(637));
     imageList.Images.SetKeyName(1, StringLookup.Get(638));
@@ -2955,7 +2955,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipCdRomButton.BackColor = Color.Transparent;
     skipCdRomButton.CheckOnClick = true;
     skipCdRomButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    skipCdRomButton.Image = bp.mej;
+    skipCdRomButton.Image = IconSet.SkipCdRom;
     skipCdRomButton.ImageTransparentColor = Color.Magenta;
     skipCdRomButton.Name = "";
     skipCdRomButton.Size = new Size(23, 20);
@@ -2968,7 +2968,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipNetworkButton.BackColor = Color.Transparent;
     skipNetworkButton.CheckOnClick = true;
     skipNetworkButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    skipNetworkButton.Image = bp.mgs;
+    skipNetworkButton.Image = IconSet.SkipNetwork;
     skipNetworkButton.ImageTransparentColor = Color.Magenta;
     skipNetworkButton.Name = "";
     skipNetworkButton.Size = new Size(23, 20);
@@ -2981,7 +2981,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     skipRemovableButton.BackColor = Color.Transparent;
     skipRemovableButton.CheckOnClick = true;
     skipRemovableButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    skipRemovableButton.Image = bp.mhj;
+    skipRemovableButton.Image = IconSet.SkipRemovable;
     skipRemovableButton.ImageTransparentColor = Color.Magenta;
     skipRemovableButton.Name = "";
     skipRemovableButton.Size = new Size(23, 20);
@@ -3005,7 +3005,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // uncheckAllButton
     //
     uncheckAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    uncheckAllButton.Image = bp.mey;
+    uncheckAllButton.Image = IconSet.UncheckAll;
     uncheckAllButton.ImageTransparentColor = Color.Magenta;
     uncheckAllButton.Name = "";
     uncheckAllButton.Size = new Size(23, 20);
@@ -3016,7 +3016,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // checkAllButton
     //
     checkAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    checkAllButton.Image = bp.mez;
+    checkAllButton.Image = IconSet.CheckAll;
     checkAllButton.ImageTransparentColor = Color.Magenta;
     checkAllButton.Name = "";
     checkAllButton.Size = new Size(23, 20);
@@ -3040,7 +3040,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     groupByDiskButton.CheckOnClick = true;
     groupByDiskButton.CheckState = CheckState.Checked;
     groupByDiskButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-    groupByDiskButton.Image = bp.mgk;
+    groupByDiskButton.Image = IconSet.HardDisk;
     groupByDiskButton.ImageTransparentColor = Color.Magenta;
     groupByDiskButton.Name = "";
     groupByDiskButton.Size = new Size(23, 20);
@@ -3124,7 +3124,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     // newProfileButton
     //
-    newProfileButton.Image = bp.mds;
+    newProfileButton.Image = IconSet.Add;
     newProfileButton.Location = new Point(292, 3);
     newProfileButton.Margin = new Padding(2, 1, 2, 3);
     newProfileButton.Name = "";
@@ -3138,7 +3138,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // renameProfileButton
     //
     renameProfileButton.Enabled = false;
-    renameProfileButton.Image = (Image)resources.GetObject(StringLookup.Get(1243));
+    renameProfileButton.Image = IconSet.RenameProfile;
     renameProfileButton.Location = new Point(348, 3);
     renameProfileButton.Margin = new Padding(2, 1, 2, 3);
     renameProfileButton.Name = "";
@@ -3151,7 +3151,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     //
     // deleteProfileButton
     //
-    deleteProfileButton.Image = bp.mhk;
+    deleteProfileButton.Image = IconSet.DeleteProfile;
     deleteProfileButton.Location = new Point(320, 3);
     deleteProfileButton.Margin = new Padding(2, 1, 2, 3);
     deleteProfileButton.Name = "";

@@ -1,4 +1,9 @@
-/// <summary>TODO</summary>
+using System.Diagnostics;
+
+/// <summary>The time and count of a progress display (MainForm_View.ShowProgress).</summary>
 internal class ProgressInfo
 {
+    public Stopwatch Watch { get; } = new Stopwatch();
+
+    public long Counter { get; set; }
 }

@@ -1,4 +1,4 @@
-/// <summary>TODO</summary>
+/// <summary>The user's choice for a file operation conflict (ConflictItem.Choice).</summary>
 internal enum Resolution
 {
     None,

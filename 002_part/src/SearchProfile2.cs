@@ -1,4 +1,160 @@
-/// <summary>TODO</summary>
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using WmiDriveInfo.WmiObjects;
+
+/// <summary>
+/// The search settings (AppPaths.mdj.mdf): the profiles, the active one, and what the path picker
+/// chose for the next search. The settings file holds it as key/value pairs (WriteTo/ReadFrom).
+/// </summary>
 internal class SearchProfile2
 {
+    private const string Prefix = "Search.";
+
+    private readonly HashSet<string> _slowKeys = new HashSet<string>(StringComparer.Ordinal);
+
+    public SearchProfile2()
+    {
+        nny = Profiles.nnq;
+    }
+
+    /// <summary>The active profile.</summary>
+    public SearchProfile nny;
+
+    /// <summary>All profiles.</summary>
+    public SearchProfileList Profiles { get; } = new SearchProfileList();
+
+    /// <summary>Paths to search ("…\*" recursive, "-…" excluded).</summary>
+    public string[] nnu = Array.Empty<string>();
+
+    /// <summary>Network folders.</summary>
+    public string[] nnw = Array.Empty<string>();
+
+    /// <summary>Archive files.</summary>
+    public string[] nnx = Array.Empty<string>();
+
+    /// <summary>Set when the picker was left with Continue rather than OK.</summary>
+    public bool noa;
+
+    /// <summary>The limit that the licensed mode lifts (MainForm.5); not saved.</summary>
+    public long nog;
+
+    /// <summary>Regular expressions for folder paths that can never be chosen.</summary>
+    public string[] iro = Array.Empty<string>();
+
+    /// <summary>Drive name ("C:", or a mount point) to the DeviceID of its physical disk, as last seen (itj).</summary>
+    public Dictionary<string, string> irr = new Dictionary<string, string>(StringComparer.Ordinal);
+
+    /// <summary>Keeps which physical disk each usable drive lies on, for the search.</summary>
+    public void itj(WmiDiskDriveInfo[] disks, List<DriveEntry> drives)
+    {
+        foreach (DriveEntry drive in drives)
+        {
+            string name = wk.DriveName(drive.nqz);
+            WmiDiskDriveInfo disk = disks.FirstOrDefault(d => d.DriveLetters.Contains(name));
+            if (disk != null)
+            {
+                irr[name] = disk.DeviceID;
+            }
+        }
+    }
+
+    /// <summary>Marks the drive or location with this key as slow, or not.</summary>
+    public void itk(string key, bool slow)
+    {
+        if (slow)
+        {
+            _slowKeys.Add(key);
+        }
+        else
+        {
+            _slowKeys.Remove(key);
+        }
+    }
+
+    /// <summary>Whether the drive or location with this key is marked slow.</summary>
+    public bool __n2dd904f80e9073126fcb808f(string key) => _slowKeys.Contains(key);
+
+    /// <summary>Writes these settings as key/value pairs; every key starts with "Search.".</summary>
+    public void WriteTo(IDictionary<string, string> values)
+    {
+        Profiles.iql();
+        values[Prefix + "Profiles"] = Profiles.Items.Count.ToString(CultureInfo.InvariantCulture);
+        for (int i = 0; i < Profiles.Items.Count; i++)
+        {
+            Profiles.Items[i].WriteTo(values, Prefix + "Profile." + i.ToString(CultureInfo.InvariantCulture) + ".");
+        }
+        values[Prefix + "ActiveProfile"] = Profiles.Items.IndexOf(nny).ToString(CultureInfo.InvariantCulture);
+        WriteList(values, Prefix + "Paths", nnu);
+        WriteList(values, Prefix + "NetworkFolders", nnw);
+        WriteList(values, Prefix + "Archives", nnx);
+        WriteList(values, Prefix + "ExcludedFolders", iro);
+        WriteList(values, Prefix + "SlowDrives", _slowKeys.ToArray());
+        WriteList(values, Prefix + "DriveLayout", irr.Select(p => p.Key + "\t" + p.Value).ToArray());
+    }
+
+    /// <summary>Reads settings written by <see cref="WriteTo"/>; keys that are missing keep their values.</summary>
+    public void ReadFrom(IDictionary<string, string> values)
+    {
+        int count = (int)SearchProfile.ReadLong(values, Prefix + "Profiles", 0);
+        if (count > 0)
+        {
+            Profiles.Items.Clear();
+            for (int i = 0; i < count; i++)
+            {
+                Profiles.Items.Add(SearchProfile.ReadFrom(values, Prefix + "Profile." + i.ToString(CultureInfo.InvariantCulture) + "."));
+            }
+            int active = (int)SearchProfile.ReadLong(values, Prefix + "ActiveProfile", 0);
+            nny = active >= 0 && active < count ? Profiles.Items[active] : null;
+            Profiles.iql();
+            nny = nny ?? Profiles.nnq;
+        }
+        nnu = ReadList(values, Prefix + "Paths", nnu);
+        nnw = ReadList(values, Prefix + "NetworkFolders", nnw);
+        nnx = ReadList(values, Prefix + "Archives", nnx);
+        iro = ReadList(values, Prefix + "ExcludedFolders", iro);
+        foreach (string key in ReadList(values, Prefix + "SlowDrives", Array.Empty<string>()))
+        {
+            _slowKeys.Add(key);
+        }
+        foreach (string pair in ReadList(values, Prefix + "DriveLayout", Array.Empty<string>()))
+        {
+            int tab = pair.IndexOf('\t');
+            if (tab > 0)
+            {
+                irr[pair.Substring(0, tab)] = pair.Substring(tab + 1);
+            }
+        }
+    }
+
+    /// <summary>Writes a list as its count under <paramref name="key"/> and its items under key.0, key.1, …</summary>
+    internal static void WriteList(IDictionary<string, string> values, string key, string[] items)
+    {
+        items = items ?? Array.Empty<string>();
+        values[key] = items.Length.ToString(CultureInfo.InvariantCulture);
+        for (int i = 0; i < items.Length; i++)
+        {
+            values[key + "." + i.ToString(CultureInfo.InvariantCulture)] = items[i] ?? string.Empty;
+        }
+    }
+
+    /// <summary>Reads a list written by <see cref="WriteList"/>, or gives <paramref name="fallback"/> when the key is missing.</summary>
+    internal static string[] ReadList(IDictionary<string, string> values, string key, string[] fallback)
+    {
+        long count = SearchProfile.ReadLong(values, key, -1);
+        if (count < 0)
+        {
+            return fallback;
+        }
+        List<string> items = new List<string>();
+        for (int i = 0; i < count; i++)
+        {
+            if (values.TryGetValue(key + "." + i.ToString(CultureInfo.InvariantCulture), out string item))
+            {
+                items.Add(item);
+            }
+        }
+        return items.ToArray();
+    }
 }

@@ -1,6 +1,115 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 
-/// <summary>TODO</summary>
+/// <summary>
+/// Asks for a folder: a path box that can be typed into (e.g. a network share) and a button that
+/// browses for a folder.
+/// </summary>
 internal class fk : Form
 {
+    /// <summary>Where browsing starts (CSIDL numbers).</summary>
+    internal enum fo
+    {
+        Desktop = 0,
+        Network = 18,
+    }
+
+    private readonly Label _descriptionLabel = new Label { AutoSize = true, MaximumSize = new System.Drawing.Size(400, 0) };
+    private readonly TextBox _pathBox = new TextBox { Width = 360 };
+
+    public fk()
+    {
+        MainForm.ApplyMainIconAndFont(this);
+        FormBorderStyle = FormBorderStyle.FixedDialog;
+        MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+        StartPosition = FormStartPosition.CenterParent;
+        AutoSize = true;
+        AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        Padding = new Padding(8);
+
+        Button browse = new Button { Text = "...", AutoSize = true };
+        browse.Click += OnBrowseClick;
+        FlowLayoutPanel pathRow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+        pathRow.Controls.Add(_pathBox);
+        pathRow.Controls.Add(browse);
+
+        FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
+        Button cancel = new Button { Text = StringLookup.Get(593), DialogResult = DialogResult.Cancel, AutoSize = true };
+        Button ok = new Button { Text = DialogResult.OK.ToString(), AutoSize = true };
+        ok.Click += OnOkClick;
+        buttons.Controls.Add(cancel);
+        buttons.Controls.Add(ok);
+
+        TableLayoutPanel layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 1, Dock = DockStyle.Fill };
+        layout.Controls.Add(_descriptionLabel);
+        layout.Controls.Add(pathRow);
+        layout.Controls.Add(buttons);
+        Controls.Add(layout);
+
+        AcceptButton = ok;
+        CancelButton = cancel;
+    }
+
+    /// <summary>The text above the path box.</summary>
+    public string mkp
+    {
+        get => _descriptionLabel.Text;
+        set => _descriptionLabel.Text = value;
+    }
+
+    /// <summary>Whether browsing offers a button for a new folder.</summary>
+    public bool mks;
+
+    /// <summary>Whether the path may be typed.</summary>
+    public bool mkt;
+
+    /// <summary>Whether OK needs the path to be an existing folder.</summary>
+    public bool mkw;
+
+    /// <summary>The path shown at first, and the chosen one.</summary>
+    public string mkr
+    {
+        get => _pathBox.Text.Trim();
+        set => _pathBox.Text = value ?? string.Empty;
+    }
+
+    /// <summary>Where browsing starts when the path box names no folder.</summary>
+    public fo mkq;
+
+    protected override void OnLoad(EventArgs e)
+    {
+        _pathBox.ReadOnly = !mkt;
+        base.OnLoad(e);
+    }
+
+    private void OnBrowseClick(object sender, EventArgs e)
+    {
+        using (FolderBrowserDialog dialog = new FolderBrowserDialog { Description = mkp, ShowNewFolderButton = mks })
+        {
+            if (Directory.Exists(mkr))
+            {
+                dialog.SelectedPath = mkr;
+            }
+            else if (Enum.IsDefined(typeof(Environment.SpecialFolder), (int)mkq))
+            {
+                dialog.RootFolder = (Environment.SpecialFolder)(int)mkq;
+            }
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                mkr = dialog.SelectedPath;
+            }
+        }
+    }
+
+    private void OnOkClick(object sender, EventArgs e)
+    {
+        if (mkw && !Directory.Exists(mkr))
+        {
+            _pathBox.Focus();
+            _pathBox.SelectAll();
+            return;
+        }
+        DialogResult = DialogResult.OK;
+    }
 }

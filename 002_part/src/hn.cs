@@ -1,6 +1,43 @@
 using System.Windows.Forms;
 
-/// <summary>TODO</summary>
+/// <summary>Asks for a name (used for search profiles).</summary>
 internal class hn : Form
 {
+    private readonly TextBox _nameBox = new TextBox();
+
+    /// <param name="initial">The name shown at first.</param>
+    /// <param name="prompt">A line shown above the box; none when empty.</param>
+    public hn(string initial, string prompt)
+    {
+        MainForm.ApplyMainIconAndFont(this);
+        FormBorderStyle = FormBorderStyle.FixedDialog;
+        MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+        StartPosition = FormStartPosition.CenterParent;
+        AutoSize = true;
+        AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        Padding = new Padding(8);
+
+        FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
+        Button cancel = new Button { Text = StringLookup.Get(593), DialogResult = DialogResult.Cancel, AutoSize = true };
+        Button ok = new Button { Text = DialogResult.OK.ToString(), DialogResult = DialogResult.OK, AutoSize = true };
+        buttons.Controls.Add(cancel);
+        buttons.Controls.Add(ok);
+
+        TableLayoutPanel layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 1, Dock = DockStyle.Fill };
+        if (!string.IsNullOrEmpty(prompt))
+        {
+            layout.Controls.Add(new Label { Text = prompt, AutoSize = true });
+        }
+        _nameBox.Text = initial ?? string.Empty;
+        _nameBox.Width = 300;
+        layout.Controls.Add(_nameBox);
+        layout.Controls.Add(buttons);
+        Controls.Add(layout);
+
+        AcceptButton = ok;
+        CancelButton = cancel;
+    }
+
+    /// <summary>The name entered.</summary>
+    public string mms => _nameBox.Text.Trim();
 }

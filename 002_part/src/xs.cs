@@ -1,4 +1,15 @@
-/// <summary>TODO</summary>
-internal class xs
+using System;
+using System.IO.Compression;
+
+/// <summary>An archive opened for reading; opening throws InvalidDataException when the file is not an archive.</summary>
+internal class xs : IDisposable
 {
+    private readonly IDisposable _archive;
+
+    public xs(string path)
+    {
+        _archive = ZipFile.OpenRead(path);
+    }
+
+    public void Dispose() => _archive.Dispose();
 }

@@ -1,0 +1,6 @@
+/// <summary>How a column filter compares.</summary>
+internal enum EntryKind
+{
+    None,
+    Contains,
+}

@@ -1,4 +1,0 @@
-/// <summary>TODO</summary>
-internal class LicenseInfo
-{
-}
