@@ -100,7 +100,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         {
             // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
             // before baw runs.
-            this.HostState.mip = dialog.cgo;
+            this.HostState.mip = dialog.Items;
             this.RebuildRecentMenu();
             this.HostState.baw();
         }

@@ -1502,7 +1502,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkAllMenuItem.Size = new Size(457, 26);
 		this.MarkAllMenuItem.Tag = StringLookup.Get(665);
 		this.MarkAllMenuItem.Text = StringLookup.Get(666);
-		this.MarkAllMenuItem.Click += this.ToggleAllRowsFlag;
+		this.MarkAllMenuItem.Click += this.OnMarkAllClick;
 		this.MarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 		{
 			this.MarkFolderOnlyMenuItem
@@ -1538,7 +1538,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkAllMenuItem.Size = new Size(457, 26);
 		this.UnmarkAllMenuItem.Tag = StringLookup.Get(667);
 		this.UnmarkAllMenuItem.Text = StringLookup.Get(668);
-		this.UnmarkAllMenuItem.Click += this.ToggleAllRowsFlag;
+		this.UnmarkAllMenuItem.Click += this.OnMarkAllClick;
 		this.UnmarkGroup1MenuItem.Image = IconSet.UnmarkGroup1;
 		this.UnmarkGroup1MenuItem.Name = "";
 		this.UnmarkGroup1MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);
@@ -2622,7 +2622,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkAllMainMenuItem.Tag = StringLookup.Get(665);
 		this.MarkAllMainMenuItem.Text = StringLookup.Get(666);
 		this.MarkAllMainMenuItem.ToolTipText = StringLookup.Get(926);
-		this.MarkAllMainMenuItem.Click += this.ToggleAllRowsFlag;
+		this.MarkAllMainMenuItem.Click += this.OnMarkAllClick;
 		this.MarkGroup1MenuItem.Image = IconSet.MarkGroup1;
 		this.MarkGroup1MenuItem.Name = "";
 		this.MarkGroup1MenuItem.ShortcutKeys = (Keys.Control | Keys.D1);
@@ -2796,7 +2796,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkAllMainMenuItem.Tag = StringLookup.Get(667);
 		this.UnmarkAllMainMenuItem.Text = StringLookup.Get(668);
 		this.UnmarkAllMainMenuItem.ToolTipText = StringLookup.Get(953);
-		this.UnmarkAllMainMenuItem.Click += this.ToggleAllRowsFlag;
+		this.UnmarkAllMainMenuItem.Click += this.OnMarkAllClick;
 		this.UnmarkGroup1MainMenuItem.Image = IconSet.UnmarkGroup1;
 		this.UnmarkGroup1MainMenuItem.Name = "";
 		this.UnmarkGroup1MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D1);

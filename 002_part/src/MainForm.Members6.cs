@@ -36,7 +36,12 @@ internal sealed partial class MainForm
 	/// <summary>The column filter of a grid column (the filter row, row 0, shows them).</summary>
 	private ColumnInfo EntryForColumn(int columnIndex)
 	{
-		throw new NotImplementedException("J9 Filter results");
+		if (columnIndex < 0 || columnIndex >= ResultsGrid.ColumnCount)
+		{
+			return null;
+		}
+		ColumnKind kind;
+		return ColumnKinds.TryGetValue(ResultsGrid.Columns[columnIndex], out kind) ? Preferences.GetColumn(kind) : null;
 	}
 
 	/// <summary>The column filters that currently filter something.</summary>
@@ -134,6 +139,11 @@ internal sealed partial class MainForm
 	{
 		HelpForm helpForm = new HelpForm();
 		helpForm.ShowDialog();
+	}
+
+	private void OnMarkAllClick(object sender, EventArgs e)
+	{
+		throw new NotImplementedException("J5 Mark files");
 	}
 
 	private void OnCopyClick(object sender, EventArgs e)

@@ -256,7 +256,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         if (!kz.gwk(_sPath2)) {
           if (File.Exists(_sPath2) && IsValidArchive(_sPath2) && _archivesRootNode != null) {
             TreeNode _tNode1 = _archivesRootNode.Nodes.OfType<TreeNode>().FirstOrDefault(fs => fs.Text.Equals(_sPath2, StringComparison.OrdinalIgnoreCase));
-            if (_tNode1 != null) _tNode1.Checked = true;
+            if (_tNode1 != null) SetChecked(_tNode1, true);
           }
 
           continue;
@@ -311,14 +311,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
               // Only the leaf is checked, and only for a recursive "…\*" path that is not an
               // exclusion ("-…").
               bool _bValue = _sPath.EndsWith("*", StringComparison.Ordinal) && !_sPath.StartsWith("-");
-              _tNodeLastAdd.Checked = _bValue;
+              SetChecked(_tNodeLastAdd, _bValue);
             }
             else {
               _tDummyLast.StateImageIndex = StateUnchecked;
               if (_tNodeLastAdd.Parent != null) {
                 // Intermediate nodes created here inherit their parent's check, so a new node
                 // inside a checked subtree does not look excluded.
-                _tNodeLastAdd.Checked = _tNodeLastAdd.Parent.Checked;
+                SetChecked(_tNodeLastAdd, _tNodeLastAdd.Parent.Checked);
               }
             }
           }
@@ -326,7 +326,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             _tNodes = _tNode.Nodes;
             if (_ii == 0) {
               if (_sPath.EndsWith("*", StringComparison.Ordinal)) {
-                _tNode.Checked = true;
+                SetChecked(_tNode, true);
               }
               else {
                 // A non-recursive path checks the existing node without cascading to its children.
@@ -335,7 +335,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
               // An exclusion path always ends unchecked, even after the check above.
               if (_sPath.StartsWith("-")) {
-                _tNode.Checked = false;
+                SetChecked(_tNode, false);
               }
             }
           }
@@ -1474,6 +1474,24 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
   #endregion
 
+  /// <summary>
+  /// Sets a node's check. .NET raises BeforeCheck and AfterCheck even when the value does not
+  /// change, and the cascade relies on that (e.g. unchecking a partly checked drive unchecks its
+  /// folders); Mono raises them only on a change, so an unchanged value raises them here.
+  /// </summary>
+  private void SetChecked(TreeNode arg0, bool arg1) {
+    if (arg0.Checked != arg1 || arg0.TreeView == null) {
+      arg0.Checked = arg1;
+      return;
+    }
+
+    TreeViewCancelEventArgs _eBefore = new TreeViewCancelEventArgs(arg0, false, TreeViewAction.Unknown);
+    OnTreeBeforeCheck(treeView, _eBefore);
+    if (!_eBefore.Cancel) {
+      OnTreeAfterCheck(treeView, new TreeViewEventArgs(arg0, TreeViewAction.Unknown));
+    }
+  }
+
   #region ForceCheck(node) - Принудительно выбираем данный узел
 
   /// <summary>
@@ -1484,7 +1502,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // The flag is reset in finally so a throwing handler cannot leave cascading switched off.
     _forceCheck = true;
     try {
-      arg0.Checked = true;
+      SetChecked(arg0, true);
     }
     finally {
       _forceCheck = false;
@@ -1763,10 +1781,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void CheckAllNodes(bool arg0) {
     for (int _ii = 0; _ii < treeView.Nodes.Count; _ii++) {
       TreeNode _eNode = treeView.Nodes[_ii];
-      _eNode.Checked = arg0;
+      SetChecked(_eNode, arg0);
       // Disk nodes cannot be checked, so their drive children are set directly.
       if (_eNode.Tag is WmiDiskDriveInfo) {
-        foreach (TreeNode _fNode in _eNode.Nodes.OfType<TreeNode>()) _fNode.Checked = arg0;
+        foreach (TreeNode _fNode in _eNode.Nodes.OfType<TreeNode>()) SetChecked(_fNode, arg0);
       }
     }
   }
@@ -2063,7 +2081,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       // instead.
       if ((ModifierKeys & Keys.Shift) == 0 && !_forceCheck) {
         for (int _ii = 0; _ii < e.Node.Nodes.Count; _ii++) {
-          e.Node.Nodes[_ii].Checked = e.Node.Checked;
+          SetChecked(e.Node.Nodes[_ii], e.Node.Checked);
         }
       }
       else if (!e.Node.Checked) {

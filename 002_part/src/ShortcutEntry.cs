@@ -14,7 +14,7 @@ internal class ShortcutEntry : IEquatable<ShortcutEntry>
 
     public string Key { get; }
 
-    public Keys Shortcut { get; set; }
+    public Keys Shortcut { get; }
 
     public string Description { get; set; }
 

@@ -35,8 +35,8 @@ internal static class VersionInfoHelper
         return string.Join(Environment.NewLine, lines);
     }
 
-    /// <summary>The error's message; empty for none.</summary>
-    public static string Describe(Exception error) => error?.Message ?? string.Empty;
+    /// <summary>The version as text; empty for none.</summary>
+    public static string Describe(Version version) => version?.ToString() ?? string.Empty;
 
     /// <summary>The date and time in the current culture's short form.</summary>
     public static string FormatDate(DateTime date) => date.ToString("g", CultureInfo.CurrentCulture);
