@@ -35,6 +35,7 @@ internal class HelpForm : Form
             ReadOnly = true,
             ScrollBars = ScrollBars.Both,
             WordWrap = false,
+            TabStop = false,
             Font = new Font(FontFamily.GenericMonospace, Font.Size),
             Text = string.Join(Environment.NewLine, lines),
         };

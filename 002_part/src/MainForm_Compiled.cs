@@ -1008,11 +1008,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		ApplyBoldHeaderFonts();
 		// Open secondary windows are closed and cleared so they are rebuilt at the new font when
 		// next opened.
-		Preview?.Close();
+		Preview?.Release();
 		Preview = null;
 		Filter?.Close();
 		Filter = null;
-		ColumnView?.Close();
+		ColumnView?.Dispose();
 		ColumnView = null;
 		UpdateRowMetrics();
 	}

@@ -15,7 +15,7 @@ internal static class MessageDialogs2
         TextBox changes = null;
         if (TextUtil.HasText(text))
         {
-            changes = new TextBox { Text = text, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Width = 480, Height = 160 };
+            changes = new TextBox { Text = text, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Width = 480, Height = 160, TabStop = false };
         }
         LinkLabel link = null;
         if (TextUtil.HasText(downloadUrl))

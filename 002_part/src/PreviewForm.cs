@@ -17,7 +17,7 @@ internal class PreviewForm : Form
 
     private readonly PictureBox picture = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Visible = false };
 
-    private readonly TextBox details = new TextBox { Dock = DockStyle.Fill, Height = 150, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
+    private readonly TextBox details = new TextBox { Dock = DockStyle.Fill, Height = 150, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, TabStop = false };
 
     private readonly Timer followTimer = new Timer { Interval = 250 };
 

@@ -32,6 +32,7 @@ internal class RecentListDialog : Form
         Controls.Add(buttons);
         CancelButton = cancel;
         ok.Click += delegate { Items = ReadItems(); };
+        Shown += delegate { itemsBox.Select(itemsBox.TextLength, 0); };
     }
 
     /// <summary>The edited list (the list given in, until OK).</summary>

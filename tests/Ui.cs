@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+/// <summary>Runs test code against the program's main window, started as Program.Main starts it.</summary>
+internal static class Ui
+{
+    /// <summary>A fresh settings folder for this test process.</summary>
+    public static readonly string SettingsFolder = Path.Combine(Path.GetTempPath(), "dupfinder-tests-" + Guid.NewGuid().ToString("N"));
+
+    static Ui() => Environment.SetEnvironmentVariable(AppPaths.FolderVariable, SettingsFolder);
+
+    /// <summary>
+    /// Starts the program (nh.gnr) on its own STA thread, runs <paramref name="test"/> on the UI thread
+    /// once the main window shows, then closes the window. Returns the exit code; rethrows what the
+    /// test threw.
+    /// </summary>
+    public static int Run(Action<MainForm> test, int timeoutSeconds = 120)
+    {
+        int exitCode = -1;
+        Exception failure = null;
+        var thread = new Thread(() =>
+        {
+            try
+            {
+                EventHandler idle = null;
+                idle = (s, e) =>
+                {
+                    MainForm form = MainForm.Instance;
+                    if (form == null || !form.Visible)
+                    {
+                        return;
+                    }
+                    Application.Idle -= idle;
+                    try
+                    {
+                        test(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                    form.Close();
+                };
+                Application.Idle += idle;
+                exitCode = nh.gnr(new string[0]);
+            }
+            catch (Exception ex)
+            {
+                failure ??= ex;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        if (!thread.Join(TimeSpan.FromSeconds(timeoutSeconds)))
+        {
+            throw new TimeoutException("the main window did not close");
+        }
+        if (failure != null)
+        {
+            throw new Exception("failed in the UI thread", failure);
+        }
+        return exitCode;
+    }
+
+    /// <summary>Lets the UI thread handle its messages until <paramref name="done"/> holds (or the time runs out).</summary>
+    public static bool WaitFor(Func<bool> done, int timeoutSeconds = 60)
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+        while (!done())
+        {
+            if (DateTime.UtcNow > end)
+            {
+                return false;
+            }
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        return true;
+    }
+
+    /// <summary>The first control of type T inside <paramref name="parent"/>.</summary>
+    public static T Find<T>(Control parent) where T : Control
+        => parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+
+    /// <summary>A private or internal member of the form, by name (fields, properties).</summary>
+    public static T Get<T>(object target, string name)
+    {
+        var type = target.GetType();
+        const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        var field = type.GetField(name, all);
+        if (field != null)
+        {
+            return (T)field.GetValue(target);
+        }
+        return (T)type.GetProperty(name, all).GetValue(target);
+    }
+
+    /// <summary>Calls a private or internal method of <paramref name="target"/> by name.</summary>
+    public static object Call(object target, string name, params object[] args)
+    {
+        const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        var method = target.GetType().GetMethods(all).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+        return method.Invoke(target, args);
+    }
+
+    /// <summary>Makes a folder tree under a new temp folder: each pair is a relative path and its content.</summary>
+    public static string MakeTree(params (string path, string content)[] files)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "dupfinder-tree-" + Guid.NewGuid().ToString("N"));
+        foreach (var (path, content) in files)
+        {
+            string full = Path.Combine(root, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(full));
+            File.WriteAllText(full, content);
+        }
+        Directory.CreateDirectory(root);
+        return root;
+    }
+}
