@@ -7,7 +7,15 @@ using System.IO;
 
 internal static class ShellIcons
 {
-    private static Icon NewIcon() => new Icon(SystemIcons.WinLogo, 16, 16);
+    // Mono's system icons hold only a large image, which new Icon(icon, 16, 16) keeps; the shell's
+    // small icons are 16x16.
+    private static Icon NewIcon()
+    {
+        using (Bitmap small = new Bitmap(SystemIcons.WinLogo.ToBitmap(), 16, 16))
+        {
+            return Icon.FromHandle(small.GetHicon());
+        }
+    }
 
     /// <summary>The icon of a file type, by extension or file name.</summary>
     public static Icon GetTypeIcon(string nameOrExtension, out int iconId)

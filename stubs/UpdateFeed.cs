@@ -3,7 +3,8 @@
 // address is the setting AppPaths.Current.UpdateFeed (a file path or a file: URI). Each line of
 // the file is key=value: "version", "url" (the installer, a file path or file: URI) and "change"
 // (one line of the change list, repeatable); the same keys prefixed with "prerelease." describe
-// the prerelease channel. Downloading copies the installer file.
+// the prerelease channel. Downloading copies the installer file. stubs/update-feed.txt is such a
+// feed for tries (it offers 1.0.0.1 with stubs/update-setup.txt as its installer).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,7 +33,8 @@ internal static class UpdateFeed
             }
             else if (key == prefix + "url")
             {
-                release.DownloadUrl = value;
+                // A relative address is taken from the feed's folder.
+                release.DownloadUrl = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(ToLocalPath(address))), ToLocalPath(value));
             }
             else if (key == prefix + "change")
             {

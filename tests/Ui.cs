@@ -10,18 +10,50 @@ internal static class Ui
     /// <summary>A fresh settings folder for this test process.</summary>
     public static readonly string SettingsFolder = Path.Combine(Path.GetTempPath(), "dupfinder-tests-" + Guid.NewGuid().ToString("N"));
 
-    static Ui() => Environment.SetEnvironmentVariable(AppPaths.FolderVariable, SettingsFolder);
+    static Ui()
+    {
+        Environment.SetEnvironmentVariable(AppPaths.FolderVariable, SettingsFolder);
+        // Under the test runner the program's command line (ProcessCommandLineArgs, at Shown) would
+        // name the test assembly, an existing file it would open as results.
+        SetCommandLine("DupFinder.exe");
+    }
+
+    [System.Runtime.InteropServices.DllImport("__Internal")]
+    private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+    /// <summary>Sets the process's command line that the program reads (Mono).</summary>
+    public static void SetCommandLine(params string[] args) => mono_runtime_set_main_args(args.Length, args);
+
+    // Mono's WindowsFormsSynchronizationContext posts through a control made on the first thread
+    // that used it, so every program of the test process runs on this one STA thread.
+    private static readonly System.Collections.Concurrent.BlockingCollection<Action> Jobs = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+    private static readonly Thread UiThread = StartUiThread();
+
+    private static Thread StartUiThread()
+    {
+        var thread = new Thread(() =>
+        {
+            foreach (Action job in Jobs.GetConsumingEnumerable())
+            {
+                job();
+            }
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        return thread;
+    }
 
     /// <summary>
-    /// Starts the program (nh.gnr) on its own STA thread, runs <paramref name="test"/> on the UI thread
-    /// once the main window shows, then closes the window. Returns the exit code; rethrows what the
-    /// test threw.
+    /// Starts the program (nh.gnr) on the UI thread, runs <paramref name="test"/> on it once the
+    /// main window shows, then closes the window. Returns the exit code; rethrows what the test threw.
     /// </summary>
     public static int Run(Action<MainForm> test, int timeoutSeconds = 120)
     {
         int exitCode = -1;
         Exception failure = null;
-        var thread = new Thread(() =>
+        var done = new ManualResetEventSlim();
+        Jobs.Add(() =>
         {
             try
             {
@@ -36,12 +68,14 @@ internal static class Ui
                     Application.Idle -= idle;
                     try
                     {
+                        dialogFailure = null;
                         test(form);
                     }
                     catch (Exception ex)
                     {
                         failure = ex;
                     }
+                    failure ??= dialogFailure;
                     form.Close();
                 };
                 Application.Idle += idle;
@@ -51,10 +85,12 @@ internal static class Ui
             {
                 failure ??= ex;
             }
+            finally
+            {
+                done.Set();
+            }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        if (!thread.Join(TimeSpan.FromSeconds(timeoutSeconds)))
+        if (!done.Wait(TimeSpan.FromSeconds(timeoutSeconds)))
         {
             throw new TimeoutException("the main window did not close");
         }
@@ -63,6 +99,36 @@ internal static class Ui
             throw new Exception("failed in the UI thread", failure);
         }
         return exitCode;
+    }
+
+    /// <summary>
+    /// Runs <paramref name="act"/> once on the next visible window of type T (such as a dialog that a
+    /// handler is about to show modally), from the UI thread's idle time.
+    /// </summary>
+    private static Exception dialogFailure;
+
+    public static void OnDialog<T>(Action<T> act, Func<T, bool> which = null) where T : Form
+    {
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+            if (dialog != null)
+            {
+                Application.Idle -= idle;
+                try
+                {
+                    act(dialog);
+                }
+                catch (Exception ex)
+                {
+                    // A failing step must not leave the modal dialog open: that would hang every test.
+                    dialogFailure = ex;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            }
+        };
+        Application.Idle += idle;
     }
 
     /// <summary>Lets the UI thread handle its messages until <paramref name="done"/> holds (or the time runs out).</summary>

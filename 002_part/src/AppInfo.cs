@@ -25,5 +25,10 @@ internal class AppInfo : Form
             TextAlign = ContentAlignment.MiddleCenter,
             Text = Title + " " + typeof(AppInfo).Assembly.GetName().Version,
         });
+        // The same button as the help window's, so the window can be closed without a title bar.
+        Button ok = new Button { Text = StringLookup.Get(1189), DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+        Controls.Add(ok);
+        AcceptButton = ok;
+        CancelButton = ok;
     }
 }

@@ -152,6 +152,18 @@ internal class AppPaths
         set => Set(nameof(UpdateFeed), value);
     }
 
+    /// <summary>The program the shell stand-in (stubs/Shell.cs) starts to open an address or file.</summary>
+    public string ShellOpener { get => GetText(nameof(ShellOpener), "xdg-open"); set => Set(nameof(ShellOpener), value); }
+
+    /// <summary>The addresses the Help menu's links open (ToolActions); the maker's are not known, so none is set.</summary>
+    public string WebsiteAddress { get => GetText(nameof(WebsiteAddress), string.Empty); set => Set(nameof(WebsiteAddress), value); }
+
+    public string OfferAddress { get => GetText(nameof(OfferAddress), string.Empty); set => Set(nameof(OfferAddress), value); }
+
+    public string ContactAddress { get => GetText(nameof(ContactAddress), string.Empty); set => Set(nameof(ContactAddress), value); }
+
+    public string UpdatesAddress { get => GetText(nameof(UpdatesAddress), string.Empty); set => Set(nameof(UpdatesAddress), value); }
+
     /// <summary>The language tag chosen in the language menu.</summary>
     public string Language { get => GetText(nameof(Language), string.Empty); set => Set(nameof(Language), value); }
 
@@ -163,6 +175,20 @@ internal class AppPaths
 
     /// <summary>The grid columns' widths, comma-separated.</summary>
     public string ColumnWidths { get => GetText(nameof(ColumnWidths), string.Empty); set => Set(nameof(ColumnWidths), value); }
+
+    /// <summary>The index of the font size chosen in the Units menu (MainForm.SetFontSize).</summary>
+    public int FontSize
+    {
+        get => int.TryParse(GetText(nameof(FontSize), null), NumberStyles.Integer, CultureInfo.InvariantCulture, out int index) ? index : 0;
+        set => Set(nameof(FontSize), value);
+    }
+
+    /// <summary>The texts of the user's tool list in the grid menu (ScanSession.miy).</summary>
+    public IEnumerable<string> Tools
+    {
+        get => SearchProfile2.ReadList(values, nameof(Tools), Array.Empty<string>());
+        set => SearchProfile2.WriteList(values, nameof(Tools), value?.ToArray());
+    }
 
     /// <summary>The recent result files (MainForm.CultureNames).</summary>
     public IEnumerable<string> Cultures

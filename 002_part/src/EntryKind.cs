@@ -3,4 +3,7 @@ internal enum EntryKind
 {
     None,
     Contains,
+    Equal,
+    Less,
+    Greater,
 }

@@ -65,22 +65,16 @@ internal class ExportDialog : Form
         AcceptButton = ok;
         CancelButton = cancel;
         folderBox.TextChanged += delegate { ok.Enabled = TextUtil.HasText(folderBox.Text.Trim()); };
-        ok.Click += delegate
-        {
-            TargetMode = copyBox.Checked;
-            Overwrite = overwriteBox.Checked;
-            KeepStructure = keepStructureBox.Checked;
-        };
     }
 
-    /// <summary>Copy the entries (true) instead of moving them (false).</summary>
-    public bool TargetMode { get; private set; }
+    /// <summary>Copy the entries (true) instead of moving them (false); set before showing, it is where the dialog starts.</summary>
+    public bool TargetMode { get => copyBox.Checked; set => copyBox.Checked = value; }
 
     /// <summary>A file in the way is replaced; otherwise it is reported as a conflict.</summary>
-    public bool Overwrite { get; private set; }
+    public bool Overwrite { get => overwriteBox.Checked; set => overwriteBox.Checked = value; }
 
     /// <summary>The folders below the shared part of the origins are made again under the target folder.</summary>
-    public bool KeepStructure { get; private set; }
+    public bool KeepStructure { get => keepStructureBox.Checked; set => keepStructureBox.Checked = value; }
 
     /// <summary>
     /// Shows the dialog; on OK each entry with the full path of the file it becomes, otherwise null.

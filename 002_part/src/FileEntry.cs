@@ -24,6 +24,15 @@ internal class FileEntry
         Modified = info.LastWriteTime;
     }
 
+    /// <summary>An entry read from a results file whose file is not on disk: name and folder only.</summary>
+    public FileEntry(string name, ItemFlags location)
+    {
+        Name = name;
+        Location = location;
+        SourceLocation = location;
+        Container = Path.Combine(location.GetPath(), name);
+    }
+
     /// <summary>File name with extension, as shown in the first column.</summary>
     public string Name { get; set; }
 
@@ -57,7 +66,7 @@ internal class FileEntry
     /// <summary>Volume file index; 0 when unknown.</summary>
     public ulong FileId { get; set; }
 
-    /// <summary>Number of hard links to the file; -1 when unknown.</summary>
+    /// <summary>How many files of the entry's group are on its volume, itself included (the copies that can be one file with hard links; ScanSession.SetLinkInfo); -1 when unknown.</summary>
     public int LinkCount { get; set; } = -1;
 
     /// <summary>Number of copies of the content; -1 when unknown.</summary>
@@ -94,6 +103,7 @@ internal class FileEntry
 
     public bool IsProtected { get; set; }
 
+    /// <summary>Another entry of the group is the same file (a hard link to it; ScanSession.SetLinkInfo).</summary>
     public bool IsLinked { get; set; }
 
     public bool IsShared { get; set; }

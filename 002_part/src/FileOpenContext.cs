@@ -1,13 +1,36 @@
-/// <summary>A results file to open into a window.</summary>
-internal class FileOpenContext
+using System;
+using System.Windows.Forms;
+
+internal sealed partial class MainForm
 {
-    public MainForm owner;
-
-    public string fileName;
-
-    /// <summary>Loads <see cref="fileName"/> into <see cref="owner"/> while showing progress.</summary>
-    public void RunWithProgress()
+    /// <summary>A results file to open into a window (the closure of <see cref="OpenFile"/>).</summary>
+    internal class FileOpenContext
     {
-        throw new System.NotImplementedException("J11 Save and load results");
+        public MainForm owner;
+
+        public string fileName;
+
+        /// <summary>Loads <see cref="fileName"/> into <see cref="owner"/> while showing progress.</summary>
+        public void RunWithProgress()
+        {
+            owner.ShowProgress(0, ProgressBarStyle.Marquee);
+            try
+            {
+                owner.Session.LoadResults(fileName);
+                owner.ResetResults();
+                owner.ReloadRows();
+                owner.LoadNextPage();
+                owner.AddToRecentFiles(fileName);
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.Log(ex, StringLookup.Get(778));
+                owner.ShowError(ex.Message);
+            }
+            finally
+            {
+                owner.ResetProgress();
+            }
+        }
     }
 }

@@ -14,4 +14,10 @@ internal interface ISessionAware
 
     /// <summary>Clears the log and the old results before a new scan starts.</summary>
     void PrepareNewScan();
+
+    /// <summary>Shows the groups the search found so far (LoadNextPage); at its end also ends the progress display. Called on the UI thread.</summary>
+    void ShowSearchResults(bool finished);
+
+    /// <summary>Shows what a file operation did (MainForm.ShowOperationResult: rows, conflicts); called on the UI thread.</summary>
+    void ShowOperationResult(ProgressSession.OperationResult result);
 }

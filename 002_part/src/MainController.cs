@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -168,7 +167,7 @@ internal sealed class MainController
         {
             return false;
         }
-        Process.Start(LoadedFile);
+        Shell.Open(LoadedFile);
         return true;
     }
 

@@ -191,6 +191,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         CultureNames.AddRange(Paths.Cultures);
         RebuildRecentFilesMenu();
         ConfirmMenuItem.Checked = Paths.ConfirmEnabled;
+        UpdateFilterButtons();
 
         string[] installedCultures = Translations.GetAvailableLanguages().ToArray();
         EventHandler languageHandler = SelectEncodingItem;
@@ -300,6 +301,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // Translations.Lookup is called once with an empty key before the configured language is
         // checked; it runs even when the method returns early below.
         Translations.Lookup(string.Empty, null, null);
+        // The default texts are kept once, before any language changes them, so the default
+        // language can be put back and keys missing from a language file show their default.
+        Translations.Fallback ??= PresetStore.Collect(this);
         var languageTag = Paths.Language;
         if (StringLookup.Get(197).Equals(languageTag, StringComparison.OrdinalIgnoreCase))
         {
@@ -512,13 +516,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             var displayIndex = Paths.ColumnOrder.Split(',');
             // Both loops start at index 1, so the first column keeps its designer display index
             // and width; a display index of 0 is also rejected, which keeps position 0 for that
-            // column.
-            for (var i = 1; i < displayIndex.Length && i < ResultsGrid.ColumnCount; i++)
+            // column. Setting one display index moves other columns too (and Mono's grid sorts
+            // equal indexes by column index), so the columns are moved to the end one by one in
+            // their saved order, each put before the filler LastColumn, which has the highest
+            // column index and so stays last, on .NET and on Mono alike.
+            foreach (var i in Enumerable.Range(1, Math.Max(0, Math.Min(displayIndex.Length, ResultsGrid.ColumnCount) - 1))
+                .OrderBy(i => int.TryParse(displayIndex[i], out var target) ? target : int.MaxValue))
             {
                 if (int.TryParse(displayIndex[i], out var idx))
                     if (idx > 0 && idx < ResultsGrid.ColumnCount)
                     {
-                        ResultsGrid.Columns[i].DisplayIndex = idx;
+                        ResultsGrid.Columns[i].DisplayIndex = ResultsGrid.ColumnCount - 1;
+                        LastColumn.DisplayIndex = ResultsGrid.ColumnCount - 1;
                     }
             }
         }
@@ -805,6 +814,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 }
             }
         }
+        // Mono's grid does not repaint a column header whose text changed.
+        ResultsGrid.Invalidate();
 
         foreach (var control in GetTranslatedControls())
         {

@@ -534,20 +534,20 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 // Only texts at least as long as the longest one measured so far are measured, an
                 // approximation that keeps MeasureText calls rare on large result sets.
                 if (entry.Name.Length >= FilteredIndexes[IconColumn.Index]) {
-                    int val = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
+                    int val = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
                     SortedIndexes[IconColumn.Index] = Math.Max(SortedIndexes[IconColumn.Index], val);
                     FilteredIndexes[IconColumn.Index] = entry.Name.Length;
                 }
                 string text = entry.Location.ToString();
                 if (text.Length >= FilteredIndexes[NameColumn.Index]) {
-                    int val2 = System.Windows.Forms.TextRenderer.MeasureText(text, NameColumn.DefaultCellStyle.Font).Width + NameColumn.DefaultCellStyle.Padding.Horizontal;
+                    int val2 = System.Windows.Forms.TextRenderer.MeasureText(text, NameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + NameColumn.DefaultCellStyle.Padding.Horizontal;
                     SortedIndexes[NameColumn.Index] = Math.Max(SortedIndexes[NameColumn.Index], val2);
                     FilteredIndexes[NameColumn.Index] = text.Length;
                 }
                 if (entry.Location.HasSource) {
                     string text2 = entry.SourceLocation.ToString();
                     if (text2.Length >= FilteredIndexes[SourceColumn.Index]) {
-                        int val3 = System.Windows.Forms.TextRenderer.MeasureText(text2, SourceColumn.DefaultCellStyle.Font).Width + SourceColumn.DefaultCellStyle.Padding.Horizontal;
+                        int val3 = System.Windows.Forms.TextRenderer.MeasureText(text2, SourceColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SourceColumn.DefaultCellStyle.Padding.Horizontal;
                         SortedIndexes[SourceColumn.Index] = Math.Max(SortedIndexes[SourceColumn.Index], val3);
                         FilteredIndexes[SourceColumn.Index] = text2.Length;
                     }
@@ -556,18 +556,18 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     SortedIndexes[CountColumn.Index] = entry.PreviewWidth;
                     FilteredIndexes[CountColumn.Index] = rowIndex;
                 }
-                string text3 = FormatStatus(entry.State);
+                string text3 = FormatStatus(entry.Size);
                 // Unlike the other columns this uses a strict greater-than, so a status text of
                 // the same length as the last measured one is not measured again.
                 if (text3.Length > FilteredIndexes[StatusColumn.Index]) {
-                    int val4 = System.Windows.Forms.TextRenderer.MeasureText(text3, StatusColumn.DefaultCellStyle.Font).Width + StatusColumn.DefaultCellStyle.Padding.Horizontal;
+                    int val4 = System.Windows.Forms.TextRenderer.MeasureText(text3, StatusColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + StatusColumn.DefaultCellStyle.Padding.Horizontal;
                     SortedIndexes[StatusColumn.Index] = Math.Max(SortedIndexes[StatusColumn.Index], val4);
                     FilteredIndexes[StatusColumn.Index] = text3.Length;
                 }
                 // The number column is measured once, from the first entry seen, since only its
                 // first value is used.
                 if (SortedIndexes[ModifiedColumn.Index] == 0) {
-                    int val5 = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
+                    int val5 = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
                     SortedIndexes[ModifiedColumn.Index] = val5;
                 }
             }
@@ -890,7 +890,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 return i;
             }
         }
-        return -1;
+        // No match up to the end: the search wraps to row 1 and goes on from there.
+        return startRow > 1 ? FindNext(Entries.Count, select) : -1;
     }
 
     private bool MatchesSearch(FileEntry entry) {
@@ -1028,6 +1029,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Paths.StatusPanelOrder = value;
         RefreshTimer.Interval = RefreshInterval;
         RefreshTimer.Enabled = true;
+        ActiveTask = new ProgressSession(HostContext.Job);
+        ShowProgress((ProgressInfo)null);
         PlaceholderLabel.Visible = false;
     }
 

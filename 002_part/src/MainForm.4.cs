@@ -61,10 +61,12 @@ internal sealed partial class MainForm
 
             if (e.Button == MouseButtons.Left)
             {
-                Rectangle bounds =
-                    LogoBox.ClientRectangle;
+                // The logo is drawn in the first cell of the row, at LogoBox's place (PaintHeaderCell).
+                Rectangle bounds = new Rectangle(PointUtil.Add(
+                    ResultsGrid.GetCellDisplayRectangle(0, 0, false).Location, LogoBox.Location),
+                    LogoBox.ClientRectangle.Size);
 
-                if (bounds.Contains(Cursor.Position))
+                if (bounds.Contains(ResultsGrid.PointToClient(Cursor.Position)))
                 {
                     FilterMenu.Show(Cursor.Position);
                     return;
@@ -662,7 +664,7 @@ internal sealed partial class MainForm
         if (n != null)
         {
             ItemFlags source = n.SourceLocation;
-            Session.FilterBySource(isForTagOrElse, source);
+            Session.MarkInSource(isForTagOrElse, source);
         }
     }
 
@@ -692,7 +694,7 @@ internal sealed partial class MainForm
         }
 
         if (!TextUtil.IsEmpty(pattern))
-            Session.FilterByText(include, pattern);
+            Session.MarkInTree(include, pattern);
     }
 
     private void ApplyStateFlag(
@@ -708,7 +710,7 @@ internal sealed partial class MainForm
 
         if (n != null)
         {
-            Session.ImageCreatedOnly(
+            Session.MarkOfType(
             cond, n.Extension);
         }
     }
@@ -750,8 +752,8 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == detailsOnItem.Tag;
-        Session.ShowDetails(setValue);
+        bool setValue = tsm.Tag == MarkSimilarMainMenuItem.Tag;
+        Session.MarkSimilar(setValue);
     }
 
     private void ApplyGroupFlag(object sender, EventArgs e)
@@ -759,8 +761,8 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == groupOnItem.Tag;
-        Session.GroupResults(setValue);
+        bool setValue = tsm.Tag == MarkNewerMenuItem.Tag;
+        Session.MarkNewer(setValue);
     }
 
     private void ApplyDisplayFlag(object sender, EventArgs e)
@@ -768,8 +770,8 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = displayOnItem.Tag == tsm.Tag;
-        Session.SetDisplayMode(setValue);
+        bool setValue = MarkOlderMenuItem.Tag == tsm.Tag;
+        Session.MarkOlder(setValue);
     }
 
     private void ApplySortFlag(object sender, EventArgs e)
@@ -777,8 +779,8 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == sortOnItem.Tag;
-        Session.SortResults(setValue);
+        bool setValue = tsm.Tag == MarkRuleMenuItem.Tag;
+        MarkByRule(setValue);
     }
 
     private void ConfirmAndMarkItems(

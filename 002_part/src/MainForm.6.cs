@@ -27,7 +27,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
 		DataGridViewCellStyle dataGridViewCellStyle8 = new DataGridViewCellStyle();
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
-		this.ResultsGrid = new DataGridView();
+		this.ResultsGrid = new ResultsGridView();
 		this.TreeColumn = new DataGridViewTextBoxColumn();
 		this.IconColumn = new DataGridViewTextBoxColumn();
 		this.ExtensionColumn = new DataGridViewTextBoxColumn();
@@ -435,7 +435,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								bool flag9 = arg1.ColumnIndex == this.StatusColumn.Index;
 								if (flag9)
 								{
-									arg1.Value = this.FormatStatus(entry.State, entry.StateDetail);
+									arg1.Value = this.FormatStatus(entry.Size, entry.StateDetail);
 								}
 								else
 								{
@@ -526,7 +526,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							bool flag21 = arg1.ColumnIndex == this.StatusColumn.Index;
 							if (flag21)
 							{
-								arg1.Value = this.FormatStatus(group[0].State);
+								arg1.Value = this.FormatStatus(group[0].Size);
 							}
 							else
 							{
@@ -811,6 +811,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							{
 								try
 								{
+									Directory.CreateDirectory(AppPaths.PluginFolder);
 									File.Copy(text, text2);
 									this.InitializeMenuItems();
 								}
@@ -1106,6 +1107,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
 			this.AllowEdit = true;
+			// Only the name cell can be edited, and a right click makes the row's first cell current.
+			this.ResultsGrid.CurrentCell = this.ResultsGrid.CurrentRow?.Cells[this.IconColumn.Index];
 			this.ResultsGrid.BeginEdit(false);
 			this.AllowEdit = false;
 		};
@@ -1565,7 +1568,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSimilarMenuItem.Size = new Size(457, 26);
 		this.MarkSimilarMenuItem.Tag = StringLookup.Get(857);
 		this.MarkSimilarMenuItem.Text = StringLookup.Get(858);
-		this.MarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
+		this.MarkSimilarMenuItem.Click += this.ApplyDetailFlag;
 		this.UnmarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 		{
 			this.UnmarkFolderOnlyMenuItem
@@ -2312,7 +2315,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterButton.Size = new Size(131, 24);
 		this.FilterButton.Tag = StringLookup.Get(905);
 		this.FilterButton.Text = StringLookup.Get(906);
-		this.FilterButton.CheckedChanged += this.ShowFilterDialog;
+		this.FilterButton.CheckedChanged += this.OnFilterToggled;
 		this.ToolSeparator3.Name = "";
 		this.ToolSeparator3.Size = new Size(6, 27);
 		this.ModeLabel.Name = "";
@@ -2666,7 +2669,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSimilarMainMenuItem.Tag = StringLookup.Get(934);
 		this.MarkSimilarMainMenuItem.Text = StringLookup.Get(935);
 		this.MarkSimilarMainMenuItem.ToolTipText = StringLookup.Get(936);
-		this.MarkSimilarMainMenuItem.Click += this.OnMarkSimilarClick;
+		this.MarkSimilarMainMenuItem.Click += this.ApplyDetailFlag;
 		this.FindMainMenuItem.Image = IconSet.Find;
 		this.FindMainMenuItem.Name = "";
 		this.FindMainMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
@@ -2687,19 +2690,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewerMenuItem.Size = new Size(370, 26);
 		this.MarkNewerMenuItem.Tag = StringLookup.Get(939);
 		this.MarkNewerMenuItem.Text = StringLookup.Get(940);
-		this.MarkNewerMenuItem.Click += this.OnMarkNewerClick;
+		this.MarkNewerMenuItem.Click += this.ApplyGroupFlag;
 		this.MarkOlderMenuItem.Name = "";
 		this.MarkOlderMenuItem.Size = new Size(370, 26);
 		this.MarkOlderMenuItem.Tag = StringLookup.Get(941);
 		this.MarkOlderMenuItem.Text = StringLookup.Get(942);
-		this.MarkOlderMenuItem.Click += this.OnMarkOlderClick;
+		this.MarkOlderMenuItem.Click += this.ApplyDisplayFlag;
 		this.MarkRuleMenuItem.Name = "";
 		this.MarkRuleMenuItem.ShortcutKeys = (Keys.Control | Keys.R);
 		this.MarkRuleMenuItem.Size = new Size(370, 26);
 		this.MarkRuleMenuItem.Tag = StringLookup.Get(943);
 		this.MarkRuleMenuItem.Text = StringLookup.Get(944);
 		this.MarkRuleMenuItem.ToolTipText = StringLookup.Get(945);
-		this.MarkRuleMenuItem.Click += this.OnMarkRuleClick;
+		this.MarkRuleMenuItem.Click += this.ApplySortFlag;
 		this.MarkExtraMenuItem1.Name = "";
 		this.MarkExtraMenuItem1.Size = new Size(370, 26);
 		this.MarkExtraMenuItem1.Tag = StringLookup.Get(946);
@@ -2840,7 +2843,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSimilarMenuItem.Tag = StringLookup.Get(857);
 		this.UnmarkSimilarMenuItem.Text = StringLookup.Get(959);
 		this.UnmarkSimilarMenuItem.ToolTipText = StringLookup.Get(960);
-		this.UnmarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
+		this.UnmarkSimilarMenuItem.Click += this.ApplyDetailFlag;
 		this.UnmarkSimilarAllMenuItem.Image = IconSet.Similar;
 		this.UnmarkSimilarAllMenuItem.Name = "";
 		this.UnmarkSimilarAllMenuItem.Size = new Size(434, 26);
@@ -2862,7 +2865,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkRuleMenuItem.Tag = StringLookup.Get(964);
 		this.UnmarkRuleMenuItem.Text = StringLookup.Get(965);
 		this.UnmarkRuleMenuItem.ToolTipText = StringLookup.Get(966);
-		this.UnmarkRuleMenuItem.Click += this.OnMarkRuleClick;
+		this.UnmarkRuleMenuItem.Click += this.ApplySortFlag;
 		this.UnmarkProtectedMenuItem.Name = "";
 		this.UnmarkProtectedMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.P);
 		this.UnmarkProtectedMenuItem.Size = new Size(434, 26);
@@ -2877,12 +2880,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkNewerMenuItem.Size = new Size(434, 26);
 		this.UnmarkNewerMenuItem.Tag = StringLookup.Get(970);
 		this.UnmarkNewerMenuItem.Text = StringLookup.Get(971);
-		this.UnmarkNewerMenuItem.Click += this.OnMarkNewerClick;
+		this.UnmarkNewerMenuItem.Click += this.ApplyGroupFlag;
 		this.UnmarkOlderMenuItem.Name = "";
 		this.UnmarkOlderMenuItem.Size = new Size(434, 26);
 		this.UnmarkOlderMenuItem.Tag = StringLookup.Get(972);
 		this.UnmarkOlderMenuItem.Text = StringLookup.Get(973);
-		this.UnmarkOlderMenuItem.Click += this.OnMarkOlderClick;
+		this.UnmarkOlderMenuItem.Click += this.ApplyDisplayFlag;
 		this.UnmarkExtraMenuItem1.Name = "";
 		this.UnmarkExtraMenuItem1.Size = new Size(434, 26);
 		this.UnmarkExtraMenuItem1.Tag = StringLookup.Get(974);
@@ -3173,13 +3176,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.SetShortcuts(keyBindingDialog.Shortcuts);
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
 				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
-				select m.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.Shortcut);
+				select m.Key + "=" + converter.ConvertToInvariantString(m.Shortcut);
+				// Written where LoadShortcutFile looks first, in its "key=keys" form.
 				PathHelper folder = AppPaths.SettingsFolder;
-				bool flag2 = AppPaths.IsPortable();
-				if (flag2)
-				{
-					folder = CommonPaths.UserDataFolder;
-				}
 				bool flag3 = TextUtil.IsEmpty(this.ShortcutFilePath);
 				if (flag3)
 				{
@@ -3441,7 +3440,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchFilterMenuItem.Size = new Size(166, 22);
 		this.SearchFilterMenuItem.Tag = StringLookup.Get(905);
 		this.SearchFilterMenuItem.Text = StringLookup.Get(905);
-		this.SearchFilterMenuItem.Click += this.ShowFilterDialog;
+		this.SearchFilterMenuItem.Click += this.OnFilterToggled;
 		this.SearchFindMenuItem.Name = "";
 		this.SearchFindMenuItem.Size = new Size(166, 22);
 		this.SearchFindMenuItem.Tag = StringLookup.Get(900);
@@ -3586,7 +3585,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
 				if (flag3)
 				{
-					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
+					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", new object[]
 					{
 						this.SideToolStrip.Parent?.Tag,
 						this.SideToolStrip.Left,
@@ -3594,6 +3593,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					});
 				}
 				Paths.ConfirmEnabled = this.ConfirmMenuItem.Checked;
+				Paths.FontSize = this.GetCurrentFontIndex();
 				Paths.Cultures = this.CultureNames;
 				this.UpdateLayoutState();
 				Paths.Save();
@@ -3625,6 +3625,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.RestoreLayout();
 			this._windowRealized = true;
 			this.InitializeView();
+			this.ProcessCommandLineArgs();
 		};
 		base.SizeChanged += delegate(object arg0, EventArgs arg1)
 		{
@@ -3679,7 +3680,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					bool flag4 = toolStripMenuItem != null && toolStripMenuItem.Enabled;
 					if (flag4)
 					{
-						_callAddFilePreviewAsyncTask2?.Invoke(toolStripMenuItem, new object[] { EventArgs.Empty });
+						toolStripMenuItem.PerformClick();
+						eventArgs.Handled = true;
 					}
 				}
 			}

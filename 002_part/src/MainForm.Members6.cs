@@ -50,16 +50,12 @@ internal sealed partial class MainForm
 		return Preferences.GetColumns().Where((ColumnInfo column) => column.Kind != EntryKind.None && column.Value != null && TextUtil.HasText(column.Value.ToString()));
 	}
 
-	/// <summary>Applies the column filters to the results.</summary>
-	private void ApplyFilters()
-	{
-		throw new NotImplementedException("J9 Filter results");
-	}
-
-	/// <summary>Text of the status column for an entry or group state.</summary>
+	/// <summary>Text of the status column, which shows the size of an entry or of each file of a group,
+	/// followed by the entry's state detail when it has one.</summary>
 	private string FormatStatus(object state, object detail = null)
 	{
-		throw new NotImplementedException("J4 Browse results");
+		string text = SizeFormatter.Format(Convert.ToInt64(state));
+		return TextUtil.HasText(detail as string) ? text + " " + detail : text;
 	}
 
 	private void HideFilterPanel()
@@ -139,50 +135,5 @@ internal sealed partial class MainForm
 	{
 		HelpForm helpForm = new HelpForm();
 		helpForm.ShowDialog();
-	}
-
-	private void OnMarkAllClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnCopyClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J6 Act on marked files");
-	}
-
-	private void OnOpenWithClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J7 Work with one entry");
-	}
-
-	private void OnInvertClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnProtectClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnMarkSimilarClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnMarkNewerClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnMarkOlderClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
-	}
-
-	private void OnMarkRuleClick(object sender, EventArgs e)
-	{
-		throw new NotImplementedException("J5 Mark files");
 	}
 }

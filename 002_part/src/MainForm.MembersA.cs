@@ -108,11 +108,12 @@ internal sealed partial class MainForm
     }
 
     /// <summary>
-    /// Puts the saved view toggles back on their menu items.
+    /// Puts the saved view toggles back on their menu items, and the saved font size.
     /// </summary>
     private void LoadViewSettings()
     {
         FlagMenuItem.Checked = AppPaths.FlagEnabled;
+        SetFontSize(Paths.FontSize);
     }
 
     /// <summary>
@@ -152,8 +153,9 @@ internal sealed partial class MainForm
         MainSplit.Panel2Collapsed = false;
     }
 
+    /// <summary>After a check the user asked for found a newer version: the update button says so (its TextChanged sets the tooltip).</summary>
     private void UpdateErrorDetails()
     {
-        throw new NotImplementedException("J17 Help, about, links, updates");
+        UpdateButton.Text = Resources.Text61;
     }
 }

@@ -65,10 +65,6 @@ internal sealed partial class MainForm
     private readonly ToolStripMenuItem themeMenuItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem layoutMenuItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem filterOnItem = new ToolStripMenuItem();
-    private readonly ToolStripMenuItem detailsOnItem = new ToolStripMenuItem();
-    private readonly ToolStripMenuItem groupOnItem = new ToolStripMenuItem();
-    private readonly ToolStripMenuItem displayOnItem = new ToolStripMenuItem();
-    private readonly ToolStripMenuItem sortOnItem = new ToolStripMenuItem();
     private readonly ToolStripSeparator filterSeparator = new ToolStripSeparator();
     private readonly ToolStripStatusLabel ScannedSizeLabel = new ToolStripStatusLabel();
     private readonly PictureBox WelcomePicture = new PictureBox();
@@ -96,23 +92,6 @@ internal sealed partial class MainForm
     private bool IsToolTipItem(int rowIndex)
     {
         return rowIndex >= 0 && rowIndex < FirstDataRow;
-    }
-
-    private void UpdateFilterButtons()
-    {
-        throw new NotImplementedException("J9 Filter results");
-    }
-
-    /// <summary>Opens the filter bar for a column of the filter row.</summary>
-    private void ShowEditor(ColumnInfo column, string header)
-    {
-        throw new NotImplementedException("J9 Filter results");
-    }
-
-    /// <summary>Takes the entries a file operation changed back into the results.</summary>
-    private void LoadEntries(IEnumerable<FileEntry> entries)
-    {
-        throw new NotImplementedException("J6 Act on marked files");
     }
 
     /// <summary>Tells whether an entry's key differs from one excluded key.</summary>

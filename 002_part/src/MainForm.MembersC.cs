@@ -39,7 +39,8 @@ internal sealed partial class MainForm
     private void SaveViewState() => Paths.Save();
 
     /// <summary>Progress of the update check, in percent.</summary>
-    private void updateProgress(int percent) => InvokeOnUi(() => ShowProgress(percent * 10, ProgressBarStyle.Continuous));
+    // The update check's progress; the bar goes away when the check is done.
+    private void updateProgress(int percent) => InvokeOnUi(() => { if (percent >= 100) ResetProgress(); else ShowProgress(percent * 10, ProgressBarStyle.Continuous); });
 
     private bool IsSearchTextVisible(int rowIndex) => Finder != null && Finder.Visible && IsRowVisible(rowIndex);
 }

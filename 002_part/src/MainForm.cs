@@ -630,7 +630,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         get
         {
-            return ResultsGrid.FirstDisplayedScrollingRowIndex;
+            // Mono gives 0 for an empty grid where .NET gives -1, and may give a row past the end
+            // after the rows shrank (e.g. under a frozen filter row).
+            return ResultsGrid.RowCount > FirstDataRow ? Math.Min(ResultsGrid.FirstDisplayedScrollingRowIndex, ResultsGrid.RowCount - 1) : -1;
         }
 
         // The target is clamped so the view never scrolls above the first data row. Example: with

@@ -518,7 +518,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			if (toolStripMenuItem.ShortcutKeys == e.KeyData)
 			{
-				_callAddFilePreviewAsyncTask2?.Invoke(toolStripMenuItem, MenuArgs.None);
+				toolStripMenuItem.PerformClick();
 				e.Handled = true;
 				continue;
 			}
@@ -527,7 +527,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				if (!e.Handled && toolStripMenuItem.DropDownItems[j] is ToolStripMenuItem { Enabled: not false, Available: not false, ShortcutKeys: var shortcutKeys } subMenuItem && shortcutKeys == e.KeyData)
 				{
-					_callAddFilePreviewAsyncTask2?.Invoke(subMenuItem, MenuArgs.None);
+					subMenuItem.PerformClick();
 					e.Handled = true;
 				}
 			}

@@ -71,11 +71,13 @@ internal static class MessageDialogs
             form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             form.Padding = new Padding(10);
 
-            TableLayoutPanel layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 2, Dock = DockStyle.Fill };
+            // The icon and the message side by side, the buttons below at the right.
+            FlowLayoutPanel layout = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+            FlowLayoutPanel message = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             Icon systemIcon = GetIcon(icon);
             if (systemIcon != null)
             {
-                layout.Controls.Add(new PictureBox { Image = systemIcon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(3, 3, 12, 3) }, 0, 0);
+                message.Controls.Add(new PictureBox { Image = systemIcon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(3, 3, 12, 3) });
             }
             FlowLayoutPanel content = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             foreach (Control control in body)
@@ -85,9 +87,10 @@ internal static class MessageDialogs
                     content.Controls.Add(control);
                 }
             }
-            layout.Controls.Add(content, 1, 0);
+            message.Controls.Add(content);
+            layout.Controls.Add(message);
 
-            FlowLayoutPanel buttonRow = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Dock = DockStyle.Fill, Margin = new Padding(3, 12, 3, 3) };
+            FlowLayoutPanel buttonRow = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Anchor = AnchorStyles.Right, Margin = new Padding(3, 12, 3, 3) };
             List<DialogResult> results = GetResults(buttons);
             Button first = null;
             // Right to left: the last result is added first so the buttons read in the usual order.
@@ -102,8 +105,7 @@ internal static class MessageDialogs
                 }
             }
             form.AcceptButton = first;
-            layout.Controls.Add(buttonRow, 0, 1);
-            layout.SetColumnSpan(buttonRow, 2);
+            layout.Controls.Add(buttonRow);
             form.Controls.Add(layout);
 
             DialogResult result = form.ShowDialog(Form.ActiveForm ?? MainForm.Instance);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
 
 /// <summary>The prompt that offers a newer version.</summary>
@@ -25,7 +24,7 @@ internal static class MessageDialogs2
             {
                 try
                 {
-                    Process.Start(downloadUrl);
+                    Shell.Open(downloadUrl);
                 }
                 catch (Exception ex)
                 {

@@ -2400,8 +2400,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void OnFormClosing(object sender, FormClosingEventArgs e) {
     // Closing is cancelled and the form only hides, so the same instance can be shown again;
-    // settings and window size are saved on every close.
-    e.Cancel = true;
+    // settings and window size are saved on every close. A modal dialog is only hidden when it
+    // closes anyway, and cancelling its close would leave its owner disabled.
+    e.Cancel = !Modal;
     Visible = false;
     AppPaths.Current.Search = BuildSettings();
     AppPaths.Current.SetWindowSize(StringLookup.Get(1163), Size);

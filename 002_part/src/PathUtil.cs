@@ -4,6 +4,21 @@ internal static class PathUtil
     /// <summary>True when the filter kind compares nothing.</summary>
     public static bool IsEmpty(EntryKind kind) => kind == EntryKind.None;
 
-    /// <summary>The name of the kind as the filter bar shows it.</summary>
-    public static string GetKindName(EntryKind kind) => throw new System.NotImplementedException("J9 Filter results");
+    /// <summary>The name of the kind as the filter bar and the filter row show it: a sign, the same in every language (none for None).</summary>
+    public static string GetKindName(EntryKind kind)
+    {
+        switch (kind)
+        {
+            case EntryKind.Contains:
+                return "*";
+            case EntryKind.Equal:
+                return "=";
+            case EntryKind.Less:
+                return "<";
+            case EntryKind.Greater:
+                return ">";
+            default:
+                return string.Empty;
+        }
+    }
 }

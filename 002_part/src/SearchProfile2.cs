@@ -37,8 +37,8 @@ internal class SearchProfile2
     /// <summary>Set when the picker was left with Continue rather than OK.</summary>
     public bool noa;
 
-    /// <summary>The limit that the licensed mode lifts (MainForm.5); not saved.</summary>
-    public long nog;
+    /// <summary>The limit that the licensed mode lifts (MainForm.5): the bytes of each file the search compares (a longer file is compared in part); not saved.</summary>
+    public long nog = Limits.GroupThreshold;
 
     /// <summary>Regular expressions for folder paths that can never be chosen.</summary>
     public string[] iro = Array.Empty<string>();

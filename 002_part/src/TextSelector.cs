@@ -1,5 +1,9 @@
 internal static class TextSelector
 {
-    /// <summary>The label drawn after the name of an entry that is shared with other results.</summary>
-    public static string GetExistLabel(FileEntry entry) => throw new System.NotImplementedException("J4 Browse results");
+    /// <summary>
+    /// The label drawn over the folder cell of an entry that is shared with other results: the
+    /// folder text itself, which the grid draws again in the label colour (the first commit's
+    /// text of the label is not known).
+    /// </summary>
+    public static string GetExistLabel(FileEntry entry) => entry.Location.ToString();
 }

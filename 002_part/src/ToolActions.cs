@@ -1,25 +1,26 @@
-using System;
-
-/// <summary>The Help menu's links: the program's website, the offer, the contact page and the updates page.</summary>
+/// <summary>
+/// The Help menu's links: the program's website, the offer, the contact page and the updates page.
+/// Each opens its address (a setting) with the system's opener.
+/// </summary>
 internal static class ToolActions
 {
     public static void OpenWebsite()
     {
-        throw new NotImplementedException("J17 Help, about, links, updates: website");
+        Shell.Open(AppPaths.Current.WebsiteAddress);
     }
 
     public static void OpenOffer()
     {
-        throw new NotImplementedException("J17 Help, about, links, updates: offer");
+        Shell.Open(AppPaths.Current.OfferAddress);
     }
 
     public static void OpenContact()
     {
-        throw new NotImplementedException("J17 Help, about, links, updates: contact");
+        Shell.Open(AppPaths.Current.ContactAddress);
     }
 
     public static void CheckForUpdates()
     {
-        throw new NotImplementedException("J17 Help, about, links, updates: updates page");
+        Shell.Open(AppPaths.Current.UpdatesAddress);
     }
 }

@@ -4,19 +4,18 @@ using System.IO;
 using System.Linq;
 
 /// <summary>The texts of the chosen language, by key. Language files lie in the Languages folder
-/// beside the program, one file per language, named by its tag (the file name without extension).
-/// Loading a file and choosing a language belong to the language job (J12); until a language is
-/// loaded, Current and Fallback are null and every lookup gives the caller's default.</summary>
+/// beside the program, one file per language, named by its tag (the file name without extension);
+/// PresetStore reads and applies them. Current is null while the default language is shown.</summary>
 internal static class Translations
 {
     private static readonly string LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
 
     private const string LanguageFilePattern = "*.txt";
 
-    /// <summary>The texts of the chosen language; null when none is loaded.</summary>
+    /// <summary>The texts of the chosen language (over the default texts); null for the default language.</summary>
     public static Dictionary<string, string> Current { get; set; }
 
-    /// <summary>The texts of the default language; null when none is loaded.</summary>
+    /// <summary>The default texts of the main window and Resources, kept at start before any language is applied.</summary>
     public static Dictionary<string, string> Fallback { get; set; }
 
     /// <summary>The file the current texts were loaded from; null when none is loaded.</summary>
@@ -31,6 +30,9 @@ internal static class Translations
         }
         return Directory.GetFiles(LanguageFolder, LanguageFilePattern).Select(Path.GetFileNameWithoutExtension).OrderBy(tag => tag, StringComparer.OrdinalIgnoreCase).ToList();
     }
+
+    /// <summary>The path of the language file of <paramref name="tag"/>.</summary>
+    public static string GetLanguageFile(string tag) => Path.Combine(LanguageFolder, tag + ".txt");
 
     /// <summary>The text of key + suffix in the current language, else <paramref name="defaultText"/>.</summary>
     public static TranslationEntry Lookup(string key, string suffix, string defaultText) => Find(Current, key, suffix, defaultText);

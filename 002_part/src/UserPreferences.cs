@@ -14,7 +14,7 @@ internal class UserPreferences
     {
         if (!columns.TryGetValue(kind, out ColumnInfo column))
         {
-            bool isText = kind == ColumnKind.Kind || kind == ColumnKind.Name || kind == ColumnKind.Source || kind == ColumnKind.Path;
+            bool isText = kind == ColumnKind.Icon || kind == ColumnKind.Kind || kind == ColumnKind.Name || kind == ColumnKind.Source || kind == ColumnKind.Separator;
             column = isText ? new LinkedEntry() : (ColumnInfo)new TextEntry();
             columns.Add(kind, column);
         }

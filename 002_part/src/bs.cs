@@ -1,15 +1,17 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 
-/// <summary>The user's tool list shown under MoreMenuItem (ScanSession.miy, MainForm's HostState).</summary>
+/// <summary>The user's tool list shown under MoreMenuItem (ScanSession.miy, MainForm's HostState),
+/// kept in the settings (AppPaths.Tools).</summary>
 internal class bs
 {
     /// <summary>The items of the list.</summary>
-    public List<MenuItemModel> mip { get; set; } = new List<MenuItemModel>();
+    public List<MenuItemModel> mip { get; set; } = AppPaths.Current.Tools.Select(text => new MenuItemModel { Text = text }).ToList();
 
     /// <summary>Saves the list.</summary>
     public void baw()
     {
-        throw new NotImplementedException("J14 Settings and view options: recent tool list");
+        AppPaths.Current.Tools = mip.Select(item => item.Text);
+        AppPaths.Current.Save();
     }
 }

@@ -5,5 +5,29 @@ internal class px
 {
     private readonly StringBuilder text = new StringBuilder();
 
-    public override string ToString() => text.ToString();
+    /// <summary>Appends a line of text (from any thread).</summary>
+    public void Add(string line)
+    {
+        lock (text)
+        {
+            text.AppendLine(line);
+        }
+    }
+
+    /// <summary>Drops all lines (a new search starts).</summary>
+    public void Clear()
+    {
+        lock (text)
+        {
+            text.Clear();
+        }
+    }
+
+    public override string ToString()
+    {
+        lock (text)
+        {
+            return text.ToString();
+        }
+    }
 }

@@ -40,6 +40,35 @@ internal class sj : IDisposable
         }
     }
 
+    /// <summary>Adds a group at the end.</summary>
+    public void Add(EntryGroup group)
+    {
+        lock (groups)
+        {
+            groups.Add(group);
+        }
+    }
+
+    /// <summary>Drops all groups (the messages stay).</summary>
+    public void Clear()
+    {
+        lock (groups)
+        {
+            groups.Clear();
+        }
+    }
+
+    /// <summary>Puts the groups in the order <paramref name="comparison"/> gives; equal groups keep their order.</summary>
+    public void Sort(Comparison<EntryGroup> comparison)
+    {
+        lock (groups)
+        {
+            EntryGroup[] sorted = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OrderBy(groups, group => group, Comparer<EntryGroup>.Create(comparison)));
+            groups.Clear();
+            groups.AddRange(sorted);
+        }
+    }
+
     /// <summary>A copy of all groups in a rented list.</summary>
     public PooledList<EntryGroup> RentGroups()
     {

@@ -4,7 +4,7 @@ using System.IO.Compression;
 /// <summary>An archive opened for reading; opening throws InvalidDataException when the file is not an archive.</summary>
 internal class xs : IDisposable
 {
-    private readonly IDisposable _archive;
+    private readonly ZipArchive _archive;
 
     public xs(string path)
     {

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+
+internal sealed partial class ScanSession
+{
+    /// <summary>
+    /// Totals per file type (extension) of the current results, for the statistics window: the
+    /// first entry of a group is the copy that stays, the others are its duplicates. Their sums
+    /// are <see cref="ComputeTotals"/> of all groups.
+    /// </summary>
+    public Dictionary<string, ScanTotals> Statistics
+    {
+        get
+        {
+            Dictionary<string, ScanTotals> statistics = new Dictionary<string, ScanTotals>(StringComparer.OrdinalIgnoreCase);
+            using (PooledList<EntryGroup> groups = mix.RentGroups())
+            {
+                foreach (EntryGroup group in groups.List)
+                {
+                    for (int i = 0; i < group.Count; i++)
+                    {
+                        FileEntry entry = group[i];
+                        statistics.TryGetValue(entry.Extension, out ScanTotals totals);
+                        totals.TotalCount++;
+                        totals.TotalBytes += entry.Size;
+                        if (i == 0)
+                        {
+                            totals.RemainBytes += entry.Size;
+                        }
+                        else
+                        {
+                            totals.DuplicateFilesCount++;
+                        }
+                        statistics[entry.Extension] = totals;
+                    }
+                }
+            }
+            return statistics;
+        }
+    }
+}

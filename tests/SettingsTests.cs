@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>Language (J12), shortcuts (J13), settings and layout (J14), each kept across a restart.</summary>
+public class SettingsTests
+{
+    private sealed class Sink : IStringSink
+    {
+        public readonly Dictionary<string, string> Texts = new Dictionary<string, string>();
+        public readonly List<string> Keys = new List<string>();
+
+        public void Add(string key, string text)
+        {
+            Keys.Add(key);
+            if (key != null && !Texts.ContainsKey(key))
+            {
+                Texts[key] = text;
+            }
+        }
+    }
+
+    private static Dictionary<string, string> Collect(MainForm form)
+    {
+        var sink = new Sink();
+        form.CollectTranslations(sink);
+        return sink.Texts;
+    }
+
+    private static T Get<T>(MainForm form, string name) => Ui.Get<T>(form, name);
+
+    [Fact]
+    public void ChosenLanguageFileChangesMenuColumnAndResourceTextsAndIsChosenAgainAtTheNextStart()
+    {
+        string file = Translations.GetLanguageFile("zz-Test");
+        var resources = new Sink();
+        Resources.CopyTo(resources);
+        string resourceKey = resources.Keys[7], resourceText = Resources.Text7, menuText = null;
+        try
+        {
+            Ui.Run(form =>
+            {
+                menuText = Get<ToolStripMenuItem>(form, "OptionsMenu").Text;
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllLines(file, new[]
+                {
+                    Get<ToolStripMenuItem>(form, "OptionsMenu").Tag + "=Optionen",
+                    "a line without a separator",
+                    Get<DataGridViewColumn>(form, "NameColumn").Tag + "=Name\\nzz",
+                    resourceKey + "=x=y",
+                });
+            });
+            Action<MainForm> translated = form =>
+            {
+                Assert.Equal("Optionen", Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
+                Assert.Equal("Name\nzz", Get<DataGridViewColumn>(form, "NameColumn").HeaderText);
+                Assert.Equal("x=y", Resources.Text7);
+            };
+            Ui.Run(form =>
+            {
+                Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
+                Get<ToolStripMenuItem>(form, "LanguageMenuItem").DropDownItems["zz-Test"].PerformClick();
+                translated(form);
+            });
+            Ui.Run(form =>
+            {
+                translated(form);
+                Get<ToolStripMenuItem>(form, "DefaultLanguageMenuItem").PerformClick();
+                Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
+                Assert.Equal(resourceText, Resources.Text7);
+            });
+            Ui.Run(form => Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void CollectedTextsWrittenAsALanguageFileAreAppliedAndCollectedBackAndTheDefaultLanguagePutsThemBack()
+    {
+        string file = Translations.GetLanguageFile("zz-Trip");
+        try
+        {
+            Ui.Run(form =>
+            {
+                Dictionary<string, string> before = Collect(form);
+                var changed = before.ToDictionary(pair => pair.Key, pair => pair.Value + "~");
+                changed[(string)Get<DataGridViewColumn>(form, "NameColumn").Tag] = "a=b\nc";
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllLines(file, changed.Select(pair => pair.Key + "=" + pair.Value.Replace("\n", "\\n")));
+                Dictionary<string, string> read = PresetStore.Export(new[] { "zz-Trip" });
+                Assert.Equal(changed, read);
+
+                PresetStore.Apply(read, "zz-Trip");
+                Dictionary<string, string> after = Collect(form);
+                // The window sets these texts itself: the status bar, the language and mode items, the update button.
+                var own = Get<StatusStrip>(form, "StatusBar").Items.Cast<ToolStripItem>().Select(item => item.Tag as string)
+                    .Concat(new[] { "LanguageMenuItem", "ModeStopMenuItem" }.Select(name => (string)Get<ToolStripMenuItem>(form, name).Tag))
+                    .Concat(new[] { (string)Get<ToolStripButton>(form, "UpdateButton").Tag }).Where(key => key != null).ToList();
+                List<string> notApplied = changed.Keys.Where(key => !own.Any(key.StartsWith) && after[key] != changed[key]).ToList();
+                Assert.Empty(notApplied);
+
+                // The default language is the texts kept at start (Resources' text where a key is
+                // shared). Without a language, Collect gives an item's text as its tool tip.
+                PresetStore.Apply(null, string.Empty);
+                Dictionary<string, string> back = Collect(form);
+                Assert.Empty(before.Keys.Where(key => !own.Any(key.StartsWith) && !key.EndsWith(StringLookup.Get(513)) && back[key] != Translations.Fallback[key]).ToList());
+            });
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void ShortcutChangedInTheDialogIsSavedReadBackAtTheNextStartAndRunsItsCommandOnce()
+    {
+        string shortcutFile = null;
+        try
+        {
+            Ui.Run(form =>
+            {
+                var target = Get<ToolStripMenuItem>(form, "RenameMenuItem");
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) =>
+                {
+                    KeyBindingDialog dialog = Application.OpenForms.OfType<KeyBindingDialog>().FirstOrDefault();
+                    if (dialog == null)
+                    {
+                        return;
+                    }
+                    timer.Stop();
+                    Ui.Find<ListView>(dialog).Items[dialog.Shortcuts.FindIndex(entry => entry.Key == (string)target.Tag)].Selected = true;
+                    Ui.Call(Ui.Find<TextBox>(dialog), "OnKeyDown", new KeyEventArgs(Keys.F11));
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                Get<ToolStripMenuItem>(form, "ShortcutsMenuItem").PerformClick();
+                Assert.Equal(Keys.F11, target.ShortcutKeys);
+                shortcutFile = Get<string>(form, "ShortcutFilePath");
+            });
+            Ui.Run(form =>
+            {
+                var target = Get<ToolStripMenuItem>(form, "RenameMenuItem");
+                Assert.Equal(Keys.F11, target.ShortcutKeys);
+                int clicks = 0;
+                target.Click += (sender, e) => clicks++;
+                // The key goes through the window as the message loop hands it on.
+                var grid = Get<DataGridView>(form, "ResultsGrid");
+                Message message = Message.Create(grid.Handle, 0x100, (IntPtr)(int)Keys.F11, IntPtr.Zero);
+                if (grid.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+                {
+                    Ui.Call(grid, "WndProc", message);
+                }
+                Assert.Equal(1, clicks);
+            });
+        }
+        finally
+        {
+            if (shortcutFile != null)
+            {
+                File.Delete(shortcutFile);
+            }
+        }
+    }
+
+    [Fact]
+    public void FontSizeWindowSizeColumnOrderAndWidthAndToolStripPlaceSurviveARestart()
+    {
+        int[] order = null;
+        Func<MainForm, int[]> displayOrder = form => Get<DataGridView>(form, "ResultsGrid").Columns.Cast<DataGridViewColumn>().Select(column => column.DisplayIndex).ToArray();
+        Ui.Run(form =>
+        {
+            Get<ToolStripMenuItem>(form, "UnitsMbMenuItem").PerformClick();
+            form.Size = new Size(600, 420);
+            var grid = Get<DataGridView>(form, "ResultsGrid");
+            grid.Columns[3].DisplayIndex = 1;
+            grid.Columns[5].DisplayIndex = 2;
+            grid.Columns[3].Width = 77;
+            order = displayOrder(form);
+            Assert.NotEqual(Enumerable.Range(0, order.Length), order);
+            var container = Get<ToolStripContainer>(form, "ToolContainer");
+            container.LeftToolStripPanel.Controls.Remove(Get<ToolStrip>(form, "SideToolStrip"));
+            container.TopToolStripPanel.Controls.Add(Get<ToolStrip>(form, "SideToolStrip"));
+        });
+        Ui.Run(form =>
+        {
+            Assert.True(Get<ToolStripMenuItem>(form, "UnitsMbMenuItem").Checked);
+            Assert.Equal(Get<Font[]>(form, "FormFonts")[2], form.Font);
+            Assert.Equal(new Size(600, 420), form.Size);
+            Assert.Equal(order, displayOrder(form));
+            Assert.Equal(77, Get<DataGridView>(form, "ResultsGrid").Columns[3].Width);
+            var container = Get<ToolStripContainer>(form, "ToolContainer");
+            Assert.Same(container.TopToolStripPanel, Get<ToolStrip>(form, "SideToolStrip").Parent);
+
+            Get<ToolStripMenuItem>(form, "UnitsAutoMenuItem").PerformClick();
+            Ui.Call(form, "ResetColumnOrder");
+            container.TopToolStripPanel.Controls.Remove(Get<ToolStrip>(form, "SideToolStrip"));
+            container.LeftToolStripPanel.Controls.Add(Get<ToolStrip>(form, "SideToolStrip"));
+        });
+    }
+}
