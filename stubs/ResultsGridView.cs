@@ -54,7 +54,7 @@ internal class ResultsGridView : DataGridView
         // Mono's event arguments have only an internal constructor (text, row, column).
         DataGridViewCellToolTipTextNeededEventArgs args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(
             typeof(DataGridViewCellToolTipTextNeededEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
-            new object[] { this[e.ColumnIndex, e.RowIndex].ToolTipText, e.RowIndex, e.ColumnIndex }, null);
+            new object[] { string.Empty, e.RowIndex, e.ColumnIndex }, null);
         OnCellToolTipTextNeeded(args);
         // Shown at once below the pointer: a ToolTip's own delay runs only when the pointer enters
         // the control, not a cell.

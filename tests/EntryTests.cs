@@ -45,13 +45,13 @@ public class EntryTests
 
     private static readonly HashSet<Form> Answered = new HashSet<Form>();
 
-    /// <summary>Answers the next window that opens over the main window (a dialog or message box) with <paramref name="answer"/>.</summary>
+    /// <summary>Answers the next modal window (a dialog or message box) with <paramref name="answer"/>.</summary>
     private static void OnNextDialog(Action<Form> answer)
     {
         Timer timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is MainForm) && f.Visible && !Answered.Contains(f));
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !Answered.Contains(f));
             if (dialog != null && Answered.Add(dialog))
             {
                 timer.Dispose();

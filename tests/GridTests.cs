@@ -30,16 +30,19 @@ public class GridTests
     private static EntryGroup GroupAt(MainForm form, int row) => (EntryGroup)Ui.Call(form, "GetGroupAt", row);
 
     [Fact]
-    public void SearchResultsCollapseSortMoveByKeysHideColumnsAndTotal()
+    public void SearchResultsTotalSortMoveByKeysCollapseHideColumnsAndRegroup()
     {
         string root = Ui.MakeTree(("a/big.bin", "0123456789"), ("b/big.bin", "0123456789"), ("b/big2.bin", "0123456789"),
             ("a/small.txt", "xy"), ("c/small.txt", "xy"), ("c/single.txt", "only"));
         Ui.Run(form =>
         {
             DataGridView grid = Ui.Find<DataGridView>(form);
-            AppPaths.Current.Search.nny.nmq = 1;
+            SearchProfile profile = AppPaths.Current.Search.nny;
+            long minSize = profile.nmq;
+            profile.nmq = 1;
             Ui.Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
             Assert.True(Ui.WaitFor(() => grid.RowCount == 7 && !ScanSession.IsRunning));
+            profile.nmq = minSize;
             Assert.Equal(new long[] { 2, 10 }, new[] { 0, 3, 4 }.Select(row => GroupAt(form, row)).Where(group => group != null).Select(group => group[0].Size).OrderBy(size => size));
 
             // Totals: 5 files, 3 copies beyond the first of each group, 34 bytes of which 22 can go.
@@ -82,17 +85,22 @@ public class GridTests
             Assert.True(menu.Visible);
             menu.Items.OfType<ToolStripMenuItem>().Single(item => item.Tag == count).PerformClick();
             Assert.False(count.Visible);
+
+            // Group mode 1 groups the same entries by folder: a, b and c.
+            Ui.Get<ComboBox>(form, "GroupModeBox").SelectedIndex = 1;
+            Assert.True(Ui.WaitFor(() => grid.RowCount == 8, 5));
+            Assert.Equal(3, Enumerable.Range(0, 8).Count(row => GroupAt(form, row) != null));
         });
     }
 
     [Fact]
     public void SortingAndGroupModeRebuildTheStoreInOrder()
     {
-        string root = Ui.MakeTree(("a/b.bin", "12345"), ("b/b.bin", "12345"), ("a/A.txt", "1"), ("b/A.txt", "1"), ("c/A.txt", "1"), ("a/c.dat", "54321"), ("c/c.dat", "54321"));
+        string root = Ui.MakeTree(("a/b.bin", "12345"), ("b/b.bin", "12345"), ("a/A.txt", "1"), ("b/A.txt", "1"), ("c/A.txt", "1"), ("d/A.txt", "1"), ("a/c.dat", "54321"), ("c/c.dat", "54321"));
         FileEntry Entry(string path, int id) => new FileEntry(Path.Combine(root, path)) { GroupId = id };
         ScanSession session = new ScanSession(null);
         session.mix.Add(new EntryGroup(1, new[] { Entry("a/b.bin", 1), Entry("b/b.bin", 1) }));
-        session.mix.Add(new EntryGroup(2, new[] { Entry("a/A.txt", 2), Entry("b/A.txt", 2), Entry("c/A.txt", 2) }));
+        session.mix.Add(new EntryGroup(2, new[] { Entry("a/A.txt", 2), Entry("b/A.txt", 2), Entry("c/A.txt", 2), Entry("d/A.txt", 2) }));
         session.mix.Add(new EntryGroup(3, new[] { Entry("a/c.dat", 3), Entry("c/c.dat", 3) }));
         int[] Ids() => session.GetAllGroups().Select(group => group.Id).ToArray();
 
@@ -105,13 +113,16 @@ public class GridTests
         session.Sorting = (ColumnKind.Path, SortOrder.Descending);
         Assert.Equal(2, Ids()[0]);
 
-        // By folder: a, b, c hold 3, 2 and 2 entries, each folder's entries by content group; back
-        // to the search's groups, in the sort order still set.
+        // By folder: a, b, c, d hold 3, 2, 2 and 1 entries, each folder's entries by content
+        // group, and the totals still count copies per content; back to the search's groups, in
+        // the sort order still set.
         session.GroupMode = (GroupMode)1;
-        Assert.Equal(new[] { 3, 2, 2 }, session.GetAllGroups().Select(group => group.Count));
+        Assert.Equal(new[] { 3, 2, 2, 1 }, session.GetAllGroups().Select(group => group.Count));
         Assert.Equal(new[] { 1, 2, 3 }, session.GetAllGroups()[0].Select(entry => entry.GroupId));
+        ScanTotals totals = ScanSession.ComputeTotals(session.GetAllGroups());
+        Assert.Equal((5, 5 + 1 + 5), (totals.DuplicateFilesCount, totals.RemainBytes));
         session.GroupMode = (GroupMode)0;
         Assert.Equal(new[] { 2, 1, 3 }, Ids());
-        Assert.Equal(7, session.GetAllGroups().Sum(group => group.Count));
+        Assert.Equal(8, session.GetAllGroups().Sum(group => group.Count));
     }
 }

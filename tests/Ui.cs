@@ -7,12 +7,28 @@ using System.Windows.Forms;
 /// <summary>Runs test code against the program's main window, started as Program.Main starts it.</summary>
 internal static class Ui
 {
-    /// <summary>A fresh settings folder for this test process.</summary>
-    public static readonly string SettingsFolder = Path.Combine(Path.GetTempPath(), "dupfinder-tests-" + Guid.NewGuid().ToString("N"));
+    /// <summary>
+    /// The settings folder of the current test: each test starts with fresh settings, and the
+    /// programs one test starts one after the other share them (as a restart does).
+    /// </summary>
+    public static string SettingsFolder { get; private set; }
+
+    private static System.Reflection.MethodBase lastTest;
+
+    private static void UseSettingsOfCurrentTest()
+    {
+        System.Reflection.MethodBase test = new System.Diagnostics.StackTrace().GetFrames()
+            .Select(f => f.GetMethod()).FirstOrDefault(m => m.IsDefined(typeof(Xunit.FactAttribute), false));
+        if (test == null || test != lastTest)
+        {
+            lastTest = test;
+            SettingsFolder = Path.Combine(Path.GetTempPath(), "dupfinder-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable(AppPaths.FolderVariable, SettingsFolder);
+        }
+    }
 
     static Ui()
     {
-        Environment.SetEnvironmentVariable(AppPaths.FolderVariable, SettingsFolder);
         // Under the test runner the program's command line (ProcessCommandLineArgs, at Shown) would
         // name the test assembly, an existing file it would open as results.
         SetCommandLine("DupFinder.exe");
@@ -50,6 +66,7 @@ internal static class Ui
     /// </summary>
     public static int Run(Action<MainForm> test, int timeoutSeconds = 120)
     {
+        UseSettingsOfCurrentTest();
         int exitCode = -1;
         Exception failure = null;
         var done = new ManualResetEventSlim();

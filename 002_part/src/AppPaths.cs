@@ -66,6 +66,8 @@ internal class AppPaths
     /// <summary>Reads the settings file into <see cref="Current"/>; a missing file gives the defaults.</summary>
     public static void Load()
     {
+        // The settings folder also holds the files the program writes beside its settings (shortcuts, plugins).
+        Directory.CreateDirectory(SettingsFolderText);
         AppPaths settings = new AppPaths();
         if (File.Exists(SettingsFile))
         {

@@ -304,6 +304,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The default texts are kept once, before any language changes them, so the default
         // language can be put back and keys missing from a language file show their default.
         Translations.Fallback ??= PresetStore.Collect(this);
+        // The default texts are applied first, so ApplyLanguage fills the texts' combo boxes
+        // (GroupModeBox) even when no installed language file is chosen below.
+        PresetStore.Apply(null, TextUtil.AsText(DefaultLanguageMenuItem.Text));
         var languageTag = Paths.Language;
         if (StringLookup.Get(197).Equals(languageTag, StringComparison.OrdinalIgnoreCase))
         {

@@ -346,9 +346,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private const int MaxNumOfB = 3;
     private bool _stateFlag;
 
-    static MethodInfo? _callAddFilePreviewAsyncTask2;
-
-    EventHandler _itemClickHandler;
+    // One shared handler for every copy of a menu item (tool strip buttons, clones): it clicks the
+    // item stored in the sender's Tag, so each copy needs its source item in Tag.
+    EventHandler _itemClickHandler = (sender, e) => ((sender as ToolStripItem)?.Tag as ToolStripItem)?.PerformClick();
     private bool _tempNotActive;
     private bool _restoreEditMenu;
     private bool _reducedMenu;

@@ -17,28 +17,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return new ToolStripSeparator();
 		}
-		if (_callAddFilePreviewAsyncTask2 == null)
-		{
-			// The reflected non-public method is looked up once and cached; clicks forwarded from
-			// copies call it on the original item.
-			_callAddFilePreviewAsyncTask2 = typeof(ToolStripItem).GetMethod(StringLookup.Get(764), BindingFlags.Instance | BindingFlags.NonPublic);
-		}
-		if (_itemClickHandler == null)
-		{
-			// One shared handler for every copy. It forwards the click to the item stored in the
-			// sender's Tag, so each copy needs its source item in Tag.
-			_itemClickHandler = new EventHandler((object? sender, EventArgs e) =>
-			{
-				if (!(sender is ToolStripItem clickedItem))
-				{
-					return;
-				}
-				if (clickedItem.Tag is ToolStripItem targetItem)
-				{
-					_callAddFilePreviewAsyncTask2?.Invoke(targetItem, MenuArgs.Wrap(new object[] { e }));
-				}
-			});
-		}
 		ToolStripItem button = null;
 		// Items with subitems become drop-down buttons. The two entry items are excluded and get
 		// plain buttons, and RefreshToolbarState later sets their text from the current entry.
@@ -716,11 +694,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// can leave the total a few pixels off.
 		int excess = VisibleColumns.Aggregate(0, (int total, DataGridViewColumn column) => column.Width + total) - ResultsGrid.Width;
 		int flexibleWidth = IconColumn.Width + NameColumn.Width + (SourceColumn.Visible ? SourceColumn.Width : 0);
-		IconColumn.Width -= IconColumn.Width * excess / flexibleWidth;
-		NameColumn.Width -= NameColumn.Width * excess / flexibleWidth;
+		// A column never gets narrower than its minimum width (the grid refuses that).
+		IconColumn.Width = Math.Max(IconColumn.MinimumWidth, IconColumn.Width - IconColumn.Width * excess / flexibleWidth);
+		NameColumn.Width = Math.Max(NameColumn.MinimumWidth, NameColumn.Width - NameColumn.Width * excess / flexibleWidth);
 		if (SourceColumn.Visible)
 		{
-			SourceColumn.Width -= SourceColumn.Width * excess / flexibleWidth;
+			SourceColumn.Width = Math.Max(SourceColumn.MinimumWidth, SourceColumn.Width - SourceColumn.Width * excess / flexibleWidth);
 		}
 	}
 

@@ -42,23 +42,31 @@ internal sealed partial class ScanSession
     public static ScanSession GetActive() => active;
 
     /// <summary>
-    /// Counts and sizes of the groups: all entries, the copies beyond the first of each group, all
-    /// bytes and the bytes of one copy per group; and the errors of the last search (files it could
-    /// not read), which belong to no group, and the failures of the file operations since (J6).
+    /// Counts and sizes of the groups: all entries, the copies beyond the first of each content
+    /// (FileEntry.GroupId; a group's entries without one count as one content), all bytes and the
+    /// bytes of one copy per content, so that a group mode other than 0 (folder, name, type) gives
+    /// the same totals; and the errors of the last search (files it could not read), which belong
+    /// to no group, and the failures of the file operations since (J6).
     /// </summary>
     public static ScanTotals ComputeTotals(IEnumerable<EntryGroup> groups)
     {
         ScanTotals totals = new ScanTotals { ErrorCount = active?.searchErrors ?? 0, FailedCount = active?.fileFailures ?? 0 };
+        HashSet<object> contents = new HashSet<object>();
         foreach (EntryGroup group in groups)
         {
-            if (group.Count == 0)
+            foreach (FileEntry entry in group)
             {
-                continue;
+                totals.TotalCount++;
+                totals.TotalBytes += entry.Size;
+                if (contents.Add(entry.GroupId != 0 ? (object)entry.GroupId : group))
+                {
+                    totals.RemainBytes += entry.Size;
+                }
+                else
+                {
+                    totals.DuplicateFilesCount++;
+                }
             }
-            totals.TotalCount += group.Count;
-            totals.DuplicateFilesCount += group.Count - 1;
-            totals.TotalBytes += group.TotalSize;
-            totals.RemainBytes += group[0].Size;
         }
         return totals;
     }
