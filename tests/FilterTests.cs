@@ -40,11 +40,18 @@ public class FilterTests
         Dictionary<int, Rectangle> boxes = Ui.Get<Dictionary<int, Rectangle>>(form, "CellBounds");
         Assert.True(Ui.WaitFor(() => boxes.ContainsKey(index), 5));
         Point point = grid.PointToScreen(new Point(boxes[index].X + boxes[index].Width / 2, boxes[index].Y + boxes[index].Height / 2));
-        using (Process process = Process.Start(new ProcessStartInfo("xdotool", $"mousemove {point.X} {point.Y} click 1") { UseShellExecute = false }))
+        Xdo($"mousemove {point.X} {point.Y} click 1");
+        Assert.True(Ui.WaitFor(() => Ui.Get<Panel>(form, "FilterPanel").Visible, 5));
+        // The pointer goes back to the corner, so it rests over no window of the later tests.
+        Xdo("mousemove 0 0");
+    }
+
+    private static void Xdo(string arguments)
+    {
+        using (Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
         {
             process.WaitForExit();
         }
-        Assert.True(Ui.WaitFor(() => Ui.Get<Panel>(form, "FilterPanel").Visible, 5));
     }
 
     [Fact]

@@ -185,15 +185,11 @@ internal sealed partial class ScanSession
         return count == total ? CheckState.Checked : CheckState.Indeterminate;
     }
 
-    public void BatchAdjustVisibilityRowsOrGroup(bool filterOn)
-    {
-        throw new NotImplementedException("J9 Filter results");
-    }
+    /// <summary>Switches showing only the filtered entries on or off.</summary>
+    public void BatchAdjustVisibilityRowsOrGroup(bool filterOn) => ShowFilteredOnly = filterOn;
 
-    public void bhb(bool value)
-    {
-        throw new NotImplementedException("J14 Settings and view options");
-    }
+    /// <summary>Sets the flag option (the Flag menu item's setting).</summary>
+    public void bhb(bool value) => AppPaths.FlagEnabled = value;
 
     /// <summary>What GetState reports.</summary>
     internal sealed class SelectionState
