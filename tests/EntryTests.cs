@@ -11,13 +11,7 @@ public class EntryTests
 {
     /// <summary>Searches <paramref name="root"/> through the form's own search and waits for its groups in the grid.</summary>
     private static List<FileEntry> Search(MainForm form, string root)
-    {
-        ScanSession session = Ui.Get<ScanSession>(form, "Session");
-        AppPaths.Current.Search.nny.nmq = 0;
-        Ui.Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
-        Assert.True(Ui.WaitFor(() => session.mix.Job != null && session.mix.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
-        return session.GetAllGroups().SelectMany(g => g).ToList();
-    }
+        => Ui.Search(form, root).GetAllGroups().SelectMany(g => g).ToList();
 
     private static FileEntry Entry(List<FileEntry> entries, string root, string path) => entries.Single(e => e.FullPath == Path.Combine(root, path));
 

@@ -12,16 +12,6 @@ public class FilterTests
 {
     private static readonly string X = new string('x', 300), Y = new string('y', 400), N = new string('n', 500), B = new string('b', 3000);
 
-    /// <summary>Searches <paramref name="root"/> with the form's OpenPaths and waits until the grid took the results.</summary>
-    private static ScanSession Search(MainForm form, string root)
-    {
-        ScanSession session = Ui.Get<ScanSession>(form, "Session");
-        AppPaths.Current.Search.nny.nmq = 0;
-        Ui.Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
-        Assert.True(Ui.WaitFor(() => session.mix.Job != null && session.mix.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
-        return session;
-    }
-
     /// <summary>The grid's entry rows, in order, as paths below <paramref name="root"/>, once the grid reloaded.</summary>
     private static string Rows(MainForm form, string root)
     {
@@ -61,7 +51,7 @@ public class FilterTests
         string all = "a/big.dat a/x.bin a/y.txt b/big.dat b/x.bin c/x copy.bin c/y.txt";
         Ui.Run(form =>
         {
-            ScanSession session = Search(form, root);
+            ScanSession session = Ui.Search(form, root);
             DataGridView grid = Ui.Find<DataGridView>(form);
             ToolStripButton filterButton = Ui.Get<ToolStripButton>(form, "FilterButton");
             try
@@ -115,7 +105,7 @@ public class FilterTests
         string root = Ui.MakeTree(("a/note.txt", N), ("b/note2.txt", N), ("c/note.txt", N), ("a/x.bin", X), ("b/x.bin", X));
         Ui.Run(form =>
         {
-            ScanSession session = Search(form, root);
+            ScanSession session = Ui.Search(form, root);
             DataGridView grid = Ui.Find<DataGridView>(form);
             FileEntry Selected() => Ui.Call(form, "GetEntryAt", grid.SelectedRows[0].Index) as FileEntry;
             // The larger notes first: the x.bin rows come after the last match, so going on from it must wrap.

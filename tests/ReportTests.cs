@@ -37,10 +37,7 @@ public class ReportTests
         string root = Ui.MakeTree(("a/x.txt", x), ("b/x.txt", x), ("a/y.bin", y), ("b/y.bin", y), ("c/y.bin", y), ("u.txt", "unique"));
         Ui.Run(form =>
         {
-            AppPaths.Current.Search.nny.nmq = 0;
-            Ui.Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
-            ScanSession session = Ui.Get<ScanSession>(form, "Session");
-            Assert.True(Ui.WaitFor(() => session.mix.Job?.IsFinished == true && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
+            ScanSession session = Ui.Search(form, root);
 
             // The statistics window: a line per file type and the sums.
             Ui.Get<ToolStripButton>(form, "ReportButton").PerformClick();

@@ -164,6 +164,19 @@ internal static class Ui
         return true;
     }
 
+    /// <summary>
+    /// Searches <paramref name="root"/> through the form's own OpenPaths (the drop on the grid), with no
+    /// minimum size, and waits until the search is done and its groups are in the grid.
+    /// </summary>
+    public static ScanSession Search(MainForm form, string root)
+    {
+        ScanSession session = Get<ScanSession>(form, "Session");
+        AppPaths.Current.Search.nny.nmq = 0;
+        Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
+        Xunit.Assert.True(WaitFor(() => session.mix.Job != null && session.mix.Job.IsFinished && !Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
+        return session;
+    }
+
     /// <summary>The first control of type T inside <paramref name="parent"/>.</summary>
     public static T Find<T>(Control parent) where T : Control
         => parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
