@@ -1,5 +1,5 @@
-// Stand-in for the .NET DataGridView behaviour that the results grid's handlers (InitializeComponent)
-// rest on, where Mono's DataGridView differs:
+// The results grid: a DataGridView that keeps the .NET behaviour the grid's handlers
+// (InitializeComponent) rest on where Mono's DataGridView differs:
 // - Mono's OnKeyDown runs its own key processing (Ctrl+Up/Down to the first/last row, ...) even
 //   when a KeyDown handler has set Handled, so OnGridKeyDown's Ctrl+Up/Down was undone at once;
 // - Mono raises no CellMouseClick for a column header cell (.NET does, with RowIndex -1), so the
