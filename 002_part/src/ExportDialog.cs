@@ -33,16 +33,8 @@ internal class ExportDialog : Form
     {
         this.entries = entries;
         this.origins = origins ?? new string[0];
-        MainForm.ApplyMainIconAndFont(this);
+        DialogStyle.Apply(this);
         Text = StringLookup.Get(832).Replace("&", string.Empty);
-        FormBorderStyle = FormBorderStyle.FixedDialog;
-        MinimizeBox = false;
-        MaximizeBox = false;
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        AutoSize = true;
-        AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        Padding = new Padding(8);
 
         Button browse = new Button { Text = "...", AutoSize = true };
         browse.Click += delegate { ChooseFolder(); };

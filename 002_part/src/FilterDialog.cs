@@ -45,15 +45,7 @@ internal class FilterDialog : Form
 
     public FilterDialog()
     {
-        MainForm.ApplyMainIconAndFont(this);
-        FormBorderStyle = FormBorderStyle.FixedDialog;
-        MinimizeBox = false;
-        MaximizeBox = false;
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        AutoSize = true;
-        AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        Padding = new Padding(8);
+        DialogStyle.Apply(this);
 
         TableLayoutPanel layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 3 };
         layout.Controls.Add(fieldBox, 0, 0);

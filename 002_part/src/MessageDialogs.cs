@@ -60,16 +60,8 @@ internal static class MessageDialogs
     {
         using (Form form = new Form())
         {
-            MainForm.ApplyMainIconAndFont(form);
+            DialogStyle.Apply(form, 10);
             form.Text = caption ?? string.Empty;
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.MinimizeBox = false;
-            form.MaximizeBox = false;
-            form.ShowInTaskbar = false;
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.AutoSize = true;
-            form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            form.Padding = new Padding(10);
 
             // The icon and the message side by side, the buttons below at the right.
             FlowLayoutPanel layout = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false };

@@ -17,16 +17,8 @@ internal class RenameDialog : Form
     /// <param name="names">The current names of the entries.</param>
     public RenameDialog(List<string> names)
     {
-        MainForm.ApplyMainIconAndFont(this);
+        DialogStyle.Apply(this);
         Text = StringLookup.Get(820).Replace("&", string.Empty);
-        FormBorderStyle = FormBorderStyle.FixedDialog;
-        MinimizeBox = false;
-        MaximizeBox = false;
-        ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        AutoSize = true;
-        AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        Padding = new Padding(8);
 
         ListBox namesBox = new ListBox { Width = 360, Height = 120, IntegralHeight = false };
         namesBox.Items.AddRange(names.Cast<object>().ToArray());

@@ -20,13 +20,7 @@ internal class fk : Form
 
     public fk()
     {
-        MainForm.ApplyMainIconAndFont(this);
-        FormBorderStyle = FormBorderStyle.FixedDialog;
-        MinimizeBox = MaximizeBox = ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        AutoSize = true;
-        AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        Padding = new Padding(8);
+        DialogStyle.Apply(this);
 
         Button browse = new Button { Text = "...", AutoSize = true };
         browse.Click += OnBrowseClick;

@@ -9,13 +9,7 @@ internal class hn : Form
     /// <param name="prompt">A line shown above the box; none when empty.</param>
     public hn(string initial, string prompt)
     {
-        MainForm.ApplyMainIconAndFont(this);
-        FormBorderStyle = FormBorderStyle.FixedDialog;
-        MinimizeBox = MaximizeBox = ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent;
-        AutoSize = true;
-        AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        Padding = new Padding(8);
+        DialogStyle.Apply(this);
 
         FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
         Button cancel = new Button { Text = StringLookup.Get(593), DialogResult = DialogResult.Cancel, AutoSize = true };
