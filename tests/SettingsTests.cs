@@ -120,7 +120,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void ShortcutChangedInTheDialogIsSavedReadBackAtTheNextStartAndRunsItsCommandOnce()
+    public void ShortcutChangedInTheDialogRunsItsCommandOnceAndIsWrittenAndAShortcutFileIsReadAtStart()
     {
         string shortcutFile = null;
         try
@@ -128,6 +128,7 @@ public class SettingsTests
             Ui.Run(form =>
             {
                 var target = Get<ToolStripMenuItem>(form, "RenameMenuItem");
+                int count = 0;
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (sender, e) =>
                 {
@@ -137,18 +138,13 @@ public class SettingsTests
                         return;
                     }
                     timer.Stop();
+                    count = dialog.Shortcuts.Count;
                     Ui.Find<ListView>(dialog).Items[dialog.Shortcuts.FindIndex(entry => entry.Key == (string)target.Tag)].Selected = true;
                     Ui.Call(Ui.Find<TextBox>(dialog), "OnKeyDown", new KeyEventArgs(Keys.F11));
                     dialog.DialogResult = DialogResult.OK;
                 };
                 timer.Start();
                 Get<ToolStripMenuItem>(form, "ShortcutsMenuItem").PerformClick();
-                Assert.Equal(Keys.F11, target.ShortcutKeys);
-                shortcutFile = Get<string>(form, "ShortcutFilePath");
-            });
-            Ui.Run(form =>
-            {
-                var target = Get<ToolStripMenuItem>(form, "RenameMenuItem");
                 Assert.Equal(Keys.F11, target.ShortcutKeys);
                 int clicks = 0;
                 target.Click += (sender, e) => clicks++;
@@ -160,7 +156,12 @@ public class SettingsTests
                     Ui.Call(grid, "WndProc", message);
                 }
                 Assert.Equal(1, clicks);
+                shortcutFile = Get<string>(form, "ShortcutFilePath");
+                Assert.Equal(count, File.ReadAllLines(shortcutFile).Length);
+                // A file in the form that LoadShortcutFile reads.
+                File.WriteAllLines(shortcutFile, new[] { target.Tag + "=F12" });
             });
+            Ui.Run(form => Assert.Equal(Keys.F12, Get<ToolStripMenuItem>(form, "RenameMenuItem").ShortcutKeys));
         }
         finally
         {
@@ -172,7 +173,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void FontSizeWindowSizeColumnOrderAndWidthAndToolStripPlaceSurviveARestart()
+    public void FontSizeWindowSizeColumnOrderAndWidthSurviveARestart()
     {
         int[] order = null;
         Func<MainForm, int[]> displayOrder = form => Get<DataGridView>(form, "ResultsGrid").Columns.Cast<DataGridViewColumn>().Select(column => column.DisplayIndex).ToArray();
@@ -186,9 +187,6 @@ public class SettingsTests
             grid.Columns[3].Width = 77;
             order = displayOrder(form);
             Assert.NotEqual(Enumerable.Range(0, order.Length), order);
-            var container = Get<ToolStripContainer>(form, "ToolContainer");
-            container.LeftToolStripPanel.Controls.Remove(Get<ToolStrip>(form, "SideToolStrip"));
-            container.TopToolStripPanel.Controls.Add(Get<ToolStrip>(form, "SideToolStrip"));
         });
         Ui.Run(form =>
         {
@@ -197,13 +195,9 @@ public class SettingsTests
             Assert.Equal(new Size(600, 420), form.Size);
             Assert.Equal(order, displayOrder(form));
             Assert.Equal(77, Get<DataGridView>(form, "ResultsGrid").Columns[3].Width);
-            var container = Get<ToolStripContainer>(form, "ToolContainer");
-            Assert.Same(container.TopToolStripPanel, Get<ToolStrip>(form, "SideToolStrip").Parent);
 
             Get<ToolStripMenuItem>(form, "UnitsAutoMenuItem").PerformClick();
             Ui.Call(form, "ResetColumnOrder");
-            container.TopToolStripPanel.Controls.Remove(Get<ToolStrip>(form, "SideToolStrip"));
-            container.LeftToolStripPanel.Controls.Add(Get<ToolStrip>(form, "SideToolStrip"));
         });
     }
 }

@@ -3176,8 +3176,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.SetShortcuts(keyBindingDialog.Shortcuts);
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
 				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
-				select m.Key + "=" + converter.ConvertToInvariantString(m.Shortcut);
-				// Written where LoadShortcutFile looks first, in its "key=keys" form.
+				select m.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.Shortcut);
 				PathHelper folder = AppPaths.SettingsFolder;
 				bool flag3 = TextUtil.IsEmpty(this.ShortcutFilePath);
 				if (flag3)
@@ -3585,7 +3584,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
 				if (flag3)
 				{
-					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", new object[]
+					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
 					{
 						this.SideToolStrip.Parent?.Tag,
 						this.SideToolStrip.Left,
