@@ -174,4 +174,22 @@ public class FileOpsTests
             Assert.Equal(new[] { "a/x.txt", "a/y.txt", "b/x.txt", "b/y.txt" }, Shown(form, root));
         });
     }
+
+    [Fact]
+    public void ProcessRemovesAMarkedCopyOnlyWhileTheKeptFileIsOnDisk()
+    {
+        string root = Ui.MakeTree(("a/x.txt", "x"), ("b/x.txt", "x"), ("a/y.txt", "yy"), ("b/y.txt", "yy"));
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Ui.MakeTree());
+        Ui.Run(form =>
+        {
+            Search(form, root);
+            Check(form, root, "b/x.txt", "b/y.txt");
+            // the kept a/y.txt goes after the search: its marked copy stays (a failure), the other is removed
+            File.Delete(Path.Combine(root, "a/y.txt"));
+            Click(form, "ProcessMenuItem", Answer(DialogResult.Yes));
+            Assert.False(File.Exists(Path.Combine(root, "b/x.txt")));
+            Assert.True(File.Exists(Path.Combine(root, "b/y.txt")));
+            Assert.Contains(Path.Combine(root, "b/y.txt"), Session(form).mjd.ToString());
+        });
+    }
 }

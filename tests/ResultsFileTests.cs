@@ -14,6 +14,7 @@ public class ResultsFileTests
     {
         var groups = Directory.GetFiles(root, "*", SearchOption.AllDirectories).Select(path => new FileEntry(path))
             .GroupBy(entry => File.ReadAllText(entry.FullPath)).Select((same, i) => new EntryGroup(i + 1, same)).ToList();
+        groups.ForEach(ScanSession.SetLinkInfo);
         return Marked(groups);
     }
 
@@ -102,6 +103,7 @@ public class ResultsFileTests
             // results file is refused by the reader and the results stay as they were.
             var session = Ui.Get<ScanSession>(form, "Session");
             File.Delete(groups[0][0].FullPath);
+            ScanSession.SetLinkInfo(groups[0]);
             session.LoadResults(good);
             Assert.Throws<FileNotFoundException>(() => session.LoadResults(files[7]));
             Assert.ThrowsAny<ArgumentException>(() => session.LoadResults(files[0]));

@@ -131,8 +131,9 @@ internal static class MessageDialogs
 
     /// <summary>
     /// The program's own OK and Cancel texts: the going-ahead button (OK, Yes) shows OK, the
-    /// backing-out one (Cancel, or No when there is no Cancel) shows Cancel. Other buttons have no
-    /// text of their own in the program's strings and stay empty.
+    /// backing-out one (Cancel, or No when there is no Cancel) shows Cancel. The others (No beside
+    /// Cancel, Abort, Retry, Ignore) have no text in the program's strings and show the caption that
+    /// Windows Forms' message box gives them.
     /// </summary>
     private static string GetButtonText(DialogResult result, List<DialogResult> results)
     {
@@ -144,7 +145,7 @@ internal static class MessageDialogs
         {
             return StringLookup.Get(593);
         }
-        return string.Empty;
+        return "&" + result;
     }
 
     private static Icon GetIcon(MessageBoxIcon icon)

@@ -158,6 +158,11 @@ internal sealed partial class ScanSession
                         string path = entry.FullPath;
                         operation.Try(path, () =>
                         {
+                            // The kept file may have gone since the search: then this copy stays (a failure).
+                            if (!File.Exists(kept.FullPath))
+                            {
+                                throw new FileNotFoundException(null, kept.FullPath);
+                            }
                             if (primaryChoice)
                             {
                                 if (ReplaceByLink(kept.FullPath, path, useRecycleBin))

@@ -48,6 +48,7 @@ internal sealed partial class ScanSession
         mix.Clear();
         foreach (EntryGroup group in groups)
         {
+            SetLinkInfo(group);
             mix.Add(group);
         }
         SearchFinished = true;
