@@ -67,6 +67,10 @@ public class FilterTests
                 Assert.Equal("a/x.bin b/x.bin", Rows(form, root));
                 Assert.Equal(5, session.FilteredEntries.Count());
                 Assert.Equal(1 + 1 + 2, grid.RowCount);
+                // The narrowed group stays one copy, with its collapsed state, from reload to reload.
+                session.GetVisibleGroups()[0].IsCollapsed = true;
+                Ui.Call(form, "ReloadRows", false);
+                Assert.True(session.GetVisibleGroups()[0].IsCollapsed);
                 Ui.Get<ToolStripMenuItem>(form, "ClearFiltersMenuItem").PerformClick();
                 Assert.Equal(all, Rows(form, root));
 
@@ -138,7 +142,7 @@ public class FilterTests
     private static IEnumerable<Control> Controls(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Controls));
 
     [Fact]
-    public void ColumnFiltersCompareByTypeAndFilteredGroupsKeepTheirRowState()
+    public void ColumnFiltersCompareByType()
     {
         // Dates by the day, numbers as numbers (10 > 9, though "10" < "9"), texts without case; no kind lets all through.
         DateTime day = new DateTime(2024, 5, 6, 13, 0, 0);
@@ -154,30 +158,5 @@ public class FilterTests
         name.Clear();
         Assert.Equal(EntryKind.Contains, name.Kind);
         Assert.Null(name.Value);
-
-        // A group the filter leaves alone stays the same object; a narrowed group stays the same
-        // copy (with its collapsed state) from reload to reload; clearing brings the groups back.
-        FileEntry Entry(string path) => new FileEntry(Path.Combine(Path.GetTempPath(), path));
-        EntryGroup texts = new EntryGroup(1, new[] { Entry("a/t.txt"), Entry("b/t.txt"), Entry("c/t.bin") });
-        EntryGroup bins = new EntryGroup(2, new[] { Entry("a/u.bin"), Entry("b/u.txt") });
-        EntryGroup docs = new EntryGroup(3, new[] { Entry("a/v.txt"), Entry("b/v.txt") });
-        ScanSession session = new ScanSession(null);
-        foreach (EntryGroup group in new[] { texts, bins, docs })
-        {
-            session.mix.Add(group);
-        }
-        session.ApplyFilter(entry => entry.Extension == ".txt", null);
-        Assert.True(session.NeedsRefresh);
-        List<EntryGroup> shown = session.GetVisibleGroups();
-        Assert.Equal(new[] { 1, 3 }, shown.Select(group => group.Id));
-        Assert.Equal(2, shown[0].Count);
-        Assert.Same(docs, shown[1]);
-        Assert.Equal(new[] { "t.bin", "u.bin", "u.txt" }, session.FilteredEntries.Select(entry => entry.Name).OrderBy(n => n));
-        shown[0].IsCollapsed = true;
-        Assert.Same(shown[0], session.GetVisibleGroups()[0]);
-        Assert.True(session.GetVisibleGroups()[0].IsCollapsed);
-        session.ClearFilters();
-        Assert.Equal(new[] { texts, bins, docs }, session.GetVisibleGroups());
-        Assert.Empty(session.FilteredEntries);
     }
 }

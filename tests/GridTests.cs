@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -90,39 +89,10 @@ public class GridTests
             Ui.Get<ComboBox>(form, "GroupModeBox").SelectedIndex = 1;
             Assert.True(Ui.WaitFor(() => grid.RowCount == 8, 5));
             Assert.Equal(3, Enumerable.Range(0, 8).Count(row => GroupAt(form, row) != null));
+            // The totals still count the copies of each content; mode 0 brings the search's groups back.
+            Assert.Equal(SizeFormatter.Format(34) + "/" + SizeFormatter.Format(22), Ui.Get<ToolStripStatusLabel>(form, "RightStatusLabel").Text);
+            Ui.Get<ComboBox>(form, "GroupModeBox").SelectedIndex = 0;
+            Assert.True(Ui.WaitFor(() => grid.RowCount == 7, 5));
         });
-    }
-
-    [Fact]
-    public void SortingAndGroupModeRebuildTheStoreInOrder()
-    {
-        string root = Ui.MakeTree(("a/b.bin", "12345"), ("b/b.bin", "12345"), ("a/A.txt", "1"), ("b/A.txt", "1"), ("c/A.txt", "1"), ("d/A.txt", "1"), ("a/c.dat", "54321"), ("c/c.dat", "54321"));
-        FileEntry Entry(string path, int id) => new FileEntry(Path.Combine(root, path)) { GroupId = id };
-        ScanSession session = new ScanSession(null);
-        session.mix.Add(new EntryGroup(1, new[] { Entry("a/b.bin", 1), Entry("b/b.bin", 1) }));
-        session.mix.Add(new EntryGroup(2, new[] { Entry("a/A.txt", 2), Entry("b/A.txt", 2), Entry("c/A.txt", 2), Entry("d/A.txt", 2) }));
-        session.mix.Add(new EntryGroup(3, new[] { Entry("a/c.dat", 3), Entry("c/c.dat", 3) }));
-        int[] Ids() => session.GetAllGroups().Select(group => group.Id).ToArray();
-
-        // Equal sizes keep their order; names compare without case; Path is the group's count.
-        session.Sorting = (ColumnKind.Status, SortOrder.Descending);
-        Assert.Equal(new[] { 1, 3, 2 }, Ids());
-        Assert.True(session.NeedsRefresh);
-        session.Sorting = (ColumnKind.Icon, SortOrder.Ascending);
-        Assert.Equal(new[] { 2, 1, 3 }, Ids());
-        session.Sorting = (ColumnKind.Path, SortOrder.Descending);
-        Assert.Equal(2, Ids()[0]);
-
-        // By folder: a, b, c, d hold 3, 2, 2 and 1 entries, each folder's entries by content
-        // group, and the totals still count copies per content; back to the search's groups, in
-        // the sort order still set.
-        session.GroupMode = (GroupMode)1;
-        Assert.Equal(new[] { 3, 2, 2, 1 }, session.GetAllGroups().Select(group => group.Count));
-        Assert.Equal(new[] { 1, 2, 3 }, session.GetAllGroups()[0].Select(entry => entry.GroupId));
-        ScanTotals totals = ScanSession.ComputeTotals(session.GetAllGroups());
-        Assert.Equal((5, 5 + 1 + 5), (totals.DuplicateFilesCount, totals.RemainBytes));
-        session.GroupMode = (GroupMode)0;
-        Assert.Equal(new[] { 2, 1, 3 }, Ids());
-        Assert.Equal(8, session.GetAllGroups().Sum(group => group.Count));
     }
 }

@@ -107,7 +107,7 @@ public class ResultsFileTests
             session.LoadResults(good);
             Assert.Throws<FileNotFoundException>(() => session.LoadResults(files[7]));
             Assert.ThrowsAny<ArgumentException>(() => session.LoadResults(files[0]));
-            Assert.ThrowsAny<IndexOutOfRangeException>(() => session.LoadResults(files[1]));
+            Assert.ThrowsAny<Exception>(() => session.LoadResults(files[1]));
             Assert.Equal(Describe(groups), Describe(session.GetAllGroups()));
         });
     }

@@ -34,31 +34,38 @@ public class SettingsTests
     private static T Get<T>(MainForm form, string name) => Ui.Get<T>(form, name);
 
     [Fact]
-    public void ChosenLanguageFileChangesMenuColumnAndResourceTextsAndIsChosenAgainAtTheNextStart()
+    public void ChosenLanguageFileChangesEveryCollectedTextAndTheResourceTextsAndIsChosenAgainAtTheNextStart()
     {
         string file = Translations.GetLanguageFile("zz-Test");
         var resources = new Sink();
         Resources.CopyTo(resources);
         string resourceKey = resources.Keys[7], resourceText = Resources.Text7, menuText = null;
+        Dictionary<string, string> before = null, changed = null;
+        List<string> own = null;
         try
         {
             Ui.Run(form =>
             {
                 menuText = Get<ToolStripMenuItem>(form, "OptionsMenu").Text;
+                before = Collect(form);
+                changed = before.ToDictionary(pair => pair.Key, pair => pair.Value + "~");
+                changed[(string)Get<ToolStripMenuItem>(form, "OptionsMenu").Tag] = "Optionen";
+                changed[(string)Get<DataGridViewColumn>(form, "NameColumn").Tag] = "Name\nzz";
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllLines(file, new[]
-                {
-                    Get<ToolStripMenuItem>(form, "OptionsMenu").Tag + "=Optionen",
-                    "a line without a separator",
-                    Get<DataGridViewColumn>(form, "NameColumn").Tag + "=Name\\nzz",
-                    resourceKey + "=x=y",
-                });
+                File.WriteAllLines(file, changed.Select(pair => pair.Key + "=" + pair.Value.Replace("\n", "\\n"))
+                    .Concat(new[] { "a line without a separator", resourceKey + "=x=y" }));
+                // The window sets these texts itself: the status bar, the language and mode items, the update button.
+                own = Get<StatusStrip>(form, "StatusBar").Items.Cast<ToolStripItem>().Select(item => item.Tag as string)
+                    .Concat(new[] { "LanguageMenuItem", "ModeStopMenuItem" }.Select(name => (string)Get<ToolStripMenuItem>(form, name).Tag))
+                    .Concat(new[] { (string)Get<ToolStripButton>(form, "UpdateButton").Tag }).Where(key => key != null).ToList();
             });
             Action<MainForm> translated = form =>
             {
                 Assert.Equal("Optionen", Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
                 Assert.Equal("Name\nzz", Get<DataGridViewColumn>(form, "NameColumn").HeaderText);
                 Assert.Equal("x=y", Resources.Text7);
+                Dictionary<string, string> after = Collect(form);
+                Assert.Empty(changed.Keys.Where(key => !own.Any(key.StartsWith) && after[key] != changed[key]).ToList());
             };
             Ui.Run(form =>
             {
@@ -72,46 +79,12 @@ public class SettingsTests
                 Get<ToolStripMenuItem>(form, "DefaultLanguageMenuItem").PerformClick();
                 Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
                 Assert.Equal(resourceText, Resources.Text7);
-            });
-            Ui.Run(form => Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text));
-        }
-        finally
-        {
-            File.Delete(file);
-        }
-    }
-
-    [Fact]
-    public void CollectedTextsWrittenAsALanguageFileAreAppliedAndCollectedBackAndTheDefaultLanguagePutsThemBack()
-    {
-        string file = Translations.GetLanguageFile("zz-Trip");
-        try
-        {
-            Ui.Run(form =>
-            {
-                Dictionary<string, string> before = Collect(form);
-                var changed = before.ToDictionary(pair => pair.Key, pair => pair.Value + "~");
-                changed[(string)Get<DataGridViewColumn>(form, "NameColumn").Tag] = "a=b\nc";
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllLines(file, changed.Select(pair => pair.Key + "=" + pair.Value.Replace("\n", "\\n")));
-                Dictionary<string, string> read = PresetStore.Export(new[] { "zz-Trip" });
-                Assert.Equal(changed, read);
-
-                PresetStore.Apply(read, "zz-Trip");
-                Dictionary<string, string> after = Collect(form);
-                // The window sets these texts itself: the status bar, the language and mode items, the update button.
-                var own = Get<StatusStrip>(form, "StatusBar").Items.Cast<ToolStripItem>().Select(item => item.Tag as string)
-                    .Concat(new[] { "LanguageMenuItem", "ModeStopMenuItem" }.Select(name => (string)Get<ToolStripMenuItem>(form, name).Tag))
-                    .Concat(new[] { (string)Get<ToolStripButton>(form, "UpdateButton").Tag }).Where(key => key != null).ToList();
-                List<string> notApplied = changed.Keys.Where(key => !own.Any(key.StartsWith) && after[key] != changed[key]).ToList();
-                Assert.Empty(notApplied);
-
                 // The default language is the texts kept at start (Resources' text where a key is
                 // shared). Without a language, Collect gives an item's text as its tool tip.
-                PresetStore.Apply(null, string.Empty);
                 Dictionary<string, string> back = Collect(form);
                 Assert.Empty(before.Keys.Where(key => !own.Any(key.StartsWith) && !key.EndsWith(StringLookup.Get(513)) && back[key] != Translations.Fallback[key]).ToList());
             });
+            Ui.Run(form => Assert.Equal(menuText, Get<ToolStripMenuItem>(form, "OptionsMenu").Text));
         }
         finally
         {

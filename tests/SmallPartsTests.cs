@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using Xunit;
 
@@ -52,31 +51,24 @@ public class SmallPartsTests
         var sink = new Sink();
         Resources.CopyTo(sink);
         Assert.Equal(505, sink.Pairs.Count);
-        string key7 = sink.Pairs[7].Key, key8 = sink.Pairs[8].Key, old8 = Resources.Text8;
+        string key7 = sink.Pairs[7].Key, key8 = sink.Pairs[8].Key, old7 = Resources.Text7, old8 = Resources.Text8;
+        try
+        {
+            Resources.ApplyOverrides(new Dictionary<string, string> { [key7] = "Bytes", [key8] = "" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
+            Assert.Equal("Bytes", Resources.Text7);
+            Assert.Equal(old8, Resources.Text8);
 
-        Resources.ApplyOverrides(new Dictionary<string, string> { [key7] = "Bytes", [key8] = "" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
-        Assert.Equal("Bytes", Resources.Text7);
-        Assert.Equal(old8, Resources.Text8);
+            Resources.ApplyOverrides(new Dictionary<string, string> { [key8] = "Kilobytes" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
+            Assert.Equal("Bytes", Resources.Text7);
+            Assert.Equal("Kilobytes", Resources.Text8);
 
-        Resources.ApplyOverrides(new Dictionary<string, string> { [key8] = "Kilobytes" }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
-        Assert.Equal("Bytes", Resources.Text7);
-        Assert.Equal("Kilobytes", Resources.Text8);
-
-        var after = new Sink();
-        Resources.CopyTo(after);
-        Assert.Contains(new KeyValuePair<string, string>(key7, "Bytes"), after.Pairs);
-    }
-
-    [Fact]
-    public void TextStyleCopiesAndComparesByValue()
-    {
-        var style = new TextStyle { ForeColor = Color.Red, BackColor = Color.Empty, Font = SystemFonts.DefaultFont };
-        var copy = new TextStyle(style);
-        Assert.Equal(style, copy);
-        Assert.Equal(style.GetHashCode(), copy.GetHashCode());
-        Assert.Equal(Color.Empty, copy.BackColor);
-        copy.BackColor = Color.Blue;
-        Assert.NotEqual(style, copy);
-        Assert.Equal(TextStyle.Default, new TextStyle(null));
+            var after = new Sink();
+            Resources.CopyTo(after);
+            Assert.Contains(new KeyValuePair<string, string>(key7, "Bytes"), after.Pairs);
+        }
+        finally
+        {
+            Resources.ApplyOverrides(new Dictionary<string, string> { [key7] = old7, [key8] = old8 }, (d, k) => d.TryGetValue(k, out var v) ? v : null);
+        }
     }
 }

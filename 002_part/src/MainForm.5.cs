@@ -15,7 +15,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The mode is Primary only when AreSame(item, ModeStartMenuItem) holds; any other item selects Alternate.
         MenuChoice choice = (VersionInfoHelper.AreSame(item, this.ModeStartMenuItem) ? MenuChoice.Primary : MenuChoice.Alternate);
         bool? sessionState = ScanSession.GetLicense()?.IsRegistered();
-        // A null session, or a null result from cec, counts as false.
+        // A null session, or a null result from IsRegistered, counts as false.
         bool sessionFlag = sessionState.GetValueOrDefault();
         // The message does not cancel the change: the alternate mode is still applied below.
         if (choice == MenuChoice.Alternate && !sessionFlag)
@@ -66,7 +66,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         };
         StringBuilder stringBuilder = new StringBuilder();
         string text = this.SecondaryItems.ToString();
-        // A section is added only when ljw accepts its text. If neither is accepted, an empty
+        // A section is added only when HasText accepts its text. If neither is accepted, an empty
         // balloon is shown.
         if (TextUtil.HasText(text))
         {

@@ -38,8 +38,7 @@ internal sealed partial class MainForm
 
     private void SaveViewState() => Paths.Save();
 
-    /// <summary>Progress of the update check, in percent.</summary>
-    // The update check's progress; the bar goes away when the check is done.
+    /// <summary>Progress of the update check, in percent; the bar goes away when the check is done.</summary>
     private void updateProgress(int percent) => InvokeOnUi(() => { if (percent >= 100) ResetProgress(); else ShowProgress(percent * 10, ProgressBarStyle.Continuous); });
 
     private bool IsSearchTextVisible(int rowIndex) => Finder != null && Finder.Visible && IsRowVisible(rowIndex);
