@@ -117,6 +117,21 @@ public class MarkTests
     }
 
     [Fact]
+    public void AKeepOneRuleUnmarksTheKeptCopyThoughAnotherIsProtected()
+    {
+        string root = MakeResults();
+        Ui.Run(form =>
+        {
+            List<FileEntry> entries = Search(form, root);
+            Select(form, entries.First(e => e.FullPath.EndsWith(Path.Combine("b", "x.txt"))));
+            Click(form, "ProtectMainMenuItem");
+            Click(form, "MarkOldestMenuItem");
+            Click(form, "MarkByDateMenuItem");
+            Assert.Equal("a/deep/x.txt a/y.dat", Marked(form, entries, root));
+        });
+    }
+
+    [Fact]
     public void AProtectedEntryIsNeverMarkedAndACustomRuleMarksWhatMatches()
     {
         string root = MakeResults();

@@ -273,7 +273,8 @@ internal sealed partial class ScanSession
     /// <summary>Marks in each shown group every copy but the one <paramref name="kept"/> picks, which is unmarked.</summary>
     private void KeepOne(Func<EntryGroup, FileEntry> kept)
     {
-        MarkInGroups(true, (EntryGroup group) => group.Except(new[] { kept(group) }), kept);
+        MarkInGroups(true, (EntryGroup group) => group.Except(new[] { kept(group) }));
+        MarkInGroups(false, (EntryGroup group) => new[] { kept(group) });
     }
 
     /// <summary>The location is the folder or lies below it.</summary>
