@@ -50,6 +50,7 @@ internal sealed partial class ScanSession
         {
             mix.Add(group);
         }
+        Sorting = sorting;
         SearchFinished = true;
     }
 

@@ -463,6 +463,7 @@ internal sealed partial class ScanSession
                     // Replaced by a newer search, which now owns the window's display.
                     return;
                 }
+                session.Sorting = session.sorting;
                 session.SearchFinished = true;
             }
             Send(() => session.host.ShowSearchResults(finished));

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// <summary>How the session's results are shown in the grid (J4 Browse results).</summary>
 internal sealed partial class ScanSession
 {
-    private ValueTuple<ColumnKind, SortOrder> sorting;
+    private ValueTuple<ColumnKind, SortOrder> sorting = new ValueTuple<ColumnKind, SortOrder>(ColumnKind.Status, SortOrder.Descending);
 
     private bool hideOrdinaryFiles;
 
@@ -15,9 +15,11 @@ internal sealed partial class ScanSession
     private GroupMode groupMode;
 
     /// <summary>
-    /// The column and direction the groups are sorted by (a header click). Setting it puts the
-    /// store's groups in that order, each group by the value its first entry shows in the column
-    /// (the group row's size and count columns show the same), and has the grid reload.
+    /// The column and direction the groups are sorted by (a header click; at start the Status
+    /// column, descending, as its header shows); the groups a search or a results file brings in
+    /// take it. Setting it puts the store's groups in that order, each group by the value its first
+    /// entry shows in the column (the group row's size and count columns show the same), and has
+    /// the grid reload.
     /// </summary>
     public ValueTuple<ColumnKind, SortOrder> Sorting
     {
