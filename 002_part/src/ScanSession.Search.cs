@@ -250,6 +250,10 @@ internal sealed partial class ScanSession
                     return;
                 }
                 entry = new FileEntry(file);
+                if ((file.Directory.Attributes & FileAttributes.ReparsePoint) != 0)
+                {
+                    entry.Location = entry.SourceLocation = new ItemFlags(file.DirectoryName) { IsLink = true };
+                }
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is System.Security.SecurityException)
             {
