@@ -51,6 +51,7 @@ internal sealed partial class ScanSession
             SetLinkInfo(group);
             mix.Add(group);
         }
+        Sorting = sorting;
         SearchFinished = true;
     }
 
