@@ -50,25 +50,6 @@ public class MarkTests
     private static void Clear(MainForm form) => Click(form, "UnmarkAllMainMenuItem");
 
     [Fact]
-    public void MarkAllAndUnmarkAllThroughTheMenusOfASearch()
-    {
-        string root = MakeResults();
-        Ui.Run(form =>
-        {
-            List<FileEntry> entries = Search(form, root);
-            Assert.Equal(5, entries.Count);
-            Click(form, "MarkAllMainMenuItem");
-            Assert.Equal("a/deep/x.txt a/x.txt a/y.dat b/x.txt b/y.dat", Marked(form, entries, root));
-            Assert.False(Item<ToolStripMenuItem>(form, "MarkAllMenuItem").Enabled);
-            Assert.True(Item<ToolStripMenuItem>(form, "UnmarkAllMenuItem").Enabled);
-            Click(form, "UnmarkAllMainMenuItem");
-            Assert.Equal("", Marked(form, entries, root));
-            Assert.True(Item<ToolStripMenuItem>(form, "MarkAllMenuItem").Enabled);
-            Assert.False(Item<ToolStripMenuItem>(form, "UnmarkAllMenuItem").Enabled);
-        });
-    }
-
-    [Fact]
     public void RulesMarkExactlyWhatTheyNameWithinEachGroup()
     {
         string root = MakeResults();
@@ -89,11 +70,17 @@ public class MarkTests
             Click(form, "MarkNewestMenuItem");
             Assert.Equal("a/x.txt a/y.dat b/x.txt b/y.dat", Marked(form, entries, root));
 
-            // a rule that keeps one copy never leaves a whole group marked
+            // all, then a rule that keeps one copy never leaves a whole group marked
             Click(form, "MarkAllMainMenuItem");
+            Assert.Equal("a/deep/x.txt a/x.txt a/y.dat b/x.txt b/y.dat", Marked(form, entries, root));
+            Assert.False(Item<ToolStripMenuItem>(form, "MarkAllMenuItem").Enabled);
+            Assert.True(Item<ToolStripMenuItem>(form, "UnmarkAllMenuItem").Enabled);
             Click(form, "MarkByDateMenuItem");
             Assert.Equal("a/deep/x.txt a/y.dat b/x.txt", Marked(form, entries, root));
             Clear(form);
+            Assert.Equal("", Marked(form, entries, root));
+            Assert.True(Item<ToolStripMenuItem>(form, "MarkAllMenuItem").Enabled);
+            Assert.False(Item<ToolStripMenuItem>(form, "UnmarkAllMenuItem").Enabled);
 
             // in the folder of the current entry, and in its tree
             Select(form, ax);
