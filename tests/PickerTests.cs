@@ -63,12 +63,13 @@ public class PickerTests
     public void ProfilesAreCreatedRenamedAndDeletedAndSurviveARestart()
     {
         int before = 0, afterEmptyName = 0;
-        string active = null;
+        string active = null, defaultShown = null;
         Ui.Run(form =>
         {
             Ui.OnDialog<PathPickerForm>(picker =>
             {
                 before = AppPaths.Current.Search.Profiles.Items.Count;
+                defaultShown = Ui.Get<ComboBox>(picker, "profileComboBox").Text;
                 Name(picker, "newProfileButton", "  ");
                 afterEmptyName = AppPaths.Current.Search.Profiles.Items.Count;
                 Name(picker, "newProfileButton", "p1");
@@ -78,6 +79,7 @@ public class PickerTests
             });
             Ui.Call(form, "OnScanClick", null, EventArgs.Empty);
         });
+        Assert.Equal(StringLookup.Get(1250), defaultShown);
         Assert.Equal(before, afterEmptyName);
         Assert.Equal("p2", active);
 

@@ -52,7 +52,7 @@ public class SearchTests
         SearchProfile2 settings = Settings(Path.Combine(root, "*"), "-" + Path.Combine(root, "skip"), Path.Combine(root, "arch.zip"));
         settings.nny.nmq = 100;
         settings.nny.nmk = new[] { "*.tmp" };
-        string dropped = Ui.MakeTree(("one/big.bin", new string('b', 600 << 10)), ("two/big.bin", new string('b', 600 << 10)));
+        string dropped = Ui.MakeTree(("one/y.bin", Y), ("two/y.bin", Y));
         Ui.Run(form =>
         {
             DataGridView grid = Ui.Find<DataGridView>(form);
@@ -63,10 +63,15 @@ public class SearchTests
             Assert.Contains(Path.Combine(root, "*"), Ui.Get<TextBox>(form, "LogBox").Text);
             Assert.Equal(Ui.Get<string>(form, "FormTitle"), form.Text);
 
-            // Dropping folders searches them (each with its sub-folders) in place of the results.
+            // Dropping folders searches them (each with its sub-folders) in place of the results,
+            // with the active profile (here not the default one, whose minimum size is 512 KB).
+            SearchProfile active = AppPaths.Current.Search.nny.iqa("no minimum");
+            active.nmq = 0;
+            AppPaths.Current.Search.Profiles.iqo(active);
+            AppPaths.Current.Search.nny = active;
             Ui.Call(form, "OpenPaths", new[] { dropped }, string.Empty, string.Empty);
             Assert.True(Ui.WaitFor(() => session.mix.Job.IsFinished && session.GetAllGroups().Count == 1 && grid.RowCount == Ui.Get<int>(form, "FirstDataRow") + 3));
-            Assert.Equal(new[] { "one/big.bin two/big.bin" }, Groups(Finished(form), dropped));
+            Assert.Equal(new[] { "one/y.bin two/y.bin" }, Groups(Finished(form), dropped));
         });
     }
 

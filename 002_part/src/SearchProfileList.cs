@@ -20,7 +20,7 @@ internal class SearchProfileList
     public void iql()
     {
         Items.RemoveAll(p => p == null);
-        SearchProfile defaultProfile = Items.FirstOrDefault(p => p.nnn) ?? new SearchProfile(string.Empty, true);
+        SearchProfile defaultProfile = Items.FirstOrDefault(p => p.nnn) ?? new SearchProfile(StringLookup.Get(1250), true);
         Items.Remove(defaultProfile);
         Items.Insert(0, defaultProfile);
     }
