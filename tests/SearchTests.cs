@@ -114,6 +114,9 @@ public class SearchTests
             }
             Assert.Equal(299, session.GetAllGroups().Count);
             Assert.Equal(1, ScanSession.ComputeTotals(session.GetAllGroups()).ErrorCount);
+            Ui.Get<ToolStripButton>(form, "ReportButton").PerformClick();
+            ListView statistics = Ui.Find<ListView>(Ui.Get<ColumnPanel>(form, "ColumnView"));
+            Assert.Equal("1", statistics.Items[statistics.Items.Count - 1].SubItems[3].Text);
             Assert.Contains(locked, Ui.Get<object>(form, "PrimaryItems").ToString());
             Assert.Contains(locked, Ui.Get<TextBox>(form, "LogBox").Text);
             Assert.Equal(StringLookup.Get(740), Ui.Get<ToolStripStatusLabel>(form, "LeftStatusLabel").Text);

@@ -6,7 +6,7 @@ internal sealed partial class ScanSession
     /// <summary>
     /// Totals per file type (extension) of the current results, for the statistics window: the
     /// first entry of a group is the copy that stays, the others are its duplicates. Their sums
-    /// are <see cref="ComputeTotals"/> of all groups.
+    /// are <see cref="ComputeTotals"/> of all groups, errors and failures included.
     /// </summary>
     public Dictionary<string, ScanTotals> Statistics
     {
@@ -34,6 +34,15 @@ internal sealed partial class ScanSession
                         statistics[entry.Extension] = totals;
                     }
                 }
+            }
+            // The errors of the search and the failures of the file operations belong to no file
+            // type: they go to the line of the files without one.
+            if (searchErrors > 0 || fileFailures > 0)
+            {
+                statistics.TryGetValue(string.Empty, out ScanTotals untyped);
+                untyped.ErrorCount = searchErrors;
+                untyped.FailedCount = fileFailures;
+                statistics[string.Empty] = untyped;
             }
             return statistics;
         }
