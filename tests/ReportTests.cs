@@ -88,6 +88,16 @@ public class ReportTests
             var errors = new List<string>();
             controller.ErrorOccurred += errors.Add;
 
+            // The menu's check against a feed that can't be read shows its error and nothing else.
+            List<string> failed = ClosingMessageBoxes(() =>
+            {
+                menuItem.PerformClick();
+                Assert.True(Ui.WaitFor(() => menuItem.Enabled, 10));
+            });
+            Assert.Contains(failed, text => text.Contains(Assert.Single(errors)));
+            Assert.DoesNotContain(failed, text => text.Contains(Resources.Text67));
+            errors.Clear();
+
             // The daily check (no state) against the same version: nothing offered.
             File.WriteAllText(feed, "version=" + current + "\nurl=" + Path.Combine(folder, "setup.bin"));
             DateTime lastCheck = AppPaths.Current.LastRefresh;

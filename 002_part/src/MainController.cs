@@ -32,6 +32,9 @@ internal sealed class MainController
 
     public string NewVersion { get; private set; }
 
+    /// <summary>Whether the last check failed; its error went to <see cref="ErrorOccurred"/>.</summary>
+    public bool CheckFailed { get; private set; }
+
     /// <summary>Where the newer version's installer is; null when there is no newer version.</summary>
     public string DownloadUrl { get; private set; }
 
@@ -103,6 +106,7 @@ internal sealed class MainController
             }
             Post(() =>
             {
+                CheckFailed = error != null;
                 if (error != null)
                 {
                     ErrorOccurred?.Invoke(error.Message);

@@ -623,15 +623,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
 
         // The rest runs only when the state object is the check button's tag, which marks a result
-        // from a check started by that button; the button is enabled again and success is reported
-        // only when no error was recorded.
+        // from a check started by that button; the button is enabled again and, unless the check
+        // failed (its error is shown already), that there is no newer version is reported.
         if (messageField != CheckUpdatesMenuItem.Tag)
         {
             return;
         }
 
         CheckUpdatesMenuItem.Enabled = true;
-        if (Controller?.LastError is null)
+        if (Controller?.LastError is null && !Controller.CheckFailed)
         {
             MessageBox.Show(this, Resources.Text67, AppInfo.Title);
         }
