@@ -50,7 +50,11 @@ internal static class UpdateFeed
         string source = ToLocalPath(url);
         Directory.CreateDirectory(folder);
         string target = Path.Combine(folder, Path.GetFileName(source));
-        File.Copy(source, target, true);
+        // An installer that already lies in the folder is not copied onto itself (that empties it).
+        if (!string.Equals(Path.GetFullPath(source), Path.GetFullPath(target), StringComparison.OrdinalIgnoreCase))
+        {
+            File.Copy(source, target, true);
+        }
         return target;
     }
 
