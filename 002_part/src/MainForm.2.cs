@@ -631,7 +631,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
 
         CheckUpdatesMenuItem.Enabled = true;
-        if (Controller?.LastError is null && !Controller.CheckFailed)
+        if (Controller?.LastError is null && Controller?.CheckFailed != true)
         {
             MessageBox.Show(this, Resources.Text67, AppInfo.Title);
         }
