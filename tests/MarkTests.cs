@@ -82,8 +82,15 @@ public class MarkTests
             Assert.True(Item<ToolStripMenuItem>(form, "MarkAllMenuItem").Enabled);
             Assert.False(Item<ToolStripMenuItem>(form, "UnmarkAllMenuItem").Enabled);
 
-            // in the folder of the current entry, and in its tree
+            // Space marks the current entry, and the current row stays on it after the reload
             Select(form, ax);
+            DataGridView grid = Ui.Find<DataGridView>(form);
+            int row = grid.CurrentCell.RowIndex;
+            Ui.Call(form, "OnGridKeyDown", grid, new KeyEventArgs(Keys.Space));
+            Assert.Equal("a/x.txt", Marked(form, entries, root));
+            Assert.Equal(row, grid.CurrentCell.RowIndex);
+
+            // in the folder of the current entry, and in its tree
             Click(form, "MarkInFolderMenuItem");
             Assert.Equal("a/x.txt a/y.dat", Marked(form, entries, root));
             Click(form, "MarkFolderMenuItem");

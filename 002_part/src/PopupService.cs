@@ -73,7 +73,14 @@ internal sealed class PopupService
         window.Location = position;
         if (!window.Visible)
         {
+            // Mono's Form.Show focuses the shown window even without activation: the focus goes back.
+            Control focused = Owner;
+            while (focused is ContainerControl container && container.ActiveControl != null)
+            {
+                focused = container.ActiveControl;
+            }
             window.Show();
+            focused?.Focus();
         }
     }
 
