@@ -400,8 +400,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                         if (firstRow < 0) {
                             firstRow = groupIndex;
                         }
-                        ResultsGrid.CurrentCell = ResultsGrid.Rows[groupIndex].Cells[0];
-                        ResultsGrid.Rows[groupIndex].Selected = true;
+                        SelectRowByIndex(groupIndex);
                     }
                 }
             }
@@ -410,8 +409,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (selectedEntry != null) {
                     int entryIndex = IndexOfEntry(selectedEntry);
                     if (entryIndex >= 0) {
-                        ResultsGrid.CurrentCell = ResultsGrid.Rows[entryIndex].Cells[0];
-                        ResultsGrid.Rows[entryIndex].Selected = true;
+                        SelectRowByIndex(entryIndex);
                         if (firstRow < 0) {
                             EntryGroup owner = FindGroupOf(selectedEntry);
                             if (owner != null && IndexOfGroup(owner) >= 0) {
