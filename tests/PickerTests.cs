@@ -64,10 +64,24 @@ public class PickerTests
     {
         int before = 0, afterEmptyName = 0;
         string active = null, defaultShown = null;
+        string[] networkFolders = null;
+        object rootDriveTag = null;
         Ui.Run(form =>
         {
             Ui.OnDialog<PathPickerForm>(picker =>
             {
+                // Network folders (behind the licence gate, so added directly): a folder inside a listed
+                // one is left out or takes its place; one whose name only begins alike is a folder of its own.
+                foreach (string folder in new[] { "/net/ab/c", "/net/abc", "/net/ab", "/net/a", "/net/ab/d" })
+                {
+                    Ui.Call(picker, "AddNetworkFolderPath", folder);
+                }
+                networkFolders = Ui.Get<System.Collections.Generic.List<string>>(picker, "_networkFolders").ToArray();
+                // A drive node removed for having no drive entry comes back with one.
+                var tree = Ui.Get<TreeView>(picker, "treeView");
+                FindNode(tree.Nodes, "/").Tag = null;
+                Ui.Call(picker, "UpdateDriveNodes");
+                rootDriveTag = FindNode(tree.Nodes, "/")?.Tag;
                 before = AppPaths.Current.Search.Profiles.Items.Count;
                 defaultShown = Ui.Get<ComboBox>(picker, "profileComboBox").Text;
                 Name(picker, "newProfileButton", "  ");
@@ -79,6 +93,8 @@ public class PickerTests
             });
             Ui.Call(form, "OnScanClick", null, EventArgs.Empty);
         });
+        Assert.Equal(new[] { "/net/ab", "/net/abc", "/net/a" }, networkFolders);
+        Assert.IsType<DriveEntry>(rootDriveTag);
         Assert.Equal(StringLookup.Get(1250), defaultShown);
         Assert.Equal(before, afterEmptyName);
         Assert.Equal("p2", active);

@@ -146,12 +146,29 @@ public class SettingsTests
     }
 
     [Fact]
-    public void FontSizeWindowSizeColumnOrderAndWidthSurviveARestart()
+    public void FontSizeWindowSizeColumnOrderAndWidthAndToolListSurviveARestart()
     {
         int[] order = null;
         Func<MainForm, int[]> displayOrder = form => Get<DataGridView>(form, "ResultsGrid").Columns.Cast<DataGridViewColumn>().Select(column => column.DisplayIndex).ToArray();
+        Func<ToolStripMenuItem, string[]> texts = menu => menu.DropDownItems.Cast<ToolStripItem>().Select(item => item.Text).ToArray();
         Ui.Run(form =>
         {
+            // The tool list, edited in its dialog, fills its menu and a second menu tagged for it
+            // with items of its own.
+            var second = new ToolStripMenuItem { Tag = StringLookup.Get(727) };
+            Get<ToolStripDropDownButton>(form, "ViewDropDown").DropDownItems.Add(second);
+            Ui.OnDialog<RecentListDialog>(dialog =>
+            {
+                Ui.Find<TextBox>(dialog).Text = "t1" + Environment.NewLine + Environment.NewLine + "t2";
+                Ui.Find<FlowLayoutPanel>(dialog).Controls.OfType<Button>().First(button => button.DialogResult == DialogResult.OK).PerformClick();
+            });
+            Get<ToolStripMenuItem>(form, "MoreSettingsMenuItem").PerformClick();
+            var more = Get<ToolStripMenuItem>(form, "MoreMenuItem");
+            Assert.Equal(new[] { "t1", "t2", string.Empty, StringLookup.Get(834) }, texts(more));
+            Assert.Same(Get<ToolStripMenuItem>(form, "MoreSettingsMenuItem"), more.DropDownItems[3]);
+            Assert.All(more.DropDownItems.Cast<ToolStripItem>(), item => Assert.Same(more, item.OwnerItem));
+            Assert.Equal(texts(more), texts(second));
+
             Get<ToolStripMenuItem>(form, "UnitsMbMenuItem").PerformClick();
             form.Size = new Size(600, 420);
             var grid = Get<DataGridView>(form, "ResultsGrid");
@@ -168,6 +185,7 @@ public class SettingsTests
             Assert.Equal(new Size(600, 420), form.Size);
             Assert.Equal(order, displayOrder(form));
             Assert.Equal(77, Get<DataGridView>(form, "ResultsGrid").Columns[3].Width);
+            Assert.Equal(new[] { "t1", "t2" }, texts(Get<ToolStripMenuItem>(form, "MoreMenuItem")).Take(2));
 
             Get<ToolStripMenuItem>(form, "UnitsAutoMenuItem").PerformClick();
             Ui.Call(form, "ResetColumnOrder");

@@ -33,12 +33,12 @@ public static class FileStreamCounter
 
             // 최대값 갱신 (동시성 문제 가능성 있으므로 Interlocked.CompareExchange 사용)
             int peak = peakCount; // 현재 최대값 읽기
-            // The exchange is tried once: if another thread changed peakCount after it was read,
-            // this value is not written.
-            if (current > peak)
+            // If another thread changed peakCount after it was read, the exchange is tried again
+            // with the value it found, until that value is at least this count.
+            while (current > peak)
             {
                 // 최대값보다 크면 Interlocked.CompareExchange를 사용하여 안전하게 업데이트 시도
-                Interlocked.CompareExchange(ref peakCount, current, peak);
+                peak = Interlocked.CompareExchange(ref peakCount, current, peak);
             }
             return current;
         }

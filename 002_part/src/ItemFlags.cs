@@ -54,7 +54,7 @@ internal sealed class ItemFlags : IEquatable<ItemFlags>
         return string.Equals(a, b, StringComparison.OrdinalIgnoreCase) || IsInside(a, b) || IsInside(b, a);
     }
 
-    private static bool IsInside(string folder, string path)
+    internal static bool IsInside(string folder, string path)
     {
         return path.Length > folder.Length
             && path.StartsWith(folder, StringComparison.OrdinalIgnoreCase)

@@ -875,7 +875,8 @@ internal sealed partial class MainForm
                 return;
 
             // Move mode always uses the recycle bin and shows no check box text. The user's choice
-            // is written back only after Yes, so No leaves the stored setting as it was.
+            // is written back only after Yes and outside move mode, so No, or move mode, leaves the
+            // stored setting as it was.
             bool isRecycle = Paths.UseRecycleBin | adjustedOnlyInMoveMode;
             string checkText = !adjustedOnlyInMoveMode ? Resources.Text107 : string.Empty;
             DialogResult resultYesNo =
@@ -890,7 +891,8 @@ internal sealed partial class MainForm
             if (DialogResult.Yes != resultYesNo)
                 return;
 
-            Paths.UseRecycleBin = isRecycle;
+            if (!adjustedOnlyInMoveMode)
+                Paths.UseRecycleBin = isRecycle;
             Session.RemoveListedRows(
                 deleteCandidates, adjustedOnlyInMoveMode, isRecycle);
         }
@@ -1094,7 +1096,7 @@ internal sealed partial class MainForm
             .Where(o => o.Key != null && o.Value != null)
             .Select(p => new ConflictItem(p.Key, p.Value))
             .ToList();
-        ResolutionDialog dialog = new ResolutionDialog(conflicts);
+        using ResolutionDialog dialog = new ResolutionDialog(conflicts);
         if (dialog.ShowDialog() != DialogResult.OK)
             return;
 

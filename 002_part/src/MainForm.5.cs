@@ -58,8 +58,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void ShowInfoBalloon(int duration)
     {
-        // Each call creates a new tooltip inside Components, so all of them are disposed with the
-        // form.
+        // Each call disposes the previous tooltip and creates a new one inside Components, so the
+        // last one is disposed with the form.
+        this.BalloonTip?.Dispose();
         this.BalloonTip = new ToolTip(this.Components)
         {
             IsBalloon = false
@@ -95,7 +96,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void EditRecentList(object sender, EventArgs e)
     {
-        RecentListDialog dialog = new RecentListDialog(this.HostState.mip);
+        using RecentListDialog dialog = new RecentListDialog(this.HostState.mip);
         if (dialog.ShowDialog() == DialogResult.OK)
         {
             // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
@@ -142,7 +143,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             return;
         }
         toolStripMenuItem2.DropDownItems.Clear();
-        toolStripMenuItem2.DropDownItems.AddRange(list.Select((ToolStripItem i) => (i is ToolStripMenuItem) ? (i as ToolStripMenuItem) : i).ToArray<ToolStripItem>());
+        toolStripMenuItem2.DropDownItems.AddRange(list.Select(CloneMenuItemWithSubitems).ToArray<ToolStripItem>());
     }
 
     private void OpenRecentItem(MenuItemModel item)

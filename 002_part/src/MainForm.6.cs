@@ -1041,7 +1041,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							bool flag4 = iconHandle.Icon != null;
 							if (flag4)
 							{
+								Image oldImage = this.OpenMenuItem.Image;
 								this.OpenMenuItem.Image = iconHandle.Icon.ToBitmap();
+								oldImage?.Dispose();
 							}
 						}
 					}
@@ -1051,11 +1053,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					try
 					{
-						Icon icon = ShellIcons.GetIcon(TextUtil.AsText((current != null) ? current.Location : null), false);
+						using Icon icon = ShellIcons.GetIcon(TextUtil.AsText((current != null) ? current.Location : null), false);
 						bool flag5 = icon != null;
 						if (flag5)
 						{
+							Image oldImage = this.OpenLocationMenuItem.Image;
 							this.OpenLocationMenuItem.Image = icon.ToBitmap();
+							oldImage?.Dispose();
 						}
 					}
 					catch (Exception ex2)
@@ -3169,7 +3173,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ShortcutsMenuItem.Click += delegate(object arg0, EventArgs arg1)
 		{
 			List<ShortcutEntry> list = this.GetShortcuts();
-			KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
+			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
 			bool flag = keyBindingDialog.ShowDialog() == DialogResult.OK;
 			if (flag)
 			{
@@ -3429,7 +3433,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.SearchMenu.Name = "";
 		this.SearchMenu.Size = new Size(167, 92);
-		this.SearchMenu.Click += this.OnScanClick;
 		this.SearchNewMenuItem.Name = "";
 		this.SearchNewMenuItem.Size = new Size(166, 22);
 		this.SearchNewMenuItem.Tag = StringLookup.Get(898);

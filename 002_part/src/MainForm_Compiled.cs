@@ -939,8 +939,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void ToggleSummaryWindow(object? sender, EventArgs e)
 	{
-		// A new panel is created when none exists or its handle is zero.
-		if (ColumnView == null || ColumnView.Handle == IntPtr.Zero)
+		// A new panel is created when none exists, it was disposed or its handle is zero.
+		if (ColumnView == null || ColumnView.IsDisposed || ColumnView.Handle == IntPtr.Zero)
 		{
 			ColumnView = new ColumnPanel();
 		}

@@ -276,6 +276,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// logged and not rethrown.
 		if (showTooltipBalloon && state.TotalCount > 0)
 		{
+			BalloonTip?.Dispose();
 			BalloonTip = new ToolTip(Components) { IsBalloon = false };
 			try
 			{
@@ -718,7 +719,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Rectangle textBounds = new Rectangle(left, top, bounds.Right - left, bounds.Bottom - top - 3);
 			Font cellStyleFont = e.CellStyle.Font;
 			Color foreColor = Color.Black;
-			Font lineFont = new Font(cellStyleFont.FontFamily, 8F, FontStyle.Bold);
+			using Font lineFont = new Font(cellStyleFont.FontFamily, 8F, FontStyle.Bold);
 
 			text = " " + text + " ";
 
@@ -836,6 +837,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					if (points.Last().Y < intersectionBounds.Y)
 					{
+						ListPool<FileEntry>.Shared.Return(ref neighbors);
+						ListPool<FileEntry>.Shared.Return(ref groupItems);
 						return;
 					}
 

@@ -529,7 +529,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
 
         // make a mask from a plain extension
-        if (_cItem.Length == 4 && _cItem.IndexOf('*') < 0 && _cItem.StartsWith(".", StringComparison.Ordinal)) {
+        if (_cItem.Length > 1 && _cItem.IndexOf('*') < 0 && _cItem.StartsWith(".", StringComparison.Ordinal)) {
           _cItem = "*" + _cItem;
         }
         _listEx.Add(_cItem);
@@ -557,7 +557,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
 
         // make a mask from a plain extension
-        if (_cItem.Length == 4 && _cItem.IndexOf('*') < 0 && _cItem.StartsWith(".", StringComparison.Ordinal)) {
+        if (_cItem.Length > 1 && _cItem.IndexOf('*') < 0 && _cItem.StartsWith(".", StringComparison.Ordinal)) {
           _cItem = "*" + _cItem;
         }
         _listInc.Add(_cItem);
@@ -875,10 +875,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       _drives.Add(_eDrive);
 
       string _cCaption = GetDriveCaption(_eDrive);
-      TreeNode _eRootNode = _eRootNodes.FirstOrDefault(_ => _.Name == _cDrive);
+      TreeNode _eRootNode = _eRootNodes.FirstOrDefault(_ => _.Name == _cDrive && _.TreeView != null);
       if (_eRootNode == null) {
-        // New drives are inserted at their index in the logical drive list so they keep
-        // drive-letter order.
+        // New drives, and drives whose node was removed above, are inserted at their index in the
+        // logical drive list so they keep drive-letter order.
         _eRootNode = treeView.Nodes.Insert(_ii, _cDrive, _cCaption);
         _eRootNode.Nodes.Add(
             StringLookup.Get(1152),
@@ -1118,7 +1118,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     if (_iIdx < 0) {
       Bitmap _image = new Bitmap(_cIcon.Width, _cIcon.Height);
       using (Graphics _gDraw = Graphics.FromImage(_image)) {
-        _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
+        using (SolidBrush _eBrush = new SolidBrush(treeView.BackColor)) _gDraw.FillRectangle(_eBrush, 0, 0, _image.Width, _image.Height);
         GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
       }
       imageList.Images.Add(_cIdAsKey, _image);
@@ -1173,7 +1173,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       // добавляем новую иконку
       Bitmap _image = new Bitmap(_cIcon.Width, _cIcon.Height);
       using (Graphics _gDraw = Graphics.FromImage(_image)) {
-        _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
+        using (SolidBrush _eBrush = new SolidBrush(treeView.BackColor)) _gDraw.FillRectangle(_eBrush, 0, 0, _image.Width, _image.Height);
         GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
 
         if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
@@ -1204,8 +1204,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     string _cIdAsKey = string.Empty;
     FileAttributes _iFlags = FileAttributes.Normal;
 
-    // Runs on a background worker and only fills the captured variables. The callback reads them;
-    // if they are not yet set, it falls back to the default icon index.
+    // Runs on a background worker and only fills the captured variables. The callback is posted
+    // when it is done, also after a failure; with no icon it falls back to the default icon index.
     void _wLoad() {
       // The archive-name prefix is stripped so the real file path is probed.
       if (arg0.StartsWith(StringLookup.Get(1170))) {
@@ -1251,7 +1251,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           // добавляем новую иконку
           Image _image = new Bitmap(_cIcon.Width, _cIcon.Height);
           using (Graphics _gDraw = Graphics.FromImage(_image)) {
-            _gDraw.FillRectangle(new SolidBrush(treeView.BackColor), 0, 0, _image.Width, _image.Height);
+            using (SolidBrush _eBrush = new SolidBrush(treeView.BackColor)) _gDraw.FillRectangle(_eBrush, 0, 0, _image.Width, _image.Height);
             GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
 
             // Before Windows Vista (major version 6) an arrow overlay is drawn for those paths,
@@ -1273,8 +1273,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       arg1?.Invoke(_iIndex);
     }
 
-    BackgroundTasks.RunWithFaultLogging(_wLoad);
-    InvokeOnMainForm(_wCallback);
+    BackgroundTasks.RunWithFaultLogging(() => { try { _wLoad(); } finally { InvokeOnMainForm(_wCallback); } });
   }
   #endregion
 
@@ -1866,14 +1865,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     string _cPath = arg0;
 
     // предотвращаем вставку несколько идентичных путей
-    if (_networkFolders.Any(_ => _cPath.StartsWith(_, StringComparison.OrdinalIgnoreCase))) {
+    if (_networkFolders.Any(_ => TextUtil.EqualsIgnoreCase(_, _cPath) || ItemFlags.IsInside(_, _cPath))) {
       return;
     }
 
     bool _bInnerPath = false;
     int _ii;
     for (_ii = 0; _ii < _networkFolders.Count; _ii++) {
-      if (!_networkFolders[_ii].StartsWith(_cPath, StringComparison.OrdinalIgnoreCase)) continue;
+      if (!ItemFlags.IsInside(_cPath, _networkFolders[_ii])) continue;
 
       // заменяем вложенный путь общим
       _networkFolders[_ii] = _cPath;
@@ -3443,7 +3442,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   /// <summary>
-  /// Static, so check states are shared by every instance of the form and keyed by node.
+  /// Check states of this form's nodes, keyed by node; they are released with the form.
   /// </summary>
-  private static readonly Dictionary<TreeNode, bool> CheckedStates = new Dictionary<TreeNode, bool>();
+  private readonly Dictionary<TreeNode, bool> CheckedStates = new Dictionary<TreeNode, bool>();
 }
