@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -76,7 +77,7 @@ public class PickerTests
                 {
                     Ui.Call(picker, "AddNetworkFolderPath", folder);
                 }
-                networkFolders = Ui.Get<System.Collections.Generic.List<string>>(picker, "_networkFolders").ToArray();
+                networkFolders = Ui.Get<List<string>>(picker, "_networkFolders").ToArray();
                 // A drive node removed for having no drive entry comes back with one.
                 var tree = Ui.Get<TreeView>(picker, "treeView");
                 FindNode(tree.Nodes, "/").Tag = null;
