@@ -13,9 +13,9 @@ public class FileOpsTests
     /// <summary>Searches <paramref name="root"/> through the form's own OpenPaths and waits for the groups in the grid.</summary>
     private static void Search(MainForm form, string root)
     {
-        AppPaths.Current.Search.nny.nmq = 0;
+        AppPaths.Current.Search.ActiveProfile.MinSize = 0;
         Ui.Call(form, "OpenPaths", new[] { root }, null, null);
-        Assert.True(Ui.WaitFor(() => Session(form).mix.Job?.IsFinished == true && !Session(form).SearchFinished && Shown(form, root).Length > 0));
+        Assert.True(Ui.WaitFor(() => Session(form).Results.Job?.IsFinished == true && !Session(form).SearchFinished && Shown(form, root).Length > 0));
     }
 
     /// <summary>The entries in the grid's rows, as paths below <paramref name="root"/> ("a/x.txt"), sorted.</summary>
@@ -170,7 +170,7 @@ public class FileOpsTests
             HardLink.GetInfo(Path.Combine(root, "b/x.txt"), out ulong _, out ulong linked, out int _);
             Assert.Equal(kept, linked);
             Assert.Equal(2, links);
-            Assert.Contains(Path.Combine(root, "b/y.txt"), Session(form).mjd.ToString());
+            Assert.Contains(Path.Combine(root, "b/y.txt"), Session(form).Failures.ToString());
             Assert.Equal(new[] { "a/x.txt", "a/y.txt", "b/x.txt", "b/y.txt" }, Shown(form, root));
         });
     }
@@ -189,7 +189,7 @@ public class FileOpsTests
             Click(form, "ProcessMenuItem", Answer(DialogResult.Yes));
             Assert.False(File.Exists(Path.Combine(root, "b/x.txt")));
             Assert.True(File.Exists(Path.Combine(root, "b/y.txt")));
-            Assert.Contains(Path.Combine(root, "b/y.txt"), Session(form).mjd.ToString());
+            Assert.Contains(Path.Combine(root, "b/y.txt"), Session(form).Failures.ToString());
         });
     }
 }

@@ -36,12 +36,12 @@ public class GridTests
         Ui.Run(form =>
         {
             DataGridView grid = Ui.Find<DataGridView>(form);
-            SearchProfile profile = AppPaths.Current.Search.nny;
-            long minSize = profile.nmq;
-            profile.nmq = 1;
+            SearchProfile profile = AppPaths.Current.Search.ActiveProfile;
+            long minSize = profile.MinSize;
+            profile.MinSize = 1;
             Ui.Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
             Assert.True(Ui.WaitFor(() => grid.RowCount == 7 && !ScanSession.IsRunning));
-            profile.nmq = minSize;
+            profile.MinSize = minSize;
             Assert.Equal(new long[] { 2, 10 }, new[] { 0, 3, 4 }.Select(row => GroupAt(form, row)).Where(group => group != null).Select(group => group[0].Size).OrderBy(size => size));
 
             // Totals: 5 files, 3 copies beyond the first of each group, 34 bytes of which 22 can go.

@@ -13,7 +13,7 @@ public class PickerTests
     /// <summary>Answers the name dialog that the next profile button opens.</summary>
     private static void Name(PathPickerForm picker, string button, string name)
     {
-        Ui.OnDialog<hn>(d =>
+        Ui.OnDialog<NameDialog>(d =>
         {
             Ui.Get<TextBox>(d, "_nameBox").Text = name;
             ((Button)d.AcceptButton).PerformClick();
@@ -55,9 +55,9 @@ public class PickerTests
             Ui.Call(form, "CancelScan");
         });
         Assert.True(diskHoldsRoot, "the root drive is not shown under its disk");
-        Assert.Equal(new[] { Path.Combine(root, "*"), "-" + skip }, handedOver.nnu);
-        Assert.Equal(2048, handedOver.nny.nmq);
-        Assert.Equal(new[] { "*.tmp", "cache*" }, handedOver.nny.nmk);
+        Assert.Equal(new[] { Path.Combine(root, "*"), "-" + skip }, handedOver.Paths);
+        Assert.Equal(2048, handedOver.ActiveProfile.MinSize);
+        Assert.Equal(new[] { "*.tmp", "cache*" }, handedOver.ActiveProfile.ExcludeMasks);
     }
 
     [Fact]
@@ -89,7 +89,7 @@ public class PickerTests
                 afterEmptyName = AppPaths.Current.Search.Profiles.Items.Count;
                 Name(picker, "newProfileButton", "p1");
                 Name(picker, "renameProfileButton", "p2");
-                active = AppPaths.Current.Search.nny.Name;
+                active = AppPaths.Current.Search.ActiveProfile.Name;
                 Ui.Get<Button>(picker, "cancelButton").PerformClick();
             });
             Ui.Call(form, "OnScanClick", null, EventArgs.Empty);

@@ -46,15 +46,15 @@ public class ResultsFileTests
             var session = Ui.Get<ScanSession>(form, "Session");
             var grid = Ui.Find<DataGridView>(form);
             var settings = new SearchProfile2();
-            settings.nny.nmq = 0;
-            settings.nnu = new[] { Path.Combine(root, "*") };
+            settings.ActiveProfile.MinSize = 0;
+            settings.Paths = new[] { Path.Combine(root, "*") };
             Ui.Call(form, "StartScan", settings);
-            Assert.True(Ui.WaitFor(() => session.mix.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
+            Assert.True(Ui.WaitFor(() => session.Results.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
             List<EntryGroup> groups = Marked(session.GetAllGroups().ToList());
             new ResultWriter(AppPaths.Current.ExportColumns).Write(file, groups);
             void Opens(Action open)
             {
-                session.mix.Clear();
+                session.Results.Clear();
                 open();
                 Assert.True(Ui.WaitFor(() => session.GetAllGroups().Count == 2, 10));
                 Assert.Equal(Describe(groups), Describe(session.GetAllGroups()));

@@ -14,8 +14,8 @@ public class SearchTests
     private static SearchProfile2 Settings(params string[] places)
     {
         SearchProfile2 settings = new SearchProfile2();
-        settings.nny.nmq = 0;
-        settings.nnu = places;
+        settings.ActiveProfile.MinSize = 0;
+        settings.Paths = places;
         return settings;
     }
 
@@ -30,7 +30,7 @@ public class SearchTests
     private static ScanSession Finished(MainForm form)
     {
         ScanSession session = Ui.Get<ScanSession>(form, "Session");
-        Assert.True(Ui.WaitFor(() => session.mix.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
+        Assert.True(Ui.WaitFor(() => session.Results.Job.IsFinished && !Ui.Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
         return session;
     }
 
@@ -50,8 +50,8 @@ public class SearchTests
             ("a/x.tmp", X), ("a/small.bin", "tiny"), ("c/small.bin", "tiny"), ("skip/x.bin", X));
         Zip(Ui.MakeTree(("in/x.bin", X)), Path.Combine(root, "arch.zip"));
         SearchProfile2 settings = Settings(Path.Combine(root, "*"), "-" + Path.Combine(root, "skip"), Path.Combine(root, "arch.zip"));
-        settings.nny.nmq = 100;
-        settings.nny.nmk = new[] { "*.tmp" };
+        settings.ActiveProfile.MinSize = 100;
+        settings.ActiveProfile.ExcludeMasks = new[] { "*.tmp" };
         string dropped = Ui.MakeTree(("one/y.bin", Y), ("two/y.bin", Y));
         Ui.Run(form =>
         {
@@ -65,12 +65,12 @@ public class SearchTests
 
             // Dropping folders searches them (each with its sub-folders) in place of the results,
             // with the active profile (here not the default one, whose minimum size is 512 KB).
-            SearchProfile active = AppPaths.Current.Search.nny.iqa("no minimum");
-            active.nmq = 0;
-            AppPaths.Current.Search.Profiles.iqo(active);
-            AppPaths.Current.Search.nny = active;
+            SearchProfile active = AppPaths.Current.Search.ActiveProfile.CopyAs("no minimum");
+            active.MinSize = 0;
+            AppPaths.Current.Search.Profiles.Add(active);
+            AppPaths.Current.Search.ActiveProfile = active;
             Ui.Call(form, "OpenPaths", new[] { dropped }, string.Empty, string.Empty);
-            Assert.True(Ui.WaitFor(() => session.mix.Job.IsFinished && session.GetAllGroups().Count == 1 && grid.RowCount == Ui.Get<int>(form, "FirstDataRow") + 3));
+            Assert.True(Ui.WaitFor(() => session.Results.Job.IsFinished && session.GetAllGroups().Count == 1 && grid.RowCount == Ui.Get<int>(form, "FirstDataRow") + 3));
             Assert.Equal(new[] { "one/y.bin two/y.bin" }, Groups(Finished(form), dropped));
         });
     }
@@ -81,8 +81,8 @@ public class SearchTests
         string root = Ui.MakeTree(("top/a.dat", Y), ("top/b.dat", Y), ("top/sub/e3.dat", ""), ("top/a.txt", X), ("top/b.txt", X),
             ("top/e1.dat", ""), ("top/e2.dat", ""), ("top/p1.dat", X + "1"), ("top/p2.dat", X + "2"));
         SearchProfile2 settings = Settings(Path.Combine(root, "top"));
-        settings.nny.nml = new[] { "*.dat" };
-        settings.nny.nmr = 350;
+        settings.ActiveProfile.IncludeMasks = new[] { "*.dat" };
+        settings.ActiveProfile.MaxSize = 350;
         settings.nog = 300;
         Ui.Run(form =>
         {
@@ -92,7 +92,7 @@ public class SearchTests
             Assert.Equal(new[] { "top/e1.dat top/e2.dat", "top/p1.dat top/p2.dat" }, Groups(session, root));
             Assert.True(session.GetAllGroups().Single(g => g[0].Size > 0).All(e => e.IsPartial));
 
-            settings.nny.nmx = false;
+            settings.ActiveProfile.CheckEmpty = false;
             settings.nog = long.MaxValue;
             Assert.Empty(Groups(Search(form, settings), root));
         });
@@ -117,7 +117,7 @@ public class SearchTests
             Ui.Get<ToolStripButton>(form, "ReportButton").PerformClick();
             ListView statistics = Ui.Find<ListView>(Ui.Get<ColumnPanel>(form, "ColumnView"));
             Assert.Equal("1", statistics.Items[statistics.Items.Count - 1].SubItems[3].Text);
-            Assert.Contains(locked, Ui.Get<object>(form, "PrimaryItems").ToString());
+            Assert.Contains(locked, Ui.Get<object>(form, "Errors").ToString());
             Assert.Contains(locked, Ui.Get<TextBox>(form, "LogBox").Text);
             Assert.Equal(StringLookup.Get(740), Ui.Get<ToolStripStatusLabel>(form, "LeftStatusLabel").Text);
         });

@@ -61,7 +61,7 @@ internal static class Ui
     }
 
     /// <summary>
-    /// Starts the program (nh.gnr) on the UI thread, runs <paramref name="test"/> on it once the
+    /// Starts the program (AppStart.Run) on the UI thread, runs <paramref name="test"/> on it once the
     /// main window shows, then closes the window. Returns the exit code; rethrows what the test threw.
     /// </summary>
     public static int Run(Action<MainForm> test, int timeoutSeconds = 120)
@@ -96,7 +96,7 @@ internal static class Ui
                     form.Close();
                 };
                 Application.Idle += idle;
-                exitCode = nh.gnr(new string[0]);
+                exitCode = AppStart.Run(new string[0]);
             }
             catch (Exception ex)
             {
@@ -171,9 +171,9 @@ internal static class Ui
     public static ScanSession Search(MainForm form, string root)
     {
         ScanSession session = Get<ScanSession>(form, "Session");
-        AppPaths.Current.Search.nny.nmq = 0;
+        AppPaths.Current.Search.ActiveProfile.MinSize = 0;
         Call(form, "OpenPaths", new[] { root }, string.Empty, string.Empty);
-        Xunit.Assert.True(WaitFor(() => session.mix.Job != null && session.mix.Job.IsFinished && !Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
+        Xunit.Assert.True(WaitFor(() => session.Results.Job != null && session.Results.Job.IsFinished && !Get<ToolStripProgressBar>(form, "ScanProgressBar").Available));
         return session;
     }
 

@@ -8,7 +8,7 @@ internal static class Program
 	[STAThread]
 	public static int Main(string[] args)
 	{
-		// Exit code comes straight from nh.gnr.
-		return nh.gnr(args);
+		// Exit code comes straight from AppStart.Run.
+		return AppStart.Run(args);
 	}
 }

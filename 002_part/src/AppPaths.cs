@@ -185,7 +185,7 @@ internal class AppPaths
         set => Set(nameof(FontSize), value);
     }
 
-    /// <summary>The texts of the user's tool list in the grid menu (ScanSession.miy).</summary>
+    /// <summary>The texts of the user's tool list in the grid menu (ScanSession.UserTools).</summary>
     public IEnumerable<string> Tools
     {
         get => SearchProfile2.ReadList(values, nameof(Tools), Array.Empty<string>());

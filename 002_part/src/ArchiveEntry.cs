@@ -16,10 +16,10 @@ internal class ArchiveEntry
     }
 
     /// <summary>Whether the target's drive is known.</summary>
-    public bool nrk => !string.IsNullOrEmpty(_basePath);
+    public bool HasBasePath => !string.IsNullOrEmpty(_basePath);
 
     /// <summary>The entry for a link target path.</summary>
-    public static ArchiveEntry jkb(string path)
+    public static ArchiveEntry FromPath(string path)
     {
         string basePath = null;
         try
@@ -39,5 +39,5 @@ internal class ArchiveEntry
     }
 
     /// <summary>The base path: the key under which the target's drive is marked slow.</summary>
-    public static string jkc(ArchiveEntry entry) => entry._basePath;
+    public static string GetBasePath(ArchiveEntry entry) => entry._basePath;
 }

@@ -7,15 +7,15 @@ internal class DriveEntry
 
     public DriveEntry(string root)
     {
-        nqz = root;
+        Root = root;
         _drive = new DriveInfo(root);
     }
 
     /// <summary>The root, e.g. "C:\" or "/".</summary>
-    public string nqz { get; }
+    public string Root { get; }
 
     /// <summary>The volume label (Mono gives the mount point when there is none, which is dropped).</summary>
-    public string nqy
+    public string Label
     {
         get
         {
@@ -25,10 +25,10 @@ internal class DriveEntry
     }
 
     /// <summary>The key under which the drive is marked slow: its root.</summary>
-    public string nqx => nqz;
+    public string SlowKey => Root;
 
-    public DriveType nra => _drive.DriveType;
+    public DriveType DriveType => _drive.DriveType;
 
     /// <summary>Whether the drive is ready; may block on a dead drive.</summary>
-    public bool nrb => _drive.IsReady;
+    public bool IsReady => _drive.IsReady;
 }

@@ -192,7 +192,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         try {
             SeparatorColumn.Visible = false;
             ExtraColumn.Visible = false;
-            using (PooledList<EntryGroup> pooled = HostContext.RentGroups()) {
+            using (PooledList<EntryGroup> pooled = Results.RentGroups()) {
                 System.Collections.Generic.List<EntryGroup> groups = pooled.List;
                 System.Collections.Generic.List<FileEntry> entries = ListPool<FileEntry>.Shared.RentAndAddRange(ListUtil.Flatten<FileEntry>(groups));
                 bool hasSource = System.Linq.Enumerable.Any<ItemFlags>(System.Linq.Enumerable.Select<FileEntry, ItemFlags>(entries, (FileEntry entry) => {
@@ -1002,7 +1002,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (PathPicker == null) {
             PathPicker = new PathPickerForm(Paths.Search);
         }
-        PathPicker.ShowForm(HostContext.ModalDialogs);
+        PathPicker.ShowForm(Results.ModalDialogs);
         // Only an OK result starts a scan; otherwise the main window is brought back in front.
         if (PathPicker.DialogResult == System.Windows.Forms.DialogResult.OK) {
             StartScan(Paths.Search);
@@ -1029,7 +1029,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Paths.StatusPanelOrder = value;
         RefreshTimer.Interval = RefreshInterval;
         RefreshTimer.Enabled = true;
-        ActiveTask = new ProgressSession(HostContext.Job);
+        ActiveTask = new ProgressSession(Results.Job);
         ShowProgress((ProgressInfo)null);
         PlaceholderLabel.Visible = false;
     }

@@ -40,17 +40,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void ApplyFlag(bool value)
     {
-        this.Session.bhb(value);
+        this.Session.SetFlagEnabled(value);
     }
 
     private void RefreshRowsIfReady(object sender, EventArgs e)
     {
-        if (!this.HostContext.nvn)
+        if (!this.Results.HasResults)
         {
             return;
         }
         // The pooled wrapper is disposed as soon as ApplyItems returns.
-        using (PooledList<EntryGroup> pooled = this.HostContext.RentGroups())
+        using (PooledList<EntryGroup> pooled = this.Results.RentGroups())
         {
             this.ApplyItems(pooled.List, true);
         }
@@ -66,7 +66,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             IsBalloon = false
         };
         StringBuilder stringBuilder = new StringBuilder();
-        string text = this.SecondaryItems.ToString();
+        string text = this.Failures.ToString();
         // A section is added only when HasText accepts its text. If neither is accepted, an empty
         // balloon is shown.
         if (TextUtil.HasText(text))
@@ -74,7 +74,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             stringBuilder.AppendLine(Resources.Text186);
             stringBuilder.AppendLine(text);
         }
-        string text2 = this.PrimaryItems.ToString();
+        string text2 = this.Errors.ToString();
         if (TextUtil.HasText(text2))
         {
             stringBuilder.AppendLine(Resources.Text187);
@@ -96,25 +96,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void EditRecentList(object sender, EventArgs e)
     {
-        using RecentListDialog dialog = new RecentListDialog(this.HostState.mip);
+        using RecentListDialog dialog = new RecentListDialog(this.UserTools.Items);
         if (dialog.ShowDialog() == DialogResult.OK)
         {
             // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
-            // before baw runs.
-            this.HostState.mip = dialog.Items;
+            // before Save runs.
+            this.UserTools.Items = dialog.Items;
             this.RebuildRecentMenu();
-            this.HostState.baw();
+            this.UserTools.Save();
         }
     }
 
     private void RebuildRecentMenu()
     {
-        List<MenuItemModel> mip = this.HostState.mip;
+        List<MenuItemModel> Items = this.UserTools.Items;
         // The two extra slots hold the separator and the manage item.
-        List<ToolStripItem> list = new List<ToolStripItem>(2 + mip.Count);
+        List<ToolStripItem> list = new List<ToolStripItem>(2 + Items.Count);
         // Clearing first keeps repeated rebuilds from adding duplicate entries.
         this.MoreMenuItem.DropDownItems.Clear();
-        foreach (MenuItemModel item in mip)
+        foreach (MenuItemModel item in Items)
         {
             // The tag is the prefix plus the text with spaces and '=' turned into '_', e.g. "a
             // b=c" becomes prefix + "a_b_c".
@@ -129,7 +129,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             list.Add(toolStripMenuItem);
         }
         // With no recent entries, only the manage item is listed.
-        if (mip.Count > 0)
+        if (Items.Count > 0)
         {
             list.Add(new ToolStripSeparator());
         }
@@ -148,12 +148,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void OpenRecentItem(MenuItemModel item)
     {
-        this.Session.bhw(item);
+        this.Session.RunTool(item);
     }
 
     private void BuildColumnMenu()
     {
-        using (PooledList<EntryGroup> pooled = this.HostContext.RentGroups())
+        using (PooledList<EntryGroup> pooled = this.Results.RentGroups())
         {
             List<EntryGroup> list = pooled.List;
             // These are computed once and decide whether the Source and Separator items can be
@@ -270,7 +270,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             {
                 pen.Dispose();
             }
-            IDisposable disposable = this.HostContext;
+            IDisposable disposable = this.Results;
             if (disposable != null)
             {
                 disposable.Dispose();

@@ -1631,10 +1631,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				this.TickLabel.Text = num.ToString();
 				this.SyncLogLines();
-				bool isFinished = this.HostContext.Job.IsFinished;
+				bool isFinished = this.Results.Job.IsFinished;
 				if (!isFinished)
 				{
-					int num2 = (int)this.HostContext.Job.Watch.Elapsed.TotalSeconds;
+					int num2 = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
 					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
 				}
 				this.LoadNextPage();
@@ -2485,7 +2485,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					{
 						string text2 = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
 						string fileName = Path.Combine(text2, filename);
-						using (PooledList<EntryGroup> groups = this.HostContext.RentGroups())
+						using (PooledList<EntryGroup> groups = this.Results.RentGroups())
 						{
 							this.SaveResults(fileName, groups.List);
 							MessageBox.Show(StringLookup.Get(774) + text + StringLookup.Get(775) + text2 + "\"");
@@ -2495,7 +2495,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				bool flag4 = dialogResult == DialogResult.OK;
 				if (flag4)
 				{
-					using (PooledList<EntryGroup> groups2 = this.HostContext.RentGroups())
+					using (PooledList<EntryGroup> groups2 = this.Results.RentGroups())
 					{
 						this.SaveResults(this.SaveResultsDialog.FileName, groups2.List);
 					}
@@ -3567,7 +3567,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			try
 			{
-				this.HostContext.Flush();
+				this.Results.Flush();
 				SessionContext.Current.Flush();
 				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.AreSame(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
 				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()

@@ -340,7 +340,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private ColumnPanel? _columnView;
     private PreviewForm? _preview;
     private ToolTip BalloonTip;
-    private fw? _considerCreatingOrClearingIconCache;
+    private IconCache? _considerCreatingOrClearingIconCache;
     private bool IsLoading;
     private const int MaxNumOfA = 3;
     private const int MaxNumOfB = 3;
@@ -588,13 +588,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private static AppPaths Paths => AppPaths.Current;
 
-    private IList<FileEntry> Tools => Session.miu;
+    private IList<FileEntry> Tools => Session.Tools;
 
-    private px PrimaryItems => Session.mjc;
+    private TextLines Errors => Session.Errors;
 
-    private px SecondaryItems => Session.mjd;
+    private TextLines Failures => Session.Failures;
 
-    private bs HostState => Session.miy;
+    private ToolList UserTools => Session.UserTools;
 
     public Boolean SourceColumnVisible => SourceColumn.Visible;
 
@@ -668,20 +668,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private IEnumerable<DataGridViewColumn> VisibleColumns => ResultsGrid.Columns.OfType<DataGridViewColumn>().Where(_ => _.Visible);
 
-    private bool IsModified => Session.miw;
+    private bool IsModified => Session.IsModified;
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public MenuChoice CurrentChoice
     {
-        get => Session.mjs;
-        private set => Session.mjs = value;
+        get => Session.CurrentChoice;
+        private set => Session.CurrentChoice = value;
     }
 
-    public bool HostFlagA => Session.mjn;
+    public bool HostFlagA => Session.HostFlagA;
 
-    public bool HostFlagB => Session.mjo;
+    public bool HostFlagB => Session.HostFlagB;
 
-    public sj HostContext => Session.mix;
+    public ResultStore Results => Session.Results;
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public PathPickerForm PathPicker 
@@ -718,7 +718,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     public PreviewForm Preview 
     { get => _preview; private set => _preview = value; }
 
-    private fw ConsiderCreatingOrClearingIconCache
+    private IconCache ConsiderCreatingOrClearingIconCache
     {
         get => _considerCreatingOrClearingIconCache;
         set => _considerCreatingOrClearingIconCache = value;

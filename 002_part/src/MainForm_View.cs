@@ -62,7 +62,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			session.RemoveDuplicateFinished = session.SearchFinished = false;
 
 			// 获取最新的页数据。
-			using (PooledList<EntryGroup> itemsReadOnly = HostContext.GetPagedItems(LoadedCount))
+			using (PooledList<EntryGroup> itemsReadOnly = Results.GetPagedItems(LoadedCount))
 			{
 				List<EntryGroup> items = itemsReadOnly.List;
 				if (items.Count > 0)
@@ -188,13 +188,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		// Equal counts mean every message is already shown. Otherwise only the messages from index
 		// LogLines.Count onward are appended.
-		if (LogLines.Count == HostContext.Messages.Count)
+		if (LogLines.Count == Results.Messages.Count)
 		{
 			// 没有需要载入的数据，已全部完成。
 			return;
 		}
 
-		using (PooledList<string> resultReadOnly = HostContext.Messages.GetSnapshotRentedList(LogLines.Count))
+		using (PooledList<string> resultReadOnly = Results.Messages.GetSnapshotRentedList(LogLines.Count))
 		{
 			LogLines.AddRange(resultReadOnly.List);
 			RefreshLogBox();

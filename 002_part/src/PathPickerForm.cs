@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -129,7 +130,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // The button is checked when grouping is off; OnGroupByDiskChanged uses the same inversion.
     groupByDiskButton.Checked = !_groupByDisk;
 
-    _excludeRegexes = AppPaths.Current.Search.iro.Select(_ => new Regex(_, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
+    _excludeRegexes = AppPaths.Current.Search.ExcludedFolders.Select(_ => new Regex(_, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
 
     foreach (ToolStripButton _eTsb in new[] { skipCdRomButton, skipNetworkButton, skipRemovableButton, groupByDiskButton }) {
       if (!(_eTsb.Tag is string _cKey1)) continue;
@@ -184,7 +185,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // max thread count combo box list
     int _iThreadCount = Environment.ProcessorCount * 3 / 2;
-    if (AppPaths.Current.Search.nny.nnf > _iThreadCount) _iThreadCount = Math.Min(AppPaths.Current.Search.nny.nnf, Environment.ProcessorCount * 2);
+    if (AppPaths.Current.Search.ActiveProfile.ThreadCount > _iThreadCount) _iThreadCount = Math.Min(AppPaths.Current.Search.ActiveProfile.ThreadCount, Environment.ProcessorCount * 2);
     object[] _aThreadCountArr = Enumerable.Range(1, _iThreadCount).Select(_ => (object)_.ToString()).ToArray();
     threadCountComboBox.Items.AddRange(_aThreadCountArr);
     // Preselects "5", or the last entry when fewer than five exist.
@@ -206,13 +207,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// </summary>
   /// <param name="searchSettings"></param>
   public PathPickerForm(SearchProfile2 searchSettings) : this() {
-    if (searchSettings?.nny == null) {
+    if (searchSettings?.ActiveProfile == null) {
       return;
     }
 
-    _networkFolders = ListUtil.CopyToList(searchSettings.nnw, 0);
+    _networkFolders = ListUtil.CopyToList(searchSettings.NetworkFolders, 0);
     // Archive files that are missing on disk are dropped when the dialog is built.
-    _archiveFiles = searchSettings.nnx.Where(File.Exists).ToList();
+    _archiveFiles = searchSettings.Archives.Where(File.Exists).ToList();
     // The network root exists only when eu.cdq allows it. Every later use checks _networkRootNode
     // for null.
     if (eu.cdq(MainForm.Registration)) {
@@ -251,9 +252,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         // Чтобы разделять пути, состоящие из множества каталогов, необходимо найти уже имеющиеся элементы
         // Например: пришла строка "P:\Multimedia\Photo\Sort*", где ноды Multimedia, Photo уже созданы.
         string _sPath2 = TextUtil.TrimStart(_sPath.Replace("*", string.Empty), '-');
-        // Paths for which kz.gwk is false are not folders in the tree. They are matched only
+        // Paths for which FolderQueries.IsFolder is false are not folders in the tree. They are matched only
         // against archive nodes by full text, and then skipped.
-        if (!kz.gwk(_sPath2)) {
+        if (!FolderQueries.IsFolder(_sPath2)) {
           if (File.Exists(_sPath2) && IsValidArchive(_sPath2) && _archivesRootNode != null) {
             TreeNode _tNode1 = _archivesRootNode.Nodes.OfType<TreeNode>().FirstOrDefault(fs => fs.Text.Equals(_sPath2, StringComparison.OrdinalIgnoreCase));
             if (_tNode1 != null) SetChecked(_tNode1, true);
@@ -352,16 +353,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Заполняет комбо-бокс с наборами данных
   /// </summary>
   private void FillProfiles(SearchProfile2 arg0) {
-    if (arg0?.nny == null) {
+    if (arg0?.ActiveProfile == null) {
       return;
     }
 
-    arg0.Profiles.iql();
+    arg0.Profiles.Normalize();
     profileComboBox.Items.Clear();
-    profileComboBox.Items.Add(arg0.Profiles.nnq);
-    object[] _obj = arg0.Profiles.iqm().Cast<object>().ToArray();
+    profileComboBox.Items.Add(arg0.Profiles.Default);
+    object[] _obj = arg0.Profiles.GetUserProfiles().Cast<object>().ToArray();
     profileComboBox.Items.AddRange(_obj);
-    profileComboBox.SelectedItem = arg0.nny;
+    profileComboBox.SelectedItem = arg0.ActiveProfile;
   }
 
   private void LoadProfile(SearchProfile arg0) {
@@ -378,21 +379,21 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     _currentProfile = arg0;
 
     int _iMultiplier = 0;
-    if (arg0.nmq > 0) {
+    if (arg0.MinSize > 0) {
       minSizeCheckBox.Checked = true;
       // восстанавливаем множитель
       _iMultiplier = 0;
       // Picks the largest unit that divides the stored byte count exactly, so the value
       // round-trips through the text box. For example, 2097152 gives MB and text "2", and 1536
       // gives KB and text "1.5"? No: 1536 % 1024 is 512, so it stays in bytes as "1536".
-      if (arg0.nmq % (1024 * 1024) == 0) {
+      if (arg0.MinSize % (1024 * 1024) == 0) {
         _iMultiplier = 2;
       }
-      else if (arg0.nmq % 1024 == 0) {
+      else if (arg0.MinSize % 1024 == 0) {
         _iMultiplier = 1;
       }
       minSizeUnitComboBox.SelectedIndex = _iMultiplier;
-      minSizeTextBox.Text = (arg0.nmq >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
+      minSizeTextBox.Text = (arg0.MinSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
     }
     else {
       minSizeTextBox.Text = 0.ToString(CultureInfo.CurrentCulture);
@@ -401,66 +402,66 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // long.MaxValue is the "no maximum" value written by GetDepthLimit; anything smaller turns the
     // maximum box on.
-    if (arg0.nmr < long.MaxValue) {
+    if (arg0.MaxSize < long.MaxValue) {
       _iMultiplier = 0;
       maxSizeCheckBox.Checked = true;
       // восстанавливаем множитель
-      if (arg0.nmr % (1024 * 1024) == 0) {
+      if (arg0.MaxSize % (1024 * 1024) == 0) {
         _iMultiplier = 2;
       }
-      else if (arg0.nmr % 1024 == 0) {
+      else if (arg0.MaxSize % 1024 == 0) {
         _iMultiplier = 1;
       }
       maxSizeUnitComboBox.SelectedIndex = _iMultiplier;
-      maxSizeTextBox.Text = (arg0.nmr >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
+      maxSizeTextBox.Text = (arg0.MaxSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
     }
     else {
       maxSizeCheckBox.Checked = false;
     }
 
-    skipReparseCheckBox.Checked = arg0.nmu;
-    followPartitionsCheckBox.Checked = arg0.nmt;
-    checkEmptyFilesCheckBox.Checked = arg0.nmx;
+    skipReparseCheckBox.Checked = arg0.SkipReparse;
+    followPartitionsCheckBox.Checked = arg0.FollowPartitions;
+    checkEmptyFilesCheckBox.Checked = arg0.CheckEmpty;
     UpdateOptionAvailability();
-    string _cExArgs = JoinPaths(arg0.nmk);
+    string _cExArgs = JoinPaths(arg0.ExcludeMasks);
     // An empty exclude list is shown as "*". SaveProfile reads "*" back as an empty list.
     excludeFilterTextBox.Text = _cExArgs.Length > 0 ? _cExArgs : "*";
-    string _cIncArgs = JoinPaths(arg0.nml);
+    string _cIncArgs = JoinPaths(arg0.IncludeMasks);
     includeFilterTextBox.Text = _cIncArgs.Length > 0 ? _cIncArgs : string.Empty;
 
     // Disabled options keep their current state, so UpdateOptionAvailability's choice is not
     // overridden by the profile.
     if (findSkippedCheckBox.Enabled) {
-      findSkippedCheckBox.Checked = arg0.nmv;
+      findSkippedCheckBox.Checked = arg0.FindSkipped;
     }
     if (searchRecycleCheckBox.Enabled) {
-      searchRecycleCheckBox.Checked = arg0.nmy;
+      searchRecycleCheckBox.Checked = arg0.SearchRecycle;
     }
-    preferHardLinkCheckBox.Checked = arg0.nnm;
-    dontMixDrivesCheckBox.Checked = arg0.nmw;
-    skipCdRomButton.Checked = arg0.nna;
-    skipNetworkButton.Checked = arg0.nnb;
-    skipRemovableButton.Checked = arg0.nnc;
-    groupByDiskButton.Checked = !arg0.nnd;
-    limitThreadsCheckBox.Checked = arg0.nnj;
+    preferHardLinkCheckBox.Checked = arg0.PreferHardLink;
+    dontMixDrivesCheckBox.Checked = arg0.DontMixDrives;
+    skipCdRomButton.Checked = arg0.SkipCdRom;
+    skipNetworkButton.Checked = arg0.SkipNetwork;
+    skipRemovableButton.Checked = arg0.SkipRemovable;
+    groupByDiskButton.Checked = !arg0.GroupByDisk;
+    limitThreadsCheckBox.Checked = arg0.LimitThreads;
     // The stored thread count is clamped to 1..item count, then turned into a zero-based index.
     // For example, 0 selects "1", and 99 with 12 items selects "12".
-    threadCountComboBox.SelectedIndex = wa.ljc(1, arg0.nnf, threadCountComboBox.Items.Count) - 1;
+    threadCountComboBox.SelectedIndex = NumberUtil.Clamp(1, arg0.ThreadCount, threadCountComboBox.Items.Count) - 1;
 
     TranslationEntry _eFormatArgs = Translations.Lookup(TextUtil.AsText(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
     if (TranslationEntries.IsSet(_eFormatArgs)) {
-      toolTip.SetToolTip(preferHardLinkCheckBox, TranslationEntry.GetText(_eFormatArgs.Replace(StringLookup.Get(1153), arg0.nni.ToString())));
+      toolTip.SetToolTip(preferHardLinkCheckBox, TranslationEntry.GetText(_eFormatArgs.Replace(StringLookup.Get(1153), arg0.HardLinkValue.ToString())));
     }
 
     _archiveFiles.Clear();
-    _archiveFiles.AddRange(arg0.nmp);
+    _archiveFiles.AddRange(arg0.Archives);
     _networkFolders.Clear();
-    _networkFolders.AddRange(arg0.nmo);
+    _networkFolders.AddRange(arg0.NetworkFolders);
     // Everything is unchecked before the profile's paths are applied, so checks from the previous
     // profile do not leak through.
     CheckAllNodes(false);
 
-    AddPaths(arg0.nmm);
+    AddPaths(arg0.Paths);
     EnsureCheckedVisible();
   }
 
@@ -474,29 +475,29 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     if (arg0 == null) return;
 
-    arg0.nmq = GetSizeLimit();
-    arg0.nmr = GetDepthLimit();
+    arg0.MinSize = GetSizeLimit();
+    arg0.MaxSize = GetDepthLimit();
     // A disabled reparse option is saved as false whatever its box shows.
-    arg0.nmu = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
-    arg0.nmt = followPartitionsCheckBox.Checked;
-    arg0.nmx = checkEmptyFilesCheckBox.Checked;
-    arg0.nmv = eu.cdo(MainForm.Registration) && findSkippedCheckBox.Checked;
-    arg0.nmy = eu.cdn(MainForm.Registration) && searchRecycleCheckBox.Checked;
-    arg0.nnm = preferHardLinkCheckBox.Checked;
-    arg0.nmw = dontMixDrivesCheckBox.Checked;
-    arg0.nna = skipCdRomButton.Checked;
-    arg0.nnb = skipNetworkButton.Checked;
-    arg0.nnc = skipRemovableButton.Checked;
-    arg0.nnd = _groupByDisk;
+    arg0.SkipReparse = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
+    arg0.FollowPartitions = followPartitionsCheckBox.Checked;
+    arg0.CheckEmpty = checkEmptyFilesCheckBox.Checked;
+    arg0.FindSkipped = eu.cdo(MainForm.Registration) && findSkippedCheckBox.Checked;
+    arg0.SearchRecycle = eu.cdn(MainForm.Registration) && searchRecycleCheckBox.Checked;
+    arg0.PreferHardLink = preferHardLinkCheckBox.Checked;
+    arg0.DontMixDrives = dontMixDrivesCheckBox.Checked;
+    arg0.SkipCdRom = skipCdRomButton.Checked;
+    arg0.SkipNetwork = skipNetworkButton.Checked;
+    arg0.SkipRemovable = skipRemovableButton.Checked;
+    arg0.GroupByDisk = _groupByDisk;
 
     // The filters are reset first, so an empty or all-invalid text box leaves empty arrays rather
     // than the previous values.
-    arg0.nmk = Array.Empty<string>();
-    arg0.nml = Array.Empty<string>();
-    arg0.nnj = limitThreadsCheckBox.Checked;
+    arg0.ExcludeMasks = Array.Empty<string>();
+    arg0.IncludeMasks = Array.Empty<string>();
+    arg0.LimitThreads = limitThreadsCheckBox.Checked;
     // The thread count is written only while limiting is on; otherwise the profile keeps its
     // earlier number.
-    if (arg0.nnj) arg0.nnf = threadCountComboBox.SelectedIndex + 1;
+    if (arg0.LimitThreads) arg0.ThreadCount = threadCountComboBox.SelectedIndex + 1;
 
     char[] _argInvalidPath = Path.GetInvalidPathChars();
     char[] _argInvalidFile = PathHelper.FolderSeparators;
@@ -536,7 +537,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       if (!ListUtil.IsNullOrEmpty(_listEx)) {
-        arg0.nmk = _listEx.ToArray();
+        arg0.ExcludeMasks = _listEx.ToArray();
       }
     }
 
@@ -564,16 +565,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       if (!ListUtil.IsNullOrEmpty(_listInc)) {
-        arg0.nml = _listInc.ToArray();
+        arg0.IncludeMasks = _listInc.ToArray();
       }
     }
 
     // The tree is read with wildcards so that fully selected folders are stored as recursive "\*"
     // paths.
-    arg0.nmm = GetSearchPaths(true);
-    arg0.nmo = _networkFolders.ToArray();
+    arg0.Paths = GetSearchPaths(true);
+    arg0.NetworkFolders = _networkFolders.ToArray();
     // Archive files that no longer exist on disk are dropped on every save.
-    arg0.nmp = _archiveFiles.Where(File.Exists).ToArray();
+    arg0.Archives = _archiveFiles.Where(File.Exists).ToArray();
   }
 
   #region UpdateOptionAvailability() - Отключает недоступные опции
@@ -795,9 +796,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     Task<bool> _tCheck = Task.Factory.StartNew<bool>(() => {
       try {
-        if (!arg0.nrb) return false;
+        if (!arg0.IsReady) return false;
 
-        DriveType _driveType = arg0.nra;
+        DriveType _driveType = arg0.DriveType;
         // Drives of a type switched off on the toolbar are treated as unusable.
         if (_driveType == DriveType.Removable && skipRemovableButton.Checked || _driveType == DriveType.CDRom && skipCdRomButton.Checked || _driveType == DriveType.Network && skipNetworkButton.Checked) return false;
 
@@ -921,8 +922,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       int _idx2 = 0;
       List<WmiDiskDriveInfo> _lWmiDisks = _wmiDisks.Where(ncj => ncj.DriveLetters.Any()).OrderBy(ncj => ncj.DriveLetters.First()).ToList();
 
-      List<b<TreeNode, WmiDiskDriveInfo>> _aDrives = treeView.Nodes.OfType<TreeNode>().Where(_ => _.Tag is WmiDiskDriveInfo).Select(_ => new b<TreeNode, WmiDiskDriveInfo>(_, _.Tag as WmiDiskDriveInfo ?? new WmiDiskDriveInfo())).ToList();
-      foreach (b<TreeNode, WmiDiskDriveInfo> _nncjw in _aDrives) {
+      List<DiskNode<TreeNode, WmiDiskDriveInfo>> _aDrives = treeView.Nodes.OfType<TreeNode>().Where(_ => _.Tag is WmiDiskDriveInfo).Select(_ => new DiskNode<TreeNode, WmiDiskDriveInfo>(_, _.Tag as WmiDiskDriveInfo ?? new WmiDiskDriveInfo())).ToList();
+      foreach (DiskNode<TreeNode, WmiDiskDriveInfo> _nncjw in _aDrives) {
         // Disk nodes whose device is no longer reported by WMI are removed.
         if (_lWmiDisks.All(_ => _.PNPDeviceID != _nncjw.DriveInfo?.PNPDeviceID)) {
           _nncjw.Node.Remove();
@@ -946,7 +947,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           _eDriveNode.StateImageIndex = -1;
 
           // Move tree nodes from root to the disk node
-          TreeNode _eTn = _driveTreeNodes.FirstOrDefault(_ => wk.DriveName(_.Name) == _nncjw2);
+          TreeNode _eTn = _driveTreeNodes.FirstOrDefault(_ => DiskUtil.DriveName(_.Name) == _nncjw2);
           if (_eTn == null) {
             continue;
           }
@@ -999,10 +1000,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0">drive</param>
   /// <returns></returns>
   private string GetDriveCaption(DriveEntry arg0) {
-    string _cCaption = wk.DriveName(arg0.nqz);
+    string _cCaption = DiskUtil.DriveName(arg0.Root);
     try {
-      if (TextUtil.HasText(TextUtil.TrimOrEmpty(arg0.nqy))) {
-        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), arg0.nqy, _cCaption).Trim();
+      if (TextUtil.HasText(TextUtil.TrimOrEmpty(arg0.Label))) {
+        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), arg0.Label, _cCaption).Trim();
       }
 
       (bool _bSsd, bool _bSlow) = GetDriveSpeed(arg0);
@@ -1024,16 +1025,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="arg0"></param>
   /// <returns></returns>
   private (bool, bool) GetDriveSpeed(DriveEntry arg0) {
-    string _cLiteral = wk.DriveName(arg0.nqz);
+    string _cLiteral = DiskUtil.DriveName(arg0.Root);
     WmiDiskDriveInfo _eParent = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __ == _cLiteral));
     // An SSD is never reported as slow; the slow flag comes from settings only for non-SSD drives.
     if (_eParent?.IsSsd ?? false) return (true, false);
-    return GetSlowState(arg0.nqx);
+    return GetSlowState(arg0.SlowKey);
   }
 
   private static (bool, bool) GetSlowState(string arg0) {
     if (TextUtil.HasText(arg0)) {
-      bool _bSlow = AppPaths.Current.Search.__n2dd904f80e9073126fcb808f(arg0);
+      bool _bSlow = AppPaths.Current.Search.IsSlow(arg0);
       return (false, _bSlow);
     }
 
@@ -1164,7 +1165,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
 
     string _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
-    if (vr.lid(_iFlags)) {
+    if (AttributeUtil.IsReparsePoint(_iFlags)) {
       _cIdAsKey += StringLookup.Get(1166);
     }
 
@@ -1176,7 +1177,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         using (SolidBrush _eBrush = new SolidBrush(treeView.BackColor)) _gDraw.FillRectangle(_eBrush, 0, 0, _image.Width, _image.Height);
         GraphicsUtil.DrawIcon(_gDraw, _cIcon, 0, 0);
 
-        if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
+        if (Environment.OSVersion.Version.Major < 6 && AttributeUtil.IsReparsePoint(_iFlags)) {
           // для WinXP пометка ссылок стрелкой (аля для ярлыков)
           Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
           if (_eImage2 != null) {
@@ -1236,9 +1237,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
-      // Paths for which vr.lid is true get a separate cache key, so they do not share the plain
+      // Paths for which AttributeUtil.IsReparsePoint is true get a separate cache key, so they do not share the plain
       // icon's image.
-      if (vr.lid(_iFlags)) {
+      if (AttributeUtil.IsReparsePoint(_iFlags)) {
         _cIdAsKey += StringLookup.Get(1166);
       }
     }
@@ -1256,7 +1257,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
             // Before Windows Vista (major version 6) an arrow overlay is drawn for those paths,
             // like a shortcut.
-            if (Environment.OSVersion.Version.Major < 6 && vr.lid(_iFlags)) {
+            if (Environment.OSVersion.Version.Major < 6 && AttributeUtil.IsReparsePoint(_iFlags)) {
               // для WinXP пометка ссылок стрелкой (аля для ярлыков)
               Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
               if (_eImage2 != null) {
@@ -1335,7 +1336,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         _sPath = _archiveFiles.Select(_ => StringLookup.Get(1170) + _).ToArray();
       }
       else {
-        _sPath = kz.gwb(arg0.Name, "*").ToArray();
+        _sPath = FolderQueries.GetSubfolders(arg0.Name, "*").ToArray();
       }
     }
     catch (Exception _ex) {
@@ -1403,17 +1404,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             });
         });
       }
-      else if (!_cDir.StartsWith("<") && mz.hnr(_cDir)) {
-        string _fp = mz.hnz(_cDir);
+      else if (!_cDir.StartsWith("<") && LinkUtil.IsLink(_cDir)) {
+        string _fp = LinkUtil.GetTarget(_cDir);
         _eNode2.ToolTipText = string.Format(CultureInfo.CurrentCulture, Resources.Text70, _fp);
 
-        ArchiveEntry _f = ArchiveEntry.jkb(_fp);
-        // Only archive entries for which nrk is true are tagged; the context menu uses the tag for
+        ArchiveEntry _f = ArchiveEntry.FromPath(_fp);
+        // Only archive entries for which HasBasePath is true are tagged; the context menu uses the tag for
         // the slow-drive option.
-        if (_f.nrk) {
+        if (_f.HasBasePath) {
           _eNode2.Tag = _f;
           // Highlight slow base paths
-          _eNode2.Text = GetNodeCaption(_cDir, GetSlowState(ArchiveEntry.jkc(_f)).Item2);
+          _eNode2.Text = GetNodeCaption(_cDir, GetSlowState(ArchiveEntry.GetBasePath(_f)).Item2);
         }
       }
 
@@ -1454,7 +1455,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         string _path = _eNode.Name;
         BackgroundTasks.RunWithFaultLogging(() => {
           try {
-            if (!_path.StartsWith(StringLookup.Get(1170)) && kz.gwd(_path)) {
+            if (!_path.StartsWith(StringLookup.Get(1170)) && FolderQueries.HasSubfolders(_path)) {
               InvokeOnMainForm(() => {
                 _eNode.Nodes.Add(
                     StringLookup.Get(1152),
@@ -1540,10 +1541,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
 
-    // A folder that was itself checked earlier, and for which kz.gwf is true, counts as checked
+    // A folder that was itself checked earlier, and for which FolderQueries.HasFiles is true, counts as checked
     // even when none of its children is checked. This keeps it from being cleared when its
     // children are unchecked.
-    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.GetValueOrDefault(CheckedStates, arg0, false) && kz.gwf(arg0.Name))
+    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.GetValueOrDefault(CheckedStates, arg0, false) && FolderQueries.HasFiles(arg0.Name))
       _iStateChecked++;
     if (_iStateIndeterminate > 0 || _iStateUnchecked > 0 && _iStateChecked > 0)
       _iNewState = StateIndeterminate;
@@ -1701,7 +1702,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private void OnOkClick(object sender, EventArgs e) {
     // ignore rights error
-    AppPaths.Current.Search.noa = sender == continueButton;
+    AppPaths.Current.Search.Continued = sender == continueButton;
     DialogResult = DialogResult.OK;
   }
 
@@ -1715,19 +1716,19 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     SearchProfile2 _eSs = AppPaths.Current.Search;
     // The order of calls matters: the profile is saved, from the tree, first, and only then are
     // the search paths taken from the active tab.
-    SaveProfile(_eSs.nny);
+    SaveProfile(_eSs.ActiveProfile);
     // the order of calls is important!
-    if (ReferenceEquals(pathsTabControl.SelectedTab, treeTabPage)) _eSs.nnu = GetSearchPaths(true);
+    if (ReferenceEquals(pathsTabControl.SelectedTab, treeTabPage)) _eSs.Paths = GetSearchPaths(true);
 
     if (ReferenceEquals(pathsTabControl.SelectedTab, textTabPage)) {
       // save plain text
       string[] _argData2 = TextUtil.Split(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
-      _eSs.nnu = _argData2;
+      _eSs.Paths = _argData2;
     }
 
-    _eSs.nnw = _networkFolders.ToArray();
-    _eSs.nnx = _archiveFiles.Where(File.Exists).ToArray();
-    _eSs.itj(_wmiDisks, _drives);
+    _eSs.NetworkFolders = _networkFolders.ToArray();
+    _eSs.Archives = _archiveFiles.Where(File.Exists).ToArray();
+    _eSs.RememberDisks(_wmiDisks, _drives);
     return _eSs;
   }
   #region Public utilities
@@ -1738,7 +1739,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <param name="diskInfo"></param>
   /// <returns></returns>
   public static IEnumerable<string> GetDriveFolders(WmiDiskDriveInfo diskInfo) {
-    return wk.llw(diskInfo, AppPaths.Current.Search.irr);
+    return DiskUtil.GetDriveNames(diskInfo, AppPaths.Current.Search.DiskLayout);
   }
 
   /// <summary>
@@ -1834,7 +1835,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <returns></returns>
   private static bool HasSubdirectories(string arg0) {
     try {
-      if (kz.gwd(arg0)) {
+      if (FolderQueries.HasSubfolders(arg0)) {
         return true;
       }
     }
@@ -1847,17 +1848,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   /// <summary>Выбор сетевой папки</summary>
   private void AddNetworkFolder() {
-    fk _eFolderDialog = new fk {
-      mkp = Resources.Text102,
-      mks = false,
-      mkt = true,
-      mkw = true,
-      mkr = StringLookup.Get(1151),
-      mkq = (fk.fo)18
+    FolderDialog _eFolderDialog = new FolderDialog {
+      Description = Resources.Text102,
+      ShowNewFolderButton = false,
+      AllowTyping = true,
+      MustExist = true,
+      SelectedPath = StringLookup.Get(1151),
+      RootFolder = (FolderDialog.StartFolder)18
     };
     if (_eFolderDialog.ShowDialog() != DialogResult.OK) return;
 
-    string _selectedPath = _eFolderDialog.mkr;
+    string _selectedPath = _eFolderDialog.SelectedPath;
     AddNetworkFolderPath(_selectedPath);
   }
 
@@ -1921,12 +1922,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   /// <summary>
-  /// Opening the file with xs decides validity, and the file is closed at once. Failures are
+  /// Opening the file with ZipFile.OpenRead decides validity, and the file is closed at once. Failures are
   /// reported to the user and give false.
   /// </summary>
   private static bool IsValidArchive(string arg0) {
     try {
-      using (new xs(arg0)) {
+      using (ZipFile.OpenRead(arg0)) {
         return true;
       }
     }
@@ -1944,35 +1945,35 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Создаёт набор данных
   /// </summary>
   private void CreateProfile(SearchProfile2 arg0) {
-    hn _rdlg = new hn("", "");
+    NameDialog _rdlg = new NameDialog("", "");
     _rdlg.Text = TranslationEntry.GetText(Translations.Lookup(TextUtil.AsText(newProfileButton.Tag), null, null));
     // On cancel or an empty name, the combo box goes back to the active profile.
-    if (_rdlg.ShowDialog() != DialogResult.OK || TextUtil.IsBlank(_rdlg.mms)) {
+    if (_rdlg.ShowDialog() != DialogResult.OK || TextUtil.IsBlank(_rdlg.EnteredName)) {
       // устанавливаем старое значение
-      profileComboBox.SelectedItem = arg0.nny;
+      profileComboBox.SelectedItem = arg0.ActiveProfile;
       return;
     }
 
     // An existing name selects that profile instead of creating a duplicate.
-    if (arg0.Profiles.Find(_rdlg.mms) != null) {
+    if (arg0.Profiles.Find(_rdlg.EnteredName) != null) {
       // такое имя уже есть
-      profileComboBox.SelectedItem = arg0.Profiles.Find(_rdlg.mms);
+      profileComboBox.SelectedItem = arg0.Profiles.Find(_rdlg.EnteredName);
       return;
     }
 
     try {
-      // The new profile is made from the active one with iqa, so it starts from the current
+      // The new profile is made from the active one with CopyAs, so it starts from the current
       // settings.
-      SearchProfile _ms = arg0.nny.iqa(_rdlg.mms);
+      SearchProfile _ms = arg0.ActiveProfile.CopyAs(_rdlg.EnteredName);
 
-      arg0.Profiles.iqo(_ms);
-      arg0.nny = _ms;
+      arg0.Profiles.Add(_ms);
+      arg0.ActiveProfile = _ms;
       FillProfiles(arg0);
     }
     catch (Exception _ex) {
       ErrorLog.Log(_ex, StringLookup.Get(1179));
       // устанавливаем старое значение
-      profileComboBox.SelectedItem = arg0.nny;
+      profileComboBox.SelectedItem = arg0.ActiveProfile;
     }
   }
 
@@ -1999,9 +2000,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   private void SetDriveSlow(TreeNode arg0, bool arg1, DriveEntry arg2) {
-    string _cDriveRoot = arg2.nqx;
+    string _cDriveRoot = arg2.SlowKey;
     if (!TextUtil.IsEmpty(_cDriveRoot)) {
-      AppPaths.Current.Search.itk(_cDriveRoot, arg1);
+      AppPaths.Current.Search.SetSlow(_cDriveRoot, arg1);
       string _cCaption = GetDriveCaption(arg2);
       arg0.Text = _cCaption;
     }
@@ -2158,7 +2159,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         slowDriveMenuItem.Checked = true;
         slowDriveMenuItem.Text = Resources.Text218;
       }
-      else if (TextUtil.HasText(_eDrive.nqx)) {
+      else if (TextUtil.HasText(_eDrive.SlowKey)) {
         slowDriveMenuItem.Available = true;
         slowDriveMenuItem.Enabled = true;
         if (_speed.Item2) {
@@ -2172,7 +2173,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     else if (treeView.SelectedNode?.Tag is ArchiveEntry _eArchive) {
-      (bool, bool) _speed = GetSlowState(ArchiveEntry.jkc(_eArchive));
+      (bool, bool) _speed = GetSlowState(ArchiveEntry.GetBasePath(_eArchive));
       slowDriveMenuItem.Available = true;
       slowDriveMenuItem.Enabled = true;
       if (_speed.Item2) {
@@ -2250,14 +2251,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
     else if (treeView.SelectedNode?.Tag is ArchiveEntry _eArchive) {
-      if (!_eArchive.nrk) {
+      if (!_eArchive.HasBasePath) {
         return;
       }
 
-      // Archives are marked slow by their base path from jkc; the caption is then rebuilt from the
+      // Archives are marked slow by their base path from GetBasePath; the caption is then rebuilt from the
       // stored value.
-      AppPaths.Current.Search.itk(ArchiveEntry.jkc(_eArchive), !_eItem.Checked);
-      (bool, bool) _state = GetSlowState(ArchiveEntry.jkc(_eArchive));
+      AppPaths.Current.Search.SetSlow(ArchiveEntry.GetBasePath(_eArchive), !_eItem.Checked);
+      (bool, bool) _state = GetSlowState(ArchiveEntry.GetBasePath(_eArchive));
       treeView.SelectedNode.Text = GetNodeCaption(treeView.SelectedNode.Name, _state.Item2);
     }
     else if (treeView.SelectedNode?.Tag is WmiDiskDriveInfo) {
@@ -2272,7 +2273,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void OnOpenFolderClick(object sender, EventArgs e) {
     string _cPath = treeView.SelectedNode?.Name ?? string.Empty;
     if (Directory.Exists(_cPath)) {
-      mz.hot(_cPath);
+      LinkUtil.OpenFolder(_cPath);
     }
   }
 
@@ -2317,15 +2318,15 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       return;
     }
 
-    hn _rdlg = new hn(_eProfile.Name, "");
-    if (_rdlg.ShowDialog() == DialogResult.OK && !TextUtil.IsBlank(_rdlg.mms)) {
-      _eProfile.ipz(_rdlg.mms);
+    NameDialog _rdlg = new NameDialog(_eProfile.Name, "");
+    if (_rdlg.ShowDialog() == DialogResult.OK && !TextUtil.IsBlank(_rdlg.EnteredName)) {
+      _eProfile.Rename(_rdlg.EnteredName);
       FillProfiles(AppPaths.Current.Search);
     }
   }
 
   private void OnDeleteProfileClick(object sender, EventArgs e) {
-    if (!(profileComboBox.SelectedItem is SearchProfile _eProfile) || _eProfile.nnn) {
+    if (!(profileComboBox.SelectedItem is SearchProfile _eProfile) || _eProfile.IsDefault) {
       return;
     }
 
@@ -2336,8 +2337,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     try {
       // Switches to the default profile before the selected one is removed, so the active profile
       // never points at a deleted one.
-      AppPaths.Current.Search.nny = AppPaths.Current.Search.Profiles.nnq;
-      AppPaths.Current.Search.Profiles.iqs(_eProfile);
+      AppPaths.Current.Search.ActiveProfile = AppPaths.Current.Search.Profiles.Default;
+      AppPaths.Current.Search.Profiles.Remove(_eProfile);
       FillProfiles(AppPaths.Current.Search);
     }
     catch (Exception _ex) {
@@ -2349,8 +2350,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     SearchProfile2 _eSs = AppPaths.Current.Search;
     // Index 0 is the default profile, which cannot be renamed or deleted.
     renameProfileButton.Enabled = deleteProfileButton.Enabled = profileComboBox.SelectedIndex > 0;
-    _eSs.nny = profileComboBox.SelectedItem as SearchProfile;
-    LoadProfile(_eSs.nny);
+    _eSs.ActiveProfile = profileComboBox.SelectedItem as SearchProfile;
+    LoadProfile(_eSs.ActiveProfile);
     profileComboBox.Focus();
   }
 
@@ -2422,7 +2423,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // Clearing it makes LoadProfile apply the active profile even when it is the same object as
     // before.
     _currentProfile = null;
-    LoadProfile(AppPaths.Current.Search.nny);
+    LoadProfile(AppPaths.Current.Search.ActiveProfile);
   }
 
   #endregion

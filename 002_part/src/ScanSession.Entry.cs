@@ -67,7 +67,7 @@ internal sealed partial class ScanSession
             entry.Container = newPath;
         }
         entry.Name = name;
-        miw = true;
+        IsModified = true;
     }
 
     /// <summary>Double click on an entry's name: opens the file.</summary>

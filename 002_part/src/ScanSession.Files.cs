@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// copy to a folder, replace copies by hard links to the kept file, process. Each runs on a worker
 /// thread as the session's job, shows its progress, and at its end drops or updates the entries it
 /// changed and hands the window an OperationResult (ISessionAware.ShowOperationResult). A file that
-/// cannot be changed is a failure (Session.mjd and the log); the others go on.
+/// cannot be changed is a failure (Session.Failures and the log); the others go on.
 /// </summary>
 internal sealed partial class ScanSession
 {
@@ -339,7 +339,7 @@ internal sealed partial class ScanSession
     private void RunOperation(int total, Action<Operation> work)
     {
         Operation operation = new Operation(this, SynchronizationContext.Current, total);
-        mix.Job = operation.Job;
+        Results.Job = operation.Job;
         host.ShowProgress(0, ProgressBarStyle.Continuous);
         BackgroundTasks.RunWithFaultLogging(() =>
         {
@@ -388,10 +388,10 @@ internal sealed partial class ScanSession
                     groups.Add(new EntryGroup(group.Id, left) { IsCollapsed = group.IsCollapsed });
                 }
             }
-            mix.Clear();
-            groups.ForEach(mix.Add);
+            Results.Clear();
+            groups.ForEach(Results.Add);
         }
-        miw = true;
+        IsModified = true;
         RemoveDuplicateFinished = true;
         NeedsRefresh = true;
         host.ResetProgress();
@@ -451,7 +451,7 @@ internal sealed partial class ScanSession
             {
                 Interlocked.Increment(ref session.fileFailures);
                 string text = path + ": " + ex.Message;
-                session.mjd.Add(text);
+                session.Failures.Add(text);
                 session.host.AddLogLine(text);
             }
         }

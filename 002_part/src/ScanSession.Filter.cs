@@ -42,7 +42,7 @@ internal sealed partial class ScanSession
         filteredEntries.Clear();
         Dictionary<EntryGroup, EntryGroup> shown = new Dictionary<EntryGroup, EntryGroup>();
         List<EntryGroup> visible = new List<EntryGroup>();
-        using (PooledList<EntryGroup> groups = mix.RentGroups())
+        using (PooledList<EntryGroup> groups = Results.RentGroups())
         {
             foreach (EntryGroup group in groups.List)
             {

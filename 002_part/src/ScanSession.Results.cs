@@ -45,11 +45,11 @@ internal sealed partial class ScanSession
         {
             groups.Add(new EntryGroup(id, entries));
         }
-        mix.Clear();
+        Results.Clear();
         foreach (EntryGroup group in groups)
         {
             SetLinkInfo(group);
-            mix.Add(group);
+            Results.Add(group);
         }
         Sorting = sorting;
         SearchFinished = true;

@@ -24,10 +24,10 @@ internal sealed partial class ScanSession
     /// <summary>Files and folders of the last search that could not be read.</summary>
     private int searchErrors;
 
-    /// <summary>Searches the places the path picker chose (<paramref name="profile"/>.nnu), or <paramref name="paths"/> when given, with the active profile's options.</summary>
+    /// <summary>Searches the places the path picker chose (<paramref name="profile"/>.Paths), or <paramref name="paths"/> when given, with the active profile's options.</summary>
     public void Start(SearchProfile2 profile, string[] paths)
     {
-        Search(profile.nny, ListUtil.IsNullOrEmpty(paths) ? profile.nnu : paths, profile.nog, null);
+        Search(profile.ActiveProfile, ListUtil.IsNullOrEmpty(paths) ? profile.Paths : paths, profile.nog, null);
     }
 
     /// <summary>
@@ -38,7 +38,7 @@ internal sealed partial class ScanSession
     public void OpenPaths(string[] paths, string profileName, string startFile)
     {
         SearchProfile2 settings = Options.Search;
-        SearchProfile profile = settings.Profiles.Find(profileName) ?? settings.nny;
+        SearchProfile profile = settings.Profiles.Find(profileName) ?? settings.ActiveProfile;
         string[] places = paths.Select(path => Directory.Exists(path) ? Path.Combine(path, "*") : path).ToArray();
         Search(profile, places, settings.nog, startFile);
     }
@@ -60,16 +60,16 @@ internal sealed partial class ScanSession
         {
             searchCancel?.Cancel();
             searchCancel = cancel;
-            mix.Clear();
-            mjc.Clear();
-            mjd.Clear();
+            Results.Clear();
+            Errors.Clear();
+            Failures.Clear();
             searchErrors = 0;
             fileFailures = 0;
             SearchFinished = false;
         }
         TransferJob job = new TransferJob();
         job.Watch.Start();
-        mix.Job = job;
+        Results.Job = job;
         host.PrepareNewScan();
         host.ShowProgress(0, ProgressBarStyle.Marquee);
         foreach (string place in places)
@@ -112,9 +112,9 @@ internal sealed partial class ScanSession
             this.job = job;
             this.token = token;
             this.ui = ui;
-            skippedFolders = session.Options.Search.iro.Select(pattern => new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
-            leftOut = profile.nmk.Select(MaskToRegex).ToArray();
-            searchedOnly = profile.nml.Select(MaskToRegex).ToArray();
+            skippedFolders = session.Options.Search.ExcludedFolders.Select(pattern => new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
+            leftOut = profile.ExcludeMasks.Select(MaskToRegex).ToArray();
+            searchedOnly = profile.IncludeMasks.Select(MaskToRegex).ToArray();
         }
 
         public void Run()
@@ -184,7 +184,7 @@ internal sealed partial class ScanSession
                 // A network folder (\\server\share) is no drive: it is searched as a plain folder.
                 return false;
             }
-            return (profile.nna && type == DriveType.CDRom) || (profile.nnb && type == DriveType.Network) || (profile.nnc && type == DriveType.Removable);
+            return (profile.SkipCdRom && type == DriveType.CDRom) || (profile.SkipNetwork && type == DriveType.Network) || (profile.SkipRemovable && type == DriveType.Removable);
         }
 
         private void AddFolder(string folder, bool recursive)
@@ -220,15 +220,15 @@ internal sealed partial class ScanSession
         /// <summary>
         /// Folders that are links (reparse points, mounted partitions) are entered only with "follow
         /// partitions" and without "skip reparse points"; the recycle bin only with its (licensed)
-        /// option; folders the settings never allow (iro) not at all.
+        /// option; folders the settings never allow (ExcludedFolders) not at all.
         /// </summary>
         private bool IsFollowed(DirectoryInfo folder)
         {
-            if ((folder.Attributes & FileAttributes.ReparsePoint) != 0 && (!profile.nmt || profile.nmu))
+            if ((folder.Attributes & FileAttributes.ReparsePoint) != 0 && (!profile.FollowPartitions || profile.SkipReparse))
             {
                 return false;
             }
-            if (!profile.nmy && string.Equals(folder.Name, "$Recycle.Bin", StringComparison.OrdinalIgnoreCase))
+            if (!profile.SearchRecycle && string.Equals(folder.Name, "$Recycle.Bin", StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }
@@ -245,7 +245,7 @@ internal sealed partial class ScanSession
                 {
                     return;
                 }
-                if (profile.nmu && (file.Attributes & FileAttributes.ReparsePoint) != 0)
+                if (profile.SkipReparse && (file.Attributes & FileAttributes.ReparsePoint) != 0)
                 {
                     return;
                 }
@@ -308,7 +308,7 @@ internal sealed partial class ScanSession
         /// <summary>The size limits; empty files only with "check empty files".</summary>
         private bool IsWanted(long size)
         {
-            return size >= profile.nmq && size <= profile.nmr && (size > 0 || profile.nmx);
+            return size >= profile.MinSize && size <= profile.MaxSize && (size > 0 || profile.CheckEmpty);
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ internal sealed partial class ScanSession
         private void Compare()
         {
             List<Candidate[]> buckets = candidates
-                .GroupBy(c => profile.nmw ? c.Entry.Size + "|" + Path.GetPathRoot(c.Entry.Container) : c.Entry.Size.ToString())
+                .GroupBy(c => profile.DontMixDrives ? c.Entry.Size + "|" + Path.GetPathRoot(c.Entry.Container) : c.Entry.Size.ToString())
                 .Select(g => g.ToArray())
                 .Where(g => g.Length > 1)
                 .OrderByDescending(g => g[0].Entry.Size)
@@ -330,7 +330,7 @@ internal sealed partial class ScanSession
             ParallelOptions options = new ParallelOptions
             {
                 CancellationToken = token,
-                MaxDegreeOfParallelism = profile.nnj ? Math.Max(1, profile.nnf) : Environment.ProcessorCount
+                MaxDegreeOfParallelism = profile.LimitThreads ? Math.Max(1, profile.ThreadCount) : Environment.ProcessorCount
             };
             Parallel.ForEach(Partitioner.Create(buckets, EnumerablePartitionerOptions.NoBuffering), options, CompareBucket);
         }
@@ -422,7 +422,7 @@ internal sealed partial class ScanSession
                     entry.IsPartial = entry.Size > limit;
                 }
                 SetLinkInfo(entries);
-                session.mix.Add(new EntryGroup(id, entries));
+                session.Results.Add(new EntryGroup(id, entries));
                 // At most one page a second goes to the grid while the search runs.
                 if (job.Watch.ElapsedMilliseconds - lastPage >= 1000)
                 {
@@ -453,7 +453,7 @@ internal sealed partial class ScanSession
         {
             string text = path + ": " + ex.Message;
             Interlocked.Increment(ref session.searchErrors);
-            session.mjc.Add(text);
+            session.Errors.Add(text);
             session.host.AddLogLine(text);
         }
 
@@ -490,7 +490,7 @@ internal sealed partial class ScanSession
         {
             try
             {
-                new xs(path).Dispose();
+                ZipFile.OpenRead(path).Dispose();
                 return true;
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidDataException)

@@ -13,7 +13,7 @@ internal sealed partial class ScanSession
         get
         {
             Dictionary<string, ScanTotals> statistics = new Dictionary<string, ScanTotals>(StringComparer.OrdinalIgnoreCase);
-            using (PooledList<EntryGroup> groups = mix.RentGroups())
+            using (PooledList<EntryGroup> groups = Results.RentGroups())
             {
                 foreach (EntryGroup group in groups.List)
                 {

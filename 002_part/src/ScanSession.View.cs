@@ -29,7 +29,7 @@ internal sealed partial class ScanSession
             sorting = value;
             ColumnKind kind = value.Item1;
             int direction = value.Item2 == SortOrder.Descending ? -1 : 1;
-            mix.Sort((a, b) => direction * CompareKeys(SortKey(a, kind), SortKey(b, kind)));
+            Results.Sort((a, b) => direction * CompareKeys(SortKey(a, kind), SortKey(b, kind)));
             NeedsRefresh = true;
         }
     }
@@ -48,7 +48,7 @@ internal sealed partial class ScanSession
         {
             groupMode = value;
             List<FileEntry> entries;
-            using (PooledList<EntryGroup> groups = mix.RentGroups())
+            using (PooledList<EntryGroup> groups = Results.RentGroups())
             {
                 entries = ListUtil.Flatten<FileEntry>(groups.List).ToList();
             }
@@ -71,11 +71,11 @@ internal sealed partial class ScanSession
                     throw new ArgumentOutOfRangeException(nameof(value));
             }
             int id = 0;
-            mix.Clear();
+            Results.Clear();
             foreach (IGrouping<string, FileEntry> group in entries.GroupBy(key, StringComparer.OrdinalIgnoreCase))
             {
                 id++;
-                mix.Add(new EntryGroup(value == 0 ? group.First().GroupId : id, group.OrderBy(entry => entry.GroupId)));
+                Results.Add(new EntryGroup(value == 0 ? group.First().GroupId : id, group.OrderBy(entry => entry.GroupId)));
             }
             if (sorting.Item2 != SortOrder.None)
             {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The scan session of the main window (MainForm's Session): it runs the search, holds the results
-/// in its store (mix, MainForm's HostContext) and carries out what the user does with them (marks,
+/// in its store (Results) and carries out what the user does with them (marks,
 /// filters, file operations). It reports to the window through <see cref="ISessionAware"/>.
 /// </summary>
 internal sealed partial class ScanSession
@@ -27,7 +27,7 @@ internal sealed partial class ScanSession
     {
         get
         {
-            TransferJob job = active?.mix.Job;
+            TransferJob job = active?.Results.Job;
             return job != null && !job.IsFinished;
         }
     }
@@ -71,32 +71,32 @@ internal sealed partial class ScanSession
         return totals;
     }
 
-    /// <summary>The results store (MainForm's HostContext).</summary>
-    public sj mix { get; } = new sj();
+    /// <summary>The results store.</summary>
+    public ResultStore Results { get; } = new ResultStore();
 
-    /// <summary>The user's tool list (MainForm's HostState).</summary>
-    public bs miy { get; } = new bs();
+    /// <summary>The user's tool list.</summary>
+    public ToolList UserTools { get; } = new ToolList();
 
-    /// <summary>Error texts of the search (MainForm's PrimaryItems).</summary>
-    public px mjc { get; } = new px();
+    /// <summary>Error texts of the search.</summary>
+    public TextLines Errors { get; } = new TextLines();
 
-    /// <summary>Failure texts of the search (MainForm's SecondaryItems).</summary>
-    public px mjd { get; } = new px();
+    /// <summary>Failure texts of the search.</summary>
+    public TextLines Failures { get; } = new TextLines();
 
     /// <summary>MainForm's Tools.</summary>
-    public IList<FileEntry> miu { get; } = new List<FileEntry>();
+    public IList<FileEntry> Tools { get; } = new List<FileEntry>();
 
     /// <summary>MainForm's IsModified.</summary>
-    public bool miw { get; set; }
+    public bool IsModified { get; set; }
 
     /// <summary>The mode chosen in the mode drop-down (MainForm's CurrentChoice).</summary>
-    public MenuChoice mjs { get; set; }
+    public MenuChoice CurrentChoice { get; set; }
 
     /// <summary>MainForm's HostFlagA.</summary>
-    public bool mjn { get; set; }
+    public bool HostFlagA { get; set; }
 
     /// <summary>MainForm's HostFlagB.</summary>
-    public bool mjo { get; set; }
+    public bool HostFlagB { get; set; }
 
     /// <summary>Set when the results changed; cleared when the grid reads the visible groups.</summary>
     public bool NeedsRefresh { get; private set; }
@@ -133,7 +133,7 @@ internal sealed partial class ScanSession
     /// <summary>Whether the session holds no results.</summary>
     public bool IsEmpty()
     {
-        using (PooledList<EntryGroup> groups = mix.RentGroups())
+        using (PooledList<EntryGroup> groups = Results.RentGroups())
         {
             return groups.List.Count == 0;
         }
@@ -141,7 +141,7 @@ internal sealed partial class ScanSession
 
     public IList<EntryGroup> GetAllGroups()
     {
-        using (PooledList<EntryGroup> groups = mix.RentGroups())
+        using (PooledList<EntryGroup> groups = Results.RentGroups())
         {
             return new List<EntryGroup>(groups.List);
         }
@@ -154,7 +154,7 @@ internal sealed partial class ScanSession
         int markableCount = 0;
         int entryCount = 0;
         long checkedSize = 0L;
-        using (PooledList<EntryGroup> groups = mix.RentGroups())
+        using (PooledList<EntryGroup> groups = Results.RentGroups())
         {
             foreach (FileEntry entry in ListUtil.Flatten<FileEntry>(groups.List))
             {
@@ -173,7 +173,7 @@ internal sealed partial class ScanSession
         bool isBusy = IsRunning;
         return new SelectionState(checkedCount, checkedSize, isBusy,
             ToCheckState(checkedCount, entryCount), ToCheckState(checkedCount, markableCount),
-            !isBusy && checkedCount > 0, mix.CanRestore, mix.CanGoBack, mix.CanGoForward);
+            !isBusy && checkedCount > 0, Results.CanRestore, Results.CanGoBack, Results.CanGoForward);
     }
 
     private static CheckState ToCheckState(int count, int total)
@@ -189,7 +189,7 @@ internal sealed partial class ScanSession
     public void BatchAdjustVisibilityRowsOrGroup(bool filterOn) => ShowFilteredOnly = filterOn;
 
     /// <summary>Sets the flag option (the Flag menu item's setting).</summary>
-    public void bhb(bool value) => AppPaths.FlagEnabled = value;
+    public void SetFlagEnabled(bool value) => AppPaths.FlagEnabled = value;
 
     /// <summary>What GetState reports.</summary>
     internal sealed class SelectionState

@@ -17,73 +17,73 @@ internal class SearchProfile
     public string Name;
 
     /// <summary>Name masks to leave out (empty: none).</summary>
-    public string[] nmk = Array.Empty<string>();
+    public string[] ExcludeMasks = Array.Empty<string>();
 
     /// <summary>Name masks to search only (empty: all).</summary>
-    public string[] nml = Array.Empty<string>();
+    public string[] IncludeMasks = Array.Empty<string>();
 
     /// <summary>Tree paths: "…\*" recursive, "-…" excluded.</summary>
-    public string[] nmm = Array.Empty<string>();
+    public string[] Paths = Array.Empty<string>();
 
     /// <summary>Network folders.</summary>
-    public string[] nmo = Array.Empty<string>();
+    public string[] NetworkFolders = Array.Empty<string>();
 
     /// <summary>Archive files.</summary>
-    public string[] nmp = Array.Empty<string>();
+    public string[] Archives = Array.Empty<string>();
 
     /// <summary>Minimum file size in bytes, 0 for none (the picker's default is 512 KB).</summary>
-    public long nmq = 512 << 10;
+    public long MinSize = 512 << 10;
 
     /// <summary>Maximum file size in bytes, long.MaxValue for none.</summary>
-    public long nmr = long.MaxValue;
+    public long MaxSize = long.MaxValue;
 
     /// <summary>Follow partitions.</summary>
-    public bool nmt;
+    public bool FollowPartitions;
 
     /// <summary>Skip reparse points.</summary>
-    public bool nmu;
+    public bool SkipReparse;
 
     /// <summary>Find skipped files (licence gated).</summary>
-    public bool nmv;
+    public bool FindSkipped;
 
     /// <summary>Do not mix drives.</summary>
-    public bool nmw;
+    public bool DontMixDrives;
 
     /// <summary>Check empty files.</summary>
-    public bool nmx = true;
+    public bool CheckEmpty = true;
 
     /// <summary>Search the recycle bin (licence gated).</summary>
-    public bool nmy;
+    public bool SearchRecycle;
 
     /// <summary>Skip CD-ROM drives.</summary>
-    public bool nna;
+    public bool SkipCdRom;
 
     /// <summary>Skip network drives.</summary>
-    public bool nnb;
+    public bool SkipNetwork;
 
     /// <summary>Skip removable drives.</summary>
-    public bool nnc;
+    public bool SkipRemovable;
 
     /// <summary>Group drives by physical disk.</summary>
-    public bool nnd = true;
+    public bool GroupByDisk = true;
 
     /// <summary>Thread count used while threads are limited.</summary>
-    public int nnf = 5;
+    public int ThreadCount = 5;
 
     /// <summary>The number put into the prefer-hard-link tool tip.</summary>
-    public int nni;
+    public int HardLinkValue;
 
     /// <summary>Limit threads.</summary>
-    public bool nnj = true;
+    public bool LimitThreads = true;
 
     /// <summary>Prefer hard links.</summary>
-    public bool nnm;
+    public bool PreferHardLink;
 
     /// <summary>True for the default profile, which cannot be renamed or deleted.</summary>
-    public bool nnn => _isDefault;
+    public bool IsDefault => _isDefault;
 
     /// <summary>A copy of this profile under a new name; the copy is never the default.</summary>
-    public SearchProfile iqa(string newName)
+    public SearchProfile CopyAs(string newName)
     {
         // The arrays are only ever replaced, never changed in place, so the copies may share them.
         SearchProfile copy = (SearchProfile)MemberwiseClone();
@@ -93,7 +93,7 @@ internal class SearchProfile
     }
 
     /// <summary>Renames the profile.</summary>
-    public void ipz(string newName) => Name = newName ?? string.Empty;
+    public void Rename(string newName) => Name = newName ?? string.Empty;
 
     public override string ToString() => Name;
 
@@ -101,28 +101,28 @@ internal class SearchProfile
     public void WriteTo(IDictionary<string, string> values, string prefix)
     {
         values[prefix + "Name"] = Name;
-        values[prefix + "Default"] = Format(nnn);
-        SearchProfile2.WriteList(values, prefix + "Exclude", nmk);
-        SearchProfile2.WriteList(values, prefix + "Include", nml);
-        SearchProfile2.WriteList(values, prefix + "Paths", nmm);
-        SearchProfile2.WriteList(values, prefix + "NetworkFolders", nmo);
-        SearchProfile2.WriteList(values, prefix + "Archives", nmp);
-        values[prefix + "MinSize"] = nmq.ToString(CultureInfo.InvariantCulture);
-        values[prefix + "MaxSize"] = nmr.ToString(CultureInfo.InvariantCulture);
-        values[prefix + "FollowPartitions"] = Format(nmt);
-        values[prefix + "SkipReparse"] = Format(nmu);
-        values[prefix + "FindSkipped"] = Format(nmv);
-        values[prefix + "DontMixDrives"] = Format(nmw);
-        values[prefix + "CheckEmpty"] = Format(nmx);
-        values[prefix + "SearchRecycle"] = Format(nmy);
-        values[prefix + "SkipCdRom"] = Format(nna);
-        values[prefix + "SkipNetwork"] = Format(nnb);
-        values[prefix + "SkipRemovable"] = Format(nnc);
-        values[prefix + "GroupByDisk"] = Format(nnd);
-        values[prefix + "ThreadCount"] = nnf.ToString(CultureInfo.InvariantCulture);
-        values[prefix + "HardLinkValue"] = nni.ToString(CultureInfo.InvariantCulture);
-        values[prefix + "LimitThreads"] = Format(nnj);
-        values[prefix + "PreferHardLink"] = Format(nnm);
+        values[prefix + "Default"] = Format(IsDefault);
+        SearchProfile2.WriteList(values, prefix + "Exclude", ExcludeMasks);
+        SearchProfile2.WriteList(values, prefix + "Include", IncludeMasks);
+        SearchProfile2.WriteList(values, prefix + "Paths", Paths);
+        SearchProfile2.WriteList(values, prefix + "NetworkFolders", NetworkFolders);
+        SearchProfile2.WriteList(values, prefix + "Archives", Archives);
+        values[prefix + "MinSize"] = MinSize.ToString(CultureInfo.InvariantCulture);
+        values[prefix + "MaxSize"] = MaxSize.ToString(CultureInfo.InvariantCulture);
+        values[prefix + "FollowPartitions"] = Format(FollowPartitions);
+        values[prefix + "SkipReparse"] = Format(SkipReparse);
+        values[prefix + "FindSkipped"] = Format(FindSkipped);
+        values[prefix + "DontMixDrives"] = Format(DontMixDrives);
+        values[prefix + "CheckEmpty"] = Format(CheckEmpty);
+        values[prefix + "SearchRecycle"] = Format(SearchRecycle);
+        values[prefix + "SkipCdRom"] = Format(SkipCdRom);
+        values[prefix + "SkipNetwork"] = Format(SkipNetwork);
+        values[prefix + "SkipRemovable"] = Format(SkipRemovable);
+        values[prefix + "GroupByDisk"] = Format(GroupByDisk);
+        values[prefix + "ThreadCount"] = ThreadCount.ToString(CultureInfo.InvariantCulture);
+        values[prefix + "HardLinkValue"] = HardLinkValue.ToString(CultureInfo.InvariantCulture);
+        values[prefix + "LimitThreads"] = Format(LimitThreads);
+        values[prefix + "PreferHardLink"] = Format(PreferHardLink);
     }
 
     /// <summary>Reads a profile written by <see cref="WriteTo"/>; keys that are missing keep their defaults.</summary>
@@ -130,27 +130,27 @@ internal class SearchProfile
     {
         values.TryGetValue(prefix + "Name", out string name);
         SearchProfile p = new SearchProfile(name, ReadBool(values, prefix + "Default", false));
-        p.nmk = SearchProfile2.ReadList(values, prefix + "Exclude", p.nmk);
-        p.nml = SearchProfile2.ReadList(values, prefix + "Include", p.nml);
-        p.nmm = SearchProfile2.ReadList(values, prefix + "Paths", p.nmm);
-        p.nmo = SearchProfile2.ReadList(values, prefix + "NetworkFolders", p.nmo);
-        p.nmp = SearchProfile2.ReadList(values, prefix + "Archives", p.nmp);
-        p.nmq = ReadLong(values, prefix + "MinSize", p.nmq);
-        p.nmr = ReadLong(values, prefix + "MaxSize", p.nmr);
-        p.nmt = ReadBool(values, prefix + "FollowPartitions", p.nmt);
-        p.nmu = ReadBool(values, prefix + "SkipReparse", p.nmu);
-        p.nmv = ReadBool(values, prefix + "FindSkipped", p.nmv);
-        p.nmw = ReadBool(values, prefix + "DontMixDrives", p.nmw);
-        p.nmx = ReadBool(values, prefix + "CheckEmpty", p.nmx);
-        p.nmy = ReadBool(values, prefix + "SearchRecycle", p.nmy);
-        p.nna = ReadBool(values, prefix + "SkipCdRom", p.nna);
-        p.nnb = ReadBool(values, prefix + "SkipNetwork", p.nnb);
-        p.nnc = ReadBool(values, prefix + "SkipRemovable", p.nnc);
-        p.nnd = ReadBool(values, prefix + "GroupByDisk", p.nnd);
-        p.nnf = (int)ReadLong(values, prefix + "ThreadCount", p.nnf);
-        p.nni = (int)ReadLong(values, prefix + "HardLinkValue", p.nni);
-        p.nnj = ReadBool(values, prefix + "LimitThreads", p.nnj);
-        p.nnm = ReadBool(values, prefix + "PreferHardLink", p.nnm);
+        p.ExcludeMasks = SearchProfile2.ReadList(values, prefix + "Exclude", p.ExcludeMasks);
+        p.IncludeMasks = SearchProfile2.ReadList(values, prefix + "Include", p.IncludeMasks);
+        p.Paths = SearchProfile2.ReadList(values, prefix + "Paths", p.Paths);
+        p.NetworkFolders = SearchProfile2.ReadList(values, prefix + "NetworkFolders", p.NetworkFolders);
+        p.Archives = SearchProfile2.ReadList(values, prefix + "Archives", p.Archives);
+        p.MinSize = ReadLong(values, prefix + "MinSize", p.MinSize);
+        p.MaxSize = ReadLong(values, prefix + "MaxSize", p.MaxSize);
+        p.FollowPartitions = ReadBool(values, prefix + "FollowPartitions", p.FollowPartitions);
+        p.SkipReparse = ReadBool(values, prefix + "SkipReparse", p.SkipReparse);
+        p.FindSkipped = ReadBool(values, prefix + "FindSkipped", p.FindSkipped);
+        p.DontMixDrives = ReadBool(values, prefix + "DontMixDrives", p.DontMixDrives);
+        p.CheckEmpty = ReadBool(values, prefix + "CheckEmpty", p.CheckEmpty);
+        p.SearchRecycle = ReadBool(values, prefix + "SearchRecycle", p.SearchRecycle);
+        p.SkipCdRom = ReadBool(values, prefix + "SkipCdRom", p.SkipCdRom);
+        p.SkipNetwork = ReadBool(values, prefix + "SkipNetwork", p.SkipNetwork);
+        p.SkipRemovable = ReadBool(values, prefix + "SkipRemovable", p.SkipRemovable);
+        p.GroupByDisk = ReadBool(values, prefix + "GroupByDisk", p.GroupByDisk);
+        p.ThreadCount = (int)ReadLong(values, prefix + "ThreadCount", p.ThreadCount);
+        p.HardLinkValue = (int)ReadLong(values, prefix + "HardLinkValue", p.HardLinkValue);
+        p.LimitThreads = ReadBool(values, prefix + "LimitThreads", p.LimitThreads);
+        p.PreferHardLink = ReadBool(values, prefix + "PreferHardLink", p.PreferHardLink);
         return p;
     }
 

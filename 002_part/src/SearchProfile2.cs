@@ -5,7 +5,7 @@ using System.Linq;
 using WmiDriveInfo.WmiObjects;
 
 /// <summary>
-/// The search settings (AppPaths.mdj.mdf): the profiles, the active one, and what the path picker
+/// The search settings (AppPaths.Current.Search): the profiles, the active one, and what the path picker
 /// chose for the next search. The settings file holds it as key/value pairs (WriteTo/ReadFrom).
 /// </summary>
 internal class SearchProfile2
@@ -16,52 +16,52 @@ internal class SearchProfile2
 
     public SearchProfile2()
     {
-        nny = Profiles.nnq;
+        ActiveProfile = Profiles.Default;
     }
 
     /// <summary>The active profile.</summary>
-    public SearchProfile nny;
+    public SearchProfile ActiveProfile;
 
     /// <summary>All profiles.</summary>
     public SearchProfileList Profiles { get; } = new SearchProfileList();
 
     /// <summary>Paths to search ("…\*" recursive, "-…" excluded).</summary>
-    public string[] nnu = Array.Empty<string>();
+    public string[] Paths = Array.Empty<string>();
 
     /// <summary>Network folders.</summary>
-    public string[] nnw = Array.Empty<string>();
+    public string[] NetworkFolders = Array.Empty<string>();
 
     /// <summary>Archive files.</summary>
-    public string[] nnx = Array.Empty<string>();
+    public string[] Archives = Array.Empty<string>();
 
     /// <summary>Set when the picker was left with Continue rather than OK.</summary>
-    public bool noa;
+    public bool Continued;
 
     /// <summary>The limit that the licensed mode lifts (MainForm.5): the bytes of each file the search compares (a longer file is compared in part); not saved.</summary>
     public long nog = Limits.GroupThreshold;
 
     /// <summary>Regular expressions for folder paths that can never be chosen.</summary>
-    public string[] iro = Array.Empty<string>();
+    public string[] ExcludedFolders = Array.Empty<string>();
 
-    /// <summary>Drive name ("C:", or a mount point) to the DeviceID of its physical disk, as last seen (itj).</summary>
-    public Dictionary<string, string> irr = new Dictionary<string, string>(StringComparer.Ordinal);
+    /// <summary>Drive name ("C:", or a mount point) to the DeviceID of its physical disk, as last seen (RememberDisks).</summary>
+    public Dictionary<string, string> DiskLayout = new Dictionary<string, string>(StringComparer.Ordinal);
 
     /// <summary>Keeps which physical disk each usable drive lies on, for the search.</summary>
-    public void itj(WmiDiskDriveInfo[] disks, List<DriveEntry> drives)
+    public void RememberDisks(WmiDiskDriveInfo[] disks, List<DriveEntry> drives)
     {
         foreach (DriveEntry drive in drives)
         {
-            string name = wk.DriveName(drive.nqz);
+            string name = DiskUtil.DriveName(drive.Root);
             WmiDiskDriveInfo disk = disks.FirstOrDefault(d => d.DriveLetters.Contains(name));
             if (disk != null)
             {
-                irr[name] = disk.DeviceID;
+                DiskLayout[name] = disk.DeviceID;
             }
         }
     }
 
     /// <summary>Marks the drive or location with this key as slow, or not.</summary>
-    public void itk(string key, bool slow)
+    public void SetSlow(string key, bool slow)
     {
         if (slow)
         {
@@ -74,24 +74,24 @@ internal class SearchProfile2
     }
 
     /// <summary>Whether the drive or location with this key is marked slow.</summary>
-    public bool __n2dd904f80e9073126fcb808f(string key) => _slowKeys.Contains(key);
+    public bool IsSlow(string key) => _slowKeys.Contains(key);
 
     /// <summary>Writes these settings as key/value pairs; every key starts with "Search.".</summary>
     public void WriteTo(IDictionary<string, string> values)
     {
-        Profiles.iql();
+        Profiles.Normalize();
         values[Prefix + "Profiles"] = Profiles.Items.Count.ToString(CultureInfo.InvariantCulture);
         for (int i = 0; i < Profiles.Items.Count; i++)
         {
             Profiles.Items[i].WriteTo(values, Prefix + "Profile." + i.ToString(CultureInfo.InvariantCulture) + ".");
         }
-        values[Prefix + "ActiveProfile"] = Profiles.Items.IndexOf(nny).ToString(CultureInfo.InvariantCulture);
-        WriteList(values, Prefix + "Paths", nnu);
-        WriteList(values, Prefix + "NetworkFolders", nnw);
-        WriteList(values, Prefix + "Archives", nnx);
-        WriteList(values, Prefix + "ExcludedFolders", iro);
+        values[Prefix + "ActiveProfile"] = Profiles.Items.IndexOf(ActiveProfile).ToString(CultureInfo.InvariantCulture);
+        WriteList(values, Prefix + "Paths", Paths);
+        WriteList(values, Prefix + "NetworkFolders", NetworkFolders);
+        WriteList(values, Prefix + "Archives", Archives);
+        WriteList(values, Prefix + "ExcludedFolders", ExcludedFolders);
         WriteList(values, Prefix + "SlowDrives", _slowKeys.ToArray());
-        WriteList(values, Prefix + "DriveLayout", irr.Select(p => p.Key + "\t" + p.Value).ToArray());
+        WriteList(values, Prefix + "DriveLayout", DiskLayout.Select(p => p.Key + "\t" + p.Value).ToArray());
     }
 
     /// <summary>Reads settings written by <see cref="WriteTo"/>; keys that are missing keep their values.</summary>
@@ -106,14 +106,14 @@ internal class SearchProfile2
                 Profiles.Items.Add(SearchProfile.ReadFrom(values, Prefix + "Profile." + i.ToString(CultureInfo.InvariantCulture) + "."));
             }
             int active = (int)SearchProfile.ReadLong(values, Prefix + "ActiveProfile", 0);
-            nny = active >= 0 && active < count ? Profiles.Items[active] : null;
-            Profiles.iql();
-            nny = nny ?? Profiles.nnq;
+            ActiveProfile = active >= 0 && active < count ? Profiles.Items[active] : null;
+            Profiles.Normalize();
+            ActiveProfile = ActiveProfile ?? Profiles.Default;
         }
-        nnu = ReadList(values, Prefix + "Paths", nnu);
-        nnw = ReadList(values, Prefix + "NetworkFolders", nnw);
-        nnx = ReadList(values, Prefix + "Archives", nnx);
-        iro = ReadList(values, Prefix + "ExcludedFolders", iro);
+        Paths = ReadList(values, Prefix + "Paths", Paths);
+        NetworkFolders = ReadList(values, Prefix + "NetworkFolders", NetworkFolders);
+        Archives = ReadList(values, Prefix + "Archives", Archives);
+        ExcludedFolders = ReadList(values, Prefix + "ExcludedFolders", ExcludedFolders);
         foreach (string key in ReadList(values, Prefix + "SlowDrives", Array.Empty<string>()))
         {
             _slowKeys.Add(key);
@@ -123,7 +123,7 @@ internal class SearchProfile2
             int tab = pair.IndexOf('\t');
             if (tab > 0)
             {
-                irr[pair.Substring(0, tab)] = pair.Substring(tab + 1);
+                DiskLayout[pair.Substring(0, tab)] = pair.Substring(tab + 1);
             }
         }
     }

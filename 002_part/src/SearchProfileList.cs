@@ -7,33 +7,33 @@ internal class SearchProfileList
 {
     public SearchProfileList()
     {
-        iql();
+        Normalize();
     }
 
     /// <summary>All profiles, the default one included.</summary>
     public List<SearchProfile> Items { get; } = new List<SearchProfile>();
 
     /// <summary>The default profile.</summary>
-    public SearchProfile nnq => Items.First(p => p.nnn);
+    public SearchProfile Default => Items.First(p => p.IsDefault);
 
     /// <summary>Normalises the list: no empty slots, and one default profile in front.</summary>
-    public void iql()
+    public void Normalize()
     {
         Items.RemoveAll(p => p == null);
-        SearchProfile defaultProfile = Items.FirstOrDefault(p => p.nnn) ?? new SearchProfile(StringLookup.Get(1250), true);
+        SearchProfile defaultProfile = Items.FirstOrDefault(p => p.IsDefault) ?? new SearchProfile(StringLookup.Get(1250), true);
         Items.Remove(defaultProfile);
         Items.Insert(0, defaultProfile);
     }
 
     /// <summary>The profiles other than the default one.</summary>
-    public IEnumerable<SearchProfile> iqm() => Items.Where(p => !p.nnn);
+    public IEnumerable<SearchProfile> GetUserProfiles() => Items.Where(p => !p.IsDefault);
 
     /// <summary>The profile with this name (case ignored), or null.</summary>
     public SearchProfile Find(string name) => Items.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>Adds a profile.</summary>
-    public void iqo(SearchProfile profile) => Items.Add(profile);
+    public void Add(SearchProfile profile) => Items.Add(profile);
 
     /// <summary>Removes a profile.</summary>
-    public void iqs(SearchProfile profile) => Items.Remove(profile);
+    public void Remove(SearchProfile profile) => Items.Remove(profile);
 }

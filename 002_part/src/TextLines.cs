@@ -1,7 +1,7 @@
 using System.Text;
 
-/// <summary>The error or failure texts of a search (ScanSession.mjc / mjd), shown in the errors balloon.</summary>
-internal class px
+/// <summary>The error or failure texts of a search (ScanSession.Errors / Failures), shown in the errors balloon.</summary>
+internal class TextLines
 {
     private readonly StringBuilder text = new StringBuilder();
 

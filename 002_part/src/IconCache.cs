@@ -1,4 +1,4 @@
 /// <summary>MainForm's ConsiderCreatingOrClearingIconCache; declared only, no member is used.</summary>
-internal class fw
+internal class IconCache
 {
 }

@@ -6,14 +6,14 @@ using System.Text;
 using Microsoft.Win32.SafeHandles;
 
 /// <summary>Links and the system's file browser.</summary>
-internal static class mz
+internal static class LinkUtil
 {
     /// <summary>Whether the path is a link, junction or mount point.</summary>
-    public static bool hnr(string path)
+    public static bool IsLink(string path)
     {
         try
         {
-            return vr.lid(File.GetAttributes(path));
+            return AttributeUtil.IsReparsePoint(File.GetAttributes(path));
         }
         catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
         {
@@ -22,7 +22,7 @@ internal static class mz
     }
 
     /// <summary>The full path the link points to.</summary>
-    public static string hnz(string path)
+    public static string GetTarget(string path)
     {
         if (Path.DirectorySeparatorChar == '/')
         {
@@ -60,7 +60,7 @@ internal static class mz
     }
 
     /// <summary>Opens the folder in the system's file browser.</summary>
-    public static void hot(string path)
+    public static void OpenFolder(string path)
     {
         Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
     }

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 /// Asks for a folder: a path box that can be typed into (e.g. a network share) and a button that
 /// browses for a folder.
 /// </summary>
-internal class fk : Form
+internal class FolderDialog : Form
 {
     /// <summary>Where browsing starts (CSIDL numbers).</summary>
-    internal enum fo
+    internal enum StartFolder
     {
         Desktop = 0,
         Network = 18,
@@ -18,7 +18,7 @@ internal class fk : Form
     private readonly Label _descriptionLabel = new Label { AutoSize = true, MaximumSize = new System.Drawing.Size(400, 0) };
     private readonly TextBox _pathBox = new TextBox { Width = 360 };
 
-    public fk()
+    public FolderDialog()
     {
         DialogStyle.Apply(this);
 
@@ -46,59 +46,59 @@ internal class fk : Form
     }
 
     /// <summary>The text above the path box.</summary>
-    public string mkp
+    public string Description
     {
         get => _descriptionLabel.Text;
         set => _descriptionLabel.Text = value;
     }
 
     /// <summary>Whether browsing offers a button for a new folder.</summary>
-    public bool mks;
+    public bool ShowNewFolderButton;
 
     /// <summary>Whether the path may be typed.</summary>
-    public bool mkt;
+    public bool AllowTyping;
 
     /// <summary>Whether OK needs the path to be an existing folder.</summary>
-    public bool mkw;
+    public bool MustExist;
 
     /// <summary>The path shown at first, and the chosen one.</summary>
-    public string mkr
+    public string SelectedPath
     {
         get => _pathBox.Text.Trim();
         set => _pathBox.Text = value ?? string.Empty;
     }
 
     /// <summary>Where browsing starts when the path box names no folder.</summary>
-    public fo mkq;
+    public StartFolder RootFolder;
 
     protected override void OnLoad(EventArgs e)
     {
-        _pathBox.ReadOnly = !mkt;
+        _pathBox.ReadOnly = !AllowTyping;
         base.OnLoad(e);
     }
 
     private void OnBrowseClick(object sender, EventArgs e)
     {
-        using (FolderBrowserDialog dialog = new FolderBrowserDialog { Description = mkp, ShowNewFolderButton = mks })
+        using (FolderBrowserDialog dialog = new FolderBrowserDialog { Description = Description, ShowNewFolderButton = ShowNewFolderButton })
         {
-            if (Directory.Exists(mkr))
+            if (Directory.Exists(SelectedPath))
             {
-                dialog.SelectedPath = mkr;
+                dialog.SelectedPath = SelectedPath;
             }
-            else if (Enum.IsDefined(typeof(Environment.SpecialFolder), (int)mkq))
+            else if (Enum.IsDefined(typeof(Environment.SpecialFolder), (int)RootFolder))
             {
-                dialog.RootFolder = (Environment.SpecialFolder)(int)mkq;
+                dialog.RootFolder = (Environment.SpecialFolder)(int)RootFolder;
             }
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                mkr = dialog.SelectedPath;
+                SelectedPath = dialog.SelectedPath;
             }
         }
     }
 
     private void OnOkClick(object sender, EventArgs e)
     {
-        if (mkw && !Directory.Exists(mkr))
+        if (MustExist && !Directory.Exists(SelectedPath))
         {
             _pathBox.Focus();
             _pathBox.SelectAll();

@@ -3,13 +3,13 @@ using System.Linq;
 using WmiDriveInfo.WmiObjects;
 
 /// <summary>Drives and physical disks.</summary>
-internal static class wk
+internal static class DiskUtil
 {
     /// <summary>
     /// The drives of a physical disk by name ("C:", or a mount point): those the disk reports, or,
     /// when it reports none, those the last saved layout put on it.
     /// </summary>
-    public static IEnumerable<string> llw(WmiDiskDriveInfo disk, Dictionary<string, string> layout)
+    public static IEnumerable<string> GetDriveNames(WmiDiskDriveInfo disk, Dictionary<string, string> layout)
     {
         List<string> names = disk.DriveLetters.ToList();
         if (names.Count == 0 && layout != null)

@@ -1,7 +1,7 @@
 /// <summary>A tree node together with the physical disk it stands for.</summary>
-internal class b<T1, T2>
+internal class DiskNode<T1, T2>
 {
-    public b(T1 node, T2 driveInfo)
+    public DiskNode(T1 node, T2 driveInfo)
     {
         Node = node;
         DriveInfo = driveInfo;

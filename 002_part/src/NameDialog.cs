@@ -1,13 +1,13 @@
 using System.Windows.Forms;
 
 /// <summary>Asks for a name (used for search profiles).</summary>
-internal class hn : Form
+internal class NameDialog : Form
 {
     private readonly TextBox _nameBox = new TextBox();
 
     /// <param name="initial">The name shown at first.</param>
     /// <param name="prompt">A line shown above the box; none when empty.</param>
-    public hn(string initial, string prompt)
+    public NameDialog(string initial, string prompt)
     {
         DialogStyle.Apply(this);
 
@@ -33,5 +33,5 @@ internal class hn : Form
     }
 
     /// <summary>The name entered.</summary>
-    public string mms => _nameBox.Text.Trim();
+    public string EnteredName => _nameBox.Text.Trim();
 }

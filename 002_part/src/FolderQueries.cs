@@ -4,16 +4,16 @@ using System.IO;
 using System.Linq;
 
 /// <summary>Folder queries for the path picker.</summary>
-internal static class kz
+internal static class FolderQueries
 {
     /// <summary>The subfolders of <paramref name="dir"/> matching <paramref name="mask"/>.</summary>
-    public static IEnumerable<string> gwb(string dir, string mask) => Directory.EnumerateDirectories(dir, mask);
+    public static IEnumerable<string> GetSubfolders(string dir, string mask) => Directory.EnumerateDirectories(dir, mask);
 
     /// <summary>Whether the folder has subfolders; throws when it cannot be read.</summary>
-    public static bool gwd(string dir) => Directory.EnumerateDirectories(dir).Any();
+    public static bool HasSubfolders(string dir) => Directory.EnumerateDirectories(dir).Any();
 
     /// <summary>Whether the folder holds files of its own (false when it cannot be read).</summary>
-    public static bool gwf(string dir)
+    public static bool HasFiles(string dir)
     {
         try
         {
@@ -26,5 +26,5 @@ internal static class kz
     }
 
     /// <summary>Whether the path is an existing folder.</summary>
-    public static bool gwk(string path) => Directory.Exists(path);
+    public static bool IsFolder(string path) => Directory.Exists(path);
 }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The results store of a scan session (ScanSession.mix, MainForm's HostContext): the groups found,
+/// The results store of a scan session (ScanSession.Results): the groups found,
 /// the search's log messages and the running job. The search (J3) fills it from its own thread, so
 /// every access takes the lock.
 /// </summary>
-internal class sj : IDisposable
+internal class ResultStore : IDisposable
 {
     private readonly List<EntryGroup> groups = new List<EntryGroup>();
 
@@ -29,7 +29,7 @@ internal class sj : IDisposable
     public bool CanGoForward { get; set; }
 
     /// <summary>Whether the store holds results.</summary>
-    public bool nvn
+    public bool HasResults
     {
         get
         {
