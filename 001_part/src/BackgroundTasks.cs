@@ -11,8 +11,7 @@ public static class BackgroundTasks
         // success or cancellation cancels it.
         return Task.Factory.StartNew(action).ContinueWith(delegate(Task task)
         {
-            AggregateException aggregate;
-            aggregate = task.Exception;
+            AggregateException aggregate = task.Exception;
             if (aggregate is not null)
             {
                 ErrorLog.Log(aggregate, StringLookup.Get(1841));
