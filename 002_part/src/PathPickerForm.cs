@@ -1745,12 +1745,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Создает аргумент из массива строк
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="paths"></param>
   /// <returns></returns>
-  public static string JoinPaths(string[] arg0) {
-    if (ListUtil.IsNullOrEmpty(arg0)) return string.Empty;
+  public static string JoinPaths(string[] paths) {
+    if (ListUtil.IsNullOrEmpty(paths)) return string.Empty;
 
-    return string.Join(";", arg0.ToArray());
+    return string.Join(";", paths.ToArray());
   }
   #endregion
 
@@ -1777,14 +1777,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Checked/unchecked all nodes
   /// </summary>
-  /// <param name="arg0"></param>
-  private void CheckAllNodes(bool arg0) {
+  /// <param name="isChecked"></param>
+  private void CheckAllNodes(bool isChecked) {
     for (int _ii = 0; _ii < treeView.Nodes.Count; _ii++) {
       TreeNode _eNode = treeView.Nodes[_ii];
-      SetChecked(_eNode, arg0);
+      SetChecked(_eNode, isChecked);
       // Disk nodes cannot be checked, so their drive children are set directly.
       if (_eNode.Tag is WmiDiskDriveInfo) {
-        foreach (TreeNode _fNode in _eNode.Nodes.OfType<TreeNode>()) SetChecked(_fNode, arg0);
+        foreach (TreeNode _fNode in _eNode.Nodes.OfType<TreeNode>()) SetChecked(_fNode, isChecked);
       }
     }
   }
@@ -1819,28 +1819,28 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Устанавливаем только подсказку
   /// </summary>
-  /// <param name="arg0"></param>
-  private void UpdateButtonToolTip(ToolStripButton arg0) {
-    string _cKey1 = TextUtil.AsText(arg0.Tag);
-    arg0.ToolTipText = null;
+  /// <param name="button"></param>
+  private void UpdateButtonToolTip(ToolStripButton button) {
+    string _cKey = TextUtil.AsText(button.Tag);
+    button.ToolTipText = null;
     // A checked button uses the second tooltip key registered in the constructor.
-    if (arg0.Checked) _cKey1 = _cKey1.Replace(StringLookup.Get(1176), StringLookup.Get(608));
-    if (_toolTipTexts.ContainsKey(_cKey1)) arg0.ToolTipText = _toolTipTexts[_cKey1];
+    if (button.Checked) _cKey = _cKey.Replace(StringLookup.Get(1176), StringLookup.Get(608));
+    if (_toolTipTexts.ContainsKey(_cKey)) button.ToolTipText = _toolTipTexts[_cKey];
   }
 
   /// <summary>
   /// Проверка наличия поддиректорий
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="path"></param>
   /// <returns></returns>
-  private static bool HasSubdirectories(string arg0) {
+  private static bool HasSubdirectories(string path) {
     try {
-      if (FolderQueries.HasSubfolders(arg0)) {
+      if (FolderQueries.HasSubfolders(path)) {
         return true;
       }
     }
     catch (Exception _ex) {
-      ErrorLog.LogInfo(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1177) + arg0 + ")");
+      ErrorLog.LogInfo(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1177) + path + ")");
     }
 
     return false;
@@ -1925,9 +1925,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Opening the file with ZipFile.OpenRead decides validity, and the file is closed at once. Failures are
   /// reported to the user and give false.
   /// </summary>
-  private static bool IsValidArchive(string arg0) {
+  private static bool IsValidArchive(string path) {
     try {
-      using (ZipFile.OpenRead(arg0)) {
+      using (ZipFile.OpenRead(path)) {
         return true;
       }
     }
@@ -1935,7 +1935,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       MessageBox.Show(Resources.Text100);
     }
     catch (Exception _ex) {
-      MessageBox.Show(TextUtil.Format(Resources.Text101, _ex.Message, arg0));
+      MessageBox.Show(TextUtil.Format(Resources.Text101, _ex.Message, path));
     }
 
     return false;
@@ -1944,44 +1944,44 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Создаёт набор данных
   /// </summary>
-  private void CreateProfile(SearchProfile2 arg0) {
+  private void CreateProfile(SearchProfile2 settings) {
     NameDialog _rdlg = new NameDialog("", "");
     _rdlg.Text = TranslationEntry.GetText(Translations.Lookup(TextUtil.AsText(newProfileButton.Tag), null, null));
     // On cancel or an empty name, the combo box goes back to the active profile.
     if (_rdlg.ShowDialog() != DialogResult.OK || TextUtil.IsBlank(_rdlg.EnteredName)) {
       // устанавливаем старое значение
-      profileComboBox.SelectedItem = arg0.ActiveProfile;
+      profileComboBox.SelectedItem = settings.ActiveProfile;
       return;
     }
 
     // An existing name selects that profile instead of creating a duplicate.
-    if (arg0.Profiles.Find(_rdlg.EnteredName) != null) {
+    if (settings.Profiles.Find(_rdlg.EnteredName) != null) {
       // такое имя уже есть
-      profileComboBox.SelectedItem = arg0.Profiles.Find(_rdlg.EnteredName);
+      profileComboBox.SelectedItem = settings.Profiles.Find(_rdlg.EnteredName);
       return;
     }
 
     try {
       // The new profile is made from the active one with CopyAs, so it starts from the current
       // settings.
-      SearchProfile _ms = arg0.ActiveProfile.CopyAs(_rdlg.EnteredName);
+      SearchProfile _eProfile = settings.ActiveProfile.CopyAs(_rdlg.EnteredName);
 
-      arg0.Profiles.Add(_ms);
-      arg0.ActiveProfile = _ms;
-      FillProfiles(arg0);
+      settings.Profiles.Add(_eProfile);
+      settings.ActiveProfile = _eProfile;
+      FillProfiles(settings);
     }
     catch (Exception _ex) {
       ErrorLog.Log(_ex, StringLookup.Get(1179));
       // устанавливаем старое значение
-      profileComboBox.SelectedItem = arg0.ActiveProfile;
+      profileComboBox.SelectedItem = settings.ActiveProfile;
     }
   }
 
-  private static void InvokeOnMainForm(Action arg0) {
+  private static void InvokeOnMainForm(Action action) {
     try {
       // Posts to the main form's message loop. It is used from worker threads and never waits for
       // the action to run.
-      MainForm.Instance.BeginInvoke(arg0);
+      MainForm.Instance.BeginInvoke(action);
     }
     catch (Exception _e) {
       ErrorLog.Log(_e, StringLookup.Get(1181));
@@ -1992,19 +1992,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Показ формы
   /// </summary>
-  /// <param name="arg0"></param>
-  public void ShowForm(bool arg0) {
-    // Continue is enabled only when arg0 is true.
-    continueButton.Enabled = arg0;
+  /// <param name="canContinue"></param>
+  public void ShowForm(bool canContinue) {
+    // Continue is enabled only when canContinue is true.
+    continueButton.Enabled = canContinue;
     ShowDialog();
   }
 
-  private void SetDriveSlow(TreeNode arg0, bool arg1, DriveEntry arg2) {
-    string _cDriveRoot = arg2.SlowKey;
+  private void SetDriveSlow(TreeNode node, bool isSlow, DriveEntry drive) {
+    string _cDriveRoot = drive.SlowKey;
     if (!TextUtil.IsEmpty(_cDriveRoot)) {
-      AppPaths.Current.Search.SetSlow(_cDriveRoot, arg1);
-      string _cCaption = GetDriveCaption(arg2);
-      arg0.Text = _cCaption;
+      AppPaths.Current.Search.SetSlow(_cDriveRoot, isSlow);
+      node.Text = GetDriveCaption(drive);
     }
   }
 
