@@ -1722,8 +1722,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     if (ReferenceEquals(pathsTabControl.SelectedTab, textTabPage)) {
       // save plain text
-      string[] _argData2 = TextUtil.Split(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
-      _eSs.Paths = _argData2;
+      _eSs.Paths = TextUtil.Split(pathsTextBox.Text, Environment.NewLine, ";", StringSplitOptions.RemoveEmptyEntries).Select(_ => _.Trim()).ToArray();
     }
 
     _eSs.NetworkFolders = _networkFolders.ToArray();
@@ -1770,8 +1769,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   private void OnCheckAllClick(object sender, EventArgs e) {
     string _tag = sender is ToolStripItem _eItem ? TextUtil.AsText(_eItem.Tag) : null;
     // Only the check-all tag checks; every other sender unchecks.
-    bool _xc = _tag == StringLookup.Get(665);
-    CheckAllNodes(_xc);
+    CheckAllNodes(_tag == StringLookup.Get(665));
   }
 
   /// <summary>
@@ -1797,14 +1795,14 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     Image _image = imageList.Images[_cKey];
     if (_image != null) {
       if (_eTsb.Checked) {
-        Bitmap _dc = new Bitmap(_image);
-        using (Graphics _gDraw = Graphics.FromImage(_dc)) {
-          Pen _ePen1 = new Pen(Color.Red);
-          GraphicsUtil.DrawLine(_gDraw, _ePen1, 0, 0, _dc.Size.Width, _dc.Size.Height);
-          GraphicsUtil.DrawLine(_gDraw, _ePen1, 0, _dc.Size.Height, _dc.Size.Width, 0);
+        Bitmap _eBitmap = new Bitmap(_image);
+        using (Graphics _gDraw = Graphics.FromImage(_eBitmap)) {
+          Pen _ePen = new Pen(Color.Red);
+          GraphicsUtil.DrawLine(_gDraw, _ePen, 0, 0, _eBitmap.Size.Width, _eBitmap.Size.Height);
+          GraphicsUtil.DrawLine(_gDraw, _ePen, 0, _eBitmap.Size.Height, _eBitmap.Size.Width, 0);
         }
 
-        _image = _dc;
+        _image = _eBitmap;
       }
 
       _eTsb.Image = _image;
@@ -1854,34 +1852,30 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       AllowTyping = true,
       MustExist = true,
       SelectedPath = StringLookup.Get(1151),
-      RootFolder = (FolderDialog.StartFolder)18
+      RootFolder = FolderDialog.StartFolder.Network
     };
     if (_eFolderDialog.ShowDialog() != DialogResult.OK) return;
 
-    string _selectedPath = _eFolderDialog.SelectedPath;
-    AddNetworkFolderPath(_selectedPath);
+    AddNetworkFolderPath(_eFolderDialog.SelectedPath);
   }
 
-  private void AddNetworkFolderPath(string arg0) {
-    string _cPath = arg0;
-
+  private void AddNetworkFolderPath(string path) {
     // предотвращаем вставку несколько идентичных путей
-    if (_networkFolders.Any(_ => TextUtil.EqualsIgnoreCase(_, _cPath) || ItemFlags.IsInside(_, _cPath))) {
+    if (_networkFolders.Any(_ => TextUtil.EqualsIgnoreCase(_, path) || ItemFlags.IsInside(_, path))) {
       return;
     }
 
     bool _bInnerPath = false;
-    int _ii;
-    for (_ii = 0; _ii < _networkFolders.Count; _ii++) {
-      if (!ItemFlags.IsInside(_cPath, _networkFolders[_ii])) continue;
+    for (int _ii = 0; _ii < _networkFolders.Count; _ii++) {
+      if (!ItemFlags.IsInside(path, _networkFolders[_ii])) continue;
 
       // заменяем вложенный путь общим
-      _networkFolders[_ii] = _cPath;
+      _networkFolders[_ii] = path;
       _bInnerPath = true;
       break;
     }
 
-    if (!_bInnerPath) _networkFolders.Add(_cPath);
+    if (!_bInnerPath) _networkFolders.Add(path);
 
     TreeNode _eNode = _networkRootNode;
     if (_eNode != null) {
@@ -1898,20 +1892,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     openArchiveDialog.Filter = StringLookup.Get(1178);
     if (openArchiveDialog.ShowDialog() != DialogResult.OK) return;
 
-    string _selectedFilePath = openArchiveDialog.FileName;
-    AddArchivePath(_selectedFilePath);
+    AddArchivePath(openArchiveDialog.FileName);
   }
 
-  private void AddArchivePath(string arg0) {
-    string _cPath = arg0;
-
+  private void AddArchivePath(string path) {
     // предотвращаем добавление несколько идентичных файлов
-    if (_archiveFiles.Any(_ => _.Equals(_cPath, StringComparison.OrdinalIgnoreCase))) {
+    if (_archiveFiles.Any(_ => _.Equals(path, StringComparison.OrdinalIgnoreCase))) {
       return;
     }
 
-    if (IsValidArchive(_cPath)) {
-      _archiveFiles.Add(_cPath);
+    if (IsValidArchive(path)) {
+      _archiveFiles.Add(path);
       TreeNode _eNode = _archivesRootNode;
       if (_eNode != null) {
         if (_eNode.IsExpanded) {
