@@ -66,26 +66,26 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             IsBalloon = false
         };
         StringBuilder stringBuilder = new StringBuilder();
-        string text = this.Failures.ToString();
+        string failures = this.Failures.ToString();
         // A section is added only when HasText accepts its text. If neither is accepted, an empty
         // balloon is shown.
-        if (TextUtil.HasText(text))
+        if (TextUtil.HasText(failures))
         {
             stringBuilder.AppendLine(Resources.Text186);
-            stringBuilder.AppendLine(text);
+            stringBuilder.AppendLine(failures);
         }
-        string text2 = this.Errors.ToString();
-        if (TextUtil.HasText(text2))
+        string errors = this.Errors.ToString();
+        if (TextUtil.HasText(errors))
         {
             stringBuilder.AppendLine(Resources.Text187);
-            stringBuilder.AppendLine(text2);
+            stringBuilder.AppendLine(errors);
         }
-        string text3 = stringBuilder.ToString();
+        string message = stringBuilder.ToString();
         try
         {
             // The balloon opens 50 pixels above the label's origin and closes after duration
             // milliseconds.
-            this.BalloonTip.Show(text3, this.StatusBar, 0, -50, duration);
+            this.BalloonTip.Show(message, this.StatusBar, 0, -50, duration);
         }
         catch (Exception ex)
         {
@@ -109,12 +109,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void RebuildRecentMenu()
     {
-        List<MenuItemModel> Items = this.UserTools.Items;
+        List<MenuItemModel> items = this.UserTools.Items;
         // The two extra slots hold the separator and the manage item.
-        List<ToolStripItem> list = new List<ToolStripItem>(2 + Items.Count);
+        List<ToolStripItem> list = new List<ToolStripItem>(2 + items.Count);
         // Clearing first keeps repeated rebuilds from adding duplicate entries.
         this.MoreMenuItem.DropDownItems.Clear();
-        foreach (MenuItemModel item in Items)
+        foreach (MenuItemModel item in items)
         {
             // The tag is the prefix plus the text with spaces and '=' turned into '_', e.g. "a
             // b=c" becomes prefix + "a_b_c".
@@ -129,21 +129,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             list.Add(toolStripMenuItem);
         }
         // With no recent entries, only the manage item is listed.
-        if (Items.Count > 0)
+        if (items.Count > 0)
         {
             list.Add(new ToolStripSeparator());
         }
         list.Add(this.MoreSettingsMenuItem);
         this.MoreMenuItem.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
         // The second menu is filled only if an item tagged with the bare prefix exists. Otherwise
-        // only loadMenu is updated.
-        ToolStripMenuItem toolStripMenuItem2 = this.ViewDropDown.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
-        if (toolStripMenuItem2 == null)
+        // only MoreMenuItem is updated.
+        ToolStripMenuItem secondMenuItem = this.ViewDropDown.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
+        if (secondMenuItem == null)
         {
             return;
         }
-        toolStripMenuItem2.DropDownItems.Clear();
-        toolStripMenuItem2.DropDownItems.AddRange(list.Select(CloneMenuItemWithSubitems).ToArray<ToolStripItem>());
+        secondMenuItem.DropDownItems.Clear();
+        secondMenuItem.DropDownItems.AddRange(list.Select(CloneMenuItemWithSubitems).ToArray<ToolStripItem>());
     }
 
     private void OpenRecentItem(MenuItemModel item)
@@ -158,16 +158,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             List<EntryGroup> list = pooled.List;
             // These are computed once and decide whether the Source and Separator items can be
             // used.
-            bool flag = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.NeedsSeparator);
-            bool flag2 = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.Location.HasSource);
+            bool hasSeparatorEntries = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.NeedsSeparator);
+            bool hasSourceEntries = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.Location.HasSource);
             this.EmptyMenu.Items.Clear();
             foreach (DataGridViewColumn column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>())
             {
-                DataGridViewColumn target = column;
                 // The hidden column never gets a menu item.
-                if (target != this.LastColumn)
+                if (column != this.LastColumn)
                 {
-                    // Columns up to NameColumn cannot be toggled. selectColumn is enabled but is
+                    // Columns up to NameColumn cannot be toggled. ExtensionColumn is enabled but is
                     // not toggled on click.
                     ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem
                     {
@@ -179,20 +178,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                     };
                     if (column == this.SourceColumn)
                     {
-                        toolStripMenuItem.Enabled = flag2;
+                        toolStripMenuItem.Enabled = hasSourceEntries;
                     }
                     else if (column == this.SeparatorColumn)
                     {
-                        toolStripMenuItem.Enabled = flag;
+                        toolStripMenuItem.Enabled = hasSeparatorEntries;
                     }
                     // Disabled items get no handler.
                     if (toolStripMenuItem.Enabled)
                     {
                         toolStripMenuItem.Click += delegate(object sender, EventArgs e)
                         {
-                            target.Visible = !target.Visible;
+                            column.Visible = !column.Visible;
                             // Checked is reset from Visible so the tick always matches the column.
-                            toolStripMenuItem.Checked = target.Visible;
+                            toolStripMenuItem.Checked = column.Visible;
                         };
                     }
                     this.EmptyMenu.Items.Add(toolStripMenuItem);
@@ -205,7 +204,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         // The set drops entries that are selected more than once.
         HashSet<FileEntry> source = this.GetSelectedItems(true).ToHashSet<FileEntry>();
-        // If the sender is neither menu item, cpd is used.
+        // If the sender is neither menu item, Toggle is used.
         FilterMode2 mode = FilterMode2.Toggle;
         if (sender == this.MarkSubmenuItem)
         {
@@ -225,22 +224,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             return new List<FileEntry>();
         }
         // Rows are taken in grid order, and rows that map to no entry are dropped.
-        List<FileEntry> list = (from m in (from i in (from DataGridViewRow row in this.AllSelectedRows
+        List<FileEntry> list = (from entry in (from sortedRow in (from DataGridViewRow row in this.AllSelectedRows
         orderby row.Index
         select row)
-        select this.GetEntryAt(i.Index))
-        where m != null
-        select m).ToList<FileEntry>();
+        select this.GetEntryAt(sortedRow.Index))
+        where entry != null
+        select entry).ToList<FileEntry>();
         // The group lookup is used only when no row maps directly to an entry and includeGroups is
         // set.
         if (list.Count == 0 & includeGroups)
         {
-            IEnumerable<FileEntry> enumerable = ListUtil.Flatten<FileEntry>(from m in (from i in (from DataGridViewRow row in this.AllSelectedRows
+            IEnumerable<FileEntry> enumerable = ListUtil.Flatten<FileEntry>(from rowGroup in (from sortedRow in (from DataGridViewRow row in this.AllSelectedRows
             orderby row.Index
             select row)
-            select this.GetGroupOfRow(i))
-            where m != null
-            select m);
+            select this.GetGroupOfRow(sortedRow))
+            where rowGroup != null
+            select rowGroup);
             list.AddRange(enumerable);
         }
         return list;
