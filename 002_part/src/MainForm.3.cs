@@ -46,7 +46,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     public System.Collections.Generic.List<ShortcutEntry> GetShortcuts() {
         System.Collections.Generic.List<ShortcutEntry> entries = new System.Collections.Generic.List<ShortcutEntry>();
-        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)TopMenu.Items)) {
+        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>(TopMenu.Items)) {
             CollectShortcuts(item, entries);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
@@ -103,12 +103,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         Shortcuts = System.Linq.Enumerable.ToList<ShortcutEntry>(shortcuts);
         // ToDictionary throws on duplicate keys, so the given list must hold each key only once.
         System.Collections.Generic.Dictionary<string, System.Windows.Forms.Keys> keysByName = System.Linq.Enumerable.ToDictionary<ShortcutEntry, string, System.Windows.Forms.Keys>(shortcuts, 
-        (ShortcutEntry o) => {
-            return o.Key;
-        }, (ShortcutEntry p) => {
-            return p.Shortcut;
+        (ShortcutEntry entry) => {
+            return entry.Key;
+        }, (ShortcutEntry entry) => {
+            return entry.Shortcut;
         });
-        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>((System.Collections.IEnumerable)TopMenu.Items)) {
+        foreach (System.Windows.Forms.ToolStripItem item in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripItem>(TopMenu.Items)) {
             ApplyShortcuts(item, keysByName);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
@@ -128,7 +128,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     private void UpdateToolTips(System.Collections.Generic.List<ShortcutEntry> shortcuts) {
         System.Collections.Generic.Dictionary<string, string> translations = Translations.Current ?? Translations.Fallback;
-        foreach (System.Windows.Forms.ToolStripButton button in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripButton>((System.Collections.IEnumerable)MainToolStrip.Items)) {
+        foreach (System.Windows.Forms.ToolStripButton button in System.Linq.Enumerable.OfType<System.Windows.Forms.ToolStripButton>(MainToolStrip.Items)) {
             // The tooltip is re-translated first, so appending shortcut texts does not pile up on
             // repeated calls.
             ApplyTranslation(translations, button);
@@ -268,8 +268,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 int nextRow = FirstDataRow;
                 // Starts at ProcessedGroups, which ClearRows resets to 0, so a full reload walks
                 // every group; empty groups get no rows and are not counted.
-                for (int v = ProcessedGroups; v < groups.Count; v++) {
-                    EntryGroup group = groups[v];
+                for (int groupIndex = ProcessedGroups; groupIndex < groups.Count; groupIndex++) {
+                    EntryGroup group = groups[groupIndex];
                     if (group.Count > 0) {
                         // Restores the scroll position saved in ClearRows; the counter is zeroed
                         // so only the first matching group is used.
@@ -298,9 +298,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     // measuring, so the Count column is re-measured on that actual row after all
                     // groups were added.
                     SortedIndexes[CountColumn.Index] = ResultsGrid[CountColumn.Index, FilteredIndexes[CountColumn.Index]].PreferredSize.Width;
-                    for (int y = 1; y < ResultsGrid.ColumnCount; y++) {
-                        if (SortedIndexes[y] > ResultsGrid.Columns[y].Width) {
-                            ResultsGrid.Columns[y].Width = SortedIndexes[y];
+                    for (int column = 1; column < ResultsGrid.ColumnCount; column++) {
+                        if (SortedIndexes[column] > ResultsGrid.Columns[column].Width) {
+                            ResultsGrid.Columns[column].Width = SortedIndexes[column];
                         }
                     }
                 }
@@ -433,33 +433,31 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     private int AddGroupRows(int rowIndex, EntryGroup group, bool replace) {
-        EntryGroup items = group;
-        if (items.Count == 0) {
+        if (group.Count == 0) {
             return rowIndex;
         }
-        int num = ((!group.IsCollapsed) ? items.Count : 0);
+        int entryRows = ((!group.IsCollapsed) ? group.Count : 0);
         // Room for the group header row plus its visible entries; collapsed groups need only the
         // header.
-        if (rowIndex + num + 1 > ResultsGrid.RowCount) {
-            ResultsGrid.RowCount = rowIndex + num + 1;
+        if (rowIndex + entryRows + 1 > ResultsGrid.RowCount) {
+            ResultsGrid.RowCount = rowIndex + entryRows + 1;
         }
-        bool flag = items[0].IsHighlighted;
-        GroupRow value = new GroupRow(items);
+        bool isHighlighted = group[0].IsHighlighted;
+        GroupRow headerRow = new GroupRow(group);
         if (Entries.Count <= rowIndex) {
-            Entries.Add(value);
+            Entries.Add(headerRow);
         }
         else {
-            Entries[rowIndex] = value;
+            Entries[rowIndex] = headerRow;
         }
         if (_cellStyle == null) {
-            MainForm form = this;
             TextStyle style = new TextStyle();
             style.BackColor = GroupBackColor;
             style.Font = headerFont;
-            form._cellStyle = style;
+            _cellStyle = style;
         }
         Entries[rowIndex].AddStyle(_cellStyle);
-        if (flag) {
+        if (isHighlighted) {
             Entries[rowIndex].AddStyle(new TextStyle {
                 BackColor = HighlightedGroupBackColor,
                 Font = headerFont
@@ -469,37 +467,37 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (group.IsCollapsed) {
             return rowIndex;
         }
-        int num2 = 0;
-        int num3 = 0;
-        int num4 = items[0].GroupId;
-        System.Drawing.Color[] array = _colorsDifference;
-        if (flag) {
-            array = _colorsDifference2;
+        int stripe = 0;
+        int band = 0;
+        int groupId = group[0].GroupId;
+        System.Drawing.Color[] palette = _colorsDifference;
+        if (isHighlighted) {
+            palette = _colorsDifference2;
         }
         // The stripe palette holds colour pairs; each pair is one band, giving Length / 2 bands.
-        // With 6 colours there are 3 bands and num5 is 2, the last band index before wrapping to
+        // With 6 colours there are 3 bands and lastBand is 2, the last band index before wrapping to
         // 0.
-        int num5 = array.Length / 2 - 1;
-        for (int i = 0; i < items.Count; i++) {
-            FileEntry entry = items[i];
+        int lastBand = palette.Length / 2 - 1;
+        for (int i = 0; i < group.Count; i++) {
+            FileEntry entry = group[i];
             // The stripe flips between the two colours of a pair whenever content differs from the
             // previous entry; & 1 keeps it at 0 or 1.
-            if (i > 0 && !entry.HasSameContent(items[i - 1])) {
-                num2 = (num2 + 1) & 1;
+            if (i > 0 && !entry.HasSameContent(group[i - 1])) {
+                stripe = (stripe + 1) & 1;
             }
             // A new sub-group id moves to the next colour pair and restarts the stripe at its
             // first colour, wrapping after the last pair.
-            if (num4 != items[i].GroupId) {
-                num4 = items[i].GroupId;
-                num3++;
-                if (num3 > num5) {
-                    num3 = 0;
+            if (groupId != group[i].GroupId) {
+                groupId = group[i].GroupId;
+                band++;
+                if (band > lastBand) {
+                    band = 0;
                 }
-                num2 = 0;
+                stripe = 0;
             }
             // Colour index within the palette: stripe 0/1 plus two per band, e.g. band 2 and
             // stripe 1 gives 5.
-            int num6 = num2 + num3 * 2;
+            int colorIndex = stripe + band * 2;
             // In replace mode existing rows are overwritten; otherwise rows are inserted, shifting
             // any later rows down.
             if (replace && Entries.Count > rowIndex) {
@@ -516,7 +514,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }
                 // Consecutive entries from the same source are marked with "1" and greyed so
                 // repeats stand out from the first.
-                if (i > 0 && entry.HasSameSource(items[i - 1])) {
+                if (i > 0 && entry.HasSameSource(group[i - 1])) {
                     row.HeaderText = "1";
                     row.GetRowStyle().ForeColor = System.Drawing.Color.Gray;
                 }
@@ -527,48 +525,48 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             // The row style is only touched when the colour differs from the grid default, except
             // index 0 which is always ignored when equal; this avoids creating a row style for
             // plain rows.
-            if (num6 != 0 || !(array[num6] == ResultsGrid.DefaultCellStyle.BackColor)) {
-                Entries[rowIndex].GetRowStyle().BackColor = array[num6];
+            if (colorIndex != 0 || !(palette[colorIndex] == ResultsGrid.DefaultCellStyle.BackColor)) {
+                Entries[rowIndex].GetRowStyle().BackColor = palette[colorIndex];
             }
             if (SortedIndexes.Length != 0) {
                 // Only texts at least as long as the longest one measured so far are measured, an
                 // approximation that keeps MeasureText calls rare on large result sets.
                 if (entry.Name.Length >= FilteredIndexes[IconColumn.Index]) {
-                    int val = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[IconColumn.Index] = Math.Max(SortedIndexes[IconColumn.Index], val);
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[IconColumn.Index] = Math.Max(SortedIndexes[IconColumn.Index], width);
                     FilteredIndexes[IconColumn.Index] = entry.Name.Length;
                 }
-                string text = entry.Location.ToString();
-                if (text.Length >= FilteredIndexes[NameColumn.Index]) {
-                    int val2 = System.Windows.Forms.TextRenderer.MeasureText(text, NameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + NameColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[NameColumn.Index] = Math.Max(SortedIndexes[NameColumn.Index], val2);
-                    FilteredIndexes[NameColumn.Index] = text.Length;
+                string location = entry.Location.ToString();
+                if (location.Length >= FilteredIndexes[NameColumn.Index]) {
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(location, NameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + NameColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[NameColumn.Index] = Math.Max(SortedIndexes[NameColumn.Index], width);
+                    FilteredIndexes[NameColumn.Index] = location.Length;
                 }
                 if (entry.Location.HasSource) {
-                    string text2 = entry.SourceLocation.ToString();
-                    if (text2.Length >= FilteredIndexes[SourceColumn.Index]) {
-                        int val3 = System.Windows.Forms.TextRenderer.MeasureText(text2, SourceColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SourceColumn.DefaultCellStyle.Padding.Horizontal;
-                        SortedIndexes[SourceColumn.Index] = Math.Max(SortedIndexes[SourceColumn.Index], val3);
-                        FilteredIndexes[SourceColumn.Index] = text2.Length;
+                    string sourceLocation = entry.SourceLocation.ToString();
+                    if (sourceLocation.Length >= FilteredIndexes[SourceColumn.Index]) {
+                        int width = System.Windows.Forms.TextRenderer.MeasureText(sourceLocation, SourceColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SourceColumn.DefaultCellStyle.Padding.Horizontal;
+                        SortedIndexes[SourceColumn.Index] = Math.Max(SortedIndexes[SourceColumn.Index], width);
+                        FilteredIndexes[SourceColumn.Index] = sourceLocation.Length;
                     }
                 }
                 if (entry.PreviewWidth > SortedIndexes[CountColumn.Index]) {
                     SortedIndexes[CountColumn.Index] = entry.PreviewWidth;
                     FilteredIndexes[CountColumn.Index] = rowIndex;
                 }
-                string text3 = FormatStatus(entry.Size);
+                string status = FormatStatus(entry.Size);
                 // Unlike the other columns this uses a strict greater-than, so a status text of
                 // the same length as the last measured one is not measured again.
-                if (text3.Length > FilteredIndexes[StatusColumn.Index]) {
-                    int val4 = System.Windows.Forms.TextRenderer.MeasureText(text3, StatusColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + StatusColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[StatusColumn.Index] = Math.Max(SortedIndexes[StatusColumn.Index], val4);
-                    FilteredIndexes[StatusColumn.Index] = text3.Length;
+                if (status.Length > FilteredIndexes[StatusColumn.Index]) {
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(status, StatusColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + StatusColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[StatusColumn.Index] = Math.Max(SortedIndexes[StatusColumn.Index], width);
+                    FilteredIndexes[StatusColumn.Index] = status.Length;
                 }
                 // The number column is measured once, from the first entry seen, since only its
                 // first value is used.
                 if (SortedIndexes[ModifiedColumn.Index] == 0) {
-                    int val5 = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[ModifiedColumn.Index] = val5;
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[ModifiedColumn.Index] = width;
                 }
             }
             rowIndex++;
@@ -724,21 +722,20 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
 
     private void SyncRows() {
         UpdateSizeLabel();
-        System.Collections.Generic.List<EntryGroup> list = GetVisibleGroups();
-        ApplyItems(list, false);
+        ApplyItems(GetVisibleGroups(), false);
         // Row count is only changed when it differs from the number of rows held, keeping the
         // scroll position otherwise.
         if (Entries.Count == ResultsGrid.RowCount) {
             return;
         }
-        int num = LastDisplayedSelectedRowOrPrimary;
+        int firstRow = LastDisplayedSelectedRowOrPrimary;
         if (ResultsGrid.RowCount > FirstDataRow) {
             LastDisplayedSelectedRowOrPrimary = FirstDataRow;
         }
         ResultsGrid.RowCount = Entries.Count;
         // Clamps the old scroll position to the new last row when the grid shrank.
-        if (num > FirstDataRow && ResultsGrid.RowCount > FirstDataRow) {
-            LastDisplayedSelectedRowOrPrimary = ((num >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : num);
+        if (firstRow > FirstDataRow && ResultsGrid.RowCount > FirstDataRow) {
+            LastDisplayedSelectedRowOrPrimary = ((firstRow >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : firstRow);
         }
     }
 
@@ -763,30 +760,30 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         SettingsMenuItem.Enabled = !isBusy;
         LanguageMenuItem.Enabled = !isBusy;
         ForwardMenuItem.Enabled = state.CanGoForward;
-        bool flag = state.CheckedCount > 0;
-        ActionsToolButton.Enabled = flag;
-        ActionsMenuItem.Enabled = flag;
+        bool hasChecked = state.CheckedCount > 0;
+        ActionsToolButton.Enabled = hasChecked;
+        ActionsMenuItem.Enabled = hasChecked;
         UncheckAllToolButton.Enabled = state.CheckedState != System.Windows.Forms.CheckState.Unchecked;
         UncheckAllMenuItem.Enabled = state.CheckedState != System.Windows.Forms.CheckState.Unchecked;
         UnmarkAllToolButton.Enabled = state.MarkedState != System.Windows.Forms.CheckState.Unchecked;
         UnmarkAllMenuItem.Enabled = state.MarkedState != System.Windows.Forms.CheckState.Unchecked;
-        SaveResultsToolButton.Enabled = flag;
-        SaveMenuItem.Enabled = flag;
-        ExportHiddenMenuItem.Enabled = flag;
-        CopyToolButton.Enabled = flag;
-        CopyMenuItem.Enabled = flag;
-        MoveMenuItem.Enabled = flag;
-        InvertMenuItem.Enabled = flag;
+        SaveResultsToolButton.Enabled = hasChecked;
+        SaveMenuItem.Enabled = hasChecked;
+        ExportHiddenMenuItem.Enabled = hasChecked;
+        CopyToolButton.Enabled = hasChecked;
+        CopyMenuItem.Enabled = hasChecked;
+        MoveMenuItem.Enabled = hasChecked;
+        InvertMenuItem.Enabled = hasChecked;
         DeleteToolButton.Enabled = state.CanDelete;
         DeleteMenuItem.Enabled = state.CanDelete;
         LinkMenuItem.Enabled = System.Linq.Enumerable.Any<FileEntry>(AllEntries, (FileEntry entry) => {
             return entry.LinkCount > 1;
         });
-        RenameMenuItem.Enabled = flag;
-        RestoreMenuItem.Enabled = state.CanRestore && flag;
-        SelectByMenuItem.Enabled = flag;
-        SortMenuItem.Enabled = flag;
-        filterMenuItem.Enabled = flag;
+        RenameMenuItem.Enabled = hasChecked;
+        RestoreMenuItem.Enabled = state.CanRestore && hasChecked;
+        SelectByMenuItem.Enabled = hasChecked;
+        SortMenuItem.Enabled = hasChecked;
+        filterMenuItem.Enabled = hasChecked;
         BackMenuItem.Enabled = state.CanGoBack;
         UpdateFilterButtons();
     }
@@ -821,15 +818,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     public void AddLogLine(string line) {
-        string text = line;
         // Calls from other threads are sent to the UI thread, where the same method runs again.
         if (!UiDispatcher.CheckAccess()) {
             InvokeOnUi(delegate {
-                AddLogLine(text);
+                AddLogLine(line);
             });
             return;
         }
-        LogLines.Add(text);
+        LogLines.Add(line);
         RefreshLogBox();
     }
 
@@ -922,23 +918,23 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     public int CheckAllMatches(bool isChecked) {
-        int num = 0;
-        int num2 = -1;
-        System.Collections.Generic.HashSet<FileEntry> hashSet = new System.Collections.Generic.HashSet<FileEntry>();
+        int row = 0;
+        int previousRow = -1;
+        System.Collections.Generic.HashSet<FileEntry> matches = new System.Collections.Generic.HashSet<FileEntry>();
         // Stops when no further match is found or the search wrapped back to an earlier row, so
         // each match is collected once.
-        while (num >= 0 && num2 < num) {
-            num2 = num;
-            num = FindNext(num + 1, false);
-            FileEntry entry = GetEntryAt(num);
+        while (row >= 0 && previousRow < row) {
+            previousRow = row;
+            row = FindNext(row + 1, false);
+            FileEntry entry = GetEntryAt(row);
             if (entry != null) {
-                hashSet.Add(entry);
+                matches.Add(entry);
             }
         }
-        if (hashSet.Count > 0) {
-            Session.SetCheckedRange(hashSet, isChecked);
+        if (matches.Count > 0) {
+            Session.SetCheckedRange(matches, isChecked);
         }
-        return hashSet.Count;
+        return matches.Count;
     }
 
     public void ResetProgress() {
@@ -1023,10 +1019,10 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         // memory.
         System.GC.Collect();
         // Saves the current order of the status panels by their tags before a new scan.
-        object[] value = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<System.Windows.Forms.Control>((System.Collections.IEnumerable)ToolContainer.ContentPanel.Controls), (System.Windows.Forms.Control control) => {
+        object[] panelTags = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.OfType<System.Windows.Forms.Control>(ToolContainer.ContentPanel.Controls), (System.Windows.Forms.Control control) => {
             return control.Tag;
         }));
-        Paths.StatusPanelOrder = value;
+        Paths.StatusPanelOrder = panelTags;
         RefreshTimer.Interval = RefreshInterval;
         RefreshTimer.Enabled = true;
         ActiveTask = new ProgressSession(Results.Job);
@@ -1042,15 +1038,12 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         WelcomeLabel.Text = string.Empty;
     }
 
-    private void OpenPaths(string[] paths, string first, string second) {
-        string[] pathList = paths;
-        string firstValue = first;
-        string secondValue = second;
-        if (ListUtil.IsNullOrEmpty(pathList)) {
+    private void OpenPaths(string[] paths, string profileName, string startFile) {
+        if (ListUtil.IsNullOrEmpty(paths)) {
             return;
         }
         InvokeOnUi(delegate {
-            Session.OpenPaths(pathList, firstValue, secondValue);
+            Session.OpenPaths(paths, profileName, startFile);
         });
     }
 }
