@@ -159,8 +159,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         MainSplit.Panel2Collapsed = true;
         UpdateButton.Visible = false;
-        object fallbackIcon = LoadFallbackIcon();
-        MainToolStrip.Tag = fallbackIcon;
+        MainToolStrip.Tag = LoadFallbackIcon();
         StatusColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
         // The options menu of this version holds no debug or test items: they sit in DebugMenu,
         // which stays hidden until the key sequence in OnGridKeyDown reveals it.
@@ -197,7 +196,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         EventHandler languageHandler = SelectEncodingItem;
         foreach (var culture in installedCultures)
         {
-            var toolStripTag = culture;
+            var itemText = culture;
             var cultureName = CultureTag.GetName(culture);
             // The native language name is appended only when the tag maps to a real culture name
             // other than the default-language marker; an unknown culture name falls through the
@@ -207,14 +206,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 try
                 {
                     var cultureInfo = CultureInfo.GetCultureInfo(cultureName);
-                    toolStripTag = toolStripTag + StringLookup.Get(721) + cultureInfo.NativeName + ")";
+                    itemText = itemText + StringLookup.Get(721) + cultureInfo.NativeName + ")";
                 }
                 catch
                 {
                     // Mache mit sprachunabhängigem String weiter.
                 }
             }
-            var item = LanguageMenuItem.DropDownItems.Add(toolStripTag, null, languageHandler);
+            var item = LanguageMenuItem.DropDownItems.Add(itemText, null, languageHandler);
             // Naming the item after the raw tag is what lets SelectCulture find it with
             // IndexOfKey, even though its text may carry the native name.
             item.Name = culture;
@@ -257,29 +256,29 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         AutoExpandMenuItem.Checked = AutoExpand;
         DefaultViewMenuItem.Checked = true;
 
-        ResultsGrid.MouseWheel += (arg0, arg1) =>
+        ResultsGrid.MouseWheel += (sender, e) =>
         {
             if (Control.ModifierKeys != Keys.Shift)
             {
                 return;
             }
-            var menuitems = FontMenuItems;
-            var value = VersionInfoHelper.IndexOf(menuitems, menuitems.FirstOrDefault(e => e.Checked));
+            var menuItems = FontMenuItems;
+            var index = VersionInfoHelper.IndexOf(menuItems, menuItems.FirstOrDefault(menuItem => menuItem.Checked));
             // One wheel notch is a delta of 120, so smaller deltas from fine-grained wheels leave
             // the size unchanged and a large delta still moves only one step.
-            if (arg1.Delta >= 120)
+            if (e.Delta >= 120)
             {
-                value++;
+                index++;
             }
-            else if (arg1.Delta <= -120)
+            else if (e.Delta <= -120)
             {
-                value--;
+                index--;
             }
             // Clamping keeps the index inside the three font items; when no item is checked,
             // IndexOf presumably yields -1 and the result becomes 0 or stays in range.
-            value = Math.Max(0, Math.Min(value, menuitems.Length - 1));
+            index = Math.Max(0, Math.Min(index, menuItems.Length - 1));
 
-            OnFontSizeMenuClick(menuitems[value], arg1);
+            OnFontSizeMenuClick(menuItems[index], e);
         };
         ApplyPanelColors();
         RestoreLayout();
@@ -296,7 +295,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
     }
 
-    private void SelectCulture(string[] tag)
+    private void SelectCulture(string[] tags)
     {
         // Translations.Lookup is called once with an empty key before the configured language is
         // checked; it runs even when the method returns early below.
@@ -337,7 +336,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // When a default-language entry exists, the hint and feedback items are hidden before any
         // matching is done, whichever language is finally selected.
-        var toolStripTagForDefault = tag.FirstOrDefault(p => CultureTag.GetName(p).StartsWith(StringLookup.Get(517)));
+        var toolStripTagForDefault = tags.FirstOrDefault(p => CultureTag.GetName(p).StartsWith(StringLookup.Get(517)));
 
         if (toolStripTagForDefault != null)
         {
@@ -345,7 +344,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             LanguageSeparator.Available = false;
         }
 
-        var toolStripTag = tag.FirstOrDefault(s =>
+        var toolStripTag = tags.FirstOrDefault(s =>
         {
             var toCompare = CultureTag.GetName(s);
             return translationPossibilities.Any(c => toCompare.Equals(c, StringComparison.CurrentCultureIgnoreCase));
@@ -354,7 +353,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The second pass matches only the culture prefix, so a tag for a regional variant can
         // still be chosen when no exact name matches, for example a plain language tag when the
         // system culture is regional.
-        toolStripTag ??= tag.FirstOrDefault(t =>
+        toolStripTag ??= tags.FirstOrDefault(t =>
         {
             var toCompare = CultureTag.GetPrefix(t);
             return translationPossibilities.Any(c => toCompare.Equals(c, StringComparison.CurrentCultureIgnoreCase));
@@ -396,17 +395,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         try
         {
-            foreach (var control in new[]
+            foreach (var panel in new[]
             {
                             ToolContainer.TopToolStripPanel,
                             ToolContainer.RightToolStripPanel,
                             ToolContainer.BottomToolStripPanel
                         })
-                if ((control != null ? TextUtil.AsText(control.Tag) : null) == targetDockString)
+                if ((panel != null ? TextUtil.AsText(panel.Tag) : null) == targetDockString)
                 {
                     // verschieben
                     ToolContainer.LeftToolStripPanel.Controls.Remove(SideToolStrip);
-                    control.Controls.Add(SideToolStrip);
+                    panel.Controls.Add(SideToolStrip);
                     break;
                 }
 
@@ -458,9 +457,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 // Lines without exactly one '=' are skipped; a key text that cannot be parsed
                 // becomes Keys.None rather than aborting the whole file.
                 var shortCutItems = lines
-                    .Select(arg0 => arg0.Split('='))
-                    .Where(arg0 => arg0.Length == 2)
-                    .Select(arg0 => new ShortcutEntry(arg0[0].Trim(), ParseKeys(arg0[1].Trim(), converter), null))
+                    .Select(line => line.Split('='))
+                    .Where(parts => parts.Length == 2)
+                    .Select(parts => new ShortcutEntry(parts[0].Trim(), ParseKeys(parts[1].Trim(), converter), null))
                     .ToList();
 
                 SetShortcuts(shortCutItems);
@@ -516,17 +515,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // Spaltenreihenfolge laden
         if (TextUtil.HasText(Paths.ColumnOrder))
         {
-            var displayIndex = Paths.ColumnOrder.Split(',');
+            var displayIndexes = Paths.ColumnOrder.Split(',');
             // Both loops start at index 1, so the first column keeps its designer display index
             // and width; a display index of 0 is also rejected, which keeps position 0 for that
             // column. Setting one display index moves other columns too (and Mono's grid sorts
             // equal indexes by column index), so the columns are moved to the end one by one in
             // their saved order, each put before the filler LastColumn, which has the highest
             // column index and so stays last, on .NET and on Mono alike.
-            foreach (var i in Enumerable.Range(1, Math.Max(0, Math.Min(displayIndex.Length, ResultsGrid.ColumnCount) - 1))
-                .OrderBy(i => int.TryParse(displayIndex[i], out var target) ? target : int.MaxValue))
+            foreach (var i in Enumerable.Range(1, Math.Max(0, Math.Min(displayIndexes.Length, ResultsGrid.ColumnCount) - 1))
+                .OrderBy(i => int.TryParse(displayIndexes[i], out var target) ? target : int.MaxValue))
             {
-                if (int.TryParse(displayIndex[i], out var idx))
+                if (int.TryParse(displayIndexes[i], out var idx))
                     if (idx > 0 && idx < ResultsGrid.ColumnCount)
                     {
                         ResultsGrid.Columns[i].DisplayIndex = ResultsGrid.ColumnCount - 1;
@@ -568,9 +567,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void UpdateRowMetrics()
     {
-        using (var gr = CreateGraphics())
+        using (var graphics = CreateGraphics())
         {
-            var headerTextSize = gr.MeasureString(StringLookup.Get(623), ResultsGrid.DefaultCellStyle.Font);
+            var headerTextSize = graphics.MeasureString(StringLookup.Get(623), ResultsGrid.DefaultCellStyle.Font);
             var lineHeight = (int)Math.Ceiling(headerTextSize.Height);
             // The header and rows follow the measured text height plus padding, with minimums of
             // 22 and 18 pixels; for example text 15 px high gives a 21 px header raised to 22 and
@@ -593,12 +592,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void ShowOperationResult(object state)
     {
-        object messageField = state;
         // Called from worker threads as well, so it re-posts itself to the UI thread and returns
         // at once.
         if (!UiDispatcher.CheckAccess())
         {
-            InvokeOnUi(() => ShowOperationResult(messageField));
+            InvokeOnUi(() => ShowOperationResult(state));
             return;
         }
 
@@ -607,16 +605,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             UpdateButton.Visible = true;
             UpdateButton.ToolTipText = TextUtil.Format(Resources.Text63, VersionInfoHelper.Describe(Controller.LastError));
 
-            var tsloc = UpdateButton.Bounds;
+            var buttonBounds = UpdateButton.Bounds;
             var parent = UpdateButton.GetCurrentParent();
             if (parent != null)
             {
-                var location = parent.PointToScreen(new Point(tsloc.Left, tsloc.Top));
+                var location = parent.PointToScreen(new Point(buttonBounds.Left, buttonBounds.Top));
                 location = this.PointToClient(location);
                 HintToolTip.Show(UpdateButton.Text, this, location, 5000);
             }
 
-            if (messageField != null)
+            if (state != null)
             {
                 UpdateErrorDetails();
             }
@@ -625,7 +623,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The rest runs only when the state object is the check button's tag, which marks a result
         // from a check started by that button; the button is enabled again and, unless the check
         // failed (its error is shown already), that there is no newer version is reported.
-        if (messageField != CheckUpdatesMenuItem.Tag)
+        if (state != CheckUpdatesMenuItem.Tag)
         {
             return;
         }
@@ -692,9 +690,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void BeginReload(bool silent)
     {
-        Controller.Reload(info =>
+        Controller.Reload(cancelled =>
         {
-            var cancelled = info;
             InvokeOnUi(() =>
             {
                 ProgressLabel.Text = string.Empty;
@@ -737,10 +734,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             tag = owner?.Tag as string;
         }
 
-        var tabValues = Translations.Find(translations, tag, null, null);
-        if (TranslationEntries.IsSet(tabValues))
+        var caption = Translations.Find(translations, tag, null, null);
+        if (TranslationEntries.IsSet(caption))
         {
-            item.Text = TranslationEntry.GetText(tabValues);
+            item.Text = TranslationEntry.GetText(caption);
 
             var toolTip = Translations.Find(translations, tag, StringLookup.Get(513), string.Empty);
             if (TranslationEntries.IsSet(toolTip))
@@ -751,7 +748,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             {
                 // With no translated tooltip, an item that already has tooltip text gets the
                 // translated caption without its '&' mnemonic markers.
-                item.ToolTipText = TranslationEntry.GetText(tabValues.Replace("&", string.Empty));
+                item.ToolTipText = TranslationEntry.GetText(caption.Replace("&", string.Empty));
             }
         }
 
@@ -822,7 +819,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         foreach (var control in GetTranslatedControls())
         {
-            string possiblyValue;
+            string toolTipText;
             var key = (control.Tag as string) + string.Empty;
             var entry = TranslationEntry.GetText(Translations.Find(translations, key, null, null));
 
@@ -835,16 +832,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                     control.Text = entry;
                 }
 
-                possiblyValue = TranslationEntry.GetText(Translations.Find(translations, key, StringLookup.Get(513), string.Empty));
+                toolTipText = TranslationEntry.GetText(Translations.Find(translations, key, StringLookup.Get(513), string.Empty));
             }
             else
             {
-                possiblyValue = entry;
+                toolTipText = entry;
             }
 
-            if (TextUtil.HasText(possiblyValue))
+            if (TextUtil.HasText(toolTipText))
             {
-                HintToolTip.SetToolTip(control, possiblyValue);
+                HintToolTip.SetToolTip(control, toolTipText);
             }
         }
 
