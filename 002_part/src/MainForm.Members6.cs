@@ -52,9 +52,9 @@ internal sealed partial class MainForm
 
 	/// <summary>Text of the status column, which shows the size of an entry or of each file of a group,
 	/// followed by the entry's state detail when it has one.</summary>
-	private string FormatStatus(object state, object detail = null)
+	private string FormatStatus(object size, object detail = null)
 	{
-		string text = SizeFormatter.Format(Convert.ToInt64(state));
+		string text = SizeFormatter.Format(Convert.ToInt64(size));
 		return TextUtil.HasText(detail as string) ? text + " " + detail : text;
 	}
 
@@ -133,7 +133,6 @@ internal sealed partial class MainForm
 
 	private void OnHelpClick(object sender, EventArgs e)
 	{
-		HelpForm helpForm = new HelpForm();
-		helpForm.ShowDialog();
+		new HelpForm().ShowDialog();
 	}
 }
