@@ -132,18 +132,18 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     _excludeRegexes = AppPaths.Current.Search.ExcludedFolders.Select(_ => new Regex(_, RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant)).ToArray();
 
-    foreach (ToolStripButton _eTsb in new[] { skipCdRomButton, skipNetworkButton, skipRemovableButton, groupByDiskButton }) {
-      if (!(_eTsb.Tag is string _cKey1)) continue;
+    foreach (ToolStripButton _eButton in new[] { skipCdRomButton, skipNetworkButton, skipRemovableButton, groupByDiskButton }) {
+      if (!(_eButton.Tag is string _cKey)) continue;
 
-      if (_eTsb.Image != null) {
-        imageList.Images.Add(_cKey1, _eTsb.Image);
+      if (_eButton.Image != null) {
+        imageList.Images.Add(_cKey, _eButton.Image);
       }
-      string _cTxt = TextUtil.AsText(_eTsb.Text);
-      _toolTipTexts[_cKey1] = _cTxt;
+      string _cTxt = TextUtil.AsText(_eButton.Text);
+      _toolTipTexts[_cKey] = _cTxt;
       // Each toolbar key gets a second tooltip entry for its checked state. UpdateButtonToolTip
       // applies the same replacement when the button is checked.
-      string _cKey2 = _cKey1.Replace(StringLookup.Get(1176), StringLookup.Get(608));
-      _toolTipTexts[_cKey2] = _cTxt.Replace(StringLookup.Get(1176), StringLookup.Get(608));
+      string _cCheckedKey = _cKey.Replace(StringLookup.Get(1176), StringLookup.Get(608));
+      _toolTipTexts[_cCheckedKey] = _cTxt.Replace(StringLookup.Get(1176), StringLookup.Get(608));
     }
 
     imageList.Images.Add(StringLookup.Get(1151), IconSet.NetworkRoot);
@@ -229,12 +229,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     FillProfiles(searchSettings);
   }
 
-  #region AddPaths() - Добавляет в дерево элементы, соответствующие директориям из массива arg0
+  #region AddPaths() - Добавляет в дерево элементы, соответствующие директориям из массива paths
 
-  /// <summary>Добавляет в дерево элементы, соответствующие директориям из массива arg0</summary>
-  /// <param name="arg0"></param>
-  private void AddPaths(string[] arg0) {
-    foreach (string _sPath in arg0) {
+  /// <summary>Добавляет в дерево элементы, соответствующие директориям из массива paths</summary>
+  /// <param name="paths"></param>
+  private void AddPaths(string[] paths) {
+    foreach (string _sPath in paths) {
       try {
         // Network paths are skipped when no network root exists.
         if (_sPath.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) && _networkRootNode == null) continue;
@@ -251,13 +251,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         // Чтобы разделять пути, состоящие из множества каталогов, необходимо найти уже имеющиеся элементы
         // Например: пришла строка "P:\Multimedia\Photo\Sort*", где ноды Multimedia, Photo уже созданы.
-        string _sPath2 = TextUtil.TrimStart(_sPath.Replace("*", string.Empty), '-');
+        string _sBarePath = TextUtil.TrimStart(_sPath.Replace("*", string.Empty), '-');
         // Paths for which FolderQueries.IsFolder is false are not folders in the tree. They are matched only
         // against archive nodes by full text, and then skipped.
-        if (!FolderQueries.IsFolder(_sPath2)) {
-          if (File.Exists(_sPath2) && IsValidArchive(_sPath2) && _archivesRootNode != null) {
-            TreeNode _tNode1 = _archivesRootNode.Nodes.OfType<TreeNode>().FirstOrDefault(fs => fs.Text.Equals(_sPath2, StringComparison.OrdinalIgnoreCase));
-            if (_tNode1 != null) SetChecked(_tNode1, true);
+        if (!FolderQueries.IsFolder(_sBarePath)) {
+          if (File.Exists(_sBarePath) && IsValidArchive(_sBarePath) && _archivesRootNode != null) {
+            TreeNode _tArchiveNode = _archivesRootNode.Nodes.OfType<TreeNode>().FirstOrDefault(node => node.Text.Equals(_sBarePath, StringComparison.OrdinalIgnoreCase));
+            if (_tArchiveNode != null) SetChecked(_tArchiveNode, true);
           }
 
           continue;
@@ -311,8 +311,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             if (_ii == 0) {
               // Only the leaf is checked, and only for a recursive "…\*" path that is not an
               // exclusion ("-…").
-              bool _bValue = _sPath.EndsWith("*", StringComparison.Ordinal) && !_sPath.StartsWith("-");
-              SetChecked(_tNodeLastAdd, _bValue);
+              bool _bCheck = _sPath.EndsWith("*", StringComparison.Ordinal) && !_sPath.StartsWith("-");
+              SetChecked(_tNodeLastAdd, _bCheck);
             }
             else {
               _tDummyLast.StateImageIndex = StateUnchecked;
@@ -352,48 +352,48 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Заполняет комбо-бокс с наборами данных
   /// </summary>
-  private void FillProfiles(SearchProfile2 arg0) {
-    if (arg0?.ActiveProfile == null) {
+  private void FillProfiles(SearchProfile2 searchSettings) {
+    if (searchSettings?.ActiveProfile == null) {
       return;
     }
 
-    arg0.Profiles.Normalize();
+    searchSettings.Profiles.Normalize();
     profileComboBox.Items.Clear();
-    profileComboBox.Items.Add(arg0.Profiles.Default);
-    object[] _obj = arg0.Profiles.GetUserProfiles().Cast<object>().ToArray();
-    profileComboBox.Items.AddRange(_obj);
-    profileComboBox.SelectedItem = arg0.ActiveProfile;
+    profileComboBox.Items.Add(searchSettings.Profiles.Default);
+    object[] _aUserProfiles = searchSettings.Profiles.GetUserProfiles().Cast<object>().ToArray();
+    profileComboBox.Items.AddRange(_aUserProfiles);
+    profileComboBox.SelectedItem = searchSettings.ActiveProfile;
   }
 
-  private void LoadProfile(SearchProfile arg0) {
+  private void LoadProfile(SearchProfile profile) {
     // Profiles are neither loaded nor saved before the form is shown. OnFormShown then loads the
     // active one with _currentProfile cleared.
     if (!_isShown) return;
 
     // Reselecting the same profile does nothing. Otherwise the outgoing profile is saved first, so
     // edits made in the dialog are not lost when switching.
-    if (arg0 == null || ReferenceEquals(arg0, _currentProfile)) {
+    if (profile == null || ReferenceEquals(profile, _currentProfile)) {
       return;
     }
     SaveProfile(_currentProfile);
-    _currentProfile = arg0;
+    _currentProfile = profile;
 
     int _iMultiplier = 0;
-    if (arg0.MinSize > 0) {
+    if (profile.MinSize > 0) {
       minSizeCheckBox.Checked = true;
       // восстанавливаем множитель
       _iMultiplier = 0;
       // Picks the largest unit that divides the stored byte count exactly, so the value
       // round-trips through the text box. For example, 2097152 gives MB and text "2", and 1536
       // gives KB and text "1.5"? No: 1536 % 1024 is 512, so it stays in bytes as "1536".
-      if (arg0.MinSize % (1024 * 1024) == 0) {
+      if (profile.MinSize % (1024 * 1024) == 0) {
         _iMultiplier = 2;
       }
-      else if (arg0.MinSize % 1024 == 0) {
+      else if (profile.MinSize % 1024 == 0) {
         _iMultiplier = 1;
       }
       minSizeUnitComboBox.SelectedIndex = _iMultiplier;
-      minSizeTextBox.Text = (arg0.MinSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
+      minSizeTextBox.Text = (profile.MinSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
     }
     else {
       minSizeTextBox.Text = 0.ToString(CultureInfo.CurrentCulture);
@@ -402,115 +402,115 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     // long.MaxValue is the "no maximum" value written by GetDepthLimit; anything smaller turns the
     // maximum box on.
-    if (arg0.MaxSize < long.MaxValue) {
+    if (profile.MaxSize < long.MaxValue) {
       _iMultiplier = 0;
       maxSizeCheckBox.Checked = true;
       // восстанавливаем множитель
-      if (arg0.MaxSize % (1024 * 1024) == 0) {
+      if (profile.MaxSize % (1024 * 1024) == 0) {
         _iMultiplier = 2;
       }
-      else if (arg0.MaxSize % 1024 == 0) {
+      else if (profile.MaxSize % 1024 == 0) {
         _iMultiplier = 1;
       }
       maxSizeUnitComboBox.SelectedIndex = _iMultiplier;
-      maxSizeTextBox.Text = (arg0.MaxSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
+      maxSizeTextBox.Text = (profile.MaxSize >> (10 * _iMultiplier)).ToString(CultureInfo.CurrentCulture);
     }
     else {
       maxSizeCheckBox.Checked = false;
     }
 
-    skipReparseCheckBox.Checked = arg0.SkipReparse;
-    followPartitionsCheckBox.Checked = arg0.FollowPartitions;
-    checkEmptyFilesCheckBox.Checked = arg0.CheckEmpty;
+    skipReparseCheckBox.Checked = profile.SkipReparse;
+    followPartitionsCheckBox.Checked = profile.FollowPartitions;
+    checkEmptyFilesCheckBox.Checked = profile.CheckEmpty;
     UpdateOptionAvailability();
-    string _cExArgs = JoinPaths(arg0.ExcludeMasks);
+    string _cExcludeMasks = JoinPaths(profile.ExcludeMasks);
     // An empty exclude list is shown as "*". SaveProfile reads "*" back as an empty list.
-    excludeFilterTextBox.Text = _cExArgs.Length > 0 ? _cExArgs : "*";
-    string _cIncArgs = JoinPaths(arg0.IncludeMasks);
-    includeFilterTextBox.Text = _cIncArgs.Length > 0 ? _cIncArgs : string.Empty;
+    excludeFilterTextBox.Text = _cExcludeMasks.Length > 0 ? _cExcludeMasks : "*";
+    string _cIncludeMasks = JoinPaths(profile.IncludeMasks);
+    includeFilterTextBox.Text = _cIncludeMasks.Length > 0 ? _cIncludeMasks : string.Empty;
 
     // Disabled options keep their current state, so UpdateOptionAvailability's choice is not
     // overridden by the profile.
     if (findSkippedCheckBox.Enabled) {
-      findSkippedCheckBox.Checked = arg0.FindSkipped;
+      findSkippedCheckBox.Checked = profile.FindSkipped;
     }
     if (searchRecycleCheckBox.Enabled) {
-      searchRecycleCheckBox.Checked = arg0.SearchRecycle;
+      searchRecycleCheckBox.Checked = profile.SearchRecycle;
     }
-    preferHardLinkCheckBox.Checked = arg0.PreferHardLink;
-    dontMixDrivesCheckBox.Checked = arg0.DontMixDrives;
-    skipCdRomButton.Checked = arg0.SkipCdRom;
-    skipNetworkButton.Checked = arg0.SkipNetwork;
-    skipRemovableButton.Checked = arg0.SkipRemovable;
-    groupByDiskButton.Checked = !arg0.GroupByDisk;
-    limitThreadsCheckBox.Checked = arg0.LimitThreads;
+    preferHardLinkCheckBox.Checked = profile.PreferHardLink;
+    dontMixDrivesCheckBox.Checked = profile.DontMixDrives;
+    skipCdRomButton.Checked = profile.SkipCdRom;
+    skipNetworkButton.Checked = profile.SkipNetwork;
+    skipRemovableButton.Checked = profile.SkipRemovable;
+    groupByDiskButton.Checked = !profile.GroupByDisk;
+    limitThreadsCheckBox.Checked = profile.LimitThreads;
     // The stored thread count is clamped to 1..item count, then turned into a zero-based index.
     // For example, 0 selects "1", and 99 with 12 items selects "12".
-    threadCountComboBox.SelectedIndex = NumberUtil.Clamp(1, arg0.ThreadCount, threadCountComboBox.Items.Count) - 1;
+    threadCountComboBox.SelectedIndex = NumberUtil.Clamp(1, profile.ThreadCount, threadCountComboBox.Items.Count) - 1;
 
-    TranslationEntry _eFormatArgs = Translations.Lookup(TextUtil.AsText(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
-    if (TranslationEntries.IsSet(_eFormatArgs)) {
-      toolTip.SetToolTip(preferHardLinkCheckBox, TranslationEntry.GetText(_eFormatArgs.Replace(StringLookup.Get(1153), arg0.HardLinkValue.ToString())));
+    TranslationEntry _eHardLinkTip = Translations.Lookup(TextUtil.AsText(preferHardLinkCheckBox.Tag), StringLookup.Get(513), null);
+    if (TranslationEntries.IsSet(_eHardLinkTip)) {
+      toolTip.SetToolTip(preferHardLinkCheckBox, TranslationEntry.GetText(_eHardLinkTip.Replace(StringLookup.Get(1153), profile.HardLinkValue.ToString())));
     }
 
     _archiveFiles.Clear();
-    _archiveFiles.AddRange(arg0.Archives);
+    _archiveFiles.AddRange(profile.Archives);
     _networkFolders.Clear();
-    _networkFolders.AddRange(arg0.NetworkFolders);
+    _networkFolders.AddRange(profile.NetworkFolders);
     // Everything is unchecked before the profile's paths are applied, so checks from the previous
     // profile do not leak through.
     CheckAllNodes(false);
 
-    AddPaths(arg0.Paths);
+    AddPaths(profile.Paths);
     EnsureCheckedVisible();
   }
 
   /// <summary>
   /// Записывает в профиль все введённые пользователем данные и параметры сканирования
   /// </summary>
-  private void SaveProfile(SearchProfile arg0) {
+  private void SaveProfile(SearchProfile profile) {
     // Both guards are needed: nothing is written before the form is shown, and there is no
     // previous profile on first load.
     if (!_isShown) return;
 
-    if (arg0 == null) return;
+    if (profile == null) return;
 
-    arg0.MinSize = GetSizeLimit();
-    arg0.MaxSize = GetDepthLimit();
+    profile.MinSize = GetSizeLimit();
+    profile.MaxSize = GetDepthLimit();
     // A disabled reparse option is saved as false whatever its box shows.
-    arg0.SkipReparse = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
-    arg0.FollowPartitions = followPartitionsCheckBox.Checked;
-    arg0.CheckEmpty = checkEmptyFilesCheckBox.Checked;
-    arg0.FindSkipped = eu.cdo(MainForm.Registration) && findSkippedCheckBox.Checked;
-    arg0.SearchRecycle = eu.cdn(MainForm.Registration) && searchRecycleCheckBox.Checked;
-    arg0.PreferHardLink = preferHardLinkCheckBox.Checked;
-    arg0.DontMixDrives = dontMixDrivesCheckBox.Checked;
-    arg0.SkipCdRom = skipCdRomButton.Checked;
-    arg0.SkipNetwork = skipNetworkButton.Checked;
-    arg0.SkipRemovable = skipRemovableButton.Checked;
-    arg0.GroupByDisk = _groupByDisk;
+    profile.SkipReparse = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
+    profile.FollowPartitions = followPartitionsCheckBox.Checked;
+    profile.CheckEmpty = checkEmptyFilesCheckBox.Checked;
+    profile.FindSkipped = eu.cdo(MainForm.Registration) && findSkippedCheckBox.Checked;
+    profile.SearchRecycle = eu.cdn(MainForm.Registration) && searchRecycleCheckBox.Checked;
+    profile.PreferHardLink = preferHardLinkCheckBox.Checked;
+    profile.DontMixDrives = dontMixDrivesCheckBox.Checked;
+    profile.SkipCdRom = skipCdRomButton.Checked;
+    profile.SkipNetwork = skipNetworkButton.Checked;
+    profile.SkipRemovable = skipRemovableButton.Checked;
+    profile.GroupByDisk = _groupByDisk;
 
     // The filters are reset first, so an empty or all-invalid text box leaves empty arrays rather
     // than the previous values.
-    arg0.ExcludeMasks = Array.Empty<string>();
-    arg0.IncludeMasks = Array.Empty<string>();
-    arg0.LimitThreads = limitThreadsCheckBox.Checked;
+    profile.ExcludeMasks = Array.Empty<string>();
+    profile.IncludeMasks = Array.Empty<string>();
+    profile.LimitThreads = limitThreadsCheckBox.Checked;
     // The thread count is written only while limiting is on; otherwise the profile keeps its
     // earlier number.
-    if (arg0.LimitThreads) arg0.ThreadCount = threadCountComboBox.SelectedIndex + 1;
+    if (profile.LimitThreads) profile.ThreadCount = threadCountComboBox.SelectedIndex + 1;
 
-    char[] _argInvalidPath = Path.GetInvalidPathChars();
-    char[] _argInvalidFile = PathHelper.FolderSeparators;
-    char[] _argSpliters = { ';', ',' };
+    char[] _aInvalidPathChars = Path.GetInvalidPathChars();
+    char[] _aFolderSeparators = PathHelper.FolderSeparators;
+    char[] _aSeparators = { ';', ',' };
 
     // do not allow slashes or reverse slashes etc.
     if (excludeFilterTextBox.Text.Length > 0) {
       List<string> _listEx = new List<string>();
-      foreach (string _cItemFolder in excludeFilterTextBox.Text.Split(_argSpliters)) {
-        string _cItem = _cItemFolder.Trim();
+      foreach (string _cRawItem in excludeFilterTextBox.Text.Split(_aSeparators)) {
+        string _cItem = _cRawItem.Trim();
         // Only the part after the last character from PathHelper.FolderSeparators is kept, so a typed folder prefix is
         // dropped and just the name mask remains.
-        int _idxFolderEnd = _cItem.LastIndexOfAny(_argInvalidFile);
+        int _idxFolderEnd = _cItem.LastIndexOfAny(_aFolderSeparators);
         if (_idxFolderEnd >= 0) {
           _cItem = _cItem.Substring(_idxFolderEnd + 1, _cItem.Length - _idxFolderEnd - 1);
         }
@@ -525,7 +525,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         // Items with invalid path characters are skipped silently; OnFilterTextChanged has already
         // painted the box red.
-        if (_cItem.IndexOfAny(_argInvalidPath) >= 0) {
+        if (_cItem.IndexOfAny(_aInvalidPathChars) >= 0) {
           continue;
         }
 
@@ -537,15 +537,15 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       if (!ListUtil.IsNullOrEmpty(_listEx)) {
-        arg0.ExcludeMasks = _listEx.ToArray();
+        profile.ExcludeMasks = _listEx.ToArray();
       }
     }
 
     if (includeFilterTextBox.Text.Length > 0) {
       List<string> _listInc = new List<string>();
-      foreach (string _cItemFolder in includeFilterTextBox.Text.Split(_argSpliters)) {
-        string _cItem = _cItemFolder.Trim();
-        int _idxFolderEnd = _cItem.LastIndexOfAny(_argInvalidFile);
+      foreach (string _cRawItem in includeFilterTextBox.Text.Split(_aSeparators)) {
+        string _cItem = _cRawItem.Trim();
+        int _idxFolderEnd = _cItem.LastIndexOfAny(_aFolderSeparators);
         if (_idxFolderEnd >= 0) {
           _cItem = _cItem.Substring(_idxFolderEnd + 1, _cItem.Length - _idxFolderEnd - 1);
         }
@@ -553,7 +553,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         if (_cItem.Length == 0) {
           continue;
         }
-        if (_cItem.IndexOfAny(_argInvalidPath) >= 0) {
+        if (_cItem.IndexOfAny(_aInvalidPathChars) >= 0) {
           continue;
         }
 
@@ -565,16 +565,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       if (!ListUtil.IsNullOrEmpty(_listInc)) {
-        arg0.IncludeMasks = _listInc.ToArray();
+        profile.IncludeMasks = _listInc.ToArray();
       }
     }
 
     // The tree is read with wildcards so that fully selected folders are stored as recursive "\*"
     // paths.
-    arg0.Paths = GetSearchPaths(true);
-    arg0.NetworkFolders = _networkFolders.ToArray();
+    profile.Paths = GetSearchPaths(true);
+    profile.NetworkFolders = _networkFolders.ToArray();
     // Archive files that no longer exist on disk are dropped on every save.
-    arg0.Archives = _archiveFiles.Where(File.Exists).ToArray();
+    profile.Archives = _archiveFiles.Where(File.Exists).ToArray();
   }
 
   #region UpdateOptionAvailability() - Отключает недоступные опции
@@ -594,12 +594,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Преобразует строку пути в список директорий
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="path"></param>
   /// <returns></returns>
-  private List<string> SplitPath(string arg0) {
+  private List<string> SplitPath(string path) {
     // A leading "-" exclusion mark is not part of the path. The list is built leaf-first, each
     // entry being the parent of the one before it.
-    string _cPath = arg0.TrimStart('-');
+    string _cPath = path.TrimStart('-');
     List<string> _listPath = new List<string>();
     if (TextUtil.HasText(_cPath)) {
       if (TextUtil.LastChar(_cPath) == '*') {
@@ -616,17 +616,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           break;
         }
 
-        string _net = PathHelper.GetDirectory(_cPath, false);
-        if (_net == _cPath && arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
+        string _cParent = PathHelper.GetDirectory(_cPath, false);
+        if (_cParent == _cPath && path.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal)) {
           _listPath.Add(StringLookup.Get(1151));
           break;
         }
 
         // Guards against a parent function that returns the same or an already seen path.
-        if (_listPath.Contains(_net))
+        if (_listPath.Contains(_cParent))
           break;
-        _listPath.Add(_net);
-        _cPath = _net;
+        _listPath.Add(_cParent);
+        _cPath = _cParent;
       }
     }
 
@@ -641,49 +641,49 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Перевод формы
   /// </summary>
-  /// <param name="arg0"></param>
-  public void ApplyLanguage(Dictionary<string, string> arg0) {
+  /// <param name="translations"></param>
+  public void ApplyLanguage(Dictionary<string, string> translations) {
     foreach (ToolStripItem _cItem in treeContextMenu.Items) {
-      MainForm.ApplyTranslation(arg0, _cItem);
+      MainForm.ApplyTranslation(translations, _cItem);
     }
 
     // #289 May truncate a text by one-liner strings
-    int _right1 = Math.Max(minSizeCheckBox.Right, maxSizeCheckBox.Right);
-    int _right2 = Math.Max(excludeLabel.Right, includeLabel.Right);
-    int _right3 = excludeFilterTextBox.Right;
+    int _iOldSizeRight = Math.Max(minSizeCheckBox.Right, maxSizeCheckBox.Right);
+    int _iOldFilterLabelRight = Math.Max(excludeLabel.Right, includeLabel.Right);
+    int _iOldFilterBoxRight = excludeFilterTextBox.Right;
 
     foreach (Control _cControl in GetTranslatableControls()) {
       string _cLine = TextUtil.OrEmpty(_cControl.Tag as string);
-      string _cTt;
+      string _cToolTip;
 
-      TranslationEntry _eFormatArgs = Translations.Find(arg0, _cLine, null, null);
+      TranslationEntry _eEntry = Translations.Find(translations, _cLine, null, null);
 
       if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
-        if (TranslationEntries.IsSet(_eFormatArgs)) {
-          _cControl.Text = TranslationEntry.GetText(_eFormatArgs);
+        if (TranslationEntries.IsSet(_eEntry)) {
+          _cControl.Text = TranslationEntry.GetText(_eEntry);
         }
 
-        _cTt = TranslationEntry.GetText(Translations.Find(arg0, _cLine, StringLookup.Get(513), string.Empty));
+        _cToolTip = TranslationEntry.GetText(Translations.Find(translations, _cLine, StringLookup.Get(513), string.Empty));
       }
       else {
-        _cTt = TranslationEntry.GetText(_eFormatArgs);
+        _cToolTip = TranslationEntry.GetText(_eEntry);
       }
 
-      if (TextUtil.HasText(_cTt)) {
-        toolTip.SetToolTip(_cControl, _cTt);
+      if (TextUtil.HasText(_cToolTip)) {
+        toolTip.SetToolTip(_cControl, _cToolTip);
       }
     }
 
     foreach (string _cKey in _toolTipTexts.Keys.ToArray()) {
-      TranslationEntry _eFormatArgs = Translations.Find(arg0, _cKey, null, null);
-      if (TranslationEntries.IsSet(_eFormatArgs)) {
-        _toolTipTexts[_cKey] = TranslationEntry.GetText(_eFormatArgs);
+      TranslationEntry _eEntry = Translations.Find(translations, _cKey, null, null);
+      if (TranslationEntries.IsSet(_eEntry)) {
+        _toolTipTexts[_cKey] = TranslationEntry.GetText(_eEntry);
       }
     }
 
-    foreach (ToolStripButton _etsb in toolStrip.Items.OfType<ToolStripButton>()) {
-      MainForm.ApplyTranslation(arg0, _etsb);
-      UpdateButtonToolTip(_etsb);
+    foreach (ToolStripButton _eButton in toolStrip.Items.OfType<ToolStripButton>()) {
+      MainForm.ApplyTranslation(translations, _eButton);
+      UpdateButtonToolTip(_eButton);
     }
 
     object[] _oTransSizeTypes = { Resources.Text7, Resources.Text8, Resources.Text9, Resources.Text10 };
@@ -707,25 +707,25 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     toolTip.SetToolTip(pathsTextBox, _ts4);
 
     // #289 May truncate a text by one-liner strings
-    int _right5 = Math.Max(minSizeCheckBox.Right, maxSizeCheckBox.Right);
+    int _iNewSizeRight = Math.Max(minSizeCheckBox.Right, maxSizeCheckBox.Right);
     TextBox _tMaxText = maxSizeTextBox, _tMinText = minSizeTextBox;
-    _tMinText.Left = _tMinText.Left + (_right5 - _right1);
+    _tMinText.Left = _tMinText.Left + (_iNewSizeRight - _iOldSizeRight);
     // Both size rows are shifted by how much the translated check box labels grew, so the text
     // boxes stay aligned after their labels.
     _tMaxText.Left = _tMinText.Left;
 
     ComboBox _cMaxUnit = maxSizeUnitComboBox, _cMinUnit = minSizeUnitComboBox;
-    _cMinUnit.Left = _cMinUnit.Left + (_right5 - _right1);
+    _cMinUnit.Left = _cMinUnit.Left + (_iNewSizeRight - _iOldSizeRight);
     _cMaxUnit.Left = _cMinUnit.Left;
 
     // #289 May truncate a text by one-liner strings
-    int _right7 = Math.Max(excludeLabel.Right, includeLabel.Right);
+    int _iNewFilterLabelRight = Math.Max(excludeLabel.Right, includeLabel.Right);
     TextBox _tInclude = includeFilterTextBox, _tExclude = excludeFilterTextBox;
-    _tExclude.Left = _tExclude.Left + (_right7 - _right2);
+    _tExclude.Left = _tExclude.Left + (_iNewFilterLabelRight - _iOldFilterLabelRight);
     _tInclude.Left = _tExclude.Left;
 
     // The filter boxes keep their old right edge, so widening the labels narrows them.
-    _tExclude.Width = _tExclude.Width - (excludeFilterTextBox.Right - _right3);
+    _tExclude.Width = _tExclude.Width - (excludeFilterTextBox.Right - _iOldFilterBoxRight);
     _tInclude.Width = _tExclude.Width;
 
     profileComboBox.Width = includeFilterTextBox.Width;
@@ -748,12 +748,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     }
   }
 
-  public void CollectTranslations(IStringSink arg0) {
+  public void CollectTranslations(IStringSink sink) {
     foreach (Control _cControl in GetTranslatableControls()) {
       string _cLine = TextUtil.OrEmpty(_cControl.Tag as string);
 
       if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
-        arg0.Add(_cControl.Tag as string, _cControl.Text);
+        sink.Add(_cControl.Tag as string, _cControl.Text);
       }
 
       string _cToolTip = toolTip.GetToolTip(_cControl);
@@ -761,44 +761,44 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         if (!_cLine.EndsWith(StringLookup.Get(513), StringComparison.OrdinalIgnoreCase)) {
           _cLine += StringLookup.Get(513);
         }
-        arg0.Add(_cLine, _cToolTip);
+        sink.Add(_cLine, _cToolTip);
       }
     }
 
     // Add translation of size unit names
     string[] _cSizeTypes = minSizeUnitComboBox.Items.OfType<string>().ToArray();
-    arg0.Add(minSizeUnitComboBox.Tag as string, string.Join("\n", _cSizeTypes));
+    sink.Add(minSizeUnitComboBox.Tag as string, string.Join("\n", _cSizeTypes));
 
     foreach (ToolStripItem _cItem in toolStrip.Items) {
-      arg0.Add(_cItem.Tag as string, _cItem.Text);
+      sink.Add(_cItem.Tag as string, _cItem.Text);
 
       // replace underlying items
-      if (_cItem is ToolStripDropDownItem _cItem2) {
-        for (int _ii = 0; _ii < _cItem2.DropDownItems.Count; _ii++) {
-          arg0.Add(_cItem2.DropDownItems[_ii].Tag as string, _cItem2.DropDownItems[_ii].Text);
+      if (_cItem is ToolStripDropDownItem _cDropDownItem) {
+        for (int _ii = 0; _ii < _cDropDownItem.DropDownItems.Count; _ii++) {
+          sink.Add(_cDropDownItem.DropDownItems[_ii].Tag as string, _cDropDownItem.DropDownItems[_ii].Text);
         }
       }
     }
 
     foreach (ToolStripItem _cItem in treeContextMenu.Items) {
-      MainForm.CollectTranslationKeys(_cItem, arg0);
+      MainForm.CollectTranslationKeys(_cItem, sink);
     }
 
     // extra translation
     foreach (KeyValuePair<string, string> _cTextPair in _toolTipTexts) {
-      arg0.Add(_cTextPair.Key, _cTextPair.Value);
+      sink.Add(_cTextPair.Key, _cTextPair.Value);
     }
   }
   #endregion
 
-  private bool IsDriveUsable(DriveEntry arg0) {
-    if (arg0 == null) return false;
+  private bool IsDriveUsable(DriveEntry drive) {
+    if (drive == null) return false;
 
     Task<bool> _tCheck = Task.Factory.StartNew<bool>(() => {
       try {
-        if (!arg0.IsReady) return false;
+        if (!drive.IsReady) return false;
 
-        DriveType _driveType = arg0.DriveType;
+        DriveType _driveType = drive.DriveType;
         // Drives of a type switched off on the toolbar are treated as unusable.
         if (_driveType == DriveType.Removable && skipRemovableButton.Checked || _driveType == DriveType.CDRom && skipCdRomButton.Checked || _driveType == DriveType.Network && skipNetworkButton.Checked) return false;
 
@@ -832,7 +832,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #region EnsureCheckedVisible()
 
   private void EnsureCheckedVisible() {
-    foreach (TreeNode _tChecked in FindNodes(treeView.Nodes, fta => fta.Checked && fta.Name != StringLookup.Get(1152)).ToList()) {
+    foreach (TreeNode _tChecked in FindNodes(treeView.Nodes, node => node.Checked && node.Name != StringLookup.Get(1152)).ToList()) {
       try {
         _tChecked.EnsureVisible();
         // indeterminate
@@ -846,10 +846,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #endregion
 
   private void UpdateDriveNodes() {
-    ListUtil.ForEach(treeView.Nodes.OfType<TreeNode>(), nu => {
+    ListUtil.ForEach(treeView.Nodes.OfType<TreeNode>(), node => {
       // Top-level dummies are removed before the drive list is rebuilt.
-      if (nu.Name == StringLookup.Get(1152)) {
-        nu.Remove();
+      if (node.Name == StringLookup.Get(1152)) {
+        node.Remove();
       }
     });
 
@@ -912,51 +912,51 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       });
     }
 
-    List<TreeNode> _driveTreeNodes = FindNodes(treeView.Nodes, ncjw => ncjw.Tag is DriveEntry).ToList();
+    List<TreeNode> _driveTreeNodes = FindNodes(treeView.Nodes, node => node.Tag is DriveEntry).ToList();
     // The network and archive roots are detached and re-added at the end, so they always sit below
     // the drives.
     _networkRootNode?.Remove();
     _archivesRootNode.Remove();
 
     if (_groupByDisk) {
-      int _idx2 = 0;
-      List<WmiDiskDriveInfo> _lWmiDisks = _wmiDisks.Where(ncj => ncj.DriveLetters.Any()).OrderBy(ncj => ncj.DriveLetters.First()).ToList();
+      int _iDiskIndex = 0;
+      List<WmiDiskDriveInfo> _lWmiDisks = _wmiDisks.Where(disk => disk.DriveLetters.Any()).OrderBy(disk => disk.DriveLetters.First()).ToList();
 
-      List<DiskNode<TreeNode, WmiDiskDriveInfo>> _aDrives = treeView.Nodes.OfType<TreeNode>().Where(_ => _.Tag is WmiDiskDriveInfo).Select(_ => new DiskNode<TreeNode, WmiDiskDriveInfo>(_, _.Tag as WmiDiskDriveInfo ?? new WmiDiskDriveInfo())).ToList();
-      foreach (DiskNode<TreeNode, WmiDiskDriveInfo> _nncjw in _aDrives) {
+      List<DiskNode<TreeNode, WmiDiskDriveInfo>> _lDiskNodes = treeView.Nodes.OfType<TreeNode>().Where(_ => _.Tag is WmiDiskDriveInfo).Select(_ => new DiskNode<TreeNode, WmiDiskDriveInfo>(_, _.Tag as WmiDiskDriveInfo ?? new WmiDiskDriveInfo())).ToList();
+      foreach (DiskNode<TreeNode, WmiDiskDriveInfo> _eDiskNode in _lDiskNodes) {
         // Disk nodes whose device is no longer reported by WMI are removed.
-        if (_lWmiDisks.All(_ => _.PNPDeviceID != _nncjw.DriveInfo?.PNPDeviceID)) {
-          _nncjw.Node.Remove();
+        if (_lWmiDisks.All(_ => _.PNPDeviceID != _eDiskNode.DriveInfo?.PNPDeviceID)) {
+          _eDiskNode.Node.Remove();
         }
       }
 
-      foreach (WmiDiskDriveInfo _nncjw in _lWmiDisks) {
-        TreeNode _eDriveNode = _aDrives
-          .Where(_ => _.DriveInfo.DeviceID == _nncjw.DeviceID && _.DriveInfo.DriveLetters.Any(fc => fc == ListUtil.FirstItem(_nncjw.DriveLetters)))
+      foreach (WmiDiskDriveInfo _eDisk in _lWmiDisks) {
+        TreeNode _eDriveNode = _lDiskNodes
+          .Where(_ => _.DriveInfo.DeviceID == _eDisk.DeviceID && _.DriveInfo.DriveLetters.Any(letter => letter == ListUtil.FirstItem(_eDisk.DriveLetters)))
           .Select(_ => _.Node)
           .FirstOrDefault();
         if (_eDriveNode == null) {
-          _eDriveNode = treeView.Nodes.Insert(_idx2, _nncjw.DeviceID, _nncjw.Caption);
+          _eDriveNode = treeView.Nodes.Insert(_iDiskIndex, _eDisk.DeviceID, _eDisk.Caption);
         }
 
-        foreach (string _nncjw2 in GetDriveFolders(_nncjw)) {
-          _eDriveNode.Tag = _nncjw;
+        foreach (string _cDriveName in GetDriveFolders(_eDisk)) {
+          _eDriveNode.Tag = _eDisk;
           _eDriveNode.ForeColor = Color.DarkBlue;
-          _eDriveNode.ImageIndex = imageList.Images.IndexOfKey(_nncjw.IsSsd ? StringLookup.Get(1156) : StringLookup.Get(1155));
+          _eDriveNode.ImageIndex = imageList.Images.IndexOfKey(_eDisk.IsSsd ? StringLookup.Get(1156) : StringLookup.Get(1155));
           // Index -1 hides the checkbox, so disk nodes show no check state.
           _eDriveNode.StateImageIndex = -1;
 
           // Move tree nodes from root to the disk node
-          TreeNode _eTn = _driveTreeNodes.FirstOrDefault(_ => DiskUtil.DriveName(_.Name) == _nncjw2);
-          if (_eTn == null) {
+          TreeNode _eDriveTreeNode = _driveTreeNodes.FirstOrDefault(_ => DiskUtil.DriveName(_.Name) == _cDriveName);
+          if (_eDriveTreeNode == null) {
             continue;
           }
 
-          _eTn.Remove();
-          _eDriveNode.Nodes.Add(_eTn);
+          _eDriveTreeNode.Remove();
+          _eDriveNode.Nodes.Add(_eDriveTreeNode);
           _eDriveNode.Expand();
         }
-        _idx2++;
+        _iDiskIndex++;
       }
     }
     else {
@@ -969,8 +969,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         TreeNodeCollection _oDiskChilds = _cDiskNode.Nodes;
         // Children are moved from last to first, so removing them does not shift the ones still to
         // be moved.
-        for (int _idx1 = _oDiskChilds.Count - 1; _idx1 >= 0; _idx1--) {
-          TreeNode _tNode = _oDiskChilds[_idx1];
+        for (int _iChild = _oDiskChilds.Count - 1; _iChild >= 0; _iChild--) {
+          TreeNode _tNode = _oDiskChilds[_iChild];
 
           // сортируем вставку
           TreeNode _eBeforeThisNode = treeView.Nodes.OfType<TreeNode>()
@@ -997,16 +997,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Generate proposed caption for tree Node
   /// </summary>
-  /// <param name="arg0">drive</param>
+  /// <param name="drive">drive</param>
   /// <returns></returns>
-  private string GetDriveCaption(DriveEntry arg0) {
-    string _cCaption = DiskUtil.DriveName(arg0.Root);
+  private string GetDriveCaption(DriveEntry drive) {
+    string _cCaption = DiskUtil.DriveName(drive.Root);
     try {
-      if (TextUtil.HasText(TextUtil.TrimOrEmpty(arg0.Label))) {
-        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), arg0.Label, _cCaption).Trim();
+      if (TextUtil.HasText(TextUtil.TrimOrEmpty(drive.Label))) {
+        _cCaption = string.Format(CultureInfo.CurrentCulture, StringLookup.Get(28), drive.Label, _cCaption).Trim();
       }
 
-      (bool _bSsd, bool _bSlow) = GetDriveSpeed(arg0);
+      (bool _bSsd, bool _bSlow) = GetDriveSpeed(drive);
       if (_bSsd || _bSlow) {
         string _cSuffix = StringLookup.Get(1157);
         _cCaption = _cCaption + StringLookup.Get(30) + _cSuffix + "]";
@@ -1022,19 +1022,19 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Get SSD-flag and slow-drive status (by settings)
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="drive"></param>
   /// <returns></returns>
-  private (bool, bool) GetDriveSpeed(DriveEntry arg0) {
-    string _cLiteral = DiskUtil.DriveName(arg0.Root);
-    WmiDiskDriveInfo _eParent = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __ == _cLiteral));
+  private (bool, bool) GetDriveSpeed(DriveEntry drive) {
+    string _cDriveName = DiskUtil.DriveName(drive.Root);
+    WmiDiskDriveInfo _eDisk = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __ == _cDriveName));
     // An SSD is never reported as slow; the slow flag comes from settings only for non-SSD drives.
-    if (_eParent?.IsSsd ?? false) return (true, false);
-    return GetSlowState(arg0.SlowKey);
+    if (_eDisk?.IsSsd ?? false) return (true, false);
+    return GetSlowState(drive.SlowKey);
   }
 
-  private static (bool, bool) GetSlowState(string arg0) {
-    if (TextUtil.HasText(arg0)) {
-      bool _bSlow = AppPaths.Current.Search.IsSlow(arg0);
+  private static (bool, bool) GetSlowState(string slowKey) {
+    if (TextUtil.HasText(slowKey)) {
+      bool _bSlow = AppPaths.Current.Search.IsSlow(slowKey);
       return (false, _bSlow);
     }
 
@@ -1061,8 +1061,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       if (_eParentNode.Name.StartsWith(StringLookup.Get(1151))) continue;
 
       try {
-        if (_eParentNode.Tag is DriveEntry _eTn) {
-          string _cCaption = GetDriveCaption(_eTn);
+        if (_eParentNode.Tag is DriveEntry _eDrive) {
+          string _cCaption = GetDriveCaption(_eDrive);
           _eParentNode.Text = _cCaption;
         }
       }
@@ -1108,10 +1108,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Определяет индекс иконки, привязанной к элементу внутри ImageList.
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="path"></param>
   /// <returns></returns>
-  private int GetIconIndex(string arg0) {
-    Icon _cIcon = ShellIcons.GetTypeIcon(arg0, out int _iId);
+  private int GetIconIndex(string path) {
+    Icon _cIcon = ShellIcons.GetTypeIcon(path, out int _iId);
     string _cIdAsKey = _iId.ToString(CultureInfo.InvariantCulture);
     int _iIdx = imageList.Images.IndexOfKey(_cIdAsKey);
     // Icons are cached in the image list by shell icon id; a new one is drawn onto the tree's back
@@ -1135,19 +1135,19 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Возвращает иконку (Index) для данного пути
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="path"></param>
   /// <returns></returns>
-  private int GetPathIconIndex(string arg0) {
-    Icon _cIcon = ShellIcons.GetPathIcon(arg0, out int _iId, false);
+  private int GetPathIconIndex(string path) {
+    Icon _cIcon = ShellIcons.GetPathIcon(path, out int _iId, false);
     if (_cIcon == null) {
       return _defaultImageIndex;
     }
 
     FileAttributes _iFlags = FileAttributes.Normal;
     try {
-      bool _bFile = arg0 != StringLookup.Get(91);
-      if (_bFile && arg0.Length == 3 && arg0[1] == ':') {
-        DriveInfo _eDrvInfo = new DriveInfo(arg0);
+      bool _bFile = path != StringLookup.Get(91);
+      if (_bFile && path.Length == 3 && path[1] == ':') {
+        DriveInfo _eDrvInfo = new DriveInfo(path);
         if (_eDrvInfo != null &&
             (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.Get(1164) ||
               _eDrvInfo.DriveType == DriveType.Network ||
@@ -1157,7 +1157,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
 
       if (_bFile) {
-        _iFlags = File.GetAttributes(arg0);
+        _iFlags = File.GetAttributes(path);
       }
     }
     catch (Exception _ex) {
@@ -1179,9 +1179,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
         if (Environment.OSVersion.Version.Major < 6 && AttributeUtil.IsReparsePoint(_iFlags)) {
           // для WinXP пометка ссылок стрелкой (аля для ярлыков)
-          Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
-          if (_eImage2 != null) {
-            GraphicsUtil.DrawImage(_gDraw, _eImage2, 0, 6, 10, 10);
+          Image _eLinkArrow = imageList.Images[StringLookup.Get(1167)];
+          if (_eLinkArrow != null) {
+            GraphicsUtil.DrawImage(_gDraw, _eLinkArrow, 0, 6, 10, 10);
           }
         }
       }
@@ -1198,9 +1198,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Асинхронно определяет иконку директории и обновляет её
   /// </summary>
-  /// <param name="arg0"></param>
-  /// <param name="arg1"></param>
-  private void UpdateIconAsync(string arg0, Action<int> arg1) {
+  /// <param name="path"></param>
+  /// <param name="callback"></param>
+  private void UpdateIconAsync(string path, Action<int> callback) {
     Icon _cIcon = null;
     string _cIdAsKey = string.Empty;
     FileAttributes _iFlags = FileAttributes.Normal;
@@ -1209,17 +1209,17 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // when it is done, also after a failure; with no icon it falls back to the default icon index.
     void _wLoad() {
       // The archive-name prefix is stripped so the real file path is probed.
-      if (arg0.StartsWith(StringLookup.Get(1170))) {
-        arg0 = arg0.Substring(StringLookup.Get(1170).Length);
+      if (path.StartsWith(StringLookup.Get(1170))) {
+        path = path.Substring(StringLookup.Get(1170).Length);
       }
 
-      _cIcon = ShellIcons.GetPathIcon(arg0, out int _iId, false);
+      _cIcon = ShellIcons.GetPathIcon(path, out int _iId, false);
       try {
         bool _bFile = true;
         // Removable drives with that name, network drives and optical drives are not probed with
         // File.GetAttributes, because it can block or fail on them.
-        if (arg0.Length == 3 && arg0[1] == ':') {
-          DriveInfo _eDrvInfo = new DriveInfo(arg0);
+        if (path.Length == 3 && path[1] == ':') {
+          DriveInfo _eDrvInfo = new DriveInfo(path);
           if (_eDrvInfo != null &&
               (_eDrvInfo.DriveType == DriveType.Removable && _eDrvInfo.Name == StringLookup.Get(1164) ||
                 _eDrvInfo.DriveType == DriveType.Network ||
@@ -1229,7 +1229,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
 
         if (_bFile) {
-          _iFlags = File.GetAttributes(arg0);
+          _iFlags = File.GetAttributes(path);
         }
       }
       catch (Exception _e) {
@@ -1259,9 +1259,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             // like a shortcut.
             if (Environment.OSVersion.Version.Major < 6 && AttributeUtil.IsReparsePoint(_iFlags)) {
               // для WinXP пометка ссылок стрелкой (аля для ярлыков)
-              Image _eImage2 = imageList.Images[StringLookup.Get(1167)];
-              if (_eImage2 != null) {
-                GraphicsUtil.DrawImage(_gDraw, _eImage2, 0, 6, 10, 10);
+              Image _eLinkArrow = imageList.Images[StringLookup.Get(1167)];
+              if (_eLinkArrow != null) {
+                GraphicsUtil.DrawImage(_gDraw, _eLinkArrow, 0, 6, 10, 10);
               }
             }
           }
@@ -1271,7 +1271,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
 
-      arg1?.Invoke(_iIndex);
+      callback?.Invoke(_iIndex);
     }
 
     BackgroundTasks.RunWithFaultLogging(() => { try { _wLoad(); } finally { InvokeOnMainForm(_wCallback); } });
@@ -1283,69 +1283,69 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Обновляет дочерние узлы заданного узла дерева
   /// </summary>
-  /// <param name="arg0"></param>
-  private void ExpandNode(TreeNode arg0) {
+  /// <param name="node"></param>
+  private void ExpandNode(TreeNode node) {
     // Disk grouping nodes hold ready-made drive nodes, so they are never refilled from the file
     // system.
-    if (arg0 == null || arg0.Tag is WmiDiskDriveInfo) return;
+    if (node == null || node.Tag is WmiDiskDriveInfo) return;
 
-    string[] _sPath = GetChildPaths(arg0);
+    string[] _sChildPaths = GetChildPaths(node);
 
     // удаляем отсутствующие директории
-    for (int _ii = 0; _ii < arg0.Nodes.Count; _ii++) {
-      if (VersionInfoHelper.IndexOf(_sPath, arg0.Nodes[_ii].Name) >= 0) continue;
+    for (int _ii = 0; _ii < node.Nodes.Count; _ii++) {
+      if (VersionInfoHelper.IndexOf(_sChildPaths, node.Nodes[_ii].Name) >= 0) continue;
 
       // Steps back after the removal so the next node, which moved into this index, is not
       // skipped.
-      arg0.Nodes[_ii--].Remove();
+      node.Nodes[_ii--].Remove();
     }
 
     // Добавляем новые узлы
-    AddChildNodes(_sPath, arg0);
+    AddChildNodes(_sChildPaths, node);
 
     // add dummies to new nodes
-    AddDummyChildren(arg0);
+    AddDummyChildren(node);
 
-    if (arg0.Name == StringLookup.Get(1151)) {
+    if (node.Name == StringLookup.Get(1151)) {
       AddNetworkFolderNode();
       return;
     }
 
-    if (arg0.Name == StringLookup.Get(1168)) AddArchiveNode();
+    if (node.Name == StringLookup.Get(1168)) AddArchiveNode();
   }
   #endregion
 
-  #region GetChildPaths(node) - Получает список директорий в arg0.Name
+  #region GetChildPaths(node) - Получает список директорий в node.Name
 
   /// <summary>
-  /// Получает список директорий в arg0.Name
+  /// Получает список директорий в node.Name
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="node"></param>
   /// <returns></returns>
-  private string[] GetChildPaths(TreeNode arg0) {
-    if (arg0 == null) {
+  private string[] GetChildPaths(TreeNode node) {
+    if (node == null) {
       return Array.Empty<string>();
     }
 
-    string[] _sPath;
+    string[] _sPaths;
     try {
-      if (arg0.Name == StringLookup.Get(1151)) {
-        _sPath = _networkFolders.ToArray();
+      if (node.Name == StringLookup.Get(1151)) {
+        _sPaths = _networkFolders.ToArray();
       }
-      else if (arg0.Name == StringLookup.Get(1168)) {
-        _sPath = _archiveFiles.Select(_ => StringLookup.Get(1170) + _).ToArray();
+      else if (node.Name == StringLookup.Get(1168)) {
+        _sPaths = _archiveFiles.Select(_ => StringLookup.Get(1170) + _).ToArray();
       }
       else {
-        _sPath = FolderQueries.GetSubfolders(arg0.Name, "*").ToArray();
+        _sPaths = FolderQueries.GetSubfolders(node.Name, "*").ToArray();
       }
     }
     catch (Exception _ex) {
-      _sPath = Array.Empty<string>();
-      ErrorLog.LogWarning(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1169) + arg0.Name + ")");
+      _sPaths = Array.Empty<string>();
+      ErrorLog.LogWarning(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1169) + node.Name + ")");
     }
 
-    Array.Sort(_sPath);
-    return _sPath;
+    Array.Sort(_sPaths);
+    return _sPaths;
   }
   #endregion
 
@@ -1354,13 +1354,13 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Добавляет новые узлы, которые должны быть отображены на дереве
   /// </summary>
-  /// <param name="arg0"></param>
-  /// <param name="arg1"></param>
-  private void AddChildNodes(string[] arg0, TreeNode arg1) {
+  /// <param name="dirs"></param>
+  /// <param name="node"></param>
+  private void AddChildNodes(string[] dirs, TreeNode node) {
     int _ii = 0;
-    foreach (string _cDir in arg0) {
+    foreach (string _cDir in dirs) {
       // Добавляем новые узлы
-      if (_ii >= arg1.Nodes.Count || _cDir != arg1.Nodes[_ii].Name) {
+      if (_ii >= node.Nodes.Count || _cDir != node.Nodes[_ii].Name) {
         if (!_cDir.StartsWith(StringLookup.Get(1151)) &&
              !_cDir.StartsWith(StringLookup.Get(1170)) &&
              !Directory.Exists(_cDir))
@@ -1370,51 +1370,51 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
           _cCaption = _cCaption.Substring(StringLookup.Get(1170).Length);
         else
           _cCaption = GetNodeCaption(_cDir);
-        TreeNode _eNode = arg1.Nodes.Insert(_ii, _cDir, _cCaption);
-        _eNode.StateImageIndex = StateUnchecked;
+        TreeNode _eNewNode = node.Nodes.Insert(_ii, _cDir, _cCaption);
+        _eNewNode.StateImageIndex = StateUnchecked;
         // New children take the parent's check state, so expanding a checked folder shows its
         // contents checked.
-        if (_eNode.Checked != arg1.Checked) _eNode.Checked = arg1.Checked;
+        if (_eNewNode.Checked != node.Checked) _eNewNode.Checked = node.Checked;
       }
 
-      TreeNode _eNode2 = arg1.Nodes[_ii];
-      if (_eNode2.ImageIndex < 0) {
-        _eNode2.ImageIndex = _defaultImageIndex;
-        _eNode2.SelectedImageIndex = _defaultImageIndex;
+      TreeNode _eChild = node.Nodes[_ii];
+      if (_eChild.ImageIndex < 0) {
+        _eChild.ImageIndex = _defaultImageIndex;
+        _eChild.SelectedImageIndex = _defaultImageIndex;
 
         UpdateIconAsync(_cDir, image => {
-          _eNode2.ImageIndex = image;
-          _eNode2.SelectedImageIndex = image;
+          _eChild.ImageIndex = image;
+          _eChild.SelectedImageIndex = image;
         });
       }
 
-      if (_eNode2.StateImageIndex < 0) {
-        _eNode2.StateImageIndex = _eNode2.Checked ? StateChecked : StateUnchecked;
+      if (_eChild.StateImageIndex < 0) {
+        _eChild.StateImageIndex = _eChild.Checked ? StateChecked : StateUnchecked;
       }
 
       if (_cDir.StartsWith(StringLookup.Get(1151))) {
-        _eNode2.ForeColor = Color.Black;
+        _eChild.ForeColor = Color.Black;
         // недоступные сетевые папки выделяются серым
         BackgroundTasks.RunWithFaultLogging(() => {
           if (!Directory.Exists(_cDir))
             InvokeOnMainForm(() => {
-              if (!_eNode2.Checked)
-                _eNode2.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
-              _eNode2.ForeColor = Color.Gray;
+              if (!_eChild.Checked)
+                _eChild.StateImageIndex = imageList.Images.IndexOfKey(StringLookup.Get(1161));
+              _eChild.ForeColor = Color.Gray;
             });
         });
       }
       else if (!_cDir.StartsWith("<") && LinkUtil.IsLink(_cDir)) {
-        string _fp = LinkUtil.GetTarget(_cDir);
-        _eNode2.ToolTipText = string.Format(CultureInfo.CurrentCulture, Resources.Text70, _fp);
+        string _cTarget = LinkUtil.GetTarget(_cDir);
+        _eChild.ToolTipText = string.Format(CultureInfo.CurrentCulture, Resources.Text70, _cTarget);
 
-        ArchiveEntry _f = ArchiveEntry.FromPath(_fp);
+        ArchiveEntry _eArchiveEntry = ArchiveEntry.FromPath(_cTarget);
         // Only archive entries for which HasBasePath is true are tagged; the context menu uses the tag for
         // the slow-drive option.
-        if (_f.HasBasePath) {
-          _eNode2.Tag = _f;
+        if (_eArchiveEntry.HasBasePath) {
+          _eChild.Tag = _eArchiveEntry;
           // Highlight slow base paths
-          _eNode2.Text = GetNodeCaption(_cDir, GetSlowState(ArchiveEntry.GetBasePath(_f)).Item2);
+          _eChild.Text = GetNodeCaption(_cDir, GetSlowState(ArchiveEntry.GetBasePath(_eArchiveEntry)).Item2);
         }
       }
 
@@ -1428,12 +1428,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Возвращает имя узла, например, "D:\Movies\Props" -> "Props"
   /// </summary>
-  /// <param name="arg0"></param>
-  /// <param name="arg1"></param>
+  /// <param name="path"></param>
+  /// <param name="markSlow"></param>
   /// <returns></returns>
-  private static string GetNodeCaption(string arg0, bool arg1 = false) {
-    string _cTxt = arg0.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) ? arg0 : Path.GetFileName(arg0);
-    if (arg1) {
+  private static string GetNodeCaption(string path, bool markSlow = false) {
+    string _cTxt = path.StartsWith(StringLookup.Get(1151), StringComparison.Ordinal) ? path : Path.GetFileName(path);
+    if (markSlow) {
       string _cSuffix = StringLookup.Get(1157);
 
       _cTxt = _cTxt + StringLookup.Get(30) + _cSuffix + "]";
@@ -1447,10 +1447,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Пустым узлам добавляем dummy-узел, чтобы отображалась иконка '+'
   /// </summary>
-  /// <param name="arg0"></param>
-  private static void AddDummyChildren(TreeNode arg0) {
-    for (int _ii = 0; _ii < arg0.Nodes.Count; _ii++) {
-      TreeNode _eNode = arg0.Nodes[_ii];
+  /// <param name="node"></param>
+  private static void AddDummyChildren(TreeNode node) {
+    for (int _ii = 0; _ii < node.Nodes.Count; _ii++) {
+      TreeNode _eNode = node.Nodes[_ii];
       if (_eNode.Nodes.Count == 0) {
         string _path = _eNode.Name;
         BackgroundTasks.RunWithFaultLogging(() => {
@@ -1479,16 +1479,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// change, and the cascade relies on that (e.g. unchecking a partly checked drive unchecks its
   /// folders); Mono raises them only on a change, so an unchanged value raises them here.
   /// </summary>
-  private void SetChecked(TreeNode arg0, bool arg1) {
-    if (arg0.Checked != arg1 || arg0.TreeView == null) {
-      arg0.Checked = arg1;
+  private void SetChecked(TreeNode node, bool isChecked) {
+    if (node.Checked != isChecked || node.TreeView == null) {
+      node.Checked = isChecked;
       return;
     }
 
-    TreeViewCancelEventArgs _eBefore = new TreeViewCancelEventArgs(arg0, false, TreeViewAction.Unknown);
+    TreeViewCancelEventArgs _eBefore = new TreeViewCancelEventArgs(node, false, TreeViewAction.Unknown);
     OnTreeBeforeCheck(treeView, _eBefore);
     if (!_eBefore.Cancel) {
-      OnTreeAfterCheck(treeView, new TreeViewEventArgs(arg0, TreeViewAction.Unknown));
+      OnTreeAfterCheck(treeView, new TreeViewEventArgs(node, TreeViewAction.Unknown));
     }
   }
 
@@ -1497,12 +1497,12 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Принудительно выбираем данный узел
   /// </summary>
-  /// <param name="arg0"></param>
-  private void ForceCheck(TreeNode arg0) {
+  /// <param name="node"></param>
+  private void ForceCheck(TreeNode node) {
     // The flag is reset in finally so a throwing handler cannot leave cascading switched off.
     _forceCheck = true;
     try {
-      SetChecked(arg0, true);
+      SetChecked(node, true);
     }
     finally {
       _forceCheck = false;
@@ -1515,26 +1515,26 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Обновляет состояние родительских узлов рекурсивно
   /// </summary>
-  /// <param name="arg0"></param>
-  private void UpdateParentState(TreeNode arg0) {
+  /// <param name="node"></param>
+  private void UpdateParentState(TreeNode node) {
     // Recomputes a node's tri-state from its children and walks up to the root. Disk grouping
     // nodes stop the walk because they have no state of their own.
-    if (arg0 == null || arg0.Tag is WmiDiskDriveInfo) return;
+    if (node == null || node.Tag is WmiDiskDriveInfo) return;
 
     int _iNewState = StateUnchecked;
     int _iStateUnchecked = 0;
     int _iStateChecked = 0;
     int _iStateIndeterminate = 0;
-    for (int _ii = 0; _ii < arg0.Nodes.Count; _ii++) {
+    for (int _ii = 0; _ii < node.Nodes.Count; _ii++) {
       // The add-network-folder action node is not a real child and must not affect the count.
-      if (arg0.Nodes[_ii].Name == StringLookup.Get(1160)) continue;
+      if (node.Nodes[_ii].Name == StringLookup.Get(1160)) continue;
 
-      int _iOldState = arg0.Nodes[_ii].StateImageIndex;
-      if (_iOldState == StateUnchecked)
+      int _iChildState = node.Nodes[_ii].StateImageIndex;
+      if (_iChildState == StateUnchecked)
         _iStateUnchecked++;
-      else if (_iOldState == StateChecked)
+      else if (_iChildState == StateChecked)
         _iStateChecked++;
-      else if (_iOldState == StateIndeterminate) {
+      else if (_iChildState == StateIndeterminate) {
         _iStateIndeterminate++;
         // One partial child already makes the parent partial, so counting stops there.
         break;
@@ -1544,23 +1544,23 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // A folder that was itself checked earlier, and for which FolderQueries.HasFiles is true, counts as checked
     // even when none of its children is checked. This keeps it from being cleared when its
     // children are unchecked.
-    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.GetValueOrDefault(CheckedStates, arg0, false) && FolderQueries.HasFiles(arg0.Name))
+    if (_iStateChecked == 0 && _iStateIndeterminate == 0 && DictionaryUtil.GetValueOrDefault(CheckedStates, node, false) && FolderQueries.HasFiles(node.Name))
       _iStateChecked++;
     if (_iStateIndeterminate > 0 || _iStateUnchecked > 0 && _iStateChecked > 0)
       _iNewState = StateIndeterminate;
     else if (_iStateChecked > 0)
       _iNewState = StateChecked;
-    arg0.StateImageIndex = _iNewState;
+    node.StateImageIndex = _iNewState;
     // не позволяем иметь помеченный узел без помеченных потомков
-    if (_iNewState == StateUnchecked && arg0.Checked)
-      arg0.Checked = false;
+    if (_iNewState == StateUnchecked && node.Checked)
+      node.Checked = false;
 
     if (_iNewState == StateChecked) {
-      CheckedStates[arg0] = true;
+      CheckedStates[node] = true;
     }
 
     // process parent
-    UpdateParentState(arg0.Parent);
+    UpdateParentState(node.Parent);
   }
   #endregion
 
@@ -1570,43 +1570,43 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Lazy pre-order walk. Callers that change the tree while iterating copy the result with ToList
   /// first.
   /// </summary>
-  private IEnumerable<TreeNode> FindNodes(TreeNodeCollection arg0, Predicate<TreeNode> arg1) {
-    foreach (TreeNode _eItem in arg0) {
-      if (arg1(_eItem)) {
+  private IEnumerable<TreeNode> FindNodes(TreeNodeCollection nodes, Predicate<TreeNode> match) {
+    foreach (TreeNode _eItem in nodes) {
+      if (match(_eItem)) {
         yield return _eItem;
       }
 
       if (_eItem.Nodes.Count <= 0) continue;
 
-      foreach (TreeNode _eItem2 in FindNodes(_eItem.Nodes, arg1)) {
-        yield return _eItem2;
+      foreach (TreeNode _eFound in FindNodes(_eItem.Nodes, match)) {
+        yield return _eFound;
       }
     }
   }
 
   /// <summary>
-  /// Walks the tree depth-first and appends search paths to arg1. arg3 reports whether the whole
-  /// subtree is selected. A node holding only the dummy child is complete exactly when that dummy
+  /// Walks the tree depth-first and appends search paths to paths. The out value complete reports
+  /// whether the whole subtree is selected. A node holding only the dummy child is complete exactly when that dummy
   /// is checked.
   /// </summary>
-  private void CollectCheckedPaths(TreeNodeCollection arg0, List<string> arg1, bool arg2, out bool arg3) {
-    arg3 = true;
-    if (arg0.Count == 1 && arg0[0].Text == StringLookup.Get(1152)) {
-      arg3 = arg0[0].Checked;
+  private void CollectCheckedPaths(TreeNodeCollection nodes, List<string> paths, bool withWildcard, out bool complete) {
+    complete = true;
+    if (nodes.Count == 1 && nodes[0].Text == StringLookup.Get(1152)) {
+      complete = nodes[0].Checked;
       return;
     }
 
-    for (int _ii = 0; _ii < arg0.Count; _ii++) {
+    for (int _ii = 0; _ii < nodes.Count; _ii++) {
       // Remembers where this node's entries begin, so that descendant entries can be replaced or a
       // parent path inserted before them.
-      int _iIdx = arg1.Count;
-      TreeNode _tNode = arg0[_ii];
+      int _iIdx = paths.Count;
+      TreeNode _tNode = nodes[_ii];
 
       // Dummies, archive-file nodes and excluded names never produce paths. Archive files are
       // added separately by GetSearchPaths.
       if (_tNode.Name == StringLookup.Get(1152) || _tNode.Name.StartsWith(StringLookup.Get(1170)) || _excludeRegexes.Any(s => s.IsMatch(_tNode.Name)))
         continue;
-      CollectCheckedPaths(_tNode.Nodes, arg1, arg2, out bool _complete);
+      CollectCheckedPaths(_tNode.Nodes, paths, withWildcard, out bool _complete);
       // The network and archive roots only group their children and are never emitted as paths
       // themselves.
       if (_tNode.Name == StringLookup.Get(1151) || _tNode.Name == StringLookup.Get(1168)) continue;
@@ -1615,7 +1615,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         // "<" are placeholder nodes and are skipped.
         if ((_tNode.Parent?.Checked ?? false) && !_tNode.Name.Contains("<")) {
           // add excluded path
-          arg1.Add("-" + arg0[_ii].Name);
+          paths.Add("-" + nodes[_ii].Name);
         }
         continue;
       }
@@ -1624,26 +1624,26 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       // node, keeping only their "-" exclusions after it. For example, "D:\A\*" followed by
       // "-D:\A\tmp".
       if (_complete) {
-        var _trailing = arg1
+        var _trailing = paths
           .Skip(_iIdx)
           .Where(t => t.StartsWith("-"))
           .ToList();
 
-        arg1.RemoveRange(_iIdx, arg1.Count - _iIdx);
+        paths.RemoveRange(_iIdx, paths.Count - _iIdx);
 
         string _cDir = _tNode.Name;
         try {
           // make custom path if wildcard is expected
-          if (arg2) {
-            // With arg2 set, the path gets a trailing "\*" so it is read as recursive. For
+          if (withWildcard) {
+            // With withWildcard set, the path gets a trailing "\*" so it is read as recursive. For
             // example, "D:\A" becomes "D:\A\*".
             _cDir = Path.Combine(_cDir, "*");
           }
 
-          arg1.Add(_cDir);
+          paths.Add(_cDir);
 
           // сохраняем исключённые пути
-          arg1.AddRange(_trailing);
+          paths.AddRange(_trailing);
         }
         catch (Exception _ex) {
           ErrorLog.LogInfo(StringLookup.Get(75) + _ex.Message + StringLookup.Get(1171) + _cDir + ")");
@@ -1651,10 +1651,10 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
         }
       }
       else {
-        arg3 = false;
+        complete = false;
 
         // for incomplete add parent
-        arg1.Insert(_iIdx, arg0[_ii].Name);
+        paths.Insert(_iIdx, nodes[_ii].Name);
       }
     }
   }
@@ -1665,16 +1665,16 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Передает в поиск все выбранные пользователем папки
   /// </summary>
-  /// <param name="arg0"></param>
+  /// <param name="withWildcard"></param>
   /// <returns></returns>
-  private string[] GetSearchPaths(bool arg0) {
-    List<string> _lDirs2 = new List<string>();
-    CollectCheckedPaths(treeView.Nodes, _lDirs2, arg0, out bool _);
+  private string[] GetSearchPaths(bool withWildcard) {
+    List<string> _lPaths = new List<string>();
+    CollectCheckedPaths(treeView.Nodes, _lPaths, withWildcard, out bool _);
     // Checked archive nodes are added by their caption, which is the file path without the name
     // prefix used in Name.
-    IEnumerable<string> _slAddDirs = _archivesRootNode.Nodes.OfType<TreeNode>().Where(_ => _.Checked).Select(_ => _.Text);
-    _lDirs2.AddRange(_slAddDirs);
-    return _lDirs2.ToArray();
+    IEnumerable<string> _slArchivePaths = _archivesRootNode.Nodes.OfType<TreeNode>().Where(_ => _.Checked).Select(_ => _.Text);
+    _lPaths.AddRange(_slArchivePaths);
+    return _lPaths.ToArray();
   }
   #endregion
 
