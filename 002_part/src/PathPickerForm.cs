@@ -180,8 +180,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     // "MB"
     maxSizeUnitComboBox.SelectedIndex = 2;
 
-    string _cTt1 = toolTip.GetToolTip(textPathsLabel);
-    toolTip.SetToolTip(pathsTextBox, _cTt1);
+    toolTip.SetToolTip(pathsTextBox, toolTip.GetToolTip(textPathsLabel));
 
     // max thread count combo box list
     int _iThreadCount = Environment.ProcessorCount * 3 / 2;
@@ -311,8 +310,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
             if (_ii == 0) {
               // Only the leaf is checked, and only for a recursive "…\*" path that is not an
               // exclusion ("-…").
-              bool _bCheck = _sPath.EndsWith("*", StringComparison.Ordinal) && !_sPath.StartsWith("-");
-              SetChecked(_tNodeLastAdd, _bCheck);
+              SetChecked(_tNodeLastAdd, _sPath.EndsWith("*", StringComparison.Ordinal) && !_sPath.StartsWith("-"));
             }
             else {
               _tDummyLast.StateImageIndex = StateUnchecked;
@@ -703,30 +701,26 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       }
     }
 
-    string _ts4 = toolTip.GetToolTip(textPathsLabel);
-    toolTip.SetToolTip(pathsTextBox, _ts4);
+    toolTip.SetToolTip(pathsTextBox, toolTip.GetToolTip(textPathsLabel));
 
     // #289 May truncate a text by one-liner strings
     int _iNewSizeRight = Math.Max(minSizeCheckBox.Right, maxSizeCheckBox.Right);
-    TextBox _tMaxText = maxSizeTextBox, _tMinText = minSizeTextBox;
-    _tMinText.Left = _tMinText.Left + (_iNewSizeRight - _iOldSizeRight);
+    minSizeTextBox.Left = minSizeTextBox.Left + (_iNewSizeRight - _iOldSizeRight);
     // Both size rows are shifted by how much the translated check box labels grew, so the text
     // boxes stay aligned after their labels.
-    _tMaxText.Left = _tMinText.Left;
+    maxSizeTextBox.Left = minSizeTextBox.Left;
 
-    ComboBox _cMaxUnit = maxSizeUnitComboBox, _cMinUnit = minSizeUnitComboBox;
-    _cMinUnit.Left = _cMinUnit.Left + (_iNewSizeRight - _iOldSizeRight);
-    _cMaxUnit.Left = _cMinUnit.Left;
+    minSizeUnitComboBox.Left = minSizeUnitComboBox.Left + (_iNewSizeRight - _iOldSizeRight);
+    maxSizeUnitComboBox.Left = minSizeUnitComboBox.Left;
 
     // #289 May truncate a text by one-liner strings
     int _iNewFilterLabelRight = Math.Max(excludeLabel.Right, includeLabel.Right);
-    TextBox _tInclude = includeFilterTextBox, _tExclude = excludeFilterTextBox;
-    _tExclude.Left = _tExclude.Left + (_iNewFilterLabelRight - _iOldFilterLabelRight);
-    _tInclude.Left = _tExclude.Left;
+    excludeFilterTextBox.Left = excludeFilterTextBox.Left + (_iNewFilterLabelRight - _iOldFilterLabelRight);
+    includeFilterTextBox.Left = excludeFilterTextBox.Left;
 
     // The filter boxes keep their old right edge, so widening the labels narrows them.
-    _tExclude.Width = _tExclude.Width - (excludeFilterTextBox.Right - _iOldFilterBoxRight);
-    _tInclude.Width = _tExclude.Width;
+    excludeFilterTextBox.Width = excludeFilterTextBox.Width - (excludeFilterTextBox.Right - _iOldFilterBoxRight);
+    includeFilterTextBox.Width = excludeFilterTextBox.Width;
 
     profileComboBox.Width = includeFilterTextBox.Width;
 
@@ -1026,7 +1020,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <returns></returns>
   private (bool, bool) GetDriveSpeed(DriveEntry drive) {
     string _cDriveName = DiskUtil.DriveName(drive.Root);
-    WmiDiskDriveInfo _eDisk = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(__ => __.DriveLetters).Any(__ => __ == _cDriveName));
+    WmiDiskDriveInfo _eDisk = _wmiDisks.FirstOrDefault(_ => _.DiskPartitions.SelectMany(partition => partition.DriveLetters).Any(letter => letter == _cDriveName));
     // An SSD is never reported as slow; the slow flag comes from settings only for non-SSD drives.
     if (_eDisk?.IsSsd ?? false) return (true, false);
     return GetSlowState(drive.SlowKey);
@@ -1034,8 +1028,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   private static (bool, bool) GetSlowState(string slowKey) {
     if (TextUtil.HasText(slowKey)) {
-      bool _bSlow = AppPaths.Current.Search.IsSlow(slowKey);
-      return (false, _bSlow);
+      return (false, AppPaths.Current.Search.IsSlow(slowKey));
     }
 
     return (false, false);
@@ -1062,8 +1055,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       try {
         if (_eParentNode.Tag is DriveEntry _eDrive) {
-          string _cCaption = GetDriveCaption(_eDrive);
-          _eParentNode.Text = _cCaption;
+          _eParentNode.Text = GetDriveCaption(_eDrive);
         }
       }
       catch (Exception _ex) {
