@@ -1596,7 +1596,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
       // Dummies, archive-file nodes and excluded names never produce paths. Archive files are
       // added separately by GetSearchPaths.
-      if (_tNode.Name == StringLookup.Get(1152) || _tNode.Name.StartsWith(StringLookup.Get(1170)) || _excludeRegexes.Any(s => s.IsMatch(_tNode.Name)))
+      if (_tNode.Name == StringLookup.Get(1152) || _tNode.Name.StartsWith(StringLookup.Get(1170)) || _excludeRegexes.Any(regex => regex.IsMatch(_tNode.Name)))
         continue;
       CollectCheckedPaths(_tNode.Nodes, paths, withWildcard, out bool _complete);
       // The network and archive roots only group their children and are never emitted as paths
@@ -1618,7 +1618,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       if (_complete) {
         var _trailing = paths
           .Skip(_iIdx)
-          .Where(t => t.StartsWith("-"))
+          .Where(path => path.StartsWith("-"))
           .ToList();
 
         paths.RemoveRange(_iIdx, paths.Count - _iIdx);
