@@ -1578,8 +1578,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   /// <summary>
   /// Walks the tree depth-first and appends search paths to paths. The out value complete reports
-  /// whether the whole subtree is selected. A node holding only the dummy child is complete exactly when that dummy
-  /// is checked.
+  /// whether the whole subtree is selected. A node holding only the dummy child is complete
+  /// exactly when that dummy is checked.
   /// </summary>
   private void CollectCheckedPaths(TreeNodeCollection nodes, List<string> paths, bool withWildcard, out bool complete) {
     complete = true;
