@@ -1748,7 +1748,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MemoryLabel.Click += this.ToggleHiddenPanelOnChord;
 		this.UiTimer.Enabled = true;
 		this.UiTimer.Interval = 500;
-		this.UiTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.UiTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0;
 			if (flag)
@@ -1796,7 +1796,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LogBox.ScrollBars = ScrollBars.Vertical;
 		this.LogBox.Size = new Size(836, 40);
 		this.LogBox.TabIndex = 9;
-		this.LogBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.LogBox.TextChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.LogLines.Count == 0;
 			bool flag2 = this.MainSplit.Panel2Collapsed && !flag;
@@ -1870,7 +1870,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.FilterMenu.Name = "";
 		this.FilterMenu.Size = new Size(164, 30);
-		this.FilterMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		this.FilterMenu.Opening += delegate(object sender, CancelEventArgs e)
 		{
 			this.ClearFiltersMenuItem.Enabled = this.GetActiveFilters().Any<ColumnInfo>();
 		};
@@ -1879,9 +1879,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ClearFiltersMenuItem.Size = new Size(163, 26);
 		this.ClearFiltersMenuItem.Tag = StringLookup.Get(878);
 		this.ClearFiltersMenuItem.Text = StringLookup.Get(879);
-		this.ClearFiltersMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ClearFiltersMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnCloseFilterClick(arg0, arg1);
+			this.OnCloseFilterClick(sender, e);
 			foreach (ColumnInfo columnInfo in this.Preferences.GetColumns())
 			{
 				columnInfo.Value = null;
@@ -1897,7 +1897,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LogoBox.Size = new Size(26, 26);
 		this.LogoBox.TabIndex = 4;
 		this.LogoBox.TabStop = false;
-		this.LogoBox.Click += delegate(object arg0, EventArgs arg1)
+		this.LogoBox.Click += delegate(object sender, EventArgs e)
 		{
 			ContextMenuStrip contextMenuStrip = this.LogoBox.ContextMenuStrip;
 			if (contextMenuStrip != null)
@@ -1957,7 +1957,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterKindBox.Name = "";
 		this.FilterKindBox.Size = new Size(50, 21);
 		this.FilterKindBox.TabIndex = 3;
-		this.FilterKindBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterKindBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null;
 			if (!flag)
@@ -1981,7 +1981,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterTextBox.TabIndex = 1;
 		this.FilterTextBox.Tag = StringLookup.Get(881);
 		this.FilterTextBox.Text = StringLookup.Get(882);
-		this.FilterTextBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterTextBox.TextChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null;
 			if (!flag)
@@ -2036,7 +2036,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterSizeBox.Size = new Size(85, 22);
 		this.FilterSizeBox.TabIndex = 1;
 		this.FilterSizeBox.ThousandsSeparator = true;
-		this.FilterSizeBox.ValueChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterSizeBox.ValueChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
 			if (!flag)
@@ -2077,7 +2077,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterUnitBox.Size = new Size(50, 21);
 		this.FilterUnitBox.TabIndex = 2;
 		this.FilterUnitBox.Tag = StringLookup.Get(886);
-		this.FilterUnitBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterUnitBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
 			if (!flag)
@@ -2102,7 +2102,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterDatePicker.Name = "";
 		this.FilterDatePicker.Size = new Size(138, 22);
 		this.FilterDatePicker.TabIndex = 1;
-		this.FilterDatePicker.ValueChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterDatePicker.ValueChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null;
 			if (!flag)
@@ -2119,7 +2119,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterValueBox.Name = "";
 		this.FilterValueBox.Size = new Size(70, 21);
 		this.FilterValueBox.TabIndex = 1;
-		this.FilterValueBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterValueBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null || this.FilterValueBox.SelectedIndex < 0;
 			if (!flag)
@@ -2133,7 +2133,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					this.OnFilterValueChanged(arg0, arg1);
+					this.OnFilterValueChanged(sender, e);
 				}
 			}
 		};
@@ -2152,7 +2152,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ApplyFilterButton.Text = StringLookup.Get(889);
 		this.ApplyFilterButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 		this.ApplyFilterButton.UseVisualStyleBackColor = true;
-		this.ApplyFilterButton.SizeChanged += delegate(object arg0, EventArgs arg1)
+		this.ApplyFilterButton.SizeChanged += delegate(object sender, EventArgs e)
 		{
 			this.CloseFilterButton.Height = this.ApplyFilterButton.Height;
 			this.FilterTextBox.MinimumSize = new Size(this.FilterTextBox.MinimumSize.Width, this.ApplyFilterButton.Height - 2);
@@ -2160,7 +2160,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.FilterDatePicker.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
 			this.FilterSizeBox.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
 		};
-		this.ApplyFilterButton.Click += delegate(object arg0, EventArgs arg1)
+		this.ApplyFilterButton.Click += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.selectedEntry == null;
 			if (!flag)
@@ -2202,7 +2202,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PinButton.Size = new Size(23, 24);
 		this.PinButton.Tag = StringLookup.Get(890);
 		this.PinButton.Text = StringLookup.Get(891);
-		this.PinButton.CheckedChanged += delegate(object arg0, EventArgs arg1)
+		this.PinButton.CheckedChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.PinButton.Checked;
 			this.PinButton.Image = (flag ? IconSet.PinActive : IconSet.Pin);
@@ -2215,7 +2215,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ClearLogButton.Size = new Size(14, 14);
 		this.ClearLogButton.TabIndex = 10;
 		this.ClearLogButton.UseVisualStyleBackColor = true;
-		this.ClearLogButton.Click += delegate(object arg0, EventArgs arg1)
+		this.ClearLogButton.Click += delegate(object sender, EventArgs e)
 		{
 			this.LogLines.Clear();
 			this.LogBox.Text = string.Empty;
@@ -2254,7 +2254,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchButton.Text = StringLookup.Get(901);
 		this.SearchButton.ToolTipText = StringLookup.Get(902);
 		this.SearchButton.Click += this.OnFindMenuClick;
-		this.SearchButton.MouseEnter += delegate(object arg0, EventArgs arg1)
+		this.SearchButton.MouseEnter += delegate(object sender, EventArgs e)
 		{
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
 			string text = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
@@ -2274,11 +2274,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UpdateButton.Tag = StringLookup.Get(903);
 		this.UpdateButton.Text = StringLookup.Get(904);
 		this.UpdateButton.TextDirection = ToolStripTextDirection.Horizontal;
-		this.UpdateButton.Click += delegate(object arg0, EventArgs arg1)
+		this.UpdateButton.Click += delegate(object sender, EventArgs e)
 		{
 			this.ConfirmSaveChanges();
 		};
-		this.UpdateButton.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.UpdateButton.TextChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.UpdateButton.Text == Resources.Text61;
 			if (flag)
@@ -2371,7 +2371,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PreviewButton.Size = new Size(83, 24);
 		this.PreviewButton.Tag = StringLookup.Get(914);
 		this.PreviewButton.Text = StringLookup.Get(914);
-		this.PreviewButton.Click += delegate(object arg0, EventArgs arg1)
+		this.PreviewButton.Click += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.Preview == null;
 			if (flag)
@@ -2425,7 +2425,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FileMenu.Size = new Size(59, 24);
 		this.FileMenu.Tag = StringLookup.Get(42);
 		this.FileMenu.Text = StringLookup.Get(42);
-		this.FileMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.FileMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.Session != null;
 			if (flag)
@@ -2448,7 +2448,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SaveMenuItem.Size = new Size(206, 22);
 		this.SaveMenuItem.Tag = StringLookup.Get(916);
 		this.SaveMenuItem.Text = StringLookup.Get(917);
-		this.SaveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.SaveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			bool flag = true;
 			try
@@ -2518,20 +2518,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RecentMenuItem.Name = "";
 		this.RecentMenuItem.Size = new Size(206, 22);
 		this.RecentMenuItem.Text = StringLookup.Get(920);
-		this.RecentMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RecentMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.ImportMenuItem.Name = "";
 		this.ImportMenuItem.Size = new Size(206, 22);
 		this.ImportMenuItem.Text = StringLookup.Get(921);
-		this.ImportMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ImportMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.ExportHiddenMenuItem.Name = "";
 		this.ExportHiddenMenuItem.Size = new Size(206, 22);
 		this.ExportHiddenMenuItem.Text = StringLookup.Get(922);
 		this.ExportHiddenMenuItem.Visible = false;
-		this.ExportHiddenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ExportHiddenMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.FileSeparator1.Name = "";
@@ -2547,7 +2547,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ExitMenuItem.Size = new Size(206, 22);
 		this.ExitMenuItem.Tag = StringLookup.Get(924);
 		this.ExitMenuItem.Text = StringLookup.Get(924);
-		this.ExitMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ExitMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Close();
 		};
@@ -2578,7 +2578,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMenu.Tag = StringLookup.Get(592);
 		this.MarkMenu.Text = StringLookup.Get(925);
 		this.MarkMenu.ToolTipText = StringLookup.Get(925);
-		this.MarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.MarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
@@ -2723,7 +2723,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMoreMenuItem.Size = new Size(370, 26);
 		this.MarkMoreMenuItem.Tag = StringLookup.Get(950);
 		this.MarkMoreMenuItem.Text = StringLookup.Get(951);
-		this.MarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkMoreMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkMore();
 		};
@@ -2752,7 +2752,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMenu.Size = new Size(89, 24);
 		this.UnmarkMenu.Tag = StringLookup.Get(598);
 		this.UnmarkMenu.Text = StringLookup.Get(952);
-		this.UnmarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.UnmarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
@@ -2853,7 +2853,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSimilarAllMenuItem.Size = new Size(434, 26);
 		this.UnmarkSimilarAllMenuItem.Tag = StringLookup.Get(961);
 		this.UnmarkSimilarAllMenuItem.Text = StringLookup.Get(962);
-		this.UnmarkSimilarAllMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkSimilarAllMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkSimilar();
 		};
@@ -2876,7 +2876,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkProtectedMenuItem.Tag = StringLookup.Get(967);
 		this.UnmarkProtectedMenuItem.Text = StringLookup.Get(968);
 		this.UnmarkProtectedMenuItem.ToolTipText = resources.GetString(StringLookup.Get(969));
-		this.UnmarkProtectedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkProtectedMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkProtected();
 		};
@@ -2906,7 +2906,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMoreMenuItem.Size = new Size(434, 26);
 		this.UnmarkMoreMenuItem.Tag = StringLookup.Get(978);
 		this.UnmarkMoreMenuItem.Text = StringLookup.Get(979);
-		this.UnmarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkMoreMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkMore();
 		};
@@ -2928,7 +2928,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ToolsMenu.Size = new Size(209, 24);
 		this.ToolsMenu.Tag = StringLookup.Get(980);
 		this.ToolsMenu.Text = StringLookup.Get(981);
-		this.ToolsMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.ToolsMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
@@ -2952,9 +2952,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						try
 						{
 							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(name, folder));
-							toolStripItem.Click += delegate(object m, EventArgs o)
+							toolStripItem.Click += delegate(object itemSender, EventArgs itemArgs)
 							{
-								ToolStripMenuItem toolStripMenuItem = m as ToolStripMenuItem;
+								ToolStripMenuItem toolStripMenuItem = itemSender as ToolStripMenuItem;
 								bool flag2 = toolStripMenuItem == null;
 								if (!flag2)
 								{
@@ -2982,7 +2982,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByNameMenuItem.Size = new Size(398, 22);
 		this.MarkByNameMenuItem.Tag = StringLookup.Get(465);
 		this.MarkByNameMenuItem.Text = StringLookup.Get(982);
-		this.MarkByNameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByNameMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByName();
 		};
@@ -2990,7 +2990,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkBySizeMenuItem.Size = new Size(398, 22);
 		this.MarkBySizeMenuItem.Tag = StringLookup.Get(466);
 		this.MarkBySizeMenuItem.Text = StringLookup.Get(983);
-		this.MarkBySizeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkBySizeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkBySize();
 		};
@@ -2998,7 +2998,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByOriginMenuItem.Size = new Size(398, 22);
 		this.MarkByOriginMenuItem.Tag = StringLookup.Get(984);
 		this.MarkByOriginMenuItem.Text = StringLookup.Get(985);
-		this.MarkByOriginMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByOriginMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
@@ -3012,7 +3012,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByDateMenuItem.Size = new Size(398, 22);
 		this.MarkByDateMenuItem.Tag = StringLookup.Get(467);
 		this.MarkByDateMenuItem.Text = StringLookup.Get(986);
-		this.MarkByDateMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByDateMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByDate();
 		};
@@ -3020,7 +3020,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByTypeMenuItem.Size = new Size(398, 22);
 		this.MarkByTypeMenuItem.Tag = StringLookup.Get(468);
 		this.MarkByTypeMenuItem.Text = StringLookup.Get(987);
-		this.MarkByTypeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByTypeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByType();
 		};
@@ -3028,7 +3028,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByAgeMenuItem.Size = new Size(398, 22);
 		this.MarkByAgeMenuItem.Tag = StringLookup.Get(988);
 		this.MarkByAgeMenuItem.Text = StringLookup.Get(989);
-		this.MarkByAgeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByAgeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByAge();
 		};
@@ -3036,7 +3036,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkOldestMenuItem.Size = new Size(398, 22);
 		this.MarkOldestMenuItem.Tag = StringLookup.Get(472);
 		this.MarkOldestMenuItem.Text = StringLookup.Get(990);
-		this.MarkOldestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkOldestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkOldest();
 		};
@@ -3044,7 +3044,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewestMenuItem.Size = new Size(398, 22);
 		this.MarkNewestMenuItem.Tag = StringLookup.Get(991);
 		this.MarkNewestMenuItem.Text = StringLookup.Get(992);
-		this.MarkNewestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkNewestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkNewest();
 		};
@@ -3052,7 +3052,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkLargestMenuItem.Size = new Size(398, 22);
 		this.MarkLargestMenuItem.Tag = StringLookup.Get(993);
 		this.MarkLargestMenuItem.Text = StringLookup.Get(994);
-		this.MarkLargestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkLargestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkLargest();
 		};
@@ -3060,7 +3060,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkCustomMenuItem.Size = new Size(398, 22);
 		this.MarkCustomMenuItem.Tag = StringLookup.Get(995);
 		this.MarkCustomMenuItem.Text = StringLookup.Get(996);
-		this.MarkCustomMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkCustomMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.Filter == null;
 			if (flag)
@@ -3152,7 +3152,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ConfirmMenuItem.Tag = StringLookup.Get(183);
 		this.ConfirmMenuItem.Text = StringLookup.Get(1008);
 		this.ConfirmMenuItem.ToolTipText = resources.GetString(StringLookup.Get(1009));
-		this.ConfirmMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ConfirmMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.ConfirmMenuItem.Checked = !this.ConfirmMenuItem.Checked;
 		};
@@ -3161,7 +3161,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FlagMenuItem.Size = new Size(342, 22);
 		this.FlagMenuItem.Tag = StringLookup.Get(1010);
 		this.FlagMenuItem.Text = StringLookup.Get(1011);
-		this.FlagMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.FlagMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FlagMenuItem.Checked = !this.FlagMenuItem.Checked;
 			AppPaths.FlagEnabled = this.FlagMenuItem.Checked;
@@ -3170,7 +3170,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ShortcutsMenuItem.Size = new Size(342, 22);
 		this.ShortcutsMenuItem.Tag = StringLookup.Get(1012);
 		this.ShortcutsMenuItem.Text = StringLookup.Get(1013);
-		this.ShortcutsMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ShortcutsMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			List<ShortcutEntry> list = this.GetShortcuts();
 			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
@@ -3228,7 +3228,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.WebsiteMenuItem.Size = new Size(286, 22);
 		this.WebsiteMenuItem.Tag = StringLookup.Get(1019);
 		this.WebsiteMenuItem.Text = StringLookup.Get(1020);
-		this.WebsiteMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.WebsiteMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			ToolActions.OpenWebsite();
 		};
@@ -3239,7 +3239,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OfferMenuItem.Size = new Size(286, 22);
 		this.OfferMenuItem.Tag = StringLookup.Get(1021);
 		this.OfferMenuItem.Text = StringLookup.Get(1022);
-		this.OfferMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OfferMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			try
 			{
@@ -3255,7 +3255,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ContactMenuItem.Size = new Size(286, 22);
 		this.ContactMenuItem.Tag = StringLookup.Get(1023);
 		this.ContactMenuItem.Text = StringLookup.Get(1024);
-		this.ContactMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ContactMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			ToolActions.OpenContact();
 		};
@@ -3264,9 +3264,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CheckUpdatesMenuItem.Size = new Size(286, 22);
 		this.CheckUpdatesMenuItem.Tag = StringLookup.Get(1025);
 		this.CheckUpdatesMenuItem.Text = StringLookup.Get(1026);
-		this.CheckUpdatesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.CheckUpdatesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			ToolStripItem toolStripItem = arg0 as ToolStripItem;
+			ToolStripItem toolStripItem = sender as ToolStripItem;
 			bool flag = toolStripItem == null;
 			if (!flag)
 			{
@@ -3287,7 +3287,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.AboutMenuItem.Tag = StringLookup.Get(1027);
 		this.AboutMenuItem.Text = StringLookup.Get(1028);
 		this.AboutMenuItem.ToolTipText = StringLookup.Get(1028);
-		this.AboutMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.AboutMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			new AppInfo().ShowDialog();
 		};
@@ -3304,13 +3304,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DebugTestMenuItem.ShortcutKeys = (Keys.Control | Keys.T);
 		this.DebugTestMenuItem.Size = new Size(141, 22);
 		this.DebugTestMenuItem.Text = StringLookup.Get(1030);
-		this.DebugTestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.DebugTestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.DebugOtherMenuItem.Name = "";
 		this.DebugOtherMenuItem.Size = new Size(141, 22);
 		this.DebugOtherMenuItem.Text = StringLookup.Get(1031);
-		this.DebugOtherMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.DebugOtherMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.BottomPanel.Controls.Add(this.DebugLabel);
@@ -3364,7 +3364,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.GroupModeBox.Name = "";
 		this.GroupModeBox.Size = new Size(156, 21);
 		this.GroupModeBox.TabIndex = 1;
-		this.GroupModeBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.GroupModeBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
 			HashSet<FileEntry> hash = this.MarkedEntries.ToHashSet<FileEntry>();
 			this.Session.ClearMarks(false);
@@ -3454,7 +3454,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchReportMenuItem.Text = StringLookup.Get(913);
 		this.SearchReportMenuItem.Click += this.ToggleSummaryWindow;
 		this.StatusTimer.Interval = 10000;
-		this.StatusTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.StatusTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			TransferJob job = this.ActiveTask?.Job;
 			bool flag = job == null || job.IsFinished;
@@ -3555,15 +3555,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		base.Name = StringLookup.Get(166);
 		base.Padding = new Padding(2, 0, 2, 0);
 		base.StartPosition = FormStartPosition.CenterScreen;
-		base.Activated += delegate(object _, EventArgs __)
+		base.Activated += delegate(object sender, EventArgs e)
 		{
-			this.UpdateFindFormOpacity(_, __);
+			this.UpdateFindFormOpacity(sender, e);
 		};
-		base.Deactivate += delegate(object _, EventArgs __)
+		base.Deactivate += delegate(object sender, EventArgs e)
 		{
-			this.UpdateFindFormOpacity(_, __);
+			this.UpdateFindFormOpacity(sender, e);
 		};
-		base.FormClosing += delegate(object arg0, FormClosingEventArgs arg1)
+		base.FormClosing += delegate(object sender, FormClosingEventArgs e)
 		{
 			try
 			{
@@ -3606,12 +3606,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				ErrorLog.Log(ex, StringLookup.Get(768));
 			}
 		};
-		base.FormClosed += delegate(object arg0, FormClosedEventArgs arg1)
+		base.FormClosed += delegate(object sender, FormClosedEventArgs e)
 		{
 			this.IsClosed = true;
 			Instance = null;
 		};
-		base.Shown += delegate(object arg0, EventArgs arg1)
+		base.Shown += delegate(object sender, EventArgs e)
 		{
 			bool visible = LicenseChecker.IsValid(ScanSession.GetLicense());
 			this.FileMenu.Available = visible;
@@ -3629,7 +3629,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.InitializeView();
 			this.ProcessCommandLineArgs();
 		};
-		base.SizeChanged += delegate(object arg0, EventArgs arg1)
+		base.SizeChanged += delegate(object sender, EventArgs e)
 		{
 			this.OnPanelResize(null, null);
 			bool flag = base.WindowState == FormWindowState.Minimized;
@@ -3654,9 +3654,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.UpdateFilterLayout();
 			this.UpdateLayoutState();
 		};
-		this.KeyDown += delegate(object arg0, KeyEventArgs arg1)
+		this.KeyDown += delegate(object sender, KeyEventArgs e)
 		{
-			KeyEventArgs eventArgs = arg1;
+			KeyEventArgs eventArgs = e;
 			bool flag = eventArgs.KeyData == Keys.Escape;
 			if (flag)
 			{
