@@ -1750,26 +1750,23 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UiTimer.Interval = 500;
 		this.UiTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0;
-			if (flag)
+			if (this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0)
 			{
 				this.ReloadRows();
 			}
-			bool visible = this.MemoryLabel.Visible;
-			if (visible)
+			if (this.MemoryLabel.Visible)
 			{
-				int num = GC.CollectionCount(0);
-				bool flag2 = num != this.LastHitRow;
-				if (flag2)
+				int gen0Collections = GC.CollectionCount(0);
+				if (gen0Collections != this.LastHitRow)
 				{
 					this.MemoryLabel.Text = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(743), new object[]
 					{
 						GC.CollectionCount(2),
 						GC.CollectionCount(1),
-						num,
+						gen0Collections,
 						GC.GetTotalMemory(false) / 1024L
 					});
-					this.LastHitRow = num;
+					this.LastHitRow = gen0Collections;
 				}
 			}
 			this.Text = this.FormTitle;
@@ -1798,13 +1795,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LogBox.TabIndex = 9;
 		this.LogBox.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.LogLines.Count == 0;
-			bool flag2 = this.MainSplit.Panel2Collapsed && !flag;
-			if (flag2)
+			bool logEmpty = this.LogLines.Count == 0;
+			if (this.MainSplit.Panel2Collapsed && !logEmpty)
 			{
 				this.MainSplit.SplitterDistance = this.MainSplit.Height - 50;
 			}
-			this.MainSplit.Panel2Collapsed = flag;
+			this.MainSplit.Panel2Collapsed = logEmpty;
 		};
 		this.MainSplit.Dock = DockStyle.Fill;
 		this.MainSplit.FixedPanel = FixedPanel.Panel1;
@@ -1959,12 +1955,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterKindBox.TabIndex = 3;
 		this.FilterKindBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
 				EntryKind kind = this.selectedEntry.Kinds.FirstOrDefault((EntryKind c) => PathUtil.GetKindName(c) == TextUtil.AsText(this.FilterKindBox.SelectedItem));
-				bool flag2 = this.selectedEntry.Kind != kind;
-				if (flag2)
+				if (this.selectedEntry.Kind != kind)
 				{
 					this.selectedEntry.Kind = kind;
 					this.ApplyFilters();
@@ -1983,15 +1977,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterTextBox.Text = StringLookup.Get(882);
 		this.FilterTextBox.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
-				bool flag2 = TextUtil.AsText(this.selectedEntry.Value) != this.FilterTextBox.Text;
-				if (flag2)
+				if (TextUtil.AsText(this.selectedEntry.Value) != this.FilterTextBox.Text)
 				{
 					this.selectedEntry.Value = this.FilterTextBox.Text;
-					bool flag3 = TextUtil.HasText(this.FilterTextBox.Text) && this.selectedEntry.Kind == EntryKind.None;
-					if (flag3)
+					if (TextUtil.HasText(this.FilterTextBox.Text) && this.selectedEntry.Kind == EntryKind.None)
 					{
 						this.selectedEntry.Kind = EntryKind.Contains;
 						this.FilterKindBox.SelectedItem = PathUtil.GetKindName(this.selectedEntry.Kind);
@@ -2038,26 +2029,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterSizeBox.ThousandsSeparator = true;
 		this.FilterSizeBox.ValueChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterUnitBox.SelectedIndex >= 0)
 			{
-				decimal d = this.FilterSizeBox.Value;
-				decimal[] array = new decimal[]
+				decimal size = this.FilterSizeBox.Value;
+				decimal[] unitSizes = new decimal[]
 				{
 					1m,
 					1024m,
 					1048576m,
 					1073741824m
 				};
-				d *= array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long? num = this.selectedEntry.Value as long?;
-				decimal? num2 = (num != null) ? new decimal?((decimal)num.GetValueOrDefault()) : null;
-				decimal? num3 = num2;
-				decimal num4 = d;
-				bool flag2 = !(num3.GetValueOrDefault() == num4 & num3 != null);
-				if (flag2)
+				size *= unitSizes[Math.Min(this.FilterUnitBox.SelectedIndex, unitSizes.Length - 1)];
+				long? currentSize = this.selectedEntry.Value as long?;
+				decimal? currentValue = (currentSize != null) ? new decimal?((decimal)currentSize.GetValueOrDefault()) : null;
+				if (currentValue != size)
 				{
-					this.selectedEntry.Value = (long)d;
+					this.selectedEntry.Value = (long)size;
 					this.ApplyFilters();
 				}
 			}
@@ -2079,20 +2066,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterUnitBox.Tag = StringLookup.Get(886);
 		this.FilterUnitBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterUnitBox.SelectedIndex >= 0)
 			{
-				decimal[] array = new decimal[]
+				decimal[] unitSizes = new decimal[]
 				{
 					1m,
 					1024m,
 					1048576m,
 					1073741824m
 				};
-				decimal num = array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long valueOrDefault = (this.selectedEntry.Value as long?).GetValueOrDefault(0L);
-				this.FilterSizeBox.DecimalPlaces = ((num == decimal.One) ? 0 : 3);
-				this.FilterSizeBox.Value = valueOrDefault / num;
+				decimal unitSize = unitSizes[Math.Min(this.FilterUnitBox.SelectedIndex, unitSizes.Length - 1)];
+				long size = (this.selectedEntry.Value as long?).GetValueOrDefault(0L);
+				this.FilterSizeBox.DecimalPlaces = ((unitSize == decimal.One) ? 0 : 3);
+				this.FilterSizeBox.Value = size / unitSize;
 			}
 		};
 		this.FilterDatePicker.CustomFormat = StringLookup.Get(887);
@@ -2104,11 +2090,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterDatePicker.TabIndex = 1;
 		this.FilterDatePicker.ValueChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
-				DateTime value = this.FilterDatePicker.Value;
-				this.selectedEntry.Value = value;
+				this.selectedEntry.Value = this.FilterDatePicker.Value;
 				this.ApplyFilters();
 			}
 		};
@@ -2121,14 +2105,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterValueBox.TabIndex = 1;
 		this.FilterValueBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterValueBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterValueBox.SelectedIndex >= 0)
 			{
-				bool flag2 = !(this.selectedEntry is TextEntry);
-				if (flag2)
+				if (!(this.selectedEntry is TextEntry))
 				{
-					string text = TextUtil.AsText(this.FilterValueBox.SelectedItem);
-					this.selectedEntry.Value = text;
+					this.selectedEntry.Value = TextUtil.AsText(this.FilterValueBox.SelectedItem);
 					this.ApplyFilters();
 				}
 				else
@@ -2162,8 +2143,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ApplyFilterButton.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
 				this.selectedEntry.Clear();
 				this.ApplyFilters();
@@ -2204,9 +2184,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PinButton.Text = StringLookup.Get(891);
 		this.PinButton.CheckedChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.PinButton.Checked;
-			this.PinButton.Image = (flag ? IconSet.PinActive : IconSet.Pin);
-			this.Session.Pinned = flag;
+			bool pinned = this.PinButton.Checked;
+			this.PinButton.Image = (pinned ? IconSet.PinActive : IconSet.Pin);
+			this.Session.Pinned = pinned;
 		};
 		this.ClearLogButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this.ClearLogButton.Image = IconSet.Close;
@@ -2257,11 +2237,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchButton.MouseEnter += delegate(object sender, EventArgs e)
 		{
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
-			string text = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
-			bool flag = TextUtil.HasText(this.SearchButton.ToolTipText) && !this.SearchButton.ToolTipText.Contains(text);
-			if (flag)
+			string shortcutText = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
+			if (TextUtil.HasText(this.SearchButton.ToolTipText) && !this.SearchButton.ToolTipText.Contains(shortcutText))
 			{
-				this.SearchButton.ToolTipText += " " + text;
+				this.SearchButton.ToolTipText += " " + shortcutText;
 			}
 		};
 		this.ToolSeparator2.Name = "";
@@ -2280,8 +2259,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.UpdateButton.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.UpdateButton.Text == Resources.Text61;
-			if (flag)
+			if (this.UpdateButton.Text == Resources.Text61)
 			{
 				this.UpdateButton.ToolTipText = string.Format(CultureInfo.InvariantCulture, Resources.Text63, VersionInfoHelper.FormatDate(this.Controller.LastCheck));
 			}
@@ -2373,8 +2351,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PreviewButton.Text = StringLookup.Get(914);
 		this.PreviewButton.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Preview == null;
-			if (flag)
+			if (this.Preview == null)
 			{
 				this.Preview = new PreviewForm(this.Session);
 				this.Preview.Location = new Point(base.Location.X + base.Size.Width - this.Preview.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
