@@ -2427,61 +2427,58 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SaveMenuItem.Text = StringLookup.Get(917);
 		this.SaveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = true;
+			bool dialogFailed = true;
 			try
 			{
 				string filename = string.Format(CultureInfo.CurrentCulture, Resources.Text48, DateTime.Now);
-				filename = Path.GetInvalidFileNameChars().Aggregate(filename, (string v, char x) => v.Replace(x, '_'));
+				filename = Path.GetInvalidFileNameChars().Aggregate(filename, (string name, char invalid) => name.Replace(invalid, '_'));
 				this.SaveResultsDialog.FilterIndex = 1;
 				this.SaveResultsDialog.FileName = filename;
 				DialogResult dialogResult = DialogResult.Cancel;
 				try
 				{
 					dialogResult = this.SaveResultsDialog.ShowDialog();
-					flag = false;
+					dialogFailed = false;
 				}
 				catch (Exception ex)
 				{
-					string text = ex.Message;
-					bool flag2 = ex.Message.Contains(StringLookup.Get(773));
-					if (flag2)
+					string errorText = ex.Message;
+					if (ex.Message.Contains(StringLookup.Get(773)))
 					{
 						try
 						{
 							this.SaveResultsDialog.AutoUpgradeEnabled = false;
 							dialogResult = this.SaveResultsDialog.ShowDialog();
-							flag = false;
+							dialogFailed = false;
 						}
-						catch (Exception ex2)
+						catch (Exception retryEx)
 						{
-							text = text + "/" + ex2.Message;
+							errorText = errorText + "/" + retryEx.Message;
 						}
 					}
-					bool flag3 = flag;
-					if (flag3)
+					if (dialogFailed)
 					{
-						string text2 = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
-						string fileName = Path.Combine(text2, filename);
+						string tempFolder = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
+						string fileName = Path.Combine(tempFolder, filename);
 						using (PooledList<EntryGroup> groups = this.Results.RentGroups())
 						{
 							this.SaveResults(fileName, groups.List);
-							MessageBox.Show(StringLookup.Get(774) + text + StringLookup.Get(775) + text2 + "\"");
+							MessageBox.Show(StringLookup.Get(774) + errorText + StringLookup.Get(775) + tempFolder + "\"");
 						}
 					}
 				}
-				bool flag4 = dialogResult == DialogResult.OK;
-				if (flag4)
+				if (dialogResult == DialogResult.OK)
 				{
-					using (PooledList<EntryGroup> groups2 = this.Results.RentGroups())
+					using (PooledList<EntryGroup> groups = this.Results.RentGroups())
 					{
-						this.SaveResults(this.SaveResultsDialog.FileName, groups2.List);
+						this.SaveResults(this.SaveResultsDialog.FileName, groups.List);
 					}
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				ErrorLog.Log(ex3, StringLookup.Get(776));
-				MessageBox.Show(ex3.Message);
+				ErrorLog.Log(ex, StringLookup.Get(776));
+				MessageBox.Show(ex.Message);
 			}
 		};
 		this.LoadResultsMenuItem.Image = IconSet.Open;
@@ -2558,32 +2555,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.MarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text281, current.Location);
 				this.MarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text284, current.Location);
 				this.MarkInFolderTreeMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.MarkInFolderTreeMenuItem.DropDownItems.Clear();
-				bool enabled = this.MarkInFolderTreeMenuItem.Enabled;
-				if (enabled)
+				if (this.MarkInFolderTreeMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.SelectedNodes.Count > 1;
-					if (flag2)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					if (this.Session.SelectedNodes.Count > 1)
 					{
 						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
-							if (flag3)
+							if (ItemFlags.AreRelated(current.Location, entry.Location) && !folders.Contains(entry.Location))
 							{
-								list.Add(entry.Location);
+								folders.Add(entry.Location);
 							}
-							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
-							list.AddRange(collection);
+							List<ItemFlags> newFolders = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), folders));
+							folders.AddRange(newFolders);
 						}
 					}
-					foreach (ItemFlags location in list)
+					foreach (ItemFlags location in folders)
 					{
 						try
 						{
@@ -2732,32 +2725,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.UnmarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text307, current.Location);
 				this.UnmarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text309, current.Location);
 				this.UnmarkInFolderTreeMenuItem.Tag = "-" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.UnmarkInFolderTreeMenuItem.DropDownItems.Clear();
-				bool enabled = this.UnmarkInFolderTreeMenuItem.Enabled;
-				if (enabled)
+				if (this.UnmarkInFolderTreeMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.SelectedNodes.Count > 1;
-					if (flag2)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					if (this.Session.SelectedNodes.Count > 1)
 					{
 						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
-							if (flag3)
+							if (ItemFlags.AreRelated(current.Location, entry.Location) && !folders.Contains(entry.Location))
 							{
-								list.Add(entry.Location);
+								folders.Add(entry.Location);
 							}
-							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
-							list.AddRange(collection);
+							List<ItemFlags> newFolders = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), folders));
+							folders.AddRange(newFolders);
 						}
 					}
-					foreach (ItemFlags location in list)
+					foreach (ItemFlags location in folders)
 					{
 						try
 						{
@@ -2908,42 +2897,38 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ToolsMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (flag)
+			if (current == null)
 			{
 				this.MarkByOriginMenuItem.Available = false;
 			}
 			else
 			{
 				this.MarkByOriginMenuItem.Available = true;
-				string name = Resources.Text331;
-				this.MarkByOriginMenuItem.Text = TextUtil.Format(name, current.Location);
+				string format = Resources.Text331;
+				this.MarkByOriginMenuItem.Text = TextUtil.Format(format, current.Location);
 				this.MarkByOriginMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.MarkByOriginMenuItem.DropDownItems.Clear();
-				bool enabled = this.MarkByOriginMenuItem.Enabled;
-				if (enabled)
+				if (this.MarkByOriginMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					foreach (ItemFlags folder in list)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					foreach (ItemFlags folder in folders)
 					{
 						try
 						{
-							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(name, folder));
+							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(format, folder));
 							toolStripItem.Click += delegate(object itemSender, EventArgs itemArgs)
 							{
 								ToolStripMenuItem toolStripMenuItem = itemSender as ToolStripMenuItem;
-								bool flag2 = toolStripMenuItem == null;
-								if (!flag2)
+								if (toolStripMenuItem != null)
 								{
-									string val = TextUtil.AsText(toolStripMenuItem.Tag);
+									string folderPath = TextUtil.AsText(toolStripMenuItem.Tag);
 									FileEntry selected = this.Session.CurrentEntry;
-									val = PathHelper.Normalize(val);
-									bool flag3 = TextUtil.IsEmpty(val) && selected != null;
-									if (flag3)
+									folderPath = PathHelper.Normalize(folderPath);
+									if (TextUtil.IsEmpty(folderPath) && selected != null)
 									{
-										val = PathHelper.ToText(selected.Location.GetRoot().GetPath());
+										folderPath = PathHelper.ToText(selected.Location.GetRoot().GetPath());
 									}
-									this.Session.MarkInFolder(val);
+									this.Session.MarkInFolder(folderPath);
 								}
 							};
 							toolStripItem.Tag = folder;
@@ -2978,8 +2963,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByOriginMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				ItemFlags origin = current.SourceLocation;
 				this.Session.MarkByOrigin(origin);
@@ -3039,15 +3023,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkCustomMenuItem.Text = StringLookup.Get(996);
 		this.MarkCustomMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Filter == null;
-			if (flag)
+			if (this.Filter == null)
 			{
 				this.Filter = new FilterDialog();
 			}
 			this.Filter.SetMode(FilterMode.Selection);
 			DialogResult dialogResult = this.Filter.ShowFor(this.GetVisibleGroups(), this.SourceColumn.Visible);
-			bool flag2 = dialogResult != DialogResult.OK;
-			if (!flag2)
+			if (dialogResult == DialogResult.OK)
 			{
 				this.Session.MarkWhere(new Func<FileEntry, bool>(this.Filter.Matches));
 			}
@@ -3149,22 +3131,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ShortcutsMenuItem.Text = StringLookup.Get(1013);
 		this.ShortcutsMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			List<ShortcutEntry> list = this.GetShortcuts();
-			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
-			bool flag = keyBindingDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			List<ShortcutEntry> shortcuts = this.GetShortcuts();
+			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(shortcuts);
+			if (keyBindingDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.SetShortcuts(keyBindingDialog.Shortcuts);
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
-				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
-				select m.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.Shortcut);
+				IEnumerable<string> lines = from entry in keyBindingDialog.Shortcuts
+				select entry.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(entry.Shortcut);
 				PathHelper folder = AppPaths.SettingsFolder;
-				bool flag3 = TextUtil.IsEmpty(this.ShortcutFilePath);
-				if (flag3)
+				if (TextUtil.IsEmpty(this.ShortcutFilePath))
 				{
 					this.ShortcutFilePath = Path.Combine(PathHelper.ToText(folder), StringLookup.Get(723));
 				}
-				File.WriteAllLines(this.ShortcutFilePath, enumerable);
+				File.WriteAllLines(this.ShortcutFilePath, lines);
 			}
 		};
 		this.SettingsMenuItem.Name = "";
@@ -3244,16 +3224,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CheckUpdatesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			ToolStripItem toolStripItem = sender as ToolStripItem;
-			bool flag = toolStripItem == null;
-			if (!flag)
+			if (toolStripItem != null)
 			{
-				bool flag2 = toolStripItem == this.CheckUpdatesMenuItem;
-				if (flag2)
+				if (toolStripItem == this.CheckUpdatesMenuItem)
 				{
 					this.CheckUpdatesMenuItem.Enabled = false;
 				}
-				object tag = toolStripItem.Tag;
-				this.ReloadDataSource(tag);
+				this.ReloadDataSource(toolStripItem.Tag);
 			}
 		};
 		this.HelpSeparator.Name = "";
@@ -3343,14 +3320,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.GroupModeBox.TabIndex = 1;
 		this.GroupModeBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			HashSet<FileEntry> hash = this.MarkedEntries.ToHashSet<FileEntry>();
+			HashSet<FileEntry> marked = this.MarkedEntries.ToHashSet<FileEntry>();
 			this.Session.ClearMarks(false);
-			GroupMode groupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
-			this.Session.GroupMode = groupMode;
-			bool includes = Enumerable.Any<FileEntry>(hash);
-			if (includes)
+			this.Session.GroupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
+			if (Enumerable.Any<FileEntry>(marked))
 			{
-				this.Session.MarkWhere(new Func<FileEntry, bool>(hash.Contains));
+				this.Session.MarkWhere(new Func<FileEntry, bool>(marked.Contains));
 			}
 		};
 		this.GroupModeLabel.AutoSize = true;
@@ -3434,78 +3409,71 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.StatusTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			TransferJob job = this.ActiveTask?.Job;
-			bool flag = job == null || job.IsFinished;
-			if (!flag)
+			if (job != null && !job.IsFinished)
 			{
-				bool flag2 = StateChecks.IsBelow(job.Progress, 2L) || job.Total <= 0L;
-				if (flag2)
+				if (StateChecks.IsBelow(job.Progress, 2L) || job.Total <= 0L)
 				{
 					this.ProgressLabel.Text = "-";
 				}
 				else
 				{
-					bool flag3 = StateChecks.IsComplete(job.Progress, job.Total);
-					if (flag3)
+					if (StateChecks.IsComplete(job.Progress, job.Total))
 					{
 						this.ProgressLabel.Text = "-";
 					}
 					else
 					{
-						float num = (float)(job.Watch.ElapsedMilliseconds - job.StartTime);
-						bool flag4 = num <= 10000f;
-						if (flag4)
+						float elapsedMs = (float)(job.Watch.ElapsedMilliseconds - job.StartTime);
+						if (elapsedMs <= 10000f)
 						{
 							this.ProgressLabel.Text = "-";
 						}
 						else
 						{
-							double num2 = 1000.0 * (double)job.Progress.Done / (double)num;
-							int num3 = (int)(((double)job.Total - (double)job.Progress.Done) / num2);
-							int num4 = num3 / 60;
-							int num5 = num3 / 3600;
-							bool flag5 = this.ProgressLabel.Text == "-" && num3 <= 10;
-							if (!flag5)
+							double perSecond = 1000.0 * (double)job.Progress.Done / (double)elapsedMs;
+							int secondsLeft = (int)(((double)job.Total - (double)job.Progress.Done) / perSecond);
+							int minutesLeft = secondsLeft / 60;
+							int hoursLeft = secondsLeft / 3600;
+							if (this.ProgressLabel.Text != "-" || secondsLeft > 10)
 							{
 								string text;
-								if (num3 < 60)
+								if (secondsLeft < 60)
 								{
-									if (num3 >= 30)
+									if (secondsLeft >= 30)
 									{
-										num3 = RoundDownTo(num3, 10);
+										secondsLeft = RoundDownTo(secondsLeft, 10);
 									}
-									text = TextUtil.Format((num3 == 1) ? Resources.Text210 : Resources.Text211, num3);
+									text = TextUtil.Format((secondsLeft == 1) ? Resources.Text210 : Resources.Text211, secondsLeft);
 								}
-								else if (num3 < 120)
+								else if (secondsLeft < 120)
 								{
 									text = Resources.Text208;
-									num3 = RoundDownTo(num3 - 60, 10);
-									if (num3 > 0)
+									secondsLeft = RoundDownTo(secondsLeft - 60, 10);
+									if (secondsLeft > 0)
 									{
-										string text2 = Resources.Text211;
-										text = text + " " + TextUtil.Format(text2, num3);
+										text = text + " " + TextUtil.Format(Resources.Text211, secondsLeft);
 									}
 								}
-								else if (num3 < 3600)
+								else if (secondsLeft < 3600)
 								{
-									if (num4 >= 20)
+									if (minutesLeft >= 20)
 									{
-										num4 = RoundDownTo(num4, 5);
+										minutesLeft = RoundDownTo(minutesLeft, 5);
 									}
-									text = TextUtil.Format(Resources.Text209, num4);
+									text = TextUtil.Format(Resources.Text209, minutesLeft);
 								}
-								else if (num3 < 7200)
+								else if (secondsLeft < 7200)
 								{
 									text = Resources.Text206;
-									num4 = RoundDownTo(num4 - 60, 5);
-									if (num4 > 0)
+									minutesLeft = RoundDownTo(minutesLeft - 60, 5);
+									if (minutesLeft > 0)
 									{
-										string text3 = Resources.Text209;
-										text = text + " " + TextUtil.Format(text3, num4);
+										text = text + " " + TextUtil.Format(Resources.Text209, minutesLeft);
 									}
 								}
 								else
 								{
-									text = TextUtil.Format(Resources.Text207, num5);
+									text = TextUtil.Format(Resources.Text207, hoursLeft);
 								}
 								this.ProgressLabel.Text = TextUtil.Format(Resources.Text205, "~" + text);
 							}
@@ -3547,22 +3515,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.Results.Flush();
 				SessionContext.Current.Flush();
 				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.AreSame(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
-				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
-				select uk).ToArray<DataGridViewColumn>();
-				bool includes = array.Any((DataGridViewColumn p) => p.DisplayIndex != p.Index);
-				bool flag2 = includes;
-				if (flag2)
+				DataGridViewColumn[] columns = (from column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+				select column).ToArray<DataGridViewColumn>();
+				if (columns.Any((DataGridViewColumn column) => column.DisplayIndex != column.Index))
 				{
-					IEnumerable<string> val = from s in array
-					select ColumnHelper.ToInvariantString(s.DisplayIndex);
-					Paths.ColumnOrder = string.Join(",", val);
+					IEnumerable<string> displayIndexes = from column in columns
+					select ColumnHelper.ToInvariantString(column.DisplayIndex);
+					Paths.ColumnOrder = string.Join(",", displayIndexes);
 				}
-				IEnumerable<string> val2 = from t in array
-				select ColumnHelper.ToInvariantString(t.Width);
-				Paths.ColumnWidths = string.Join(",", val2);
+				IEnumerable<string> widths = from column in columns
+				select ColumnHelper.ToInvariantString(column.Width);
+				Paths.ColumnWidths = string.Join(",", widths);
 				Paths.ToolbarPosition = string.Empty;
-				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
-				if (flag3)
+				if (!this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0)
 				{
 					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
 					{
@@ -3609,19 +3574,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		base.SizeChanged += delegate(object sender, EventArgs e)
 		{
 			this.OnPanelResize(null, null);
-			bool flag = base.WindowState == FormWindowState.Minimized;
-			if (flag)
+			if (base.WindowState == FormWindowState.Minimized)
 			{
 				this.WasMinimized = true;
 			}
 			else
 			{
-				bool flag2 = this.WasMinimized;
-				if (flag2)
+				if (this.WasMinimized)
 				{
 					this.WasMinimized = false;
-					bool flag3 = this.ActiveTask != null && !this.ActiveTask.IsClosed;
-					if (flag3)
+					if (this.ActiveTask != null && !this.ActiveTask.IsClosed)
 					{
 						this.ActiveTask = this.ActiveTask.Recreate();
 						this.ActiveTask.Start();
@@ -3633,34 +3595,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.KeyDown += delegate(object sender, KeyEventArgs e)
 		{
-			KeyEventArgs eventArgs = e;
-			bool flag = eventArgs.KeyData == Keys.Escape;
-			if (flag)
+			if (e.KeyData == Keys.Escape)
 			{
-				bool visible = this.FilterPanel.Visible;
-				if (visible)
+				if (this.FilterPanel.Visible)
 				{
 					this.HideFilterPanel();
 				}
 			}
 			else
 			{
-				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry m) => m.Shortcut == eventArgs.KeyData);
-				bool flag2 = shortcutEntry != null;
-				if (flag2)
+				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry entry) => entry.Shortcut == e.KeyData);
+				if (shortcutEntry != null)
 				{
-					string text = shortcutEntry.Key;
-					bool flag3 = text.EndsWith(StringLookup.Get(730));
-					if (flag3)
+					string key = shortcutEntry.Key;
+					if (key.EndsWith(StringLookup.Get(730)))
 					{
-						text = text.Substring(0, text.Length - 2);
+						key = key.Substring(0, key.Length - 2);
 					}
-					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem o) => TextUtil.AsText(o.Tag) == text);
-					bool flag4 = toolStripMenuItem != null && toolStripMenuItem.Enabled;
-					if (flag4)
+					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem item) => TextUtil.AsText(item.Tag) == key);
+					if (toolStripMenuItem != null && toolStripMenuItem.Enabled)
 					{
 						toolStripMenuItem.PerformClick();
-						eventArgs.Handled = true;
+						e.Handled = true;
 					}
 				}
 			}
