@@ -1748,28 +1748,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MemoryLabel.Click += this.ToggleHiddenPanelOnChord;
 		this.UiTimer.Enabled = true;
 		this.UiTimer.Interval = 500;
-		this.UiTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.UiTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0;
-			if (flag)
+			if (this.Session.NeedsRefresh && this.ResultsGrid.RowCount > 0)
 			{
 				this.ReloadRows();
 			}
-			bool visible = this.MemoryLabel.Visible;
-			if (visible)
+			if (this.MemoryLabel.Visible)
 			{
-				int num = GC.CollectionCount(0);
-				bool flag2 = num != this.LastHitRow;
-				if (flag2)
+				int gen0Collections = GC.CollectionCount(0);
+				if (gen0Collections != this.LastHitRow)
 				{
 					this.MemoryLabel.Text = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(743), new object[]
 					{
 						GC.CollectionCount(2),
 						GC.CollectionCount(1),
-						num,
+						gen0Collections,
 						GC.GetTotalMemory(false) / 1024L
 					});
-					this.LastHitRow = num;
+					this.LastHitRow = gen0Collections;
 				}
 			}
 			this.Text = this.FormTitle;
@@ -1796,15 +1793,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LogBox.ScrollBars = ScrollBars.Vertical;
 		this.LogBox.Size = new Size(836, 40);
 		this.LogBox.TabIndex = 9;
-		this.LogBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.LogBox.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.LogLines.Count == 0;
-			bool flag2 = this.MainSplit.Panel2Collapsed && !flag;
-			if (flag2)
+			bool logEmpty = this.LogLines.Count == 0;
+			if (this.MainSplit.Panel2Collapsed && !logEmpty)
 			{
 				this.MainSplit.SplitterDistance = this.MainSplit.Height - 50;
 			}
-			this.MainSplit.Panel2Collapsed = flag;
+			this.MainSplit.Panel2Collapsed = logEmpty;
 		};
 		this.MainSplit.Dock = DockStyle.Fill;
 		this.MainSplit.FixedPanel = FixedPanel.Panel1;
@@ -1870,7 +1866,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.FilterMenu.Name = "";
 		this.FilterMenu.Size = new Size(164, 30);
-		this.FilterMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		this.FilterMenu.Opening += delegate(object sender, CancelEventArgs e)
 		{
 			this.ClearFiltersMenuItem.Enabled = this.GetActiveFilters().Any<ColumnInfo>();
 		};
@@ -1879,9 +1875,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ClearFiltersMenuItem.Size = new Size(163, 26);
 		this.ClearFiltersMenuItem.Tag = StringLookup.Get(878);
 		this.ClearFiltersMenuItem.Text = StringLookup.Get(879);
-		this.ClearFiltersMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ClearFiltersMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnCloseFilterClick(arg0, arg1);
+			this.OnCloseFilterClick(sender, e);
 			foreach (ColumnInfo columnInfo in this.Preferences.GetColumns())
 			{
 				columnInfo.Value = null;
@@ -1897,7 +1893,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LogoBox.Size = new Size(26, 26);
 		this.LogoBox.TabIndex = 4;
 		this.LogoBox.TabStop = false;
-		this.LogoBox.Click += delegate(object arg0, EventArgs arg1)
+		this.LogoBox.Click += delegate(object sender, EventArgs e)
 		{
 			ContextMenuStrip contextMenuStrip = this.LogoBox.ContextMenuStrip;
 			if (contextMenuStrip != null)
@@ -1957,14 +1953,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterKindBox.Name = "";
 		this.FilterKindBox.Size = new Size(50, 21);
 		this.FilterKindBox.TabIndex = 3;
-		this.FilterKindBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterKindBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
 				EntryKind kind = this.selectedEntry.Kinds.FirstOrDefault((EntryKind c) => PathUtil.GetKindName(c) == TextUtil.AsText(this.FilterKindBox.SelectedItem));
-				bool flag2 = this.selectedEntry.Kind != kind;
-				if (flag2)
+				if (this.selectedEntry.Kind != kind)
 				{
 					this.selectedEntry.Kind = kind;
 					this.ApplyFilters();
@@ -1981,17 +1975,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterTextBox.TabIndex = 1;
 		this.FilterTextBox.Tag = StringLookup.Get(881);
 		this.FilterTextBox.Text = StringLookup.Get(882);
-		this.FilterTextBox.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterTextBox.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
-				bool flag2 = TextUtil.AsText(this.selectedEntry.Value) != this.FilterTextBox.Text;
-				if (flag2)
+				if (TextUtil.AsText(this.selectedEntry.Value) != this.FilterTextBox.Text)
 				{
 					this.selectedEntry.Value = this.FilterTextBox.Text;
-					bool flag3 = TextUtil.HasText(this.FilterTextBox.Text) && this.selectedEntry.Kind == EntryKind.None;
-					if (flag3)
+					if (TextUtil.HasText(this.FilterTextBox.Text) && this.selectedEntry.Kind == EntryKind.None)
 					{
 						this.selectedEntry.Kind = EntryKind.Contains;
 						this.FilterKindBox.SelectedItem = PathUtil.GetKindName(this.selectedEntry.Kind);
@@ -2036,28 +2027,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterSizeBox.Size = new Size(85, 22);
 		this.FilterSizeBox.TabIndex = 1;
 		this.FilterSizeBox.ThousandsSeparator = true;
-		this.FilterSizeBox.ValueChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterSizeBox.ValueChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterUnitBox.SelectedIndex >= 0)
 			{
-				decimal d = this.FilterSizeBox.Value;
-				decimal[] array = new decimal[]
+				decimal size = this.FilterSizeBox.Value;
+				decimal[] unitSizes = new decimal[]
 				{
 					1m,
 					1024m,
 					1048576m,
 					1073741824m
 				};
-				d *= array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long? num = this.selectedEntry.Value as long?;
-				decimal? num2 = (num != null) ? new decimal?((decimal)num.GetValueOrDefault()) : null;
-				decimal? num3 = num2;
-				decimal num4 = d;
-				bool flag2 = !(num3.GetValueOrDefault() == num4 & num3 != null);
-				if (flag2)
+				size *= unitSizes[Math.Min(this.FilterUnitBox.SelectedIndex, unitSizes.Length - 1)];
+				long? currentSize = this.selectedEntry.Value as long?;
+				decimal? currentValue = (currentSize != null) ? new decimal?((decimal)currentSize.GetValueOrDefault()) : null;
+				if (currentValue != size)
 				{
-					this.selectedEntry.Value = (long)d;
+					this.selectedEntry.Value = (long)size;
 					this.ApplyFilters();
 				}
 			}
@@ -2077,22 +2064,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterUnitBox.Size = new Size(50, 21);
 		this.FilterUnitBox.TabIndex = 2;
 		this.FilterUnitBox.Tag = StringLookup.Get(886);
-		this.FilterUnitBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterUnitBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterUnitBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterUnitBox.SelectedIndex >= 0)
 			{
-				decimal[] array = new decimal[]
+				decimal[] unitSizes = new decimal[]
 				{
 					1m,
 					1024m,
 					1048576m,
 					1073741824m
 				};
-				decimal num = array[Math.Min(this.FilterUnitBox.SelectedIndex, array.Length - 1)];
-				long valueOrDefault = (this.selectedEntry.Value as long?).GetValueOrDefault(0L);
-				this.FilterSizeBox.DecimalPlaces = ((num == decimal.One) ? 0 : 3);
-				this.FilterSizeBox.Value = valueOrDefault / num;
+				decimal unitSize = unitSizes[Math.Min(this.FilterUnitBox.SelectedIndex, unitSizes.Length - 1)];
+				long size = (this.selectedEntry.Value as long?).GetValueOrDefault(0L);
+				this.FilterSizeBox.DecimalPlaces = ((unitSize == decimal.One) ? 0 : 3);
+				this.FilterSizeBox.Value = size / unitSize;
 			}
 		};
 		this.FilterDatePicker.CustomFormat = StringLookup.Get(887);
@@ -2102,13 +2088,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterDatePicker.Name = "";
 		this.FilterDatePicker.Size = new Size(138, 22);
 		this.FilterDatePicker.TabIndex = 1;
-		this.FilterDatePicker.ValueChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterDatePicker.ValueChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
-				DateTime value = this.FilterDatePicker.Value;
-				this.selectedEntry.Value = value;
+				this.selectedEntry.Value = this.FilterDatePicker.Value;
 				this.ApplyFilters();
 			}
 		};
@@ -2119,21 +2103,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FilterValueBox.Name = "";
 		this.FilterValueBox.Size = new Size(70, 21);
 		this.FilterValueBox.TabIndex = 1;
-		this.FilterValueBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.FilterValueBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null || this.FilterValueBox.SelectedIndex < 0;
-			if (!flag)
+			if (this.selectedEntry != null && this.FilterValueBox.SelectedIndex >= 0)
 			{
-				bool flag2 = !(this.selectedEntry is TextEntry);
-				if (flag2)
+				if (!(this.selectedEntry is TextEntry))
 				{
-					string text = TextUtil.AsText(this.FilterValueBox.SelectedItem);
-					this.selectedEntry.Value = text;
+					this.selectedEntry.Value = TextUtil.AsText(this.FilterValueBox.SelectedItem);
 					this.ApplyFilters();
 				}
 				else
 				{
-					this.OnFilterValueChanged(arg0, arg1);
+					this.OnFilterValueChanged(sender, e);
 				}
 			}
 		};
@@ -2152,7 +2133,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ApplyFilterButton.Text = StringLookup.Get(889);
 		this.ApplyFilterButton.TextImageRelation = TextImageRelation.ImageBeforeText;
 		this.ApplyFilterButton.UseVisualStyleBackColor = true;
-		this.ApplyFilterButton.SizeChanged += delegate(object arg0, EventArgs arg1)
+		this.ApplyFilterButton.SizeChanged += delegate(object sender, EventArgs e)
 		{
 			this.CloseFilterButton.Height = this.ApplyFilterButton.Height;
 			this.FilterTextBox.MinimumSize = new Size(this.FilterTextBox.MinimumSize.Width, this.ApplyFilterButton.Height - 2);
@@ -2160,10 +2141,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.FilterDatePicker.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
 			this.FilterSizeBox.MinimumSize = new Size(0, this.ApplyFilterButton.Height);
 		};
-		this.ApplyFilterButton.Click += delegate(object arg0, EventArgs arg1)
+		this.ApplyFilterButton.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.selectedEntry == null;
-			if (!flag)
+			if (this.selectedEntry != null)
 			{
 				this.selectedEntry.Clear();
 				this.ApplyFilters();
@@ -2202,11 +2182,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PinButton.Size = new Size(23, 24);
 		this.PinButton.Tag = StringLookup.Get(890);
 		this.PinButton.Text = StringLookup.Get(891);
-		this.PinButton.CheckedChanged += delegate(object arg0, EventArgs arg1)
+		this.PinButton.CheckedChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.PinButton.Checked;
-			this.PinButton.Image = (flag ? IconSet.PinActive : IconSet.Pin);
-			this.Session.Pinned = flag;
+			bool pinned = this.PinButton.Checked;
+			this.PinButton.Image = (pinned ? IconSet.PinActive : IconSet.Pin);
+			this.Session.Pinned = pinned;
 		};
 		this.ClearLogButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this.ClearLogButton.Image = IconSet.Close;
@@ -2215,7 +2195,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ClearLogButton.Size = new Size(14, 14);
 		this.ClearLogButton.TabIndex = 10;
 		this.ClearLogButton.UseVisualStyleBackColor = true;
-		this.ClearLogButton.Click += delegate(object arg0, EventArgs arg1)
+		this.ClearLogButton.Click += delegate(object sender, EventArgs e)
 		{
 			this.LogLines.Clear();
 			this.LogBox.Text = string.Empty;
@@ -2254,14 +2234,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchButton.Text = StringLookup.Get(901);
 		this.SearchButton.ToolTipText = StringLookup.Get(902);
 		this.SearchButton.Click += this.OnFindMenuClick;
-		this.SearchButton.MouseEnter += delegate(object arg0, EventArgs arg1)
+		this.SearchButton.MouseEnter += delegate(object sender, EventArgs e)
 		{
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
-			string text = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
-			bool flag = TextUtil.HasText(this.SearchButton.ToolTipText) && !this.SearchButton.ToolTipText.Contains(text);
-			if (flag)
+			string shortcutText = "(" + converter.ConvertToString(Keys.Control | Keys.F) + ")";
+			if (TextUtil.HasText(this.SearchButton.ToolTipText) && !this.SearchButton.ToolTipText.Contains(shortcutText))
 			{
-				this.SearchButton.ToolTipText += " " + text;
+				this.SearchButton.ToolTipText += " " + shortcutText;
 			}
 		};
 		this.ToolSeparator2.Name = "";
@@ -2274,14 +2253,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UpdateButton.Tag = StringLookup.Get(903);
 		this.UpdateButton.Text = StringLookup.Get(904);
 		this.UpdateButton.TextDirection = ToolStripTextDirection.Horizontal;
-		this.UpdateButton.Click += delegate(object arg0, EventArgs arg1)
+		this.UpdateButton.Click += delegate(object sender, EventArgs e)
 		{
 			this.ConfirmSaveChanges();
 		};
-		this.UpdateButton.TextChanged += delegate(object arg0, EventArgs arg1)
+		this.UpdateButton.TextChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.UpdateButton.Text == Resources.Text61;
-			if (flag)
+			if (this.UpdateButton.Text == Resources.Text61)
 			{
 				this.UpdateButton.ToolTipText = string.Format(CultureInfo.InvariantCulture, Resources.Text63, VersionInfoHelper.FormatDate(this.Controller.LastCheck));
 			}
@@ -2371,10 +2349,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PreviewButton.Size = new Size(83, 24);
 		this.PreviewButton.Tag = StringLookup.Get(914);
 		this.PreviewButton.Text = StringLookup.Get(914);
-		this.PreviewButton.Click += delegate(object arg0, EventArgs arg1)
+		this.PreviewButton.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Preview == null;
-			if (flag)
+			if (this.Preview == null)
 			{
 				this.Preview = new PreviewForm(this.Session);
 				this.Preview.Location = new Point(base.Location.X + base.Size.Width - this.Preview.Size.Width - 10, base.Location.Y + this.MainSplit.Location.Y);
@@ -2425,7 +2402,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FileMenu.Size = new Size(59, 24);
 		this.FileMenu.Tag = StringLookup.Get(42);
 		this.FileMenu.Text = StringLookup.Get(42);
-		this.FileMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.FileMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.Session != null;
 			if (flag)
@@ -2448,63 +2425,60 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SaveMenuItem.Size = new Size(206, 22);
 		this.SaveMenuItem.Tag = StringLookup.Get(916);
 		this.SaveMenuItem.Text = StringLookup.Get(917);
-		this.SaveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.SaveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = true;
+			bool dialogFailed = true;
 			try
 			{
 				string filename = string.Format(CultureInfo.CurrentCulture, Resources.Text48, DateTime.Now);
-				filename = Path.GetInvalidFileNameChars().Aggregate(filename, (string v, char x) => v.Replace(x, '_'));
+				filename = Path.GetInvalidFileNameChars().Aggregate(filename, (string name, char invalid) => name.Replace(invalid, '_'));
 				this.SaveResultsDialog.FilterIndex = 1;
 				this.SaveResultsDialog.FileName = filename;
 				DialogResult dialogResult = DialogResult.Cancel;
 				try
 				{
 					dialogResult = this.SaveResultsDialog.ShowDialog();
-					flag = false;
+					dialogFailed = false;
 				}
 				catch (Exception ex)
 				{
-					string text = ex.Message;
-					bool flag2 = ex.Message.Contains(StringLookup.Get(773));
-					if (flag2)
+					string errorText = ex.Message;
+					if (ex.Message.Contains(StringLookup.Get(773)))
 					{
 						try
 						{
 							this.SaveResultsDialog.AutoUpgradeEnabled = false;
 							dialogResult = this.SaveResultsDialog.ShowDialog();
-							flag = false;
+							dialogFailed = false;
 						}
-						catch (Exception ex2)
+						catch (Exception retryEx)
 						{
-							text = text + "/" + ex2.Message;
+							errorText = errorText + "/" + retryEx.Message;
 						}
 					}
-					bool flag3 = flag;
-					if (flag3)
+					if (dialogFailed)
 					{
-						string text2 = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
-						string fileName = Path.Combine(text2, filename);
+						string tempFolder = Path.Combine(Path.GetTempPath(), StringLookup.Get(15));
+						string fileName = Path.Combine(tempFolder, filename);
 						using (PooledList<EntryGroup> groups = this.Results.RentGroups())
 						{
 							this.SaveResults(fileName, groups.List);
-							MessageBox.Show(StringLookup.Get(774) + text + StringLookup.Get(775) + text2 + "\"");
+							MessageBox.Show(StringLookup.Get(774) + errorText + StringLookup.Get(775) + tempFolder + "\"");
 						}
 					}
 				}
-				bool flag4 = dialogResult == DialogResult.OK;
-				if (flag4)
+				if (dialogResult == DialogResult.OK)
 				{
-					using (PooledList<EntryGroup> groups2 = this.Results.RentGroups())
+					using (PooledList<EntryGroup> groups = this.Results.RentGroups())
 					{
-						this.SaveResults(this.SaveResultsDialog.FileName, groups2.List);
+						this.SaveResults(this.SaveResultsDialog.FileName, groups.List);
 					}
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				ErrorLog.Log(ex3, StringLookup.Get(776));
-				MessageBox.Show(ex3.Message);
+				ErrorLog.Log(ex, StringLookup.Get(776));
+				MessageBox.Show(ex.Message);
 			}
 		};
 		this.LoadResultsMenuItem.Image = IconSet.Open;
@@ -2518,20 +2492,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RecentMenuItem.Name = "";
 		this.RecentMenuItem.Size = new Size(206, 22);
 		this.RecentMenuItem.Text = StringLookup.Get(920);
-		this.RecentMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RecentMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.ImportMenuItem.Name = "";
 		this.ImportMenuItem.Size = new Size(206, 22);
 		this.ImportMenuItem.Text = StringLookup.Get(921);
-		this.ImportMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ImportMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.ExportHiddenMenuItem.Name = "";
 		this.ExportHiddenMenuItem.Size = new Size(206, 22);
 		this.ExportHiddenMenuItem.Text = StringLookup.Get(922);
 		this.ExportHiddenMenuItem.Visible = false;
-		this.ExportHiddenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ExportHiddenMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.FileSeparator1.Name = "";
@@ -2547,7 +2521,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ExitMenuItem.Size = new Size(206, 22);
 		this.ExitMenuItem.Tag = StringLookup.Get(924);
 		this.ExitMenuItem.Text = StringLookup.Get(924);
-		this.ExitMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ExitMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Close();
 		};
@@ -2578,35 +2552,31 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMenu.Tag = StringLookup.Get(592);
 		this.MarkMenu.Text = StringLookup.Get(925);
 		this.MarkMenu.ToolTipText = StringLookup.Get(925);
-		this.MarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.MarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.MarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text281, current.Location);
 				this.MarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text284, current.Location);
 				this.MarkInFolderTreeMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.MarkInFolderTreeMenuItem.DropDownItems.Clear();
-				bool enabled = this.MarkInFolderTreeMenuItem.Enabled;
-				if (enabled)
+				if (this.MarkInFolderTreeMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.SelectedNodes.Count > 1;
-					if (flag2)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					if (this.Session.SelectedNodes.Count > 1)
 					{
 						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
-							if (flag3)
+							if (ItemFlags.AreRelated(current.Location, entry.Location) && !folders.Contains(entry.Location))
 							{
-								list.Add(entry.Location);
+								folders.Add(entry.Location);
 							}
-							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
-							list.AddRange(collection);
+							List<ItemFlags> newFolders = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), folders));
+							folders.AddRange(newFolders);
 						}
 					}
-					foreach (ItemFlags location in list)
+					foreach (ItemFlags location in folders)
 					{
 						try
 						{
@@ -2723,7 +2693,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkMoreMenuItem.Size = new Size(370, 26);
 		this.MarkMoreMenuItem.Tag = StringLookup.Get(950);
 		this.MarkMoreMenuItem.Text = StringLookup.Get(951);
-		this.MarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkMoreMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkMore();
 		};
@@ -2752,35 +2722,31 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMenu.Size = new Size(89, 24);
 		this.UnmarkMenu.Tag = StringLookup.Get(598);
 		this.UnmarkMenu.Text = StringLookup.Get(952);
-		this.UnmarkMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.UnmarkMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.UnmarkInFolderMenuItem.Text = TextUtil.Format(Resources.Text307, current.Location);
 				this.UnmarkInFolderTreeMenuItem.Text = TextUtil.Format(Resources.Text309, current.Location);
 				this.UnmarkInFolderTreeMenuItem.Tag = "-" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.UnmarkInFolderTreeMenuItem.DropDownItems.Clear();
-				bool enabled = this.UnmarkInFolderTreeMenuItem.Enabled;
-				if (enabled)
+				if (this.UnmarkInFolderTreeMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					bool flag2 = this.Session.SelectedNodes.Count > 1;
-					if (flag2)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					if (this.Session.SelectedNodes.Count > 1)
 					{
 						foreach (FileEntry entry in this.Session.SelectedNodes.Skip(1))
 						{
-							bool flag3 = ItemFlags.AreRelated(current.Location, entry.Location) && !list.Contains(entry.Location);
-							if (flag3)
+							if (ItemFlags.AreRelated(current.Location, entry.Location) && !folders.Contains(entry.Location))
 							{
-								list.Add(entry.Location);
+								folders.Add(entry.Location);
 							}
-							List<ItemFlags> collection = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), list));
-							list.AddRange(collection);
+							List<ItemFlags> newFolders = Enumerable.ToList<ItemFlags>(Enumerable.Except<ItemFlags>(KeyCollector.GetAncestors(entry.Location), folders));
+							folders.AddRange(newFolders);
 						}
 					}
-					foreach (ItemFlags location in list)
+					foreach (ItemFlags location in folders)
 					{
 						try
 						{
@@ -2853,7 +2819,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSimilarAllMenuItem.Size = new Size(434, 26);
 		this.UnmarkSimilarAllMenuItem.Tag = StringLookup.Get(961);
 		this.UnmarkSimilarAllMenuItem.Text = StringLookup.Get(962);
-		this.UnmarkSimilarAllMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkSimilarAllMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkSimilar();
 		};
@@ -2876,7 +2842,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkProtectedMenuItem.Tag = StringLookup.Get(967);
 		this.UnmarkProtectedMenuItem.Text = StringLookup.Get(968);
 		this.UnmarkProtectedMenuItem.ToolTipText = resources.GetString(StringLookup.Get(969));
-		this.UnmarkProtectedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkProtectedMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkProtected();
 		};
@@ -2906,7 +2872,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkMoreMenuItem.Size = new Size(434, 26);
 		this.UnmarkMoreMenuItem.Tag = StringLookup.Get(978);
 		this.UnmarkMoreMenuItem.Text = StringLookup.Get(979);
-		this.UnmarkMoreMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.UnmarkMoreMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.UnmarkMore();
 		};
@@ -2928,45 +2894,41 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ToolsMenu.Size = new Size(209, 24);
 		this.ToolsMenu.Tag = StringLookup.Get(980);
 		this.ToolsMenu.Text = StringLookup.Get(981);
-		this.ToolsMenu.DropDownOpening += delegate(object arg0, EventArgs arg1)
+		this.ToolsMenu.DropDownOpening += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (flag)
+			if (current == null)
 			{
 				this.MarkByOriginMenuItem.Available = false;
 			}
 			else
 			{
 				this.MarkByOriginMenuItem.Available = true;
-				string name = Resources.Text331;
-				this.MarkByOriginMenuItem.Text = TextUtil.Format(name, current.Location);
+				string format = Resources.Text331;
+				this.MarkByOriginMenuItem.Text = TextUtil.Format(format, current.Location);
 				this.MarkByOriginMenuItem.Tag = "+" + ((current.Location != null) ? current.Location.ToString() : null);
 				this.MarkByOriginMenuItem.DropDownItems.Clear();
-				bool enabled = this.MarkByOriginMenuItem.Enabled;
-				if (enabled)
+				if (this.MarkByOriginMenuItem.Enabled)
 				{
-					List<ItemFlags> list = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
-					foreach (ItemFlags folder in list)
+					List<ItemFlags> folders = new List<ItemFlags>(KeyCollector.GetAncestors(current.Location));
+					foreach (ItemFlags folder in folders)
 					{
 						try
 						{
-							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(name, folder));
-							toolStripItem.Click += delegate(object m, EventArgs o)
+							ToolStripItem toolStripItem = this.MarkByOriginMenuItem.DropDownItems.Add(TextUtil.Format(format, folder));
+							toolStripItem.Click += delegate(object itemSender, EventArgs itemArgs)
 							{
-								ToolStripMenuItem toolStripMenuItem = m as ToolStripMenuItem;
-								bool flag2 = toolStripMenuItem == null;
-								if (!flag2)
+								ToolStripMenuItem toolStripMenuItem = itemSender as ToolStripMenuItem;
+								if (toolStripMenuItem != null)
 								{
-									string val = TextUtil.AsText(toolStripMenuItem.Tag);
+									string folderPath = TextUtil.AsText(toolStripMenuItem.Tag);
 									FileEntry selected = this.Session.CurrentEntry;
-									val = PathHelper.Normalize(val);
-									bool flag3 = TextUtil.IsEmpty(val) && selected != null;
-									if (flag3)
+									folderPath = PathHelper.Normalize(folderPath);
+									if (TextUtil.IsEmpty(folderPath) && selected != null)
 									{
-										val = PathHelper.ToText(selected.Location.GetRoot().GetPath());
+										folderPath = PathHelper.ToText(selected.Location.GetRoot().GetPath());
 									}
-									this.Session.MarkInFolder(val);
+									this.Session.MarkInFolder(folderPath);
 								}
 							};
 							toolStripItem.Tag = folder;
@@ -2982,7 +2944,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByNameMenuItem.Size = new Size(398, 22);
 		this.MarkByNameMenuItem.Tag = StringLookup.Get(465);
 		this.MarkByNameMenuItem.Text = StringLookup.Get(982);
-		this.MarkByNameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByNameMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByName();
 		};
@@ -2990,7 +2952,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkBySizeMenuItem.Size = new Size(398, 22);
 		this.MarkBySizeMenuItem.Tag = StringLookup.Get(466);
 		this.MarkBySizeMenuItem.Text = StringLookup.Get(983);
-		this.MarkBySizeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkBySizeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkBySize();
 		};
@@ -2998,11 +2960,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByOriginMenuItem.Size = new Size(398, 22);
 		this.MarkByOriginMenuItem.Tag = StringLookup.Get(984);
 		this.MarkByOriginMenuItem.Text = StringLookup.Get(985);
-		this.MarkByOriginMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByOriginMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				ItemFlags origin = current.SourceLocation;
 				this.Session.MarkByOrigin(origin);
@@ -3012,7 +2973,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByDateMenuItem.Size = new Size(398, 22);
 		this.MarkByDateMenuItem.Tag = StringLookup.Get(467);
 		this.MarkByDateMenuItem.Text = StringLookup.Get(986);
-		this.MarkByDateMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByDateMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByDate();
 		};
@@ -3020,7 +2981,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByTypeMenuItem.Size = new Size(398, 22);
 		this.MarkByTypeMenuItem.Tag = StringLookup.Get(468);
 		this.MarkByTypeMenuItem.Text = StringLookup.Get(987);
-		this.MarkByTypeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByTypeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByType();
 		};
@@ -3028,7 +2989,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkByAgeMenuItem.Size = new Size(398, 22);
 		this.MarkByAgeMenuItem.Tag = StringLookup.Get(988);
 		this.MarkByAgeMenuItem.Text = StringLookup.Get(989);
-		this.MarkByAgeMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkByAgeMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkByAge();
 		};
@@ -3036,7 +2997,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkOldestMenuItem.Size = new Size(398, 22);
 		this.MarkOldestMenuItem.Tag = StringLookup.Get(472);
 		this.MarkOldestMenuItem.Text = StringLookup.Get(990);
-		this.MarkOldestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkOldestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkOldest();
 		};
@@ -3044,7 +3005,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewestMenuItem.Size = new Size(398, 22);
 		this.MarkNewestMenuItem.Tag = StringLookup.Get(991);
 		this.MarkNewestMenuItem.Text = StringLookup.Get(992);
-		this.MarkNewestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkNewestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkNewest();
 		};
@@ -3052,7 +3013,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkLargestMenuItem.Size = new Size(398, 22);
 		this.MarkLargestMenuItem.Tag = StringLookup.Get(993);
 		this.MarkLargestMenuItem.Text = StringLookup.Get(994);
-		this.MarkLargestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkLargestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.MarkLargest();
 		};
@@ -3060,17 +3021,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkCustomMenuItem.Size = new Size(398, 22);
 		this.MarkCustomMenuItem.Tag = StringLookup.Get(995);
 		this.MarkCustomMenuItem.Text = StringLookup.Get(996);
-		this.MarkCustomMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MarkCustomMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.Filter == null;
-			if (flag)
+			if (this.Filter == null)
 			{
 				this.Filter = new FilterDialog();
 			}
 			this.Filter.SetMode(FilterMode.Selection);
 			DialogResult dialogResult = this.Filter.ShowFor(this.GetVisibleGroups(), this.SourceColumn.Visible);
-			bool flag2 = dialogResult != DialogResult.OK;
-			if (!flag2)
+			if (dialogResult == DialogResult.OK)
 			{
 				this.Session.MarkWhere(new Func<FileEntry, bool>(this.Filter.Matches));
 			}
@@ -3152,7 +3111,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ConfirmMenuItem.Tag = StringLookup.Get(183);
 		this.ConfirmMenuItem.Text = StringLookup.Get(1008);
 		this.ConfirmMenuItem.ToolTipText = resources.GetString(StringLookup.Get(1009));
-		this.ConfirmMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ConfirmMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.ConfirmMenuItem.Checked = !this.ConfirmMenuItem.Checked;
 		};
@@ -3161,7 +3120,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.FlagMenuItem.Size = new Size(342, 22);
 		this.FlagMenuItem.Tag = StringLookup.Get(1010);
 		this.FlagMenuItem.Text = StringLookup.Get(1011);
-		this.FlagMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.FlagMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FlagMenuItem.Checked = !this.FlagMenuItem.Checked;
 			AppPaths.FlagEnabled = this.FlagMenuItem.Checked;
@@ -3170,24 +3129,22 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ShortcutsMenuItem.Size = new Size(342, 22);
 		this.ShortcutsMenuItem.Tag = StringLookup.Get(1012);
 		this.ShortcutsMenuItem.Text = StringLookup.Get(1013);
-		this.ShortcutsMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ShortcutsMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			List<ShortcutEntry> list = this.GetShortcuts();
-			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(list);
-			bool flag = keyBindingDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			List<ShortcutEntry> shortcuts = this.GetShortcuts();
+			using KeyBindingDialog keyBindingDialog = new KeyBindingDialog(shortcuts);
+			if (keyBindingDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.SetShortcuts(keyBindingDialog.Shortcuts);
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(Keys));
-				IEnumerable<string> enumerable = from m in keyBindingDialog.Shortcuts
-				select m.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(m.Shortcut);
+				IEnumerable<string> lines = from entry in keyBindingDialog.Shortcuts
+				select entry.Key + StringLookup.Get(2232) + converter.ConvertToInvariantString(entry.Shortcut);
 				PathHelper folder = AppPaths.SettingsFolder;
-				bool flag3 = TextUtil.IsEmpty(this.ShortcutFilePath);
-				if (flag3)
+				if (TextUtil.IsEmpty(this.ShortcutFilePath))
 				{
 					this.ShortcutFilePath = Path.Combine(PathHelper.ToText(folder), StringLookup.Get(723));
 				}
-				File.WriteAllLines(this.ShortcutFilePath, enumerable);
+				File.WriteAllLines(this.ShortcutFilePath, lines);
 			}
 		};
 		this.SettingsMenuItem.Name = "";
@@ -3228,7 +3185,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.WebsiteMenuItem.Size = new Size(286, 22);
 		this.WebsiteMenuItem.Tag = StringLookup.Get(1019);
 		this.WebsiteMenuItem.Text = StringLookup.Get(1020);
-		this.WebsiteMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.WebsiteMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			ToolActions.OpenWebsite();
 		};
@@ -3239,7 +3196,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OfferMenuItem.Size = new Size(286, 22);
 		this.OfferMenuItem.Tag = StringLookup.Get(1021);
 		this.OfferMenuItem.Text = StringLookup.Get(1022);
-		this.OfferMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OfferMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			try
 			{
@@ -3255,7 +3212,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ContactMenuItem.Size = new Size(286, 22);
 		this.ContactMenuItem.Tag = StringLookup.Get(1023);
 		this.ContactMenuItem.Text = StringLookup.Get(1024);
-		this.ContactMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ContactMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			ToolActions.OpenContact();
 		};
@@ -3264,19 +3221,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CheckUpdatesMenuItem.Size = new Size(286, 22);
 		this.CheckUpdatesMenuItem.Tag = StringLookup.Get(1025);
 		this.CheckUpdatesMenuItem.Text = StringLookup.Get(1026);
-		this.CheckUpdatesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.CheckUpdatesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			ToolStripItem toolStripItem = arg0 as ToolStripItem;
-			bool flag = toolStripItem == null;
-			if (!flag)
+			ToolStripItem toolStripItem = sender as ToolStripItem;
+			if (toolStripItem != null)
 			{
-				bool flag2 = toolStripItem == this.CheckUpdatesMenuItem;
-				if (flag2)
+				if (toolStripItem == this.CheckUpdatesMenuItem)
 				{
 					this.CheckUpdatesMenuItem.Enabled = false;
 				}
-				object tag = toolStripItem.Tag;
-				this.ReloadDataSource(tag);
+				this.ReloadDataSource(toolStripItem.Tag);
 			}
 		};
 		this.HelpSeparator.Name = "";
@@ -3287,7 +3241,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.AboutMenuItem.Tag = StringLookup.Get(1027);
 		this.AboutMenuItem.Text = StringLookup.Get(1028);
 		this.AboutMenuItem.ToolTipText = StringLookup.Get(1028);
-		this.AboutMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.AboutMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			new AppInfo().ShowDialog();
 		};
@@ -3304,13 +3258,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DebugTestMenuItem.ShortcutKeys = (Keys.Control | Keys.T);
 		this.DebugTestMenuItem.Size = new Size(141, 22);
 		this.DebugTestMenuItem.Text = StringLookup.Get(1030);
-		this.DebugTestMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.DebugTestMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.DebugOtherMenuItem.Name = "";
 		this.DebugOtherMenuItem.Size = new Size(141, 22);
 		this.DebugOtherMenuItem.Text = StringLookup.Get(1031);
-		this.DebugOtherMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.DebugOtherMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 		};
 		this.BottomPanel.Controls.Add(this.DebugLabel);
@@ -3364,16 +3318,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.GroupModeBox.Name = "";
 		this.GroupModeBox.Size = new Size(156, 21);
 		this.GroupModeBox.TabIndex = 1;
-		this.GroupModeBox.SelectedIndexChanged += delegate(object arg0, EventArgs arg1)
+		this.GroupModeBox.SelectedIndexChanged += delegate(object sender, EventArgs e)
 		{
-			HashSet<FileEntry> hash = this.MarkedEntries.ToHashSet<FileEntry>();
+			HashSet<FileEntry> marked = this.MarkedEntries.ToHashSet<FileEntry>();
 			this.Session.ClearMarks(false);
-			GroupMode groupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
-			this.Session.GroupMode = groupMode;
-			bool includes = Enumerable.Any<FileEntry>(hash);
-			if (includes)
+			this.Session.GroupMode = (GroupMode)this.GroupModeBox.SelectedIndex;
+			if (Enumerable.Any<FileEntry>(marked))
 			{
-				this.Session.MarkWhere(new Func<FileEntry, bool>(hash.Contains));
+				this.Session.MarkWhere(new Func<FileEntry, bool>(marked.Contains));
 			}
 		};
 		this.GroupModeLabel.AutoSize = true;
@@ -3454,81 +3406,74 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchReportMenuItem.Text = StringLookup.Get(913);
 		this.SearchReportMenuItem.Click += this.ToggleSummaryWindow;
 		this.StatusTimer.Interval = 10000;
-		this.StatusTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.StatusTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			TransferJob job = this.ActiveTask?.Job;
-			bool flag = job == null || job.IsFinished;
-			if (!flag)
+			if (job != null && !job.IsFinished)
 			{
-				bool flag2 = StateChecks.IsBelow(job.Progress, 2L) || job.Total <= 0L;
-				if (flag2)
+				if (StateChecks.IsBelow(job.Progress, 2L) || job.Total <= 0L)
 				{
 					this.ProgressLabel.Text = "-";
 				}
 				else
 				{
-					bool flag3 = StateChecks.IsComplete(job.Progress, job.Total);
-					if (flag3)
+					if (StateChecks.IsComplete(job.Progress, job.Total))
 					{
 						this.ProgressLabel.Text = "-";
 					}
 					else
 					{
-						float num = (float)(job.Watch.ElapsedMilliseconds - job.StartTime);
-						bool flag4 = num <= 10000f;
-						if (flag4)
+						float elapsedMs = (float)(job.Watch.ElapsedMilliseconds - job.StartTime);
+						if (elapsedMs <= 10000f)
 						{
 							this.ProgressLabel.Text = "-";
 						}
 						else
 						{
-							double num2 = 1000.0 * (double)job.Progress.Done / (double)num;
-							int num3 = (int)(((double)job.Total - (double)job.Progress.Done) / num2);
-							int num4 = num3 / 60;
-							int num5 = num3 / 3600;
-							bool flag5 = this.ProgressLabel.Text == "-" && num3 <= 10;
-							if (!flag5)
+							double perSecond = 1000.0 * (double)job.Progress.Done / (double)elapsedMs;
+							int secondsLeft = (int)(((double)job.Total - (double)job.Progress.Done) / perSecond);
+							int minutesLeft = secondsLeft / 60;
+							int hoursLeft = secondsLeft / 3600;
+							if (this.ProgressLabel.Text != "-" || secondsLeft > 10)
 							{
 								string text;
-								if (num3 < 60)
+								if (secondsLeft < 60)
 								{
-									if (num3 >= 30)
+									if (secondsLeft >= 30)
 									{
-										num3 = RoundDownTo(num3, 10);
+										secondsLeft = RoundDownTo(secondsLeft, 10);
 									}
-									text = TextUtil.Format((num3 == 1) ? Resources.Text210 : Resources.Text211, num3);
+									text = TextUtil.Format((secondsLeft == 1) ? Resources.Text210 : Resources.Text211, secondsLeft);
 								}
-								else if (num3 < 120)
+								else if (secondsLeft < 120)
 								{
 									text = Resources.Text208;
-									num3 = RoundDownTo(num3 - 60, 10);
-									if (num3 > 0)
+									secondsLeft = RoundDownTo(secondsLeft - 60, 10);
+									if (secondsLeft > 0)
 									{
-										string text2 = Resources.Text211;
-										text = text + " " + TextUtil.Format(text2, num3);
+										text = text + " " + TextUtil.Format(Resources.Text211, secondsLeft);
 									}
 								}
-								else if (num3 < 3600)
+								else if (secondsLeft < 3600)
 								{
-									if (num4 >= 20)
+									if (minutesLeft >= 20)
 									{
-										num4 = RoundDownTo(num4, 5);
+										minutesLeft = RoundDownTo(minutesLeft, 5);
 									}
-									text = TextUtil.Format(Resources.Text209, num4);
+									text = TextUtil.Format(Resources.Text209, minutesLeft);
 								}
-								else if (num3 < 7200)
+								else if (secondsLeft < 7200)
 								{
 									text = Resources.Text206;
-									num4 = RoundDownTo(num4 - 60, 5);
-									if (num4 > 0)
+									minutesLeft = RoundDownTo(minutesLeft - 60, 5);
+									if (minutesLeft > 0)
 									{
-										string text3 = Resources.Text209;
-										text = text + " " + TextUtil.Format(text3, num4);
+										text = text + " " + TextUtil.Format(Resources.Text209, minutesLeft);
 									}
 								}
 								else
 								{
-									text = TextUtil.Format(Resources.Text207, num5);
+									text = TextUtil.Format(Resources.Text207, hoursLeft);
 								}
 								this.ProgressLabel.Text = TextUtil.Format(Resources.Text205, "~" + text);
 							}
@@ -3555,37 +3500,34 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		base.Name = StringLookup.Get(166);
 		base.Padding = new Padding(2, 0, 2, 0);
 		base.StartPosition = FormStartPosition.CenterScreen;
-		base.Activated += delegate(object _, EventArgs __)
+		base.Activated += delegate(object sender, EventArgs e)
 		{
-			this.UpdateFindFormOpacity(_, __);
+			this.UpdateFindFormOpacity(sender, e);
 		};
-		base.Deactivate += delegate(object _, EventArgs __)
+		base.Deactivate += delegate(object sender, EventArgs e)
 		{
-			this.UpdateFindFormOpacity(_, __);
+			this.UpdateFindFormOpacity(sender, e);
 		};
-		base.FormClosing += delegate(object arg0, FormClosingEventArgs arg1)
+		base.FormClosing += delegate(object sender, FormClosingEventArgs e)
 		{
 			try
 			{
 				this.Results.Flush();
 				SessionContext.Current.Flush();
 				Paths.Language = ((this.SelectedLanguageItem != null && !VersionInfoHelper.AreSame(this.SelectedLanguageItem, this.DefaultLanguageMenuItem)) ? NameNormalizer.Normalize(this.SelectedLanguageItem.Text ?? "") : StringLookup.Get(197));
-				DataGridViewColumn[] array = (from uk in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
-				select uk).ToArray<DataGridViewColumn>();
-				bool includes = array.Any((DataGridViewColumn p) => p.DisplayIndex != p.Index);
-				bool flag2 = includes;
-				if (flag2)
+				DataGridViewColumn[] columns = (from column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+				select column).ToArray<DataGridViewColumn>();
+				if (columns.Any((DataGridViewColumn column) => column.DisplayIndex != column.Index))
 				{
-					IEnumerable<string> val = from s in array
-					select ColumnHelper.ToInvariantString(s.DisplayIndex);
-					Paths.ColumnOrder = string.Join(",", val);
+					IEnumerable<string> displayIndexes = from column in columns
+					select ColumnHelper.ToInvariantString(column.DisplayIndex);
+					Paths.ColumnOrder = string.Join(",", displayIndexes);
 				}
-				IEnumerable<string> val2 = from t in array
-				select ColumnHelper.ToInvariantString(t.Width);
-				Paths.ColumnWidths = string.Join(",", val2);
+				IEnumerable<string> widths = from column in columns
+				select ColumnHelper.ToInvariantString(column.Width);
+				Paths.ColumnWidths = string.Join(",", widths);
 				Paths.ToolbarPosition = string.Empty;
-				bool flag3 = !this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0;
-				if (flag3)
+				if (!this.ToolContainer.LeftToolStripPanel.Controls.Contains(this.SideToolStrip) || this.SideToolStrip.Top != 3 || this.SideToolStrip.Left != 0)
 				{
 					Paths.ToolbarPosition = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(767), new object[]
 					{
@@ -3606,12 +3548,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				ErrorLog.Log(ex, StringLookup.Get(768));
 			}
 		};
-		base.FormClosed += delegate(object arg0, FormClosedEventArgs arg1)
+		base.FormClosed += delegate(object sender, FormClosedEventArgs e)
 		{
 			this.IsClosed = true;
 			Instance = null;
 		};
-		base.Shown += delegate(object arg0, EventArgs arg1)
+		base.Shown += delegate(object sender, EventArgs e)
 		{
 			bool visible = LicenseChecker.IsValid(ScanSession.GetLicense());
 			this.FileMenu.Available = visible;
@@ -3629,22 +3571,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.InitializeView();
 			this.ProcessCommandLineArgs();
 		};
-		base.SizeChanged += delegate(object arg0, EventArgs arg1)
+		base.SizeChanged += delegate(object sender, EventArgs e)
 		{
 			this.OnPanelResize(null, null);
-			bool flag = base.WindowState == FormWindowState.Minimized;
-			if (flag)
+			if (base.WindowState == FormWindowState.Minimized)
 			{
 				this.WasMinimized = true;
 			}
 			else
 			{
-				bool flag2 = this.WasMinimized;
-				if (flag2)
+				if (this.WasMinimized)
 				{
 					this.WasMinimized = false;
-					bool flag3 = this.ActiveTask != null && !this.ActiveTask.IsClosed;
-					if (flag3)
+					if (this.ActiveTask != null && !this.ActiveTask.IsClosed)
 					{
 						this.ActiveTask = this.ActiveTask.Recreate();
 						this.ActiveTask.Start();
@@ -3654,36 +3593,30 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.UpdateFilterLayout();
 			this.UpdateLayoutState();
 		};
-		this.KeyDown += delegate(object arg0, KeyEventArgs arg1)
+		this.KeyDown += delegate(object sender, KeyEventArgs e)
 		{
-			KeyEventArgs eventArgs = arg1;
-			bool flag = eventArgs.KeyData == Keys.Escape;
-			if (flag)
+			if (e.KeyData == Keys.Escape)
 			{
-				bool visible = this.FilterPanel.Visible;
-				if (visible)
+				if (this.FilterPanel.Visible)
 				{
 					this.HideFilterPanel();
 				}
 			}
 			else
 			{
-				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry m) => m.Shortcut == eventArgs.KeyData);
-				bool flag2 = shortcutEntry != null;
-				if (flag2)
+				ShortcutEntry shortcutEntry = Enumerable.FirstOrDefault<ShortcutEntry>(this.Shortcuts, (ShortcutEntry entry) => entry.Shortcut == e.KeyData);
+				if (shortcutEntry != null)
 				{
-					string text = shortcutEntry.Key;
-					bool flag3 = text.EndsWith(StringLookup.Get(730));
-					if (flag3)
+					string key = shortcutEntry.Key;
+					if (key.EndsWith(StringLookup.Get(730)))
 					{
-						text = text.Substring(0, text.Length - 2);
+						key = key.Substring(0, key.Length - 2);
 					}
-					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem o) => TextUtil.AsText(o.Tag) == text);
-					bool flag4 = toolStripMenuItem != null && toolStripMenuItem.Enabled;
-					if (flag4)
+					ToolStripMenuItem toolStripMenuItem = Enumerable.FirstOrDefault<ToolStripMenuItem>(Enumerable.Concat<ToolStripMenuItem>(this.SearchMenu.Items.OfType<ToolStripMenuItem>(), this.GridMenu.Items.OfType<ToolStripMenuItem>()), (ToolStripMenuItem item) => TextUtil.AsText(item.Tag) == key);
+					if (toolStripMenuItem != null && toolStripMenuItem.Enabled)
 					{
 						toolStripMenuItem.PerformClick();
-						eventArgs.Handled = true;
+						e.Handled = true;
 					}
 				}
 			}
