@@ -523,7 +523,7 @@ public static class Resources
     #region Implementation
 
     /// <summary>
-    /// Each member's numeric value is its position in s_causeStrings, so ItemN reads the N-th entry
+    /// Each member's numeric value is its position in s_entries, so ItemN reads the N-th entry
     /// of the array. Inserting, removing or reordering members here or in the array shifts every
     /// later text onto the wrong entry unless both change together.
     /// </summary>
@@ -591,11 +591,11 @@ public static class Resources
     /// Maps an EntryIndex straight to an array slot with no bounds or key check. It returns the
     /// override if one is set, and otherwise the default given when the entry was built.
     /// </summary>
-    private static string GetText(EntryIndex whichString )
+    private static string GetText(EntryIndex index)
     {
         // The Value getter falls back to the default only when the stored value is null. An entry
         // built with a non-null default therefore never reads as null.
-        return s_causeStrings[(int)whichString].Value;
+        return s_entries[(int)index].Value;
     }
 
     /// <summary>
@@ -609,11 +609,11 @@ public static class Resources
         // The loop indexes the array instead of using foreach. Entry is a struct, and a foreach
         // variable is a read-only copy, so assigning to it would not reach the stored element.
         // Indexing assigns to the element in place.
-        for (var i = 0; i < s_causeStrings.Length; ++i)
+        for (var i = 0; i < s_entries.Length; ++i)
         {
             // Entries that share a key each get their own call. With the same dictionary and
             // delegate, they end up with the same override.
-            var value = valueReader(values, s_causeStrings[i].Key);
+            var value = valueReader(values, s_entries[i].Key);
             // Skipping empty results also means a second call does not undo an earlier override.
             // Keys the new source leaves out keep the text from the previous call, not the
             // default.
@@ -621,7 +621,7 @@ public static class Resources
             {
                 // Only the current value changes. The default captured in the constructor stays as
                 // it was.
-                s_causeStrings[i].Value = value;
+                s_entries[i].Value = value;
             }            
         }
     }
@@ -633,7 +633,7 @@ public static class Resources
     public static void CopyTo(IStringSink sink)
     {
         // foreach copies each struct here. That is enough because the loop only reads the entries.
-        foreach (var pair in s_causeStrings)
+        foreach (var pair in s_entries)
         {
             sink.Add(pair.Key, pair.Value);
         }
@@ -647,8 +647,8 @@ public static class Resources
     private struct Entry
     {
         public readonly string Key;
-        private string _myValue;
-        private readonly string _myDefaultTo;
+        private string _value;
+        private readonly string _defaultValue;
         /// <summary>
         /// The current value starts equal to the default, so before any override Value and
         /// DefaultValue return the same string.
@@ -656,16 +656,16 @@ public static class Resources
         public Entry(string key, string value)
         {
             Key = key;
-            _myValue = value;
+            _value = value;
             // Kept separately so the default survives when Value is reassigned.
-            _myDefaultTo = value;
+            _defaultValue = value;
         }
 
         /// <summary>
         /// A readonly member, so it can be read through readonly copies without the compiler making
         /// a defensive copy.
         /// </summary>
-        public readonly string DefaultValue => _myDefaultTo;
+        public readonly string DefaultValue => _defaultValue;
 
         /// <summary>
         /// Setting null brings back the default through the getter's fallback. Setting an empty
@@ -673,8 +673,8 @@ public static class Resources
         /// </summary>
         public string Value
         {
-            get => _myValue ?? DefaultValue;
-            set => _myValue = value;
+            get => _value ?? DefaultValue;
+            set => _value = value;
         }
 
         /// <summary>
@@ -694,7 +694,7 @@ public static class Resources
     /// 'readonly' here fixes only the array reference, not its elements, which ApplyOverrides
     /// changes in place.
     /// </summary>
-    private static readonly Entry[] s_causeStrings = new []
+    private static readonly Entry[] s_entries = new []
     {
         new Entry(StringLookup.Get(512), ""),
         new Entry(StringLookup.Get(501), StringLookup.Get(501)),
