@@ -76,9 +76,9 @@ internal sealed partial class ScanSession
         Open(entry);
     }
 
-    /// <summary>Double click on an entry's folder or source: opens that folder (<paramref name="text"/>).</summary>
-    public void ProcessReplaceRelations(FileEntry entry, string text)
+    /// <summary>Double click on an entry's folder or source: opens that folder (<paramref name="folder"/>).</summary>
+    public void ProcessReplaceRelations(FileEntry entry, string folder)
     {
-        Shell.Open(text);
+        Shell.Open(folder);
     }
 }

@@ -43,19 +43,19 @@ internal sealed partial class ScanSession
     }
 
     /// <summary>
-    /// Moves (or copies, <paramref name="targetMode"/>) each entry to its target file path. A target
+    /// Moves (or copies, <paramref name="copy"/>) each entry to its target file path. A target
     /// in the way is replaced when <paramref name="overwrite"/>, else it is a conflict for the user to
     /// resolve (ApplyResolutions). A moved entry stays in the results at its new place.
     /// <paramref name="keepStructure"/> only tells how the targets were made (ExportDialog).
     /// </summary>
-    public void Transfer(List<KeyValuePair<FileEntry, string>> targets, bool targetMode, bool overwrite, bool keepStructure)
+    public void Transfer(List<KeyValuePair<FileEntry, string>> targets, bool copy, bool overwrite, bool keepStructure)
     {
         pendingTransfers.Clear();
         RunOperation(targets.Count, operation =>
         {
             foreach (KeyValuePair<FileEntry, string> target in targets)
             {
-                TransferOne(operation, new PendingTransfer(target.Key, target.Value, targetMode), overwrite);
+                TransferOne(operation, new PendingTransfer(target.Key, target.Value, copy), overwrite);
                 operation.Step();
             }
         });
@@ -65,9 +65,9 @@ internal sealed partial class ScanSession
     /// Carries out the user's choices (by the entry's path) for the conflicts of the last Transfer:
     /// Overwrite replaces the file in the way, Rename puts the entry beside it under a free name,
     /// Skip leaves both. Conflicts without a choice stay for a later call unless
-    /// <paramref name="removeOption"/>; null gives no choices.
+    /// <paramref name="dropUnresolved"/>; null gives no choices.
     /// </summary>
-    public void ApplyResolutions(Dictionary<string, Resolution> resolutions, bool removeOption)
+    public void ApplyResolutions(Dictionary<string, Resolution> resolutions, bool dropUnresolved)
     {
         List<PendingTransfer> chosen = new List<PendingTransfer>();
         List<PendingTransfer> open = new List<PendingTransfer>();
@@ -85,7 +85,7 @@ internal sealed partial class ScanSession
             }
         }
         pendingTransfers.Clear();
-        if (!removeOption)
+        if (!dropUnresolved)
         {
             pendingTransfers.AddRange(open);
         }
@@ -138,10 +138,10 @@ internal sealed partial class ScanSession
     /// <summary>
     /// Processes the checked copies: each checked entry whose group keeps an unchecked file on disk
     /// is removed (to the recycle bin as the delete prompt last chose, Options.UseRecycleBin); with
-    /// <paramref name="primaryChoice"/> a hard link to the kept file takes its place (the entry stays),
-    /// with <paramref name="secondaryChoice"/> the folders this leaves empty are removed too.
+    /// <paramref name="replaceByLinks"/> a hard link to the kept file takes its place (the entry stays),
+    /// with <paramref name="removeEmptyFolders"/> the folders this leaves empty are removed too.
     /// </summary>
-    public void Process(bool primaryChoice, bool secondaryChoice)
+    public void Process(bool replaceByLinks, bool removeEmptyFolders)
     {
         bool useRecycleBin = Options.UseRecycleBin;
         IList<EntryGroup> groups = GetAllGroups();
@@ -163,7 +163,7 @@ internal sealed partial class ScanSession
                             {
                                 throw new FileNotFoundException(null, kept.FullPath);
                             }
-                            if (primaryChoice)
+                            if (replaceByLinks)
                             {
                                 if (ReplaceByLink(kept.FullPath, path, useRecycleBin))
                                 {
@@ -180,12 +180,12 @@ internal sealed partial class ScanSession
                     }
                     operation.Step();
                 }
-                if (primaryChoice)
+                if (replaceByLinks)
                 {
                     SetLinkInfo(group);
                 }
             }
-            if (secondaryChoice)
+            if (removeEmptyFolders)
             {
                 foreach (string folder in folders.OrderByDescending(folder => folder.Length))
                 {

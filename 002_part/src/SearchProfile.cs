@@ -129,29 +129,29 @@ internal class SearchProfile
     public static SearchProfile ReadFrom(IDictionary<string, string> values, string prefix)
     {
         values.TryGetValue(prefix + "Name", out string name);
-        SearchProfile p = new SearchProfile(name, ReadBool(values, prefix + "Default", false));
-        p.ExcludeMasks = SearchProfile2.ReadList(values, prefix + "Exclude", p.ExcludeMasks);
-        p.IncludeMasks = SearchProfile2.ReadList(values, prefix + "Include", p.IncludeMasks);
-        p.Paths = SearchProfile2.ReadList(values, prefix + "Paths", p.Paths);
-        p.NetworkFolders = SearchProfile2.ReadList(values, prefix + "NetworkFolders", p.NetworkFolders);
-        p.Archives = SearchProfile2.ReadList(values, prefix + "Archives", p.Archives);
-        p.MinSize = ReadLong(values, prefix + "MinSize", p.MinSize);
-        p.MaxSize = ReadLong(values, prefix + "MaxSize", p.MaxSize);
-        p.FollowPartitions = ReadBool(values, prefix + "FollowPartitions", p.FollowPartitions);
-        p.SkipReparse = ReadBool(values, prefix + "SkipReparse", p.SkipReparse);
-        p.FindSkipped = ReadBool(values, prefix + "FindSkipped", p.FindSkipped);
-        p.DontMixDrives = ReadBool(values, prefix + "DontMixDrives", p.DontMixDrives);
-        p.CheckEmpty = ReadBool(values, prefix + "CheckEmpty", p.CheckEmpty);
-        p.SearchRecycle = ReadBool(values, prefix + "SearchRecycle", p.SearchRecycle);
-        p.SkipCdRom = ReadBool(values, prefix + "SkipCdRom", p.SkipCdRom);
-        p.SkipNetwork = ReadBool(values, prefix + "SkipNetwork", p.SkipNetwork);
-        p.SkipRemovable = ReadBool(values, prefix + "SkipRemovable", p.SkipRemovable);
-        p.GroupByDisk = ReadBool(values, prefix + "GroupByDisk", p.GroupByDisk);
-        p.ThreadCount = (int)ReadLong(values, prefix + "ThreadCount", p.ThreadCount);
-        p.HardLinkValue = (int)ReadLong(values, prefix + "HardLinkValue", p.HardLinkValue);
-        p.LimitThreads = ReadBool(values, prefix + "LimitThreads", p.LimitThreads);
-        p.PreferHardLink = ReadBool(values, prefix + "PreferHardLink", p.PreferHardLink);
-        return p;
+        SearchProfile profile = new SearchProfile(name, ReadBool(values, prefix + "Default", false));
+        profile.ExcludeMasks = SearchProfile2.ReadList(values, prefix + "Exclude", profile.ExcludeMasks);
+        profile.IncludeMasks = SearchProfile2.ReadList(values, prefix + "Include", profile.IncludeMasks);
+        profile.Paths = SearchProfile2.ReadList(values, prefix + "Paths", profile.Paths);
+        profile.NetworkFolders = SearchProfile2.ReadList(values, prefix + "NetworkFolders", profile.NetworkFolders);
+        profile.Archives = SearchProfile2.ReadList(values, prefix + "Archives", profile.Archives);
+        profile.MinSize = ReadLong(values, prefix + "MinSize", profile.MinSize);
+        profile.MaxSize = ReadLong(values, prefix + "MaxSize", profile.MaxSize);
+        profile.FollowPartitions = ReadBool(values, prefix + "FollowPartitions", profile.FollowPartitions);
+        profile.SkipReparse = ReadBool(values, prefix + "SkipReparse", profile.SkipReparse);
+        profile.FindSkipped = ReadBool(values, prefix + "FindSkipped", profile.FindSkipped);
+        profile.DontMixDrives = ReadBool(values, prefix + "DontMixDrives", profile.DontMixDrives);
+        profile.CheckEmpty = ReadBool(values, prefix + "CheckEmpty", profile.CheckEmpty);
+        profile.SearchRecycle = ReadBool(values, prefix + "SearchRecycle", profile.SearchRecycle);
+        profile.SkipCdRom = ReadBool(values, prefix + "SkipCdRom", profile.SkipCdRom);
+        profile.SkipNetwork = ReadBool(values, prefix + "SkipNetwork", profile.SkipNetwork);
+        profile.SkipRemovable = ReadBool(values, prefix + "SkipRemovable", profile.SkipRemovable);
+        profile.GroupByDisk = ReadBool(values, prefix + "GroupByDisk", profile.GroupByDisk);
+        profile.ThreadCount = (int)ReadLong(values, prefix + "ThreadCount", profile.ThreadCount);
+        profile.HardLinkValue = (int)ReadLong(values, prefix + "HardLinkValue", profile.HardLinkValue);
+        profile.LimitThreads = ReadBool(values, prefix + "LimitThreads", profile.LimitThreads);
+        profile.PreferHardLink = ReadBool(values, prefix + "PreferHardLink", profile.PreferHardLink);
+        return profile;
     }
 
     private static string Format(bool value) => value ? "1" : "0";
