@@ -633,9 +633,9 @@ public static class Resources
     public static void CopyTo(IStringSink sink)
     {
         // foreach copies each struct here. That is enough because the loop only reads the entries.
-        foreach (var pair in s_entries)
+        foreach (var entry in s_entries)
         {
-            sink.Add(pair.Key, pair.Value);
+            sink.Add(entry.Key, entry.Value);
         }
     }
 
