@@ -75,14 +75,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private static void ShowDropDownOnHover(object? sender, EventArgs e)
 	{
-		if (sender is not ToolStripDropDownButton toolStripDropDownButton)
+		if (sender is not ToolStripDropDownButton button)
 		{
 			return;
 		}
-		ToolStripItemCollection dropDownItems = toolStripDropDownButton.DropDownItems;
+		ToolStripItemCollection dropDownItems = button.DropDownItems;
 		if (dropDownItems != null && dropDownItems.Count > 0)
 		{
-			toolStripDropDownButton.ShowDropDown();
+			button.ShowDropDown();
 		}
 	}
 
@@ -237,11 +237,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// the menu's value.
 		if (hideDisabledTools && hasRows)
 		{
-			ToolStripItemCollection toolStripItemCollection = SideToolStrip.Items;
-			int lastToolIndex = toolStripItemCollection.Count - 1;
+			ToolStripItemCollection tools = SideToolStrip.Items;
+			int lastToolIndex = tools.Count - 1;
 			for (int k = 0; k <= lastToolIndex; k++)
 			{
-				toolStripItemCollection[k].Available = toolStripItemCollection[k].Enabled;
+				tools[k].Available = tools[k].Enabled;
 			}
 		}
 		PrimaryOptionBox.Enabled = Session.OptionAvailable;
@@ -259,24 +259,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void SelectEncodingItem(object? sender, EventArgs e)
 	{
-		if (!(sender is ToolStripMenuItem toolStripMenuItem) || toolStripMenuItem.Checked)
+		if (!(sender is ToolStripMenuItem item) || item.Checked)
 		{
 			return;
 		}
 		// The default preset is applied with no values. Other presets are parsed from the item
 		// text split on '|', with empty parts dropped.
-		if (VersionInfoHelper.AreSame(toolStripMenuItem, DefaultLanguageMenuItem))
+		if (VersionInfoHelper.AreSame(item, DefaultLanguageMenuItem))
 		{
 			PresetStore.Apply(null, TextUtil.AsText(DefaultLanguageMenuItem.Text));
 		}
 		else
 		{
-			Dictionary<string, string> dictionary = PresetStore.Export(ListUtil.Without(TextUtil.AsText(toolStripMenuItem.Text).Split(new char[1] { '|' }), string.Empty));
+			Dictionary<string, string> values = PresetStore.Export(ListUtil.Without(TextUtil.AsText(item.Text).Split(new char[1] { '|' }), string.Empty));
 			// A preset that yields no values is not applied, but it is still checked below.
-			if (dictionary.Count > 0)
+			if (values.Count > 0)
 			{
-				PresetStore.Apply(dictionary, TextUtil.AsText(toolStripMenuItem.Text));
-				toolStripMenuItem.ToolTipText = DictionaryUtil.Join<string, string>(dictionary, StringLookup.Get(766), null);
+				PresetStore.Apply(values, TextUtil.AsText(item.Text));
+				item.ToolTipText = DictionaryUtil.Join<string, string>(values, StringLookup.Get(766), null);
 			}
 		}
 		// Before any preset has been chosen, the default preset counts as the checked one.
@@ -285,8 +285,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			SelectedLanguageItem = DefaultLanguageMenuItem;
 		}
 		SelectedLanguageItem.Checked = false;
-		toolStripMenuItem.Checked = true;
-		SelectedLanguageItem = toolStripMenuItem;
+		item.Checked = true;
+		SelectedLanguageItem = item;
 	}
 
 	private bool IsSuspended
@@ -324,8 +324,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				if (ResultsGrid.CurrentCell != null)
 				{
-					int groupRow = ResultsGrid.CurrentCell.RowIndex;
-					groupRow = FindGroupRowIndex(groupRow);
+					int groupRow = FindGroupRowIndex(ResultsGrid.CurrentCell.RowIndex);
 					// Moves to the first entry of the previous group: scans up from just above the
 					// current group's header for the next header, then selects the row below it.
 					for (int row = groupRow - 1; row >= FirstDataRow; row--)
@@ -429,19 +428,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		bool resetKeySequence = true;
 		if (e.KeyCode == Keys.Add || e.KeyCode == Keys.Subtract)
 		{
-			DataGridViewRow currentRow2 = ResultsGrid.CurrentRow;
-			if (currentRow2 != null && IsGroupRow(currentRow2.Index))
+			DataGridViewRow currentRow = ResultsGrid.CurrentRow;
+			if (currentRow != null && IsGroupRow(currentRow.Index))
 			{
 				// Subtract only collapses an expanded group and Add only expands a collapsed one;
 				// otherwise the key stays unhandled.
-				if (e.KeyCode == Keys.Subtract && !IsGroupCollapsed(currentRow2.Index))
+				if (e.KeyCode == Keys.Subtract && !IsGroupCollapsed(currentRow.Index))
 				{
-					SetGroupCollapsed(currentRow2.Index, true);
+					SetGroupCollapsed(currentRow.Index, true);
 					e.Handled = true;
 				}
-				else if (e.KeyCode == Keys.Add && IsGroupCollapsed(currentRow2.Index))
+				else if (e.KeyCode == Keys.Add && IsGroupCollapsed(currentRow.Index))
 				{
-					SetGroupCollapsed(currentRow2.Index, false);
+					SetGroupCollapsed(currentRow.Index, false);
 					e.Handled = true;
 				}
 			}
@@ -490,20 +489,20 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// matches, searching one submenu level. The loop ends once a match is handled.
 		for (int i = 0; i <= lastMenuIndex && !e.Handled; i++)
 		{
-			if (!(GridMenu.Items[i] is ToolStripMenuItem { Enabled: not false, Available: not false } toolStripMenuItem))
+			if (!(GridMenu.Items[i] is ToolStripMenuItem { Enabled: not false, Available: not false } menuItem))
 			{
 				continue;
 			}
-			if (toolStripMenuItem.ShortcutKeys == e.KeyData)
+			if (menuItem.ShortcutKeys == e.KeyData)
 			{
-				toolStripMenuItem.PerformClick();
+				menuItem.PerformClick();
 				e.Handled = true;
 				continue;
 			}
-			int lastSubIndex = toolStripMenuItem.DropDownItems.Count - 1;
+			int lastSubIndex = menuItem.DropDownItems.Count - 1;
 			for (int j = 0; j <= lastSubIndex; j++)
 			{
-				if (!e.Handled && toolStripMenuItem.DropDownItems[j] is ToolStripMenuItem { Enabled: not false, Available: not false, ShortcutKeys: var shortcutKeys } subMenuItem && shortcutKeys == e.KeyData)
+				if (!e.Handled && menuItem.DropDownItems[j] is ToolStripMenuItem { Enabled: not false, Available: not false, ShortcutKeys: var shortcutKeys } subMenuItem && shortcutKeys == e.KeyData)
 				{
 					subMenuItem.PerformClick();
 					e.Handled = true;
@@ -524,10 +523,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			// Row selection changes are muted while the old rows are cleared, so
 			// RefreshToolbarState skips its work for each one; the flag is turned back on before
 			// the target row is selected, so only that last change refreshes the toolbar.
-			IEnumerable<DataGridViewRow> enumerable = ResultsGrid.SelectedRows.OfType<DataGridViewRow>();
-			foreach (DataGridViewRow item in enumerable)
+			foreach (DataGridViewRow row in ResultsGrid.SelectedRows.OfType<DataGridViewRow>())
 			{
-				item.Selected = false;
+				row.Selected = false;
 			}
 			selectionEventsEnabled = true;
 			ResultsGrid.Rows[rowIndex].Selected = true;
@@ -586,7 +584,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			string text = null;
+			string fileName = null;
 			if (sender == LoadResultsMenuItem)
 			{
 				DialogResult dialogResult = DialogResult.Cancel;
@@ -594,9 +592,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					dialogResult = OpenResultsDialog.ShowDialog();
 				}
-				catch (Exception ex)
+				catch (Exception dialogError)
 				{
-					ErrorLog.Log(ex, StringLookup.Get(777));
+					ErrorLog.Log(dialogError, StringLookup.Get(777));
 					// If the dialog fails, it is retried with AutoUpgradeEnabled off. A second
 					// failure reaches the outer catch and is shown to the user.
 					OpenResultsDialog.AutoUpgradeEnabled = false;
@@ -604,28 +602,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				if (dialogResult == DialogResult.OK)
 				{
-					text = OpenResultsDialog.FileName;
+					fileName = OpenResultsDialog.FileName;
 				}
 			}
-			else if (sender is ToolStripItem toolStripItem)
+			else if (sender is ToolStripItem item)
 			{
 				// Recent-file items hold the file path as their text.
-				text = toolStripItem.Text;
+				fileName = item.Text;
 			}
-			if (TextUtil.HasText(text))
+			if (TextUtil.HasText(fileName))
 			{
 				// The current document is closed and state reset before the new file loads;
 				// GC.Collect then frees the closed document's data first.
 				ResetResults();
 				ClearIconCache();
 				GC.Collect();
-				OpenFile(text);
+				OpenFile(fileName);
 			}
 		}
-		catch (Exception ex2)
+		catch (Exception ex)
 		{
-			ErrorLog.Log(ex2, StringLookup.Get(778));
-			MessageBox.Show(ex2.Message);
+			ErrorLog.Log(ex, StringLookup.Get(778));
+			MessageBox.Show(ex.Message);
 		}
 	}
 
@@ -637,15 +635,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		try
 		{
-			for (int num = 0; num < CultureNames.Count; num++)
+			for (int i = 0; i < CultureNames.Count; i++)
 			{
-				if (CultureNames[num].Equals(fileName, StringComparison.CurrentCultureIgnoreCase))
+				if (CultureNames[i].Equals(fileName, StringComparison.CurrentCultureIgnoreCase))
 				{
 					// Removes the match, then steps the counter back so the item that slides into
 					// this index is checked too. The test ignores case, so "C:\A.txt" replaces
 					// "c:\a.txt".
-					int index = num--;
-					CultureNames.RemoveAt(index);
+					CultureNames.RemoveAt(i--);
 				}
 			}
 			CultureNames.Insert(0, fileName);
@@ -668,15 +665,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// Iterates over a copy because paths to missing files are removed from CultureNames inside
 		// the loop.
 		string[] recentFiles = CultureNames.ToArray();
-		foreach (string text in recentFiles)
+		foreach (string path in recentFiles)
 		{
-			if (File.Exists(text))
+			if (File.Exists(path))
 			{
-				RecentMenuItem.DropDownItems.Add(text, null, OnOpenFileRequested);
+				RecentMenuItem.DropDownItems.Add(path, null, OnOpenFileRequested);
 			}
 			else
 			{
-				CultureNames.Remove(text);
+				CultureNames.Remove(path);
 			}
 		}
 		RecentMenuItem.Enabled = RecentMenuItem.DropDownItems.Count > 0;
@@ -729,13 +726,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 		string newVersion = Controller.NewVersion;
-		string text;
+		string message;
 		IList<string> changes = Controller.Changes;
 		// A single change line with this prefix is shown as it is; otherwise the lines are listed
 		// under a heading, or the text is left empty when every line is blank.
 		if (changes.Count == 1 && changes[0].StartsWith(StringLookup.Get(79), StringComparison.Ordinal))
 		{
-			text = changes[0];
+			message = changes[0];
 		}
 		else
 		{
@@ -751,10 +748,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					stringBuilder.AppendLine(changes[i]);
 				}
 			}
-			text = stringBuilder.ToString();
+			message = stringBuilder.ToString();
 		}
 		string caption = TextUtil.Format(Resources.Text63, newVersion) + paragraphBreak + Resources.Text65;
-		if (MessageDialogs2.ShowUpdate(text, caption, newVersion, Controller.DownloadUrl) == DialogResult.Yes)
+		if (MessageDialogs2.ShowUpdate(message, caption, newVersion, Controller.DownloadUrl) == DialogResult.Yes)
 		{
 			restartPending = true;
 			BeginReload(false);
@@ -765,10 +762,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		if (Paths.DailyRefresh)
 		{
-			TimeSpan timeSpan = DateTime.Now - Paths.LastRefresh;
+			TimeSpan elapsed = DateTime.Now - Paths.LastRefresh;
 			// A negative elapsed time, with the last refresh later than now, also forces a
 			// refresh; otherwise it waits at least 24 hours.
-			if (timeSpan.Ticks < 0 || timeSpan.TotalHours >= 24.0)
+			if (elapsed.Ticks < 0 || elapsed.TotalHours >= 24.0)
 			{
 				ReloadDataSource(null);
 			}
@@ -921,10 +918,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			IEnumerable<ToolTip> enumerable = Components.Components.OfType<ToolTip>();
-			foreach (ToolTip item in enumerable)
+			foreach (ToolTip toolTip in Components.Components.OfType<ToolTip>())
 			{
-				item.Dispose();
+				toolTip.Dispose();
 			}
 		}
 		catch
@@ -968,7 +964,6 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			return;
 		}
-		ToolStripMenuItem[] sizeItems = FontMenuItems;
 		Font font = (LineNumberFont = ToolboxFonts[index]);
 		TopMenu.Font = (StatusBar.Font = (SideToolStrip.Font = font));
 		FilterPanel.Visible = false;
@@ -976,14 +971,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// Taken after the form font changes, so it follows the new size while the grid inherits
 		// the form font.
 		headerFont = FontUtil.WithStyle(ResultsGrid.Font, FontStyle.Bold);
-		int lastIndex = sizeItems.Length - 1;
+		int lastIndex = FontMenuItems.Length - 1;
 		for (int i = 0; i <= lastIndex; i++)
 		{
-			sizeItems[i].Checked = false;
+			FontMenuItems[i].Checked = false;
 			// Each size menu item is drawn in the font it selects.
-			sizeItems[i].Font = ToolboxFonts[i];
+			FontMenuItems[i].Font = ToolboxFonts[i];
 		}
-		sizeItems[index].Checked = true;
+		FontMenuItems[index].Checked = true;
 		ApplyBoldHeaderFonts();
 		// Open secondary windows are closed and cleared so they are rebuilt at the new font when
 		// next opened.
@@ -998,45 +993,45 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void OnFontSizeMenuClick(object? sender, EventArgs e)
 	{
-		if (!(sender is ToolStripMenuItem toolStripMenuItem) || toolStripMenuItem.Checked)
+		if (!(sender is ToolStripMenuItem item) || item.Checked)
 		{
 			return;
 		}
 		// An item that is not found gives -1, which falls back to the first size.
-		int index = Math.Max(VersionInfoHelper.IndexOf(FontMenuItems, toolStripMenuItem), 0);
+		int index = Math.Max(VersionInfoHelper.IndexOf(FontMenuItems, item), 0);
 		SetFontSize(index);
 	}
 
 	private void SelectRelatedRows(object? sender, EventArgs e)
 	{
-		if (!(sender is ToolStripItem toolStripItem))
+		if (!(sender is ToolStripItem item))
 		{
 			return;
 		}
-		DataGridViewRow dataGridViewRow = FirstSelectedRow;
-		if (dataGridViewRow == null)
+		DataGridViewRow contextRow = FirstSelectedRow;
+		if (contextRow == null)
 		{
 			return;
 		}
 		// Items sharing the mark-above or mark-below tag set marks; any other tag clears them.
-		bool mark = toolStripItem.Tag == MarkExtraMenuItem1.Tag || toolStripItem.Tag == MarkExtraMenuItem2.Tag;
+		bool mark = item.Tag == MarkExtraMenuItem1.Tag || item.Tag == MarkExtraMenuItem2.Tag;
 		HashSet<FileEntry> entries = new HashSet<FileEntry>();
 		// By default this covers row 1 up to, but not including, the context row. A tag containing
 		// the lookup text covers the rows after it to the end instead.
 		int row = 1;
-		int endRow = dataGridViewRow.Index;
-		if (TextUtil.AsText(toolStripItem.Tag).Contains(StringLookup.Get(794)))
+		int endRow = contextRow.Index;
+		if (TextUtil.AsText(item.Tag).Contains(StringLookup.Get(794)))
 		{
-			row = dataGridViewRow.Index + 1;
+			row = contextRow.Index + 1;
 			endRow = ResultsGrid.RowCount;
 		}
 		while (row < endRow)
 		{
-			FileEntry fileEntry = GetEntryAt(row);
+			FileEntry entry = GetEntryAt(row);
 			// Rows without an entry, such as group headers, are skipped.
-			if (fileEntry != null)
+			if (entry != null)
 			{
-				entries.Add(fileEntry);
+				entries.Add(entry);
 			}
 			row++;
 		}
