@@ -75,17 +75,17 @@ internal sealed partial class MainForm
 
             // A column missing from CellBounds gives an empty rectangle, which contains no point,
             // so no editor opens.
-            Rectangle rectTabAtColumnHeader =
+            Rectangle filterBounds =
                 DictionaryUtil.GetValueOrDefault(CellBounds,
                     e.ColumnIndex, default(Rectangle));
-            Point pointAtColumnHeader = ResultsGrid.PointToClient(
+            Point point = ResultsGrid.PointToClient(
                 Cursor.Position);
-            if (rectTabAtColumnHeader.Contains(pointAtColumnHeader))
+            if (filterBounds.Contains(point))
             {
-                ColumnInfo filterSelector = EntryForColumn(
+                ColumnInfo filter = EntryForColumn(
                     e.ColumnIndex);
-                if (filterSelector != null)
-                    ShowEditor(filterSelector,
+                if (filter != null)
+                    ShowEditor(filter,
                         ResultsGrid.Columns[e.ColumnIndex].HeaderText);
             }
 
@@ -96,8 +96,8 @@ internal sealed partial class MainForm
 
         if (e.ColumnIndex == SeparatorColumn.Index)
         {
-            FileEntry n = Session.SelectedNodes.FirstOrDefault();
-            if (n?.Details != null)
+            FileEntry entry = Session.SelectedNodes.FirstOrDefault();
+            if (entry?.Details != null)
             {
                 // Created once and owned by this form, so it stays above the form and closes with
                 // it.
@@ -128,9 +128,9 @@ internal sealed partial class MainForm
                 _toolTip.Show();
                 _toolTip.TipText = string.Format(
                     StringLookup.Get(750),
-                        n.FullPath, EndOfLine,
+                        entry.FullPath, EndOfLine,
                         EndOfLine,
-                        n.Details);
+                        entry.Details);
                 return;
             }
         }
@@ -140,17 +140,16 @@ internal sealed partial class MainForm
 
         if (e.ColumnIndex == TreeColumn.Index)
         {
-            HitBlock action = HitTestGlyph(e);
-            switch (action)
+            switch (HitTestGlyph(e))
             {
                 case HitBlock.PartLinker:
                     {
-                        EntryGroup selectedNode = 
+                        EntryGroup group = 
                             GetGroupAt(e.RowIndex);
                         
-                        if (selectedNode != null)
+                        if (group != null)
                             SetGroupCollapsed(e.RowIndex,
-                                                  !selectedNode.IsCollapsed);
+                                                  !group.IsCollapsed);
                     }
                     break;
 
@@ -158,13 +157,13 @@ internal sealed partial class MainForm
                 // group with nothing checked gets checked.
                 case HitBlock.PackCollapseButton:
                     {
-                        EntryGroup selectedNode =
+                        EntryGroup group =
                             GetGroupAt(e.RowIndex);
                         
-                        if (selectedNode != null)
+                        if (group != null)
                         {
-                            bool isChecked = selectedNode.Any(
-                                id => id.IsChecked);
+                            bool isChecked = group.Any(
+                                entry => entry.IsChecked);
                             
                             SetGroupChecked(e.RowIndex,
                                                       !isChecked);
@@ -174,13 +173,10 @@ internal sealed partial class MainForm
 
                 case HitBlock.FileCheckBox:
                     {
-                        // The one-argument overload reads the current state and the two-argument
-                        // overload applies its negation.
-                        bool isChecked = this.IsEntryPinned(
-                        e.RowIndex);
-                        isChecked = !isChecked;
+                        // IsEntryPinned reads the current state and SetEntryPinned applies its
+                        // negation.
                         this.SetEntryPinned(e.RowIndex,
-                                                        isChecked);
+                                                        !this.IsEntryPinned(e.RowIndex));
                     }
                     break;
 
@@ -189,17 +185,17 @@ internal sealed partial class MainForm
                 case HitBlock.FileCollapseButton:
                     if (Session.SelectedNodes.Count == 1)
                     {
-                        FileEntry n = Session.SelectedNodes.First();
+                        FileEntry entry = Session.SelectedNodes.First();
                         Session.SetChecked(
-                            !n.IsChecked, n, null,
+                            !entry.IsChecked, entry, null,
                             ModifierKeys == Keys.Shift);
                     }
                     else
                     {
-                        foreach (FileEntry id in Session.SelectedNodes)
+                        foreach (FileEntry entry in Session.SelectedNodes)
                         {
                             Session.SetChecked(
-                                !id.IsChecked, id, null, false);
+                                !entry.IsChecked, entry, null, false);
                         }
                     }
                     break;
@@ -207,15 +203,15 @@ internal sealed partial class MainForm
         }
         else if (e.ColumnIndex == IconColumn.Index)
         {
-            FileEntry d = GetEntryAt(e.RowIndex);
-            if (d != null && !d.IsDirectory &&
+            FileEntry entry = GetEntryAt(e.RowIndex);
+            if (entry != null && !entry.IsDirectory &&
                     e.X > 16 &&
                     e.Clicks == 2)
             {
                 // Ends the grid's edit mode without committing before the host changes the rows.
                 ResultsGrid.CancelEdit();
                 ResultsGrid.EndEdit();
-                Session.ProcessContractCheckRows(d);
+                Session.ProcessContractCheckRows(entry);
             }
         }
         else if (e.ColumnIndex == NameColumn.Index ||
@@ -226,13 +222,13 @@ internal sealed partial class MainForm
             if (e.Clicks != 2)
                 return;
 
-            FileEntry d = GetEntryAt(e.RowIndex);
-            if (d != null)
+            FileEntry entry = GetEntryAt(e.RowIndex);
+            if (entry != null)
             {
                 string originalName = e.ColumnIndex == NameColumn.Index
-                ? d.Location.ToString()
-                : d.SourceLocation.ToString();
-                Session.ProcessReplaceRelations(d, originalName);
+                ? entry.Location.ToString()
+                : entry.SourceLocation.ToString();
+                Session.ProcessReplaceRelations(entry, originalName);
             }
         }
     }
@@ -250,8 +246,7 @@ internal sealed partial class MainForm
         {
             if (e.ColumnIndex == TreeColumn.Index)
             {
-                HitBlock ma = HitTestGlyph(e);
-                switch (ma)
+                switch (HitTestGlyph(e))
                 {
                     case HitBlock.PartLinker: return Resources.Text31;
                     case HitBlock.PackCollapseButton: return Resources.Text32;
@@ -266,8 +261,8 @@ internal sealed partial class MainForm
                 }
             }
 
-            FileEntry node_ctx = GetEntryAt(e.RowIndex);
-            if (node_ctx == null)
+            FileEntry entry = GetEntryAt(e.RowIndex);
+            if (entry == null)
                 return string.Empty;
 
             if (e.ColumnIndex == IconColumn.Index)
@@ -278,7 +273,7 @@ internal sealed partial class MainForm
                 // entries. X above 24 has its own tooltip. X of 24 or of 16 and below gives none.
                 if (x > 16 && x < 24)
                 {
-                    if (node_ctx.IsProtected)
+                    if (entry.IsProtected)
                         return StringLookup.Get(752) + Resources.Text41;
                 }
                 else if (e.X > 24)
@@ -294,7 +289,7 @@ internal sealed partial class MainForm
 
             if (e.ColumnIndex == SourceColumn.Index)
             {
-                if (node_ctx.Location.IsAvailableToLink)
+                if (entry.Location.IsAvailableToLink)
                     return Resources.Text40;
                 return string.Empty;
             }
@@ -304,13 +299,13 @@ internal sealed partial class MainForm
             /***
              * On header row.
              ***/
-            DataGridViewColumn col =
+            DataGridViewColumn column =
                 ResultsGrid.Columns[e.ColumnIndex];
 
             // Resize hint zone: X 0..4 on the left, or the last 6 pixels on the right. Example:
             // width 100 gives X 95..99, since 100 - 95 = 5 < 6.
-            if (col.Resizable == DataGridViewTriState.True &&
-                (e.X < 5 || col.Width - e.X < 5 + 1))
+            if (column.Resizable == DataGridViewTriState.True &&
+                (e.X < 5 || column.Width - e.X < 5 + 1))
             {
                 return Resources.Text37;
             }
@@ -327,9 +322,9 @@ internal sealed partial class MainForm
             Rectangle bounds =
                 DictionaryUtil.GetValueOrDefault(CellBounds,
                 e.ColumnIndex, default(Rectangle));
-            Point pt = ResultsGrid.PointToClient(
+            Point point = ResultsGrid.PointToClient(
                 Cursor.Position);
-            if (bounds.Contains(pt))
+            if (bounds.Contains(point))
             {
                 return Resources.Text38;
             }
@@ -354,12 +349,12 @@ internal sealed partial class MainForm
             // fallback.
             StackFrame[] callStack = new StackTrace().GetFrames()
                 ?? Array.Empty<StackFrame>();
-            bool isDataGridViewInSteroids = callStack.Any(p => p.GetMethod()?
+            bool calledFromLookedUpMethod = callStack.Any(frame => frame.GetMethod()?
                 .Name.Contains(StringLookup.Get(2230)) ?? false);
-            if (isDataGridViewInSteroids)
+            if (calledFromLookedUpMethod)
             {
                 Task.Delay(TimeSpan.FromMilliseconds(200))
-                .ContinueWith((s) =>
+                .ContinueWith((task) =>
                 {
                     InvokeOnUi(() =>
                     {
@@ -387,14 +382,14 @@ internal sealed partial class MainForm
             }
         }
 
-        FileEntry currentRow =
+        FileEntry currentEntry =
             GetEntryOfRow(FirstSelectedRow);
         
         Session.SelectedNodes = GetSelectedItems(false);
         
         // Per-row filter items appear only when a single current row exists. The auxiliary and
         // extra items are always available.
-        bool isAvailable = currentRow != null;
+        bool isAvailable = currentEntry != null;
         MarkFirstMenuItem.Available = isAvailable;
         MarkFirstMainMenuItem.Available = isAvailable;
         MarkInFolderMenuItem.Available = isAvailable;
@@ -409,15 +404,15 @@ internal sealed partial class MainForm
         MarkExtraMenuItem2.Available = true;
         UnmarkExtraMenuItem1.Available = true;
         UnmarkExtraMenuItem2.Available = true;
-        if (currentRow != null)
+        if (currentEntry != null)
         {
             string text = TextUtil.Format(
-                Resources.Text287, currentRow.Extension);
+                Resources.Text287, currentEntry.Extension);
             MarkFirstMenuItem.Text = text;
             MarkFirstMainMenuItem.Text = text;
 
             text = TextUtil.Format(
-                Resources.Text310, currentRow.Extension);
+                Resources.Text310, currentEntry.Extension);
             UnmarkIndexMenuItem.Text = text;
             UnmarkIndexMainMenuItem.Text = text;
         }
@@ -597,10 +592,10 @@ internal sealed partial class MainForm
     {
         if (menu.DropDownItems.Count > 1)
         {
-            ToolStripItem tsm = menu.DropDownItems[0];
+            ToolStripItem first = menu.DropDownItems[0];
 
             menu.DropDownItems.Clear();
-            menu.DropDownItems.Add(tsm);
+            menu.DropDownItems.Add(first);
         }
     }
 
@@ -617,9 +612,9 @@ internal sealed partial class MainForm
         // object == compares references, so an item counts as "check all" only when it shares the
         // very Tag instance of checkAllItem. The same rule holds for every Tag comparison in this
         // file.
-        bool setValue = checkAllItem.Tag == tsm.Tag;
-        foreach (EntryGroup n in GetVisibleGroups())
-            n.IsCollapsed = setValue;
+        bool collapse = checkAllItem.Tag == tsm.Tag;
+        foreach (EntryGroup group in GetVisibleGroups())
+            group.IsCollapsed = collapse;
         ReloadRows(false);
     }
 
@@ -636,8 +631,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool blOpen = tsm.Tag == filterOnItem.Tag;
-        Session.BatchAdjustVisibilityRowsOrGroup(blOpen);
+        Session.BatchAdjustVisibilityRowsOrGroup(tsm.Tag == filterOnItem.Tag);
     }
 
     private void ClearFilters(object sender,
@@ -655,16 +649,16 @@ internal sealed partial class MainForm
             return;
 
         string value = TextUtil.AsText(tsm.Tag);
-        bool isForTagOrElse = value == "1" ||
+        bool mark = value == "1" ||
                      value == StringLookup.Get(755);
 
-        FileEntry n =
+        FileEntry entry =
             Session.CurrentEntry;
 
-        if (n != null)
+        if (entry != null)
         {
-            ItemFlags source = n.SourceLocation;
-            Session.MarkInSource(isForTagOrElse, source);
+            ItemFlags source = entry.SourceLocation;
+            Session.MarkInSource(mark, source);
         }
     }
 
@@ -678,19 +672,19 @@ internal sealed partial class MainForm
                        value == "1" ||
                        value.StartsWith("+");
 
-        FileEntry n = Session.CurrentEntry;
+        FileEntry entry = Session.CurrentEntry;
         string pattern = string.Empty;
         // Tags prefixed "+" or "-" carry their own pattern. Any other tag filters by the current
         // entry's source pattern. An empty pattern applies no filter.
         if (value.StartsWith("+") || value.StartsWith("-"))
         {
             pattern = PathHelper.Normalize(value.Substring(1));
-            if (TextUtil.IsEmpty(pattern) && n != null)
-                pattern = PathHelper.ToText(n.Location.GetParent().GetPath());
+            if (TextUtil.IsEmpty(pattern) && entry != null)
+                pattern = PathHelper.ToText(entry.Location.GetParent().GetPath());
         }
-        else if (n != null)
+        else if (entry != null)
         {
-            pattern = n.SourceLocation.GetPath();
+            pattern = entry.SourceLocation.GetPath();
         }
 
         if (!TextUtil.IsEmpty(pattern))
@@ -703,15 +697,15 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool cond = TextUtil.AsText(tsm.Tag) == "1";
+        bool mark = TextUtil.AsText(tsm.Tag) == "1";
 
-        FileEntry n = 
+        FileEntry entry = 
             Session.CurrentEntry;
 
-        if (n != null)
+        if (entry != null)
         {
             Session.MarkOfType(
-            cond, n.Extension);
+            mark, entry.Extension);
         }
     }
 
@@ -721,24 +715,24 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == MarkGroup1MenuItem.Tag ||
+        bool mark = tsm.Tag == MarkGroup1MenuItem.Tag ||
             tsm.Tag == MarkGroup2MenuItem.Tag;
-        bool cond = tsm.Tag == MarkGroup1MenuItem.Tag ||
+        bool folders = tsm.Tag == MarkGroup1MenuItem.Tag ||
             tsm.Tag == UnmarkGroup1MenuItem.Tag;
         // && binds tighter than ||: files are affected by MarkGroup2MenuItem (when not a folder item)
         // or by UnmarkGroup2MenuItem. Folder items take priority and return early.
-        bool condTogg = !cond && tsm.Tag == MarkGroup2MenuItem.Tag ||
+        bool files = !folders && tsm.Tag == MarkGroup2MenuItem.Tag ||
                         tsm.Tag == UnmarkGroup2MenuItem.Tag;
 
-        if (cond)
+        if (folders)
         {
-            Session.MarkFolders(setValue);
+            Session.MarkFolders(mark);
             return;
         }
 
-        if (condTogg)
+        if (files)
         {
-            Session.MarkFiles(setValue);
+            Session.MarkFiles(mark);
         }
     }
 
@@ -752,8 +746,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == MarkSimilarMainMenuItem.Tag;
-        Session.MarkSimilar(setValue);
+        Session.MarkSimilar(tsm.Tag == MarkSimilarMainMenuItem.Tag);
     }
 
     private void ApplyGroupFlag(object sender, EventArgs e)
@@ -761,8 +754,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == MarkNewerMenuItem.Tag;
-        Session.MarkNewer(setValue);
+        Session.MarkNewer(tsm.Tag == MarkNewerMenuItem.Tag);
     }
 
     private void ApplyDisplayFlag(object sender, EventArgs e)
@@ -770,8 +762,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = MarkOlderMenuItem.Tag == tsm.Tag;
-        Session.MarkOlder(setValue);
+        Session.MarkOlder(MarkOlderMenuItem.Tag == tsm.Tag);
     }
 
     private void ApplySortFlag(object sender, EventArgs e)
@@ -779,8 +770,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool setValue = tsm.Tag == MarkRuleMenuItem.Tag;
-        MarkByRule(setValue);
+        MarkByRule(tsm.Tag == MarkRuleMenuItem.Tag);
     }
 
     private void ConfirmAndMarkItems(
@@ -790,9 +780,9 @@ internal sealed partial class MainForm
             return;
 
         FinishEditing();
-        bool nextBatch = false;
+        bool applyToRest = false;
         List<FileEntry> deleteCandidates = new List<FileEntry>();
-        bool adjustedOnlyInMoveMode = tsm.Tag == DeleteMenuItem.Tag;
+        bool moveMode = tsm.Tag == DeleteMenuItem.Tag;
 
         try
         {
@@ -800,39 +790,39 @@ internal sealed partial class MainForm
                 DialogResult.None;
 
             // A group whose entries are all checked is confirmed separately. Once the dialog's
-            // "rest too" box (nextBatch) is set, later fully checked groups reuse the last answer
+            // "rest too" box (applyToRest) is set, later fully checked groups reuse the last answer
             // without asking: No skips them, Yes includes them. Cancel ends the whole operation
             // with nothing removed.
-            foreach (EntryGroup id in GetVisibleGroups())
+            foreach (EntryGroup group in GetVisibleGroups())
             {
-                bool jumpOver = false;
-                if (id.Count > 0)
+                bool skip = false;
+                if (group.Count > 0)
                 {
-                    if (id.Count(tn => tn.IsChecked) == id.Count)
+                    if (group.Count(entry => entry.IsChecked) == group.Count)
                     {
-                        if (nextBatch)
-                            jumpOver = response == DialogResult.No;
+                        if (applyToRest)
+                            skip = response == DialogResult.No;
 
-                        FileEntry refers = id[0];
+                        FileEntry first = group[0];
                         StringBuilder sb = new StringBuilder(256);
                         sb.AppendLine(Resources.Text103);
                         // Lists at most five paths, each shortened to 65 characters, plus a marker
                         // line when the group holds more.
-                        for (int i = 0; i < Math.Min(5, id.Count); i++)
+                        for (int i = 0; i < Math.Min(5, group.Count); i++)
                         {
-                            sb.AppendLine(SessionContext.ShortenPath(PathHelper.ToText(id[i].FullPath), 65));
+                            sb.AppendLine(SessionContext.ShortenPath(PathHelper.ToText(group[i].FullPath), 65));
                         }
-                        if (id.Count > 5)
+                        if (group.Count > 5)
                             sb.AppendLine(StringLookup.Get(757));
                         sb.AppendLine();
                         sb.AppendLine(Resources.Text105);
-                        if (!nextBatch)
+                        if (!applyToRest)
                         {
                             // Selects the row of the group's first entry before asking, so it is
                             // highlighted behind the dialog.
                             for (int i = 0; i < Entries.Count; i++)
                             {
-                                if (VersionInfoHelper.AreSame(GetEntryAt(i), refers))
+                                if (VersionInfoHelper.AreSame(GetEntryAt(i), first))
                                 {
                                     ResultsGrid.ClearSelection();
                                     ResultsGrid.Rows[i].Selected = true;
@@ -845,7 +835,7 @@ internal sealed partial class MainForm
                                 sb.ToString(),
                                 AppInfo.Title,
                                 Resources.Text106,
-                                ref nextBatch,
+                                ref applyToRest,
                                 null,
                                 MessageBoxButtons.YesNoCancel,
                                 MessageBoxIcon.Exclamation);
@@ -853,7 +843,7 @@ internal sealed partial class MainForm
                                 return;
 
                             if (response == DialogResult.No)
-                                jumpOver = true;
+                                skip = true;
                         }
                     }
                 }
@@ -863,11 +853,11 @@ internal sealed partial class MainForm
                 // link wins. Example: two checked entries in one container, one linkable, one not:
                 // the non-linkable one becomes the candidate.
                 var filtered =
-                    id.Where(td => td.IsChecked)
-                    .ToLookup(td => td.Container)
-                    .Select(th => th.OrderBy(w => w.Location.IsAvailableToLink).First())
+                    group.Where(entry => entry.IsChecked)
+                    .ToLookup(entry => entry.Container)
+                    .Select(container => container.OrderBy(entry => entry.Location.IsAvailableToLink).First())
                     .ToList();
-                if (!jumpOver && filtered.Count > 0)
+                if (!skip && filtered.Count > 0)
                     deleteCandidates.AddRange(filtered);
             }
 
@@ -877,9 +867,9 @@ internal sealed partial class MainForm
             // Move mode always uses the recycle bin and shows no check box text. The user's choice
             // is written back only after Yes and outside move mode, so No, or move mode, leaves the
             // stored setting as it was.
-            bool isRecycle = Paths.UseRecycleBin | adjustedOnlyInMoveMode;
-            string checkText = !adjustedOnlyInMoveMode ? Resources.Text107 : string.Empty;
-            DialogResult resultYesNo =
+            bool isRecycle = Paths.UseRecycleBin | moveMode;
+            string checkText = !moveMode ? Resources.Text107 : string.Empty;
+            DialogResult confirm =
                 LegacyMessageDialogs.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text28,
                      deleteCandidates.Count),
                      AppInfo.Title,
@@ -888,13 +878,13 @@ internal sealed partial class MainForm
                      Resources.Text108,
                      MessageBoxButtons.YesNo,
                      MessageBoxIcon.Question);
-            if (DialogResult.Yes != resultYesNo)
+            if (DialogResult.Yes != confirm)
                 return;
 
-            if (!adjustedOnlyInMoveMode)
+            if (!moveMode)
                 Paths.UseRecycleBin = isRecycle;
             Session.RemoveListedRows(
-                deleteCandidates, adjustedOnlyInMoveMode, isRecycle);
+                deleteCandidates, moveMode, isRecycle);
         }
         catch (Exception ex)
         {
@@ -912,14 +902,14 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        bool pathAsStore = tsm.Tag == CopyNameMenuItem.Tag;
-        bool pathAsClipData = tsm.Tag == CopyFullPathMenuItem.Tag;
-        bool pathOfClipETC = tsm.Tag == CopyPathMenuItem.Tag;
+        bool asFileList = tsm.Tag == CopyNameMenuItem.Tag;
+        bool asText = tsm.Tag == CopyFullPathMenuItem.Tag;
+        bool asFolders = tsm.Tag == CopyPathMenuItem.Tag;
 
         try
         {
-            CopyRowsToClipboard(pathAsStore, pathAsClipData,
-                pathOfClipETC);
+            CopyRowsToClipboard(asFileList, asText,
+                asFolders);
         }
         catch (Exception ex)
         {
@@ -931,18 +921,18 @@ internal sealed partial class MainForm
     /// Checked rows take precedence, and the selected nodes are used only when no row is checked. A
     /// NullReferenceException is rethrown wrapped, with the count that was being walked.
     /// </summary>
-    private void CopyRowsToClipboard(bool toStore, bool toData,
-                                     bool useCopy)
+    private void CopyRowsToClipboard(bool asFileList, bool asText,
+                                     bool asFolders)
     {
-        StringCollection dedicatedList = new StringCollection();
+        StringCollection paths = new StringCollection();
         try
         {
             for (int i = 0; i < ResultsGrid.RowCount; i++)
             {
-                FileEntry d = GetEntryAt(i);
-                if (d != null && d.IsChecked)
+                FileEntry entry = GetEntryAt(i);
+                if (entry != null && entry.IsChecked)
                 {
-                    dedicatedList.Add(PathHelper.ToText(d.FullPath));
+                    paths.Add(PathHelper.ToText(entry.FullPath));
                 }
             }
         }
@@ -954,11 +944,11 @@ internal sealed partial class MainForm
 
         try
         {
-            if (dedicatedList.Count == 0)
+            if (paths.Count == 0)
             {
-                foreach (FileEntry id in Session.SelectedNodes)
+                foreach (FileEntry entry in Session.SelectedNodes)
                 {
-                    dedicatedList.Add(PathHelper.ToText(id.FullPath));
+                    paths.Add(PathHelper.ToText(entry.FullPath));
                 }
             }
         }
@@ -970,43 +960,43 @@ internal sealed partial class MainForm
                             exc);
         }
 
-        if (dedicatedList.Count <= 0)
+        if (paths.Count <= 0)
             return;
 
         try
         {
-            if (toStore)
+            if (asFileList)
             {
                 // Walks backwards so RemoveAt does not skip the entry that shifts into the freed
                 // slot. Empty paths and paths of 260 or more characters are dropped. 260 is the
                 // classic Windows MAX_PATH, which counts the terminating null.
-                for (int i = dedicatedList.Count - 1; i >= 0; i--)
+                for (int i = paths.Count - 1; i >= 0; i--)
                 {
-                    if (TextUtil.IsEmpty(dedicatedList[i]) ||
-                        dedicatedList[i].Length >= 260)
+                    if (TextUtil.IsEmpty(paths[i]) ||
+                        paths[i].Length >= 260)
                     {
-                        dedicatedList.RemoveAt(i);
+                        paths.RemoveAt(i);
                     }
                 }
 
                 // If every path was dropped, the clipboard is left untouched.
-                if (dedicatedList.Count > 0)
-                    Clipboard.SetFileDropList(dedicatedList);
+                if (paths.Count > 0)
+                    Clipboard.SetFileDropList(paths);
                 return;
             }
 
-            if (toData)
+            if (asText)
             {
                 Clipboard.SetText(
-                    TextUtil.Join(dedicatedList.OfType<string>(), EndOfLine),
+                    TextUtil.Join(paths.OfType<string>(), EndOfLine),
                     TextDataFormat.UnicodeText);
                 return;
             }
 
-            if (useCopy)
+            if (asFolders)
             {
-                Clipboard.SetText(TextUtil.Join(ListUtil.Sorted(dedicatedList.OfType<string>()
-                    .Select(m => PathHelper.GetDirectory(m, true)).Distinct())
+                Clipboard.SetText(TextUtil.Join(ListUtil.Sorted(paths.OfType<string>()
+                    .Select(path => PathHelper.GetDirectory(path, true)).Distinct())
                     .ToList(), EndOfLine),
                     TextDataFormat.UnicodeText);
             }
@@ -1030,22 +1020,22 @@ internal sealed partial class MainForm
                                   EventArgs e)
     {
         FinishEditing();
-        string item1 = TextUtil.Format(
+        string question = TextUtil.Format(
             AppPaths.FlagEnabled ? Resources.Text29 : Resources.Text30,
             ModeDropDown.Text);
         DialogResult answer;
-        bool affirmation = Paths.RemoveOption;
+        bool remember = Paths.RemoveOption;
         if (!SharedProfile.IsShared(Registration))
         {
-            answer = MessageBox.Show(item1, AppInfo.Title,
+            answer = MessageBox.Show(question, AppInfo.Title,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
         else
         {
-            answer = LegacyMessageDialogs.Show(item1,
+            answer = LegacyMessageDialogs.Show(question,
                 AppInfo.Title,
                 Resources.Text71,
-                ref affirmation,
+                ref remember,
                 Resources.Text72,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
@@ -1054,7 +1044,7 @@ internal sealed partial class MainForm
         if (DialogResult.No == answer)
             return;
 
-        Paths.RemoveOption = affirmation;
+        Paths.RemoveOption = remember;
         ApplyResolutions(null);
     }
 
@@ -1093,8 +1083,8 @@ internal sealed partial class MainForm
 
         // Conflicts with a null key or value are left out of the dialog and of the result.
         List<ConflictItem> conflicts = result.Conflicts
-            .Where(o => o.Key != null && o.Value != null)
-            .Select(p => new ConflictItem(p.Key, p.Value))
+            .Where(conflict => conflict.Key != null && conflict.Value != null)
+            .Select(conflict => new ConflictItem(conflict.Key, conflict.Value))
             .ToList();
         using ResolutionDialog dialog = new ResolutionDialog(conflicts);
         if (dialog.ShowDialog() != DialogResult.OK)
@@ -1147,7 +1137,7 @@ internal sealed partial class MainForm
     {
         // The toolbar mirrors the context menu items except these, with the header item kept
         // first. Only ToolStripMenuItem entries are copied, so separators are not.
-        ToolStripMenuItem[] samples = new[]
+        ToolStripMenuItem[] excluded = new[]
         {
             OpenMenuItem, OpenLocationMenuItem, MoreMenuItem,
             PropertiesMenuItem, RenameGroupMenuItem, ProtectMenuItem
@@ -1155,13 +1145,13 @@ internal sealed partial class MainForm
 
         SideToolStrip.Items.Clear();
         SideToolStrip.Items.Add(PinButton);
-        foreach (ToolStripMenuItem ts in
-                 from ToolStripMenuItem ts in
+        foreach (ToolStripMenuItem item in
+                 from ToolStripMenuItem item in
                      GridMenu.Items.OfType<ToolStripMenuItem>()
-                 .Except(samples)
-                 select ts)
+                 .Except(excluded)
+                 select item)
         {
-            SideToolStrip.Items.Add(BuildToolbarButton(ts));
+            SideToolStrip.Items.Add(BuildToolbarButton(item));
         }
     }
 
