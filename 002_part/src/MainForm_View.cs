@@ -62,13 +62,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			session.RemoveDuplicateFinished = session.SearchFinished = false;
 
 			// 获取最新的页数据。
-			using (PooledList<EntryGroup> itemsReadOnly = Results.GetPagedItems(LoadedCount))
+			using (PooledList<EntryGroup> page = Results.GetPagedItems(LoadedCount))
 			{
-				List<EntryGroup> items = itemsReadOnly.List;
+				List<EntryGroup> items = page.List;
 				if (items.Count > 0)
 				{
-					ScanTotals newState = ScanSession.ComputeTotals(items);
-					AggregateStats = AggregateStats.Merge(newState);
+					ScanTotals pageTotals = ScanSession.ComputeTotals(items);
+					AggregateStats = AggregateStats.Merge(pageTotals);
 					// LoadedCount is the offset for the next GetPagedItems call, so it must grow
 					// by exactly the number of groups merged here.
 					LoadedCount += items.Count;
@@ -125,13 +125,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		List<FileEntry> entries = ListPool<FileEntry>.Shared.RentAndAddRange(ListUtil.Flatten<FileEntry>(items));
 
 		// 筛选掉已经开始获取图标的项。
-		IEnumerable<string> filePaths = from o in (from m in entries select m.FullPath) where !TextUtil.IsBlank(o) && !IconCacheByName.ContainsKey(o) select o;
+		IEnumerable<string> filePaths = from path in (from entry in entries select entry.FullPath) where !TextUtil.IsBlank(path) && !IconCacheByName.ContainsKey(path) select path;
 
 		// 加入获取图标队列。
 		PendingNames.UnionWith(filePaths);
 		// Shared entries are excluded here; their name cell draws a fixed icon instead of one
 		// keyed by FullName.
-		IEnumerable<ItemFlags> keys = from p in entries where !p.IsShared && !IconCacheByKey.ContainsKey(p.Location) select p.Location;
+		IEnumerable<ItemFlags> keys = from entry in entries where !entry.IsShared && !IconCacheByKey.ContainsKey(entry.Location) select entry.Location;
 		PendingKeys.UnionWith(keys);
 		// The LINQ queries above are deferred. UnionWith has already enumerated them, so the list
 		// can be returned to the pool only after both UnionWith calls.
@@ -194,9 +194,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 
-		using (PooledList<string> resultReadOnly = Results.Messages.GetSnapshotRentedList(LogLines.Count))
+		using (PooledList<string> newLines = Results.Messages.GetSnapshotRentedList(LogLines.Count))
 		{
-			LogLines.AddRange(resultReadOnly.List);
+			LogLines.AddRange(newLines.List);
 			RefreshLogBox();
 		}
 	}
@@ -309,7 +309,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 
-		TextStyle colAttr = row.GetCellStyle(columnIndex, false) ?? row.GetRowStyle(false) ?? TextStyle.Default;
+		TextStyle style = row.GetCellStyle(columnIndex, false) ?? row.GetRowStyle(false) ?? TextStyle.Default;
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 
 		FileEntry item = GetEntryAt(e.RowIndex);
@@ -318,8 +318,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		Graphics g = e.Graphics;
 		Rectangle bounds = e.CellBounds;
 
-		Color bgColor = colAttr.BackColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BackColor;
-		Color fgColor = colAttr.ForeColor.IsEmpty ? e.CellStyle.ForeColor : colAttr.ForeColor;
+		Color bgColor = style.BackColor.IsEmpty ? e.CellStyle.BackColor : style.BackColor;
+		Color fgColor = style.ForeColor.IsEmpty ? e.CellStyle.ForeColor : style.ForeColor;
 		// Selection colors override both the per-column and the row attributes.
 		bgColor = isRowSelected ? e.CellStyle.SelectionBackColor : bgColor;
 		fgColor = isRowSelected ? e.CellStyle.SelectionForeColor : fgColor;
@@ -359,9 +359,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				cellStyleFlags |= TextFormatFlags.HorizontalCenter;
 			}
 
-			Font font = colAttr.Font ?? e.CellStyle.Font;
+			Font font = style.Font ?? e.CellStyle.Font;
 
-			IDeviceContext gm = g;
+			IDeviceContext context = g;
 
 			// The match highlight is filled before the text is drawn so the text stays on top. Its
 			// x offset is the measured width of the text that comes before the match.
@@ -373,19 +373,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					// 搜索文本提前后续绘制。
 					Rectangle searchTextBounds = textBounds;
 					searchTextBounds.Size = TextRenderer.MeasureText(
-						gm, currentCellText.Substring(index, SearchText.Length), font, textBounds.Size, cellStyleFlags);
+						context, currentCellText.Substring(index, SearchText.Length), font, textBounds.Size, cellStyleFlags);
 					searchTextBounds.Offset(
-						TextRenderer.MeasureText(gm, currentCellText.Substring(0, index), font, textBounds.Size, cellStyleFlags).Width, 0);
-					Brush theBrush = LongBrush(!isRowSelected ? Color.Yellow : Color.Green);
-					GraphicsUtil.FillRectangle(g, theBrush, searchTextBounds);
+						TextRenderer.MeasureText(context, currentCellText.Substring(0, index), font, textBounds.Size, cellStyleFlags).Width, 0);
+					Brush highlightBrush = LongBrush(!isRowSelected ? Color.Yellow : Color.Green);
+					GraphicsUtil.FillRectangle(g, highlightBrush, searchTextBounds);
 				}
 			}
-			GraphicsUtil.DrawText(gm, currentCellText, font, textBounds, fgColor, cellStyleFlags);
+			GraphicsUtil.DrawText(context, currentCellText, font, textBounds, fgColor, cellStyleFlags);
 
 			// 共享的文件用标签着重，防止误解为结果不正确。
 			if (columnIndex == NameColumn.Index && item != null && item.IsShared)
 			{
-				GraphicsUtil.DrawText(gm, TextSelector.GetExistLabel(item), font,
+				GraphicsUtil.DrawText(context, TextSelector.GetExistLabel(item), font,
 					textBounds, Color.DarkMagenta, cellStyleFlags);
 			}
 		}
@@ -493,18 +493,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	/// 绘制行首单元格。
 	/// </summary>
 	/// <param name="e"></param>
-	/// <param name="theRow"></param>
-	private void PaintTreeCell(DataGridViewCellPaintingEventArgs e, GridRow theRow)
+	/// <param name="row"></param>
+	private void PaintTreeCell(DataGridViewCellPaintingEventArgs e, GridRow row)
 	{
 		if (e.CellStyle == null || e.Graphics == null)
 		{
 			return;
 		}
-		TextStyle colAttr = theRow.GetCellStyle(e.ColumnIndex, false) ?? theRow.GetRowStyle(false) ?? TextStyle.Default;
+		TextStyle style = row.GetCellStyle(e.ColumnIndex, false) ?? row.GetRowStyle(false) ?? TextStyle.Default;
 
 		bool isRowSelected = (e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected;
 		Rectangle bounds = e.CellBounds;
-		Color bgColor = colAttr.BackColor.IsEmpty ? e.CellStyle.BackColor : colAttr.BackColor;
+		Color bgColor = style.BackColor.IsEmpty ? e.CellStyle.BackColor : style.BackColor;
 
 		// 获取数据画刷，然后清空被占用的区域。
 		Brush bgBrush = LongBrush(isRowSelected ? e.CellStyle.SelectionBackColor : bgColor);
@@ -522,10 +522,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		if (folderRow != null)
 		{
 			Bitmap image = !folderRow.Group.IsCollapsed ? ExpandedGlyph : CollapsedGlyph;
-			int vert = (bounds.Height - image.Height) / 2;
+			int verticalOffset = (bounds.Height - image.Height) / 2;
 			// The expander bounds are stored on the row so that HitTestGlyph can test later clicks
 			// against them.
-			folderRow.ExpanderBounds = new Rectangle(bounds.X, bounds.Y + vert, image.Width, image.Height);
+			folderRow.ExpanderBounds = new Rectangle(bounds.X, bounds.Y + verticalOffset, image.Width, image.Height);
 			GraphicsUtil.DrawImage(e.Graphics, image, folderRow.ExpanderBounds);
 			PaintGroupGlyph(folderRow, e);
 			e.Handled = true;
@@ -569,8 +569,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				if (image != null)
 				{
-					int vert = bounds.Y + (bounds.Height - image.Height) / 2;
-					Rectangle markerBounds = new Rectangle(bounds.X, vert, image.Width, image.Height);
+					int markerTop = bounds.Y + (bounds.Height - image.Height) / 2;
+					Rectangle markerBounds = new Rectangle(bounds.X, markerTop, image.Width, image.Height);
 					GraphicsUtil.DrawImage(e.Graphics, image, markerBounds);
 					itemRow.MarkerBounds = markerBounds;
 				}
@@ -586,8 +586,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			// can use the full width.
 			if (item.DuplicateIndex > 0 && rightArrow != null)
 			{
-				FileEntry prev = GetEntryAt(e.RowIndex - 1);
-				if (item.HaveAnyOtherRelation(prev))
+				FileEntry neighbor = GetEntryAt(e.RowIndex - 1);
+				if (item.HaveAnyOtherRelation(neighbor))
 				{
 					// The pen is created lazily and reused across paints; its dash style is set on
 					// every use.
@@ -603,8 +603,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 					// The lower half of the connector is drawn only when the next row is related
 					// too, which continues the dashed line downward.
-					prev = GetEntryAt(e.RowIndex + 1);
-					if (item.HaveAnyOtherRelation(prev))
+					neighbor = GetEntryAt(e.RowIndex + 1);
+					if (item.HaveAnyOtherRelation(neighbor))
 					{
 						GraphicsUtil.DrawLine(e.Graphics, DashPen, midX, bounds.Y + bounds.Height, midX, bounds.Y + bounds.Height / 2);
 					}
@@ -613,8 +613,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			if (rightArrow != null)
 			{
-				int vert = (bounds.Height - rightArrow.Height) / 2;
-				itemRow.GlyphBounds = new Rectangle(bounds.Right - rightArrow.Width - 1, bounds.Y + vert, rightArrow.Width, rightArrow.Height);
+				int verticalOffset = (bounds.Height - rightArrow.Height) / 2;
+				itemRow.GlyphBounds = new Rectangle(bounds.Right - rightArrow.Width - 1, bounds.Y + verticalOffset, rightArrow.Width, rightArrow.Height);
 				GraphicsUtil.DrawImage(e.Graphics, rightArrow, itemRow.GlyphBounds);
 			}
 
@@ -692,7 +692,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 		Graphics g = e.Graphics;
-		IDeviceContext gm = g;
+		IDeviceContext context = g;
 		Color headerBgColor = Color.WhiteSmoke;
 		Brush bgBrush = LongBrush(headerBgColor);
 		Rectangle bounds = e.CellBounds;
@@ -701,19 +701,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		int columnIndex = e.ColumnIndex;
 		if (columnIndex > 0)
 		{
-			ColumnInfo searchInfo = EntryForColumn(columnIndex);
-			if (searchInfo == null)
+			ColumnInfo filter = EntryForColumn(columnIndex);
+			if (filter == null)
 			{
 				return;
 			}
 
 			string text = string.Empty;
-			if (!PathUtil.IsEmpty(searchInfo.Kind) && !searchInfo.IsLinkedRequirementInvalid)
+			if (!PathUtil.IsEmpty(filter.Kind) && !filter.IsLinkedRequirementInvalid)
 			{
 				// 显示搜索文本。
-				text = PathUtil.GetKindName(searchInfo.Kind);
+				text = PathUtil.GetKindName(filter.Kind);
 			}
-			string separatorText = TextUtil.TrimOrEmpty(searchInfo.Value);
+			string valueText = TextUtil.TrimOrEmpty(filter.Value);
 
 			int left = bounds.X + 3, top = bounds.Y + 3;
 			Rectangle textBounds = new Rectangle(left, top, bounds.Right - left, bounds.Bottom - top - 3);
@@ -723,31 +723,31 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 			text = " " + text + " ";
 
-			Size inTextSize = TextRenderer.MeasureText(
-				gm, text, lineFont, textBounds.Size,
+			Size kindSize = TextRenderer.MeasureText(
+				context, text, lineFont, textBounds.Size,
 				TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding);
 			// The keyword is drawn only if it fits in the cell. Otherwise its size is set to
 			// empty, and the separator box takes the full width.
-			if (inTextSize.Width < bounds.Width)
+			if (kindSize.Width < bounds.Width)
 			{
-				GraphicsUtil.DrawText(gm, text, lineFont, textBounds, Color.DarkBlue, TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding);
+				GraphicsUtil.DrawText(context, text, lineFont, textBounds, Color.DarkBlue, TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding);
 			}
 			else
 			{
-				inTextSize = Size.Empty;
+				kindSize = Size.Empty;
 			}
 
 			// The separator box starts right after the keyword and is narrowed by the keyword
 			// width plus 5 pixels.
-			Rectangle lineBounds = RectUtil.GrowWidth(RectUtil.WithLocation(textBounds, PointUtil.OffsetX(textBounds.Location, inTextSize.Width)), -inTextSize.Width - 5);
+			Rectangle lineBounds = RectUtil.GrowWidth(RectUtil.WithLocation(textBounds, PointUtil.OffsetX(textBounds.Location, kindSize.Width)), -kindSize.Width - 5);
 
 			// 灰色突出显示。
-			Brush lineBackBrush = TextUtil.IsEmpty(separatorText) || PathUtil.IsEmpty(searchInfo.Kind) ? Brushes.GhostWhite : Brushes.White;
+			Brush lineBackBrush = TextUtil.IsEmpty(valueText) || PathUtil.IsEmpty(filter.Kind) ? Brushes.GhostWhite : Brushes.White;
 
 			GraphicsUtil.FillRectangle(g, lineBackBrush, lineBounds);
 			GraphicsUtil.DrawRectangle(g, Pens.DarkGray, lineBounds);
 
-			GraphicsUtil.DrawText(gm, StringLookup.Get(747) + separatorText, cellStyleFont, lineBounds, foreColor, TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding);
+			GraphicsUtil.DrawText(context, StringLookup.Get(747) + valueText, cellStyleFont, lineBounds, foreColor, TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding);
 			// The box bounds are kept per column index, so they can be used after painting.
 			CellBounds[columnIndex] = lineBounds;
 
@@ -792,7 +792,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				current = GetEntryAt(nextIndex);
 			}
 
-			List<FileEntry> neighbors = ListPool<FileEntry>.Shared.RentAndAddRange(groupItems.Where(u => !first.HaveAnyOtherRelation(u)));
+			List<FileEntry> neighbors = ListPool<FileEntry>.Shared.RentAndAddRange(groupItems.Where(entry => !first.HaveAnyOtherRelation(entry)));
 			int count = groupItems.Count;
 			// The bracket spans every row of the group, minus 4 pixels. For example, 3 rows of 22
 			// pixels give 62.
@@ -852,16 +852,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						}
 					}
 				}
-				Pen pen = Pens.Green;
-				GraphicsUtil.DrawLines(g, pen, points);
+				GraphicsUtil.DrawLines(g, Pens.Green, points);
 			}
 
 			if (first.HasMarker && paintLinked)
 			{
 				Bitmap marker = first.IsPinned ? StartMarkerOn : StartMarkerOff;
-				bool hasNeighbors = neighbors.Any();
 				ItemRow itemRow = (ItemRow)Entries[rowIndex];
-				if (!hasNeighbors)
+				if (!neighbors.Any())
 				{
 					itemRow.MarkerBounds = new Rectangle(firstCell.Left, firstCell.Top + (height / 2 + 2) - marker.Height / 2, marker.Width, marker.Height);
 					GraphicsUtil.DrawImage(g, marker, itemRow.MarkerBounds);
@@ -877,8 +875,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					// When related neighbors exist, the marker sits on the first row itself
 					// instead of at the group's middle.
 					Rectangle cell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, rowIndex, false);
-					int vert = cell.Y + (cell.Height - marker.Height) / 2;
-					itemRow.MarkerBounds = new Rectangle(cell.X, vert, marker.Width, marker.Height);
+					int markerTop = cell.Y + (cell.Height - marker.Height) / 2;
+					itemRow.MarkerBounds = new Rectangle(cell.X, markerTop, marker.Width, marker.Height);
 					GraphicsUtil.DrawImage(g, marker, itemRow.MarkerBounds);
 				}
 			}
@@ -888,7 +886,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				// Each unrelated item is bracketed to the first group item it is related to; items
 				// with no such match get no bracket.
-				FileEntry match = groupItems.FirstOrDefault(x => x != item && item.HaveAnyOtherRelation(x));
+				FileEntry match = groupItems.FirstOrDefault(other => other != item && item.HaveAnyOtherRelation(other));
 				if (match != null)
 				{
 					int pivot = groupItems.IndexOf(match);
@@ -916,18 +914,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			FileEntry currentRow = GetEntryAt(pivot);
-			if (currentRow == null || currentRow.DuplicateIndex == 0U)
+			FileEntry pivotEntry = GetEntryAt(pivot);
+			if (pivotEntry == null || pivotEntry.DuplicateIndex == 0U)
 			{
 				return;
 			}
 
-			// best is the number of rows spanned. For example, pivot 5 and current 8 span 4 rows,
+			// Both end rows count as spanned. For example, pivot 5 and current 8 span 4 rows,
 			// so the height is 3 row heights.
-			int best = Math.Abs(current - pivot) + 1;
+			int spannedRows = Math.Abs(current - pivot) + 1;
 			int topRow = Math.Min(pivot, current);
 			int rowHeight = ResultsGrid.RowTemplate.Height;
-			int height = rowHeight * (best - 1);
+			int height = rowHeight * (spannedRows - 1);
 
 			Rectangle firstCell;
 			if (LastDisplayedSelectedRowOrPrimary <= topRow)
@@ -942,7 +940,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 
 			// A pivot and a current on the same row give nothing to connect.
-			if (best <= 1)
+			if (spannedRows <= 1)
 			{
 				return;
 			}
@@ -951,7 +949,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			int centerBottom = centerTop + height;
 			int displayX = firstCell.Right - 16;
 			int left = displayX - 6;
-			Point[] tabCar = new Point[] {
+			Point[] points = new Point[] {
 						new Point(displayX,centerTop),new Point(left,centerTop),
 						new Point(left, centerBottom),new Point(displayX,centerBottom) };
 
@@ -967,7 +965,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					pen.CustomStartCap = CreateArrowCap();
 				}
-				GraphicsUtil.DrawLines(g, pen, tabCar);
+				GraphicsUtil.DrawLines(g, pen, points);
 			}
 		}
 		catch (Exception error)
@@ -1001,30 +999,30 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	/// <param name="e"></param>
 	private void PaintGroupGlyph(GroupRow row, DataGridViewCellPaintingEventArgs e)
 	{
-		EntryGroup data = row?.Group;
-		if (data == null)
+		EntryGroup group = row?.Group;
+		if (group == null)
 		{
 			return;
 		}
 		// The group state follows its first item. The group counts as mixed as soon as any item
 		// differs from it.
-		bool isChecked = data[0].IsChecked;
-		bool isMixed = data.Any(x => x.IsChecked != isChecked);
-		Bitmap compositeImage = PlainGlyph;
+		bool isChecked = group[0].IsChecked;
+		bool isMixed = group.Any(entry => entry.IsChecked != isChecked);
+		Bitmap glyph = PlainGlyph;
 		if (isMixed)
 		{
-			compositeImage = MixedGlyph;
+			glyph = MixedGlyph;
 		}
 		else if (isChecked)
 		{
-			compositeImage = FilledGlyph;
+			glyph = FilledGlyph;
 		}
 		DataGridViewColumn column = ResultsGrid.Columns[TreeColumn.Index];
-		int verticalOffset = (e.CellBounds.Height - compositeImage.Height) / 2;
+		int verticalOffset = (e.CellBounds.Height - glyph.Height) / 2;
 		// The glyph x position is measured from the column width, two glyph widths in from the
 		// right edge.
-		row.GlyphBounds = new Rectangle(column.Width - 2 * compositeImage.Width, e.CellBounds.Y + verticalOffset, compositeImage.Width, compositeImage.Height);
-		GraphicsUtil.DrawImage(e.Graphics, compositeImage, row.GlyphBounds);
+		row.GlyphBounds = new Rectangle(column.Width - 2 * glyph.Width, e.CellBounds.Y + verticalOffset, glyph.Width, glyph.Height);
+		GraphicsUtil.DrawImage(e.Graphics, glyph, row.GlyphBounds);
 	}
 
 	/// <summary>
@@ -1034,15 +1032,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	/// <returns></returns>
 	private HitBlock HitTestGlyph(DataGridViewCellMouseEventArgs e)
 	{
-		HitBlock hit = HitBlock.Default;
 		if (e.RowIndex < 0)
 		{
-			return hit;
+			return HitBlock.Default;
 		}
 
 		if (e.ColumnIndex != TreeColumn.Index)
 		{
-			return hit;
+			return HitBlock.Default;
 		}
 		// The cursor position is converted to grid client coordinates to match the bounds that
 		// painting stored on each row.
@@ -1051,12 +1048,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		// last paint.
 		if (IsGroupRow(e.RowIndex))
 		{
-			GroupRow rowItem = (GroupRow)Entries[e.RowIndex];
-			if (rowItem.GlyphBounds.Contains(clientPoint))
+			GroupRow groupRow = (GroupRow)Entries[e.RowIndex];
+			if (groupRow.GlyphBounds.Contains(clientPoint))
 			{
 				return HitBlock.PackCollapseButton;
 			}
-			if (rowItem.ExpanderBounds.Contains(clientPoint))
+			if (groupRow.ExpanderBounds.Contains(clientPoint))
 			{
 				// 每组头部。
 				return HitBlock.PartLinker;
