@@ -32,17 +32,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         IconCacheByName.Clear();
         IconCacheByKey.Clear();
 
-        // Every access to PrimaryIcons locks the object llq returns for it. Any new access must
+        // Every access to PrimaryIcons locks the object SyncRootOf returns for it. Any new access must
         // use the same lock.
         lock (VersionInfoHelper.SyncRootOf(PrimaryIcons))
         {
-            foreach (var kvp in PrimaryIcons)
+            foreach (var entry in PrimaryIcons)
             {
                 try
                 {
                     // A failing Dispose is swallowed so that one bad icon does not stop the
                     // remaining entries from being released and the cache from being cleared.
-                    kvp.Value?.Dispose();
+                    entry.Value?.Dispose();
                 }
                 catch
                 {
@@ -102,8 +102,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     }
 
     /// <summary>
-    /// The cached string is reused only when both numbers match the last call and ljw holds for it.
-    /// Example: (12, 3) yields jot(12) + "/" + jot(3).
+    /// The cached string is reused only when both numbers match the last call and it has text.
+    /// Example: (12, 3) yields FormatNumber(12) + "/" + FormatNumber(3).
     /// </summary>
     private static string FormatSimilarity(long groupNumber, long similar)
     {
@@ -136,8 +136,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     }
 
     /// <summary>
-    /// A single-entry cache keyed by size. The text is the resource string, then ijt(24), then the
-    /// per-value string from SizeToString.
+    /// A single-entry cache keyed by size. The text is the resource string, then
+    /// StringLookup.Get(24), then the per-value string from SizeToString.
     /// </summary>
     private string GetStringFromSmallInt32(int size)
     {
@@ -174,15 +174,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // The whole name is lowercased and used as the key, so names that differ only in case
         // share one cache entry.
-        var extension = fileName.ToLower();
-        // When lju holds for the lowered name, the key is replaced by the string from ijt(713), so
-        // all such names share that one entry.
-        if (TextUtil.IsBlank(extension))
+        var key = fileName.ToLower();
+        // When the lowered name is blank, the key is replaced by the string from
+        // StringLookup.Get(713), so all such names share that one entry.
+        if (TextUtil.IsBlank(key))
         {
-            extension = StringLookup.Get(713);
+            key = StringLookup.Get(713);
         }
         
-        if (IconCacheByName.TryGetValue(extension, out var icon))
+        if (IconCacheByName.TryGetValue(key, out var icon))
         {
             return new IconHandle(icon, false);
         }
@@ -191,12 +191,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // handle is marked true. Cached results are always marked false.
         if (MemoryPressureHigh)
         {
-            return new IconHandle(ShellIcons.GetTypeIcon(extension, out _), true);
+            return new IconHandle(ShellIcons.GetTypeIcon(key, out _), true);
         }
         
         // Only this path stores an icon under the name key, and it always goes through the
         // content-hash cache first.
-        icon = IconCacheByName.GetOrAdd(extension, i => GetIconFromExtension(ShellIcons.GetTypeIcon(i, out _)));
+        icon = IconCacheByName.GetOrAdd(key, name => GetIconFromExtension(ShellIcons.GetTypeIcon(name, out _)));
         return new IconHandle(icon, false);
     }
 
@@ -214,9 +214,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         var cacheKey = new MediaKind(XxHash128.Hash(stream.GetBuffer()));
         lock (VersionInfoHelper.SyncRootOf(PrimaryIcons))
         {
-            if (PrimaryIcons.TryGetValue(cacheKey, out var buffered))
+            if (PrimaryIcons.TryGetValue(cacheKey, out var cached))
             {
-                return buffered;
+                return cached;
             }
             PrimaryIcons[cacheKey] = icon;
         }
@@ -241,9 +241,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         var cacheKey = new MediaKind(XxHash128.Hash(stream.GetBuffer()));
         lock (VersionInfoHelper.SyncRootOf(SecondaryIcons))
         {
-            if (SecondaryIcons.TryGetValue(cacheKey, out var buffered))
+            if (SecondaryIcons.TryGetValue(cacheKey, out var cached))
             {
-                return buffered;
+                return cached;
             }
             SecondaryIcons[cacheKey] = icon;
         }
@@ -253,21 +253,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private IconHandle IconForExtension(ItemFlags flags)
     {
-        if (IconCacheByKey.TryGetValue(flags, out var buffered))
+        if (IconCacheByKey.TryGetValue(flags, out var cached))
         {
-            return new IconHandle(buffered, false);
+            return new IconHandle(cached, false);
         }
         
-        // Over the limit, the icon is fetched with aap's second argument true and not cached. The
-        // cached path below passes false.
+        // Over the limit, the icon is fetched with GetIcon's second argument true and not cached.
+        // The cached path below passes false.
         if (MemoryPressureHigh)
         {
             return new IconHandle(ShellIcons.GetIcon(flags.ToString(), true), true);
 
         }
         
-        buffered = IconCacheByKey.GetOrAdd(flags, c => GetGenericIcon(ShellIcons.GetIcon(c.ToString(), false)));
-        return new IconHandle(buffered, false);
+        cached = IconCacheByKey.GetOrAdd(flags, key => GetGenericIcon(ShellIcons.GetIcon(key.ToString(), false)));
+        return new IconHandle(cached, false);
     }
 
     /// <summary>
@@ -276,13 +276,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// </summary>
     private string SizeToString(int input)
     {
-        if (!TextByCode.TryGetValue(input, out var sizeString))
+        if (!TextByCode.TryGetValue(input, out var text))
         {
-            sizeString = input.ToString(CultureInfo.CurrentCulture);
-            TextByCode[input] = sizeString;
+            text = input.ToString(CultureInfo.CurrentCulture);
+            TextByCode[input] = text;
         }
 
-        return sizeString;
+        return text;
     }
     
     public String EndOfLine => Environment.NewLine;
@@ -666,7 +666,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// </summary>
     private IList<DataGridViewRow> AllSelectedRows => ResultsGrid.SelectedRows.OfType<DataGridViewRow>().ToList();
 
-    private IEnumerable<DataGridViewColumn> VisibleColumns => ResultsGrid.Columns.OfType<DataGridViewColumn>().Where(_ => _.Visible);
+    private IEnumerable<DataGridViewColumn> VisibleColumns => ResultsGrid.Columns.OfType<DataGridViewColumn>().Where(column => column.Visible);
 
     private bool IsModified => Session.IsModified;
 
