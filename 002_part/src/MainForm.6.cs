@@ -347,12 +347,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.StandardTab = true;
 		this.ResultsGrid.TabIndex = 5;
 		this.ResultsGrid.VirtualMode = true;
-		this.ResultsGrid.CellBeginEdit += delegate(object arg0, DataGridViewCellCancelEventArgs arg1)
+		this.ResultsGrid.CellBeginEdit += delegate(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			bool flag = !this.AllowEdit || this.IsGroupRow(arg1.RowIndex);
+			bool flag = !this.AllowEdit || this.IsGroupRow(e.RowIndex);
 			if (flag)
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			else
 			{
@@ -360,31 +360,31 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.EditActive = true;
 			}
 		};
-		this.ResultsGrid.CellEndEdit += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.EditActive = false;
 			bool flag = !this.EditChanged || this.ResultsGrid.VirtualMode;
 			if (!flag)
 			{
-				int rowIndex = arg1.RowIndex;
-				bool flag2 = arg1.ColumnIndex == this.IconColumn.Index;
+				int rowIndex = e.RowIndex;
+				bool flag2 = e.ColumnIndex == this.IconColumn.Index;
 				if (flag2)
 				{
-					string text = this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value as string;
+					string text = this.ResultsGrid[e.ColumnIndex, rowIndex].Value as string;
 					this.UpdateCellValue(rowIndex, text + string.Empty);
-					this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
-					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
+					this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
+					this.ResultsGrid[e.ColumnIndex, rowIndex].Value = null;
 					this.ResultsGrid.Rows[rowIndex].Selected = true;
 				}
 				else
 				{
-					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
+					this.ResultsGrid[e.ColumnIndex, rowIndex].Value = null;
 				}
 			}
 		};
-		this.ResultsGrid.CellFormatting += delegate(object arg0, DataGridViewCellFormattingEventArgs arg1)
+		this.ResultsGrid.CellFormatting += delegate(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			bool flag = AllowSave && arg1.RowIndex == 0;
+			bool flag = AllowSave && e.RowIndex == 0;
 			if (flag)
 			{
 				ColumnInfo columnInfo = this.EntryForColumn(this.IconColumn.Index);
@@ -395,104 +395,104 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					bool flag3 = TextUtil.HasText(value.ToString());
 					if (flag3)
 					{
-						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = arg1;
+						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = e;
 						dataGridViewCellFormattingEventArgs.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
 					}
 				}
 			}
-			bool flag4 = arg1.ColumnIndex == this.TreeColumn.Index;
+			bool flag4 = e.ColumnIndex == this.TreeColumn.Index;
 			if (flag4)
 			{
-				arg1.Value = null;
+				e.Value = null;
 			}
 			else
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				bool flag5 = entry != null;
 				if (flag5)
 				{
-					bool flag6 = arg1.ColumnIndex == this.IconColumn.Index;
+					bool flag6 = e.ColumnIndex == this.IconColumn.Index;
 					if (flag6)
 					{
-						arg1.Value = entry.Name;
+						e.Value = entry.Name;
 					}
 					else
 					{
-						bool flag7 = arg1.ColumnIndex == this.ExtensionColumn.Index;
+						bool flag7 = e.ColumnIndex == this.ExtensionColumn.Index;
 						if (flag7)
 						{
-							arg1.Value = entry.Extension;
+							e.Value = entry.Extension;
 						}
 						else
 						{
-							bool flag8 = arg1.ColumnIndex == this.NameColumn.Index;
+							bool flag8 = e.ColumnIndex == this.NameColumn.Index;
 							if (flag8)
 							{
-								arg1.Value = entry.Location.ToString();
+								e.Value = entry.Location.ToString();
 							}
 							else
 							{
-								bool flag9 = arg1.ColumnIndex == this.StatusColumn.Index;
+								bool flag9 = e.ColumnIndex == this.StatusColumn.Index;
 								if (flag9)
 								{
-									arg1.Value = this.FormatStatus(entry.Size, entry.StateDetail);
+									e.Value = this.FormatStatus(entry.Size, entry.StateDetail);
 								}
 								else
 								{
-									bool flag10 = arg1.ColumnIndex == this.CountColumn.Index;
+									bool flag10 = e.ColumnIndex == this.CountColumn.Index;
 									if (flag10)
 									{
-										arg1.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
+										e.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
 									}
 									else
 									{
-										bool flag11 = arg1.ColumnIndex == this.TotalColumn.Index;
+										bool flag11 = e.ColumnIndex == this.TotalColumn.Index;
 										if (flag11)
 										{
 											bool flag12 = !entry.IsDirectory;
 											if (flag12)
 											{
 												int num = entry.CopyCount;
-												arg1.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
+												e.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
 											}
 											else
 											{
-												arg1.Value = null;
+												e.Value = null;
 											}
 										}
 										else
 										{
-											bool flag13 = arg1.ColumnIndex == this.ModifiedColumn.Index;
+											bool flag13 = e.ColumnIndex == this.ModifiedColumn.Index;
 											if (flag13)
 											{
-												arg1.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
+												e.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
 											}
 											else
 											{
-												bool flag14 = arg1.ColumnIndex == this.SourceColumn.Index;
+												bool flag14 = e.ColumnIndex == this.SourceColumn.Index;
 												if (flag14)
 												{
 													bool isSpecial = entry.Location.HasSource;
 													if (isSpecial)
 													{
 														string value = entry.SourceLocation.ToString();
-														arg1.Value = value;
+														e.Value = value;
 														bool flag15 = value == StringLookup.Get(770);
 														if (flag15)
 														{
-															arg1.Value = Resources.Text2;
+															e.Value = Resources.Text2;
 														}
 													}
 												}
 												else
 												{
-													bool flag16 = arg1.ColumnIndex == this.SeparatorColumn.Index;
+													bool flag16 = e.ColumnIndex == this.SeparatorColumn.Index;
 													if (flag16)
 													{
 														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details);
 														if (flag17)
 														{
-															arg1.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
+															e.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
 														}
 													}
 												}
@@ -506,11 +506,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					EntryGroup group = this.GetGroupAt(arg1.RowIndex);
+					EntryGroup group = this.GetGroupAt(e.RowIndex);
 					bool flag18 = group != null && group.Count > 0;
 					if (flag18)
 					{
-						bool flag19 = arg1.ColumnIndex == this.IconColumn.Index;
+						bool flag19 = e.ColumnIndex == this.IconColumn.Index;
 						if (flag19)
 						{
 							string text = this.GetStringFromSmallInt32(group.Count);
@@ -519,21 +519,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							{
 								text = text + StringLookup.Get(732) + Resources.Text212 + ")";
 							}
-							arg1.Value = text;
+							e.Value = text;
 						}
 						else
 						{
-							bool flag21 = arg1.ColumnIndex == this.StatusColumn.Index;
+							bool flag21 = e.ColumnIndex == this.StatusColumn.Index;
 							if (flag21)
 							{
-								arg1.Value = this.FormatStatus(group[0].Size);
+								e.Value = this.FormatStatus(group[0].Size);
 							}
 							else
 							{
-								bool flag22 = arg1.ColumnIndex == this.GroupCountColumn.Index;
+								bool flag22 = e.ColumnIndex == this.GroupCountColumn.Index;
 								if (flag22)
 								{
-									arg1.Value = GetStringFromLong(group.Count);
+									e.Value = GetStringFromLong(group.Count);
 								}
 							}
 						}
@@ -543,12 +543,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
 		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
-		this.ResultsGrid.CellMouseEnter += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellMouseEnter += delegate(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = arg1.ColumnIndex == this.IconColumn.Index;
+			bool flag = e.ColumnIndex == this.IconColumn.Index;
 			if (flag)
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				bool flag2 = entry == null;
 				if (!flag2)
 				{
@@ -565,59 +565,59 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.CellMouseLeave += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellMouseLeave += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.HintLabel.Text = string.Empty;
 			PopupService.Instance().HidePopup();
 		};
-		this.ResultsGrid.CellMouseMove += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.CellMouseMove += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			try
 			{
-				this.HintLabel.Text = this.GetCellTooltip(arg1);
+				this.HintLabel.Text = this.GetCellTooltip(e);
 			}
 			catch (Exception ex)
 			{
 				ErrorLog.Log(ex, StringLookup.Get(751));
 			}
 		};
-		this.ResultsGrid.CellPainting += delegate(object arg0, DataGridViewCellPaintingEventArgs arg1)
+		this.ResultsGrid.CellPainting += delegate(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = arg1.RowIndex < 0;
+			bool flag = e.RowIndex < 0;
 			if (!flag)
 			{
 				try
 				{
-					bool flag2 = AllowSave && arg1.RowIndex == 0;
+					bool flag2 = AllowSave && e.RowIndex == 0;
 					if (flag2)
 					{
-						this.PaintHeaderCell(arg1);
+						this.PaintHeaderCell(e);
 					}
 					else
 					{
-						this.PaintCell(arg1);
+						this.PaintCell(e);
 					}
 				}
 				catch (Exception ex)
 				{
 					ErrorLog.Log(ex, StringLookup.Get(744));
-					this.PaintErrorCell(arg1, ex);
+					this.PaintErrorCell(e, ex);
 				}
 			}
 		};
-		this.ResultsGrid.CellToolTipTextNeeded += delegate(object arg0, DataGridViewCellToolTipTextNeededEventArgs arg1)
+		this.ResultsGrid.CellToolTipTextNeeded += delegate(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
 		{
-			bool flag = !this.IsEntryRow(arg1.RowIndex);
+			bool flag = !this.IsEntryRow(e.RowIndex);
 			if (!flag)
 			{
-				bool flag2 = arg1.ColumnIndex > this.IconColumn.Index;
+				bool flag2 = e.ColumnIndex > this.IconColumn.Index;
 				if (flag2)
 				{
-					arg1.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[arg1.RowIndex].Cells[arg1.ColumnIndex].FormattedValue);
+					e.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
 				}
 				else
 				{
-					FileEntry entry = this.GetEntryAt(arg1.RowIndex);
+					FileEntry entry = this.GetEntryAt(e.RowIndex);
 					bool flag3 = entry == null;
 					if (!flag3)
 					{
@@ -627,7 +627,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						bool flag4 = TextUtil.HasText(text) && dateTime == entry.Modified;
 						if (flag4)
 						{
-							arg1.ToolTipText = text;
+							e.ToolTipText = text;
 						}
 						else
 						{
@@ -654,70 +654,70 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 									{
 										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
-									arg1.ToolTipText = (text3 + this.EndOfLine + text2).Trim();
+									e.ToolTipText = (text3 + this.EndOfLine + text2).Trim();
 								}
 								else
 								{
 									FileVersionInfo versionInfo = entry.VersionInfo;
-									arg1.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
+									e.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
 									bool isBlocked2 = entry.IsProtected;
 									if (isBlocked2)
 									{
-										arg1.ToolTipText = arg1.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
+										e.ToolTipText = e.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
 								}
-								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(arg1.ToolTipText, entry.Modified);
+								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(e.ToolTipText, entry.Modified);
 							}
 							catch
 							{
-								arg1.ToolTipText = PathHelper.ToText(entry.FullPath);
+								e.ToolTipText = PathHelper.ToText(entry.FullPath);
 							}
 						}
 					}
 				}
 			}
 		};
-		this.ResultsGrid.CellValueChanged += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.EditChanged = true;
 		};
-		this.ResultsGrid.CellValueNeeded += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		this.ResultsGrid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = arg1.ColumnIndex != this.IconColumn.Index;
+			bool flag = e.ColumnIndex != this.IconColumn.Index;
 			if (!flag)
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				bool flag2 = entry != null;
 				if (flag2)
 				{
-					arg1.Value = entry.Name;
+					e.Value = entry.Name;
 				}
 			}
 		};
-		this.ResultsGrid.CellValuePushed += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		this.ResultsGrid.CellValuePushed += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = arg1.Value == null || !this.EditActive;
+			bool flag = e.Value == null || !this.EditActive;
 			if (!flag)
 			{
-				string text = arg1.Value as string;
-				int rowIndex = arg1.RowIndex;
+				string text = e.Value as string;
+				int rowIndex = e.RowIndex;
 				this.UpdateCellValue(rowIndex, text);
-				this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
+				this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
 			}
 		};
-		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys != Keys.Control && arg1.Button == MouseButtons.Left;
+			bool flag = Control.ModifierKeys != Keys.Control && e.Button == MouseButtons.Left;
 			if (flag)
 			{
-				bool flag2 = arg1.ColumnIndex == this.StatusColumn.Index;
+				bool flag2 = e.ColumnIndex == this.StatusColumn.Index;
 				if (flag2)
 				{
 					this.OnColumnSortChanged(this.StatusColumn, SortOrder.Descending);
 				}
 				else
 				{
-					bool flag3 = ColumnHelper.IsOneOf(arg1.ColumnIndex, new int[]
+					bool flag3 = ColumnHelper.IsOneOf(e.ColumnIndex, new int[]
 					{
 						this.TotalColumn.Index,
 						this.CountColumn.Index,
@@ -729,32 +729,32 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					});
 					if (flag3)
 					{
-						this.OnColumnSortChanged(this.ResultsGrid.Columns[arg1.ColumnIndex], SortOrder.Ascending);
+						this.OnColumnSortChanged(this.ResultsGrid.Columns[e.ColumnIndex], SortOrder.Ascending);
 					}
 				}
 			}
 		};
-		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys == Keys.Control && arg1.ColumnIndex != this.StatusColumn.Index && arg1.Button == MouseButtons.Left;
+			bool flag = Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.StatusColumn.Index && e.Button == MouseButtons.Left;
 			if (flag)
 			{
 				this.ResetColumnOrder();
 			}
 		};
-		this.ResultsGrid.ColumnWidthChanged += delegate(object arg0, DataGridViewColumnEventArgs arg1)
+		this.ResultsGrid.ColumnWidthChanged += delegate(object sender, DataGridViewColumnEventArgs e)
 		{
 			this.UpdateFilterLayout();
 		};
-		this.ResultsGrid.Scroll += delegate(object arg0, ScrollEventArgs arg1)
+		this.ResultsGrid.Scroll += delegate(object sender, ScrollEventArgs e)
 		{
-			bool flag = arg1.NewValue == 0 || arg1.OldValue == 0;
+			bool flag = e.NewValue == 0 || e.OldValue == 0;
 			if (flag)
 			{
 				this.ResultsGrid.InvalidateColumn(this.TreeColumn.Index);
 			}
 		};
-		this.ResultsGrid.SelectionChanged += delegate(object arg0, EventArgs arg1)
+		this.ResultsGrid.SelectionChanged += delegate(object sender, EventArgs e)
 		{
 			bool flag = this.IsSuspended;
 			if (!flag)
@@ -770,9 +770,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.DragDrop += delegate(object arg0, DragEventArgs arg1)
+		this.ResultsGrid.DragDrop += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = arg1.Data == null;
+			bool flag = e.Data == null;
 			string[] array;
 			if (flag)
 			{
@@ -780,7 +780,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			else
 			{
-				array = (arg1.Data.GetData(DataFormats.FileDrop) as string[]);
+				array = (e.Data.GetData(DataFormats.FileDrop) as string[]);
 			}
 			string[] array2 = array ?? Array.Empty<string>();
 			bool flag2 = array2.Length < 1;
@@ -829,15 +829,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.DragOver += delegate(object arg0, DragEventArgs arg1)
+		this.ResultsGrid.DragOver += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = !(arg1.Data?.GetData(DataFormats.FileDrop) is string[]);
+			bool flag = !(e.Data?.GetData(DataFormats.FileDrop) is string[]);
 			if (!flag)
 			{
-				arg1.Effect = DragDropEffects.All;
+				e.Effect = DragDropEffects.All;
 			}
 		};
-		this.ResultsGrid.Paint += delegate(object arg0, PaintEventArgs arg1)
+		this.ResultsGrid.Paint += delegate(object sender, PaintEventArgs e)
 		{
 			bool flag = this.GroupStartRows.Count <= 0;
 			if (!flag)
@@ -846,28 +846,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				if (flag2)
 				{
 					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
-					arg1.Graphics.ExcludeClip(cellDisplayRectangle);
+					e.Graphics.ExcludeClip(cellDisplayRectangle);
 				}
 				foreach (KeyValuePair<uint, int> keyValuePair in this.GroupStartRows)
 				{
-					this.PaintTreeConnectors(keyValuePair.Value, arg1.Graphics);
+					this.PaintTreeConnectors(keyValuePair.Value, e.Graphics);
 				}
 				this.GroupStartRows.Clear();
 			}
 		};
 		this.ResultsGrid.KeyDown += this.OnGridKeyDown;
-		this.ResultsGrid.MouseClick += delegate(object arg0, MouseEventArgs arg1)
+		this.ResultsGrid.MouseClick += delegate(object sender, MouseEventArgs e)
 		{
-			bool flag = arg1.Button != MouseButtons.Right;
+			bool flag = e.Button != MouseButtons.Right;
 			if (!flag)
 			{
-				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(arg1.X, arg1.Y);
+				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(e.X, e.Y);
 				bool flag2 = hitTestInfo.RowIndex >= FirstDataRow;
 				if (flag2)
 				{
 					this.SelectRowByIndex(hitTestInfo.RowIndex);
 				}
-				this.GridMenu.Show(this.ResultsGrid, arg1.X, arg1.Y);
+				this.GridMenu.Show(this.ResultsGrid, e.X, e.Y);
 			}
 		};
 		this.TreeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
@@ -1013,12 +1013,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.GridMenu.Name = "";
 		this.GridMenu.Size = new Size(458, 904);
-		this.GridMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		this.GridMenu.Opening += delegate(object sender, CancelEventArgs e)
 		{
 			bool flag = this.ResultsGrid.RowCount < 2;
 			if (flag)
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			this.UpdateMenuStates();
 			this.RebuildFilterMenus();
@@ -1026,7 +1026,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			bool flag2 = dataGridViewRow == null;
 			if (flag2)
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			else
 			{
@@ -1072,7 +1072,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					bool flag6 = dataGridViewRow.Index < FirstDataRow;
 					if (flag6)
 					{
-						arg1.Cancel = true;
+						e.Cancel = true;
 					}
 				}
 			}
@@ -1081,7 +1081,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenMenuItem.Size = new Size(457, 26);
 		this.OpenMenuItem.Tag = StringLookup.Get(813);
 		this.OpenMenuItem.Text = StringLookup.Get(814);
-		this.OpenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OpenMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current == null;
@@ -1094,7 +1094,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenLocationMenuItem.Size = new Size(457, 26);
 		this.OpenLocationMenuItem.Tag = StringLookup.Get(815);
 		this.OpenLocationMenuItem.Text = StringLookup.Get(816);
-		this.OpenLocationMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OpenLocationMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current != null;
@@ -1108,7 +1108,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameMenuItem.Size = new Size(457, 26);
 		this.RenameMenuItem.Tag = StringLookup.Get(817);
 		this.RenameMenuItem.Text = StringLookup.Get(818);
-		this.RenameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RenameMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.AllowEdit = true;
 			// Only the name cell can be edited, and a right click makes the row's first cell current.
@@ -1122,7 +1122,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameGroupMenuItem.Tag = StringLookup.Get(819);
 		this.RenameGroupMenuItem.Text = StringLookup.Get(820);
 		this.RenameGroupMenuItem.ToolTipText = StringLookup.Get(821);
-		this.RenameGroupMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RenameGroupMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
 			bool flag = dataGridViewRow == null || !this.IsGroupRow(dataGridViewRow.Index);
@@ -1159,25 +1159,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSubmenuItem.Size = new Size(457, 26);
 		this.MarkSubmenuItem.Tag = StringLookup.Get(592);
 		this.MarkSubmenuItem.Text = StringLookup.Get(592);
-		this.MarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.MarkSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.UnmarkSubmenuItem.Name = "";
 		this.UnmarkSubmenuItem.Size = new Size(457, 26);
 		this.UnmarkSubmenuItem.Tag = StringLookup.Get(598);
 		this.UnmarkSubmenuItem.Text = StringLookup.Get(598);
-		this.UnmarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.UnmarkSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.InvertSubmenuItem.Name = "";
 		this.InvertSubmenuItem.Size = new Size(457, 26);
 		this.InvertSubmenuItem.Tag = StringLookup.Get(457);
 		this.InvertSubmenuItem.Text = StringLookup.Get(599);
-		this.InvertSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.InvertSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.GridSeparator1.Name = "";
 		this.GridSeparator1.Size = new Size(454, 6);
@@ -1201,7 +1201,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.EditMenuItem.Size = new Size(457, 26);
 		this.EditMenuItem.Tag = StringLookup.Get(826);
 		this.EditMenuItem.Text = StringLookup.Get(827);
-		this.EditMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.EditMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.Edit();
 		};
@@ -1228,9 +1228,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMenuItem.Size = new Size(457, 26);
 		this.LinkMenuItem.Tag = StringLookup.Get(693);
 		this.LinkMenuItem.Text = StringLookup.Get(694);
-		this.LinkMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.LinkMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			int num = this.MarkedEntries.Count((FileEntry e) => e.CopyCount > 1 && e.IsChecked);
+			int num = this.MarkedEntries.Count((FileEntry entry) => entry.CopyCount > 1 && entry.IsChecked);
 			bool flag = num == 0;
 			if (!flag)
 			{
@@ -1255,10 +1255,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMarkedMenuItem.Size = new Size(457, 26);
 		this.LinkMarkedMenuItem.Tag = StringLookup.Get(708);
 		this.LinkMarkedMenuItem.Text = StringLookup.Get(830);
-		this.LinkMarkedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.LinkMarkedMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
-			int num = this.MarkedEntries.Count((FileEntry e) => e.IsLinked && e.IsChecked);
+			int num = this.MarkedEntries.Count((FileEntry entry) => entry.IsLinked && entry.IsChecked);
 			bool flag = num == 0;
 			if (!flag)
 			{
@@ -1295,7 +1295,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MoveMenuItem.Size = new Size(457, 26);
 		this.MoveMenuItem.Tag = StringLookup.Get(831);
 		this.MoveMenuItem.Text = StringLookup.Get(832);
-		this.MoveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MoveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
 			List<FileEntry> list = new List<FileEntry>();
@@ -1347,7 +1347,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ProcessMenuItem.Size = new Size(457, 26);
 		this.ProcessMenuItem.Tag = StringLookup.Get(697);
 		this.ProcessMenuItem.Text = StringLookup.Get(697);
-		this.ProcessMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ProcessMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			bool primaryChoice = Paths.PrimaryChoice;
 			bool secondaryChoice = Paths.SecondaryChoice;
@@ -1427,7 +1427,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyTableMenuItem.Size = new Size(408, 22);
 		this.CopyTableMenuItem.Tag = StringLookup.Get(845);
 		this.CopyTableMenuItem.Text = StringLookup.Get(846);
-		this.CopyTableMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.CopyTableMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			List<StringBuilder> list = new List<StringBuilder>();
 			StringBuilder stringBuilder = new StringBuilder(256);
@@ -1609,7 +1609,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PropertiesMenuItem.Size = new Size(457, 26);
 		this.PropertiesMenuItem.Tag = StringLookup.Get(645);
 		this.PropertiesMenuItem.Text = StringLookup.Get(645);
-		this.PropertiesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.PropertiesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
 			bool flag = current != null;
@@ -1619,7 +1619,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 		};
 		this.RefreshTimer.Interval = 1000;
-		this.RefreshTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.RefreshTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			long num = this.LoadTimer.ElapsedMilliseconds;
 			bool flag = num < 10L;
@@ -1705,11 +1705,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ErrorsLabel.Name = "";
 		this.ErrorsLabel.Size = new Size(26, 29);
 		this.ErrorsLabel.Text = StringLookup.Get(865);
-		this.ErrorsLabel.Click += delegate(object arg0, EventArgs arg1)
+		this.ErrorsLabel.Click += delegate(object sender, EventArgs e)
 		{
 			this.ShowInfoBalloon(20000);
 		};
-		this.ErrorsLabel.MouseHover += delegate(object arg0, EventArgs arg1)
+		this.ErrorsLabel.MouseHover += delegate(object sender, EventArgs e)
 		{
 			this.ShowInfoBalloon(6000);
 		};
