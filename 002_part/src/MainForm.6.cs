@@ -349,8 +349,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.VirtualMode = true;
 		this.ResultsGrid.CellBeginEdit += delegate(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			bool flag = !this.AllowEdit || this.IsGroupRow(e.RowIndex);
-			if (flag)
+			if (!this.AllowEdit || this.IsGroupRow(e.RowIndex))
 			{
 				e.Cancel = true;
 			}
@@ -363,12 +362,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.EditActive = false;
-			bool flag = !this.EditChanged || this.ResultsGrid.VirtualMode;
-			if (!flag)
+			if (this.EditChanged && !this.ResultsGrid.VirtualMode)
 			{
 				int rowIndex = e.RowIndex;
-				bool flag2 = e.ColumnIndex == this.IconColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex == this.IconColumn.Index)
 				{
 					string text = this.ResultsGrid[e.ColumnIndex, rowIndex].Value as string;
 					this.UpdateCellValue(rowIndex, text + string.Empty);
@@ -384,73 +381,61 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellFormatting += delegate(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			bool flag = AllowSave && e.RowIndex == 0;
-			if (flag)
+			if (AllowSave && e.RowIndex == 0)
 			{
 				ColumnInfo columnInfo = this.EntryForColumn(this.IconColumn.Index);
-				bool flag2 = columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null;
-				if (flag2)
+				if (columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null)
 				{
 					object value = columnInfo.Value;
-					bool flag3 = TextUtil.HasText(value.ToString());
-					if (flag3)
+					if (TextUtil.HasText(value.ToString()))
 					{
 						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = e;
 						dataGridViewCellFormattingEventArgs.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
 					}
 				}
 			}
-			bool flag4 = e.ColumnIndex == this.TreeColumn.Index;
-			if (flag4)
+			if (e.ColumnIndex == this.TreeColumn.Index)
 			{
 				e.Value = null;
 			}
 			else
 			{
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
-				bool flag5 = entry != null;
-				if (flag5)
+				if (entry != null)
 				{
-					bool flag6 = e.ColumnIndex == this.IconColumn.Index;
-					if (flag6)
+					if (e.ColumnIndex == this.IconColumn.Index)
 					{
 						e.Value = entry.Name;
 					}
 					else
 					{
-						bool flag7 = e.ColumnIndex == this.ExtensionColumn.Index;
-						if (flag7)
+						if (e.ColumnIndex == this.ExtensionColumn.Index)
 						{
 							e.Value = entry.Extension;
 						}
 						else
 						{
-							bool flag8 = e.ColumnIndex == this.NameColumn.Index;
-							if (flag8)
+							if (e.ColumnIndex == this.NameColumn.Index)
 							{
 								e.Value = entry.Location.ToString();
 							}
 							else
 							{
-								bool flag9 = e.ColumnIndex == this.StatusColumn.Index;
-								if (flag9)
+								if (e.ColumnIndex == this.StatusColumn.Index)
 								{
 									e.Value = this.FormatStatus(entry.Size, entry.StateDetail);
 								}
 								else
 								{
-									bool flag10 = e.ColumnIndex == this.CountColumn.Index;
-									if (flag10)
+									if (e.ColumnIndex == this.CountColumn.Index)
 									{
 										e.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
 									}
 									else
 									{
-										bool flag11 = e.ColumnIndex == this.TotalColumn.Index;
-										if (flag11)
+										if (e.ColumnIndex == this.TotalColumn.Index)
 										{
-											bool flag12 = !entry.IsDirectory;
-											if (flag12)
+											if (!entry.IsDirectory)
 											{
 												int num = entry.CopyCount;
 												e.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
@@ -462,23 +447,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 										}
 										else
 										{
-											bool flag13 = e.ColumnIndex == this.ModifiedColumn.Index;
-											if (flag13)
+											if (e.ColumnIndex == this.ModifiedColumn.Index)
 											{
 												e.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
 											}
 											else
 											{
-												bool flag14 = e.ColumnIndex == this.SourceColumn.Index;
-												if (flag14)
+												if (e.ColumnIndex == this.SourceColumn.Index)
 												{
-													bool isSpecial = entry.Location.HasSource;
-													if (isSpecial)
+													if (entry.Location.HasSource)
 													{
 														string value = entry.SourceLocation.ToString();
 														e.Value = value;
-														bool flag15 = value == StringLookup.Get(770);
-														if (flag15)
+														if (value == StringLookup.Get(770))
 														{
 															e.Value = Resources.Text2;
 														}
@@ -486,11 +467,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 												}
 												else
 												{
-													bool flag16 = e.ColumnIndex == this.SeparatorColumn.Index;
-													if (flag16)
+													if (e.ColumnIndex == this.SeparatorColumn.Index)
 													{
-														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details);
-														if (flag17)
+														if (entry.Details != null && TextUtil.HasText(entry.Details))
 														{
 															e.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
 														}
@@ -507,15 +486,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				else
 				{
 					EntryGroup group = this.GetGroupAt(e.RowIndex);
-					bool flag18 = group != null && group.Count > 0;
-					if (flag18)
+					if (group != null && group.Count > 0)
 					{
-						bool flag19 = e.ColumnIndex == this.IconColumn.Index;
-						if (flag19)
+						if (e.ColumnIndex == this.IconColumn.Index)
 						{
 							string text = this.GetStringFromSmallInt32(group.Count);
-							bool flag20 = group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial;
-							if (flag20)
+							if (group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial)
 							{
 								text = text + StringLookup.Get(732) + Resources.Text212 + ")";
 							}
@@ -523,15 +499,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						}
 						else
 						{
-							bool flag21 = e.ColumnIndex == this.StatusColumn.Index;
-							if (flag21)
+							if (e.ColumnIndex == this.StatusColumn.Index)
 							{
 								e.Value = this.FormatStatus(group[0].Size);
 							}
 							else
 							{
-								bool flag22 = e.ColumnIndex == this.GroupCountColumn.Index;
-								if (flag22)
+								if (e.ColumnIndex == this.GroupCountColumn.Index)
 								{
 									e.Value = GetStringFromLong(group.Count);
 								}
@@ -545,15 +519,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
 		this.ResultsGrid.CellMouseEnter += delegate(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = e.ColumnIndex == this.IconColumn.Index;
-			if (flag)
+			if (e.ColumnIndex == this.IconColumn.Index)
 			{
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
-				bool flag2 = entry == null;
-				if (!flag2)
+				if (entry != null)
 				{
-					bool isMarked = entry.IsChecked;
-					if (isMarked)
+					if (entry.IsChecked)
 					{
 						PopupService.Instance().Owner = this;
 						PopupService.Instance().ShowFor(entry, Cursor.Position);
@@ -583,13 +554,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellPainting += delegate(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = e.RowIndex < 0;
-			if (!flag)
+			if (e.RowIndex >= 0)
 			{
 				try
 				{
-					bool flag2 = AllowSave && e.RowIndex == 0;
-					if (flag2)
+					if (AllowSave && e.RowIndex == 0)
 					{
 						this.PaintHeaderCell(e);
 					}
@@ -607,25 +576,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellToolTipTextNeeded += delegate(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
 		{
-			bool flag = !this.IsEntryRow(e.RowIndex);
-			if (!flag)
+			if (this.IsEntryRow(e.RowIndex))
 			{
-				bool flag2 = e.ColumnIndex > this.IconColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex > this.IconColumn.Index)
 				{
 					e.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
 				}
 				else
 				{
 					FileEntry entry = this.GetEntryAt(e.RowIndex);
-					bool flag3 = entry == null;
-					if (!flag3)
+					if (entry != null)
 					{
 						string text;
 						DateTime dateTime;
 						(text, dateTime) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
-						bool flag4 = TextUtil.HasText(text) && dateTime == entry.Modified;
-						if (flag4)
+						if (TextUtil.HasText(text) && dateTime == entry.Modified)
 						{
 							e.ToolTipText = text;
 						}
@@ -633,13 +598,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						{
 							try
 							{
-								bool flag5 = TargetInspector.IsShortcut(entry.Extension);
-								if (flag5)
+								if (TargetInspector.IsShortcut(entry.Extension))
 								{
 									string text2 = TargetInspector.Describe(entry);
 									string text3 = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
-									bool flag6 = TextUtil.HasText(entry.Comment);
-									if (flag6)
+									if (TextUtil.HasText(entry.Comment))
 									{
 										text3 = string.Concat(new string[]
 										{
@@ -649,8 +612,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 											this.EndOfLine
 										});
 									}
-									bool isBlocked = entry.IsProtected;
-									if (isBlocked)
+									if (entry.IsProtected)
 									{
 										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
@@ -660,8 +622,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								{
 									FileVersionInfo versionInfo = entry.VersionInfo;
 									e.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
-									bool isBlocked2 = entry.IsProtected;
-									if (isBlocked2)
+									if (entry.IsProtected)
 									{
 										e.ToolTipText = e.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
@@ -683,12 +644,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = e.ColumnIndex != this.IconColumn.Index;
-			if (!flag)
+			if (e.ColumnIndex == this.IconColumn.Index)
 			{
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
-				bool flag2 = entry != null;
-				if (flag2)
+				if (entry != null)
 				{
 					e.Value = entry.Name;
 				}
@@ -696,8 +655,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellValuePushed += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = e.Value == null || !this.EditActive;
-			if (!flag)
+			if (e.Value != null && this.EditActive)
 			{
 				string text = e.Value as string;
 				int rowIndex = e.RowIndex;
@@ -707,17 +665,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys != Keys.Control && e.Button == MouseButtons.Left;
-			if (flag)
+			if (Control.ModifierKeys != Keys.Control && e.Button == MouseButtons.Left)
 			{
-				bool flag2 = e.ColumnIndex == this.StatusColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex == this.StatusColumn.Index)
 				{
 					this.OnColumnSortChanged(this.StatusColumn, SortOrder.Descending);
 				}
 				else
 				{
-					bool flag3 = ColumnHelper.IsOneOf(e.ColumnIndex, new int[]
+					if (ColumnHelper.IsOneOf(e.ColumnIndex, new int[]
 					{
 						this.TotalColumn.Index,
 						this.CountColumn.Index,
@@ -726,8 +682,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						this.NameColumn.Index,
 						this.ModifiedColumn.Index,
 						this.GroupCountColumn.Index
-					});
-					if (flag3)
+					}))
 					{
 						this.OnColumnSortChanged(this.ResultsGrid.Columns[e.ColumnIndex], SortOrder.Ascending);
 					}
@@ -736,8 +691,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.StatusColumn.Index && e.Button == MouseButtons.Left;
-			if (flag)
+			if (Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.StatusColumn.Index && e.Button == MouseButtons.Left)
 			{
 				this.ResetColumnOrder();
 			}
@@ -748,16 +702,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.Scroll += delegate(object sender, ScrollEventArgs e)
 		{
-			bool flag = e.NewValue == 0 || e.OldValue == 0;
-			if (flag)
+			if (e.NewValue == 0 || e.OldValue == 0)
 			{
 				this.ResultsGrid.InvalidateColumn(this.TreeColumn.Index);
 			}
 		};
 		this.ResultsGrid.SelectionChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.IsSuspended;
-			if (!flag)
+			if (!this.IsSuspended)
 			{
 				this.IsSuspended = true;
 				try
@@ -772,9 +724,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.DragDrop += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = e.Data == null;
 			string[] array;
-			if (flag)
+			if (e.Data == null)
 			{
 				array = null;
 			}
@@ -783,31 +734,26 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				array = (e.Data.GetData(DataFormats.FileDrop) as string[]);
 			}
 			string[] array2 = array ?? Array.Empty<string>();
-			bool flag2 = array2.Length < 1;
-			if (!flag2)
+			if (array2.Length > 0)
 			{
 				string text = PathHelper.Normalize(array2.FirstOrDefault<string>());
-				bool flag3 = text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
-				if (flag3)
+				if (text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text))
 				{
 					this.OpenFile(text);
 				}
 				else
 				{
-					bool flag4 = text.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
-					if (flag4)
+					if (text.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(text))
 					{
 						FileInfo fileInfo = new FileInfo(text);
-						bool flag5 = fileInfo.Length > 1000000L;
-						if (flag5)
+						if (fileInfo.Length > 1000000L)
 						{
 							MessageBox.Show(Resources.Text179);
 						}
 						else
 						{
 							string text2 = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(text));
-							bool flag6 = File.Exists(text2);
-							if (!flag6)
+							if (!File.Exists(text2))
 							{
 								try
 								{
@@ -831,19 +777,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.DragOver += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = !(e.Data?.GetData(DataFormats.FileDrop) is string[]);
-			if (!flag)
+			if (e.Data?.GetData(DataFormats.FileDrop) is string[])
 			{
 				e.Effect = DragDropEffects.All;
 			}
 		};
 		this.ResultsGrid.Paint += delegate(object sender, PaintEventArgs e)
 		{
-			bool flag = this.GroupStartRows.Count <= 0;
-			if (!flag)
+			if (this.GroupStartRows.Count > 0)
 			{
-				bool flag2 = FirstDataRow > 0;
-				if (flag2)
+				if (FirstDataRow > 0)
 				{
 					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
 					e.Graphics.ExcludeClip(cellDisplayRectangle);
@@ -858,12 +801,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.KeyDown += this.OnGridKeyDown;
 		this.ResultsGrid.MouseClick += delegate(object sender, MouseEventArgs e)
 		{
-			bool flag = e.Button != MouseButtons.Right;
-			if (!flag)
+			if (e.Button == MouseButtons.Right)
 			{
 				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(e.X, e.Y);
-				bool flag2 = hitTestInfo.RowIndex >= FirstDataRow;
-				if (flag2)
+				if (hitTestInfo.RowIndex >= FirstDataRow)
 				{
 					this.SelectRowByIndex(hitTestInfo.RowIndex);
 				}
@@ -1015,31 +956,27 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.GridMenu.Size = new Size(458, 904);
 		this.GridMenu.Opening += delegate(object sender, CancelEventArgs e)
 		{
-			bool flag = this.ResultsGrid.RowCount < 2;
-			if (flag)
+			if (this.ResultsGrid.RowCount < 2)
 			{
 				e.Cancel = true;
 			}
 			this.UpdateMenuStates();
 			this.RebuildFilterMenus();
 			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			bool flag2 = dataGridViewRow == null;
-			if (flag2)
+			if (dataGridViewRow == null)
 			{
 				e.Cancel = true;
 			}
 			else
 			{
-				bool flag3 = this.IsEntryRow(dataGridViewRow.Index);
-				if (flag3)
+				if (this.IsEntryRow(dataGridViewRow.Index))
 				{
 					FileEntry current = this.Session.CurrentEntry;
 					try
 					{
 						using (IconHandle iconHandle = this.FileIconForFilename((current != null) ? current.Extension : null))
 						{
-							bool flag4 = iconHandle.Icon != null;
-							if (flag4)
+							if (iconHandle.Icon != null)
 							{
 								Image oldImage = this.OpenMenuItem.Image;
 								this.OpenMenuItem.Image = iconHandle.Icon.ToBitmap();
@@ -1054,8 +991,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					try
 					{
 						using Icon icon = ShellIcons.GetIcon(TextUtil.AsText((current != null) ? current.Location : null), false);
-						bool flag5 = icon != null;
-						if (flag5)
+						if (icon != null)
 						{
 							Image oldImage = this.OpenLocationMenuItem.Image;
 							this.OpenLocationMenuItem.Image = icon.ToBitmap();
@@ -1069,8 +1005,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					bool flag6 = dataGridViewRow.Index < FirstDataRow;
-					if (flag6)
+					if (dataGridViewRow.Index < FirstDataRow)
 					{
 						e.Cancel = true;
 					}
@@ -1084,8 +1019,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.Session.Open(current);
 			}
@@ -1097,8 +1031,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenLocationMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current != null;
-			if (flag)
+			if (current != null)
 			{
 				this.Session.OpenLocation(current);
 			}
@@ -1125,20 +1058,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameGroupMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			bool flag = dataGridViewRow == null || !this.IsGroupRow(dataGridViewRow.Index);
-			if (!flag)
+			if (dataGridViewRow != null && this.IsGroupRow(dataGridViewRow.Index))
 			{
 				EntryGroup group = this.GetGroupOfRow(dataGridViewRow);
-				bool flag2 = group == null;
-				if (!flag2)
+				if (group != null)
 				{
 					List<string> list = new List<string>(group.Count);
 					list.AddRange(from t in @group
 					select t.Name);
 					using (RenameDialog renameDialog = new RenameDialog(list))
 					{
-						bool flag3 = renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName);
-						if (flag3)
+						if (renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName))
 						{
 							string name = renameDialog.NewName;
 							bool applyToAll = renameDialog.ApplyToAll;
@@ -1231,13 +1161,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			int num = this.MarkedEntries.Count((FileEntry entry) => entry.CopyCount > 1 && entry.IsChecked);
-			bool flag = num == 0;
-			if (!flag)
+			if (num != 0)
 			{
 				this.FinishEditing();
 				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-				bool flag2 = DialogResult.No == dialogResult;
-				if (!flag2)
+				if (DialogResult.No != dialogResult)
 				{
 					try
 					{
@@ -1259,12 +1187,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			this.FinishEditing();
 			int num = this.MarkedEntries.Count((FileEntry entry) => entry.IsLinked && entry.IsChecked);
-			bool flag = num == 0;
-			if (!flag)
+			if (num != 0)
 			{
 				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-				bool flag2 = DialogResult.No == dialogResult;
-				if (!flag2)
+				if (DialogResult.No != dialogResult)
 				{
 					this.Session.CreateLinks();
 				}
@@ -1306,15 +1232,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				foreach (FileEntry entry in group)
 				{
 					hashSet.Add(entry.SourceLocation.ToString());
-					bool flag = !entry.IsChecked || entry.IsDirectory;
-					if (!flag)
+					if (entry.IsChecked && !entry.IsDirectory)
 					{
 						string text = PathHelper.ToText(entry.FullPath);
-						bool flag2 = DictionaryUtil.ContainsKey(dictionary, text);
-						if (flag2)
+						if (DictionaryUtil.ContainsKey(dictionary, text))
 						{
-							bool isSpecial = entry.Location.HasSource;
-							if (isSpecial)
+							if (entry.Location.HasSource)
 							{
 								continue;
 							}
@@ -1325,15 +1248,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 				}
 			}
-			bool flag3 = list.Count <= 0;
-			if (!flag3)
+			if (list.Count > 0)
 			{
 				using (ExportDialog exportDialog = new ExportDialog(list, ListUtil.Sorted<string>(hashSet).ToArray<string>()))
 				{
 					exportDialog.Font = this.Font;
 					List<KeyValuePair<FileEntry, string>> list2 = exportDialog.GetTargets();
-					bool flag4 = list2 == null || list2.Count <= 0;
-					if (!flag4)
+					if (list2 != null && list2.Count > 0)
 					{
 						this.Session.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
 					}
@@ -1361,8 +1282,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
-			bool flag = DialogResult.Yes == dialogResult;
-			if (flag)
+			if (DialogResult.Yes == dialogResult)
 			{
 				Paths.PrimaryChoice = primaryChoice;
 				Paths.SecondaryChoice = secondaryChoice;
@@ -1437,8 +1357,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				while (enumerator.MoveNext())
 				{
 					DataGridViewColumn d = enumerator.Current;
-					bool visible = d.Visible;
-					if (visible)
+					if (d.Visible)
 					{
 						stringBuilder.Append(d.HeaderText);
 						stringBuilder.Append(";");
@@ -1449,11 +1368,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			foreach (DataGridViewRow dataGridViewRow in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
 			{
 				FileEntry entry = this.GetEntryAt(dataGridViewRow.Index);
-				bool flag = entry == null;
-				if (!flag)
+				if (entry != null)
 				{
-					bool isChecked = entry.IsChecked;
-					if (isChecked)
+					if (entry.IsChecked)
 					{
 						StringBuilder stringBuilder2 = new StringBuilder(256);
 						using (IEnumerator<DataGridViewCell> enumerator2 = (from d in dataGridViewRow.Cells.OfType<DataGridViewCell>()
@@ -1462,17 +1379,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							while (enumerator2.MoveNext())
 							{
 								DataGridViewCell d2 = enumerator2.Current;
-								bool visible2 = d2.Visible;
-								if (visible2)
+								if (d2.Visible)
 								{
 									string text = TextUtil.AsText(d2.FormattedValue);
-									bool flag2 = text.Contains("\n");
-									if (flag2)
+									if (text.Contains("\n"))
 									{
 										text = text.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
 									}
-									bool flag3 = text.Contains(";");
-									if (flag3)
+									if (text.Contains(";"))
 									{
 										text = StringLookup.Get(797);
 									}
@@ -1612,8 +1526,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PropertiesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current != null;
-			if (flag)
+			if (current != null)
 			{
 				this.Session.ShowProperties(current);
 			}
@@ -1622,8 +1535,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RefreshTimer.Tick += delegate(object sender, EventArgs e)
 		{
 			long num = this.LoadTimer.ElapsedMilliseconds;
-			bool flag = num < 10L;
-			if (flag)
+			if (num < 10L)
 			{
 				this.LoadTimer.Restart();
 			}
@@ -1631,8 +1543,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				this.TickLabel.Text = num.ToString();
 				this.SyncLogLines();
-				bool isFinished = this.Results.Job.IsFinished;
-				if (!isFinished)
+				if (!this.Results.Job.IsFinished)
 				{
 					int num2 = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
 					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
