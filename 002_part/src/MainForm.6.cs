@@ -367,8 +367,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				int rowIndex = e.RowIndex;
 				if (e.ColumnIndex == this.IconColumn.Index)
 				{
-					string text = this.ResultsGrid[e.ColumnIndex, rowIndex].Value as string;
-					this.UpdateCellValue(rowIndex, text + string.Empty);
+					string newName = this.ResultsGrid[e.ColumnIndex, rowIndex].Value as string;
+					this.UpdateCellValue(rowIndex, newName + string.Empty);
 					this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
 					this.ResultsGrid[e.ColumnIndex, rowIndex].Value = null;
 					this.ResultsGrid.Rows[rowIndex].Selected = true;
@@ -437,8 +437,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 										{
 											if (!entry.IsDirectory)
 											{
-												int num = entry.CopyCount;
-												e.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
+												int copyCount = entry.CopyCount;
+												e.Value = ((copyCount >= 0) ? GetStringFromLong(copyCount) : "?");
 											}
 											else
 											{
@@ -587,12 +587,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					FileEntry entry = this.GetEntryAt(e.RowIndex);
 					if (entry != null)
 					{
-						string text;
-						DateTime dateTime;
-						(text, dateTime) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
-						if (TextUtil.HasText(text) && dateTime == entry.Modified)
+						string cachedTip;
+						DateTime cachedModified;
+						(cachedTip, cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
+						if (TextUtil.HasText(cachedTip) && cachedModified == entry.Modified)
 						{
-							e.ToolTipText = text;
+							e.ToolTipText = cachedTip;
 						}
 						else
 						{
@@ -600,13 +600,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							{
 								if (TargetInspector.IsShortcut(entry.Extension))
 								{
-									string text2 = TargetInspector.Describe(entry);
-									string text3 = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
+									string targetInfo = TargetInspector.Describe(entry);
+									string tip = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
 									if (TextUtil.HasText(entry.Comment))
 									{
-										text3 = string.Concat(new string[]
+										tip = string.Concat(new string[]
 										{
-											text3,
+											tip,
 											".",
 											TextUtil.Format(Resources.Text70, entry.Comment),
 											this.EndOfLine
@@ -614,9 +614,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 									}
 									if (entry.IsProtected)
 									{
-										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
+										tip = tip.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
-									e.ToolTipText = (text3 + this.EndOfLine + text2).Trim();
+									e.ToolTipText = (tip + this.EndOfLine + targetInfo).Trim();
 								}
 								else
 								{
@@ -657,9 +657,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (e.Value != null && this.EditActive)
 			{
-				string text = e.Value as string;
+				string newName = e.Value as string;
 				int rowIndex = e.RowIndex;
-				this.UpdateCellValue(rowIndex, text);
+				this.UpdateCellValue(rowIndex, newName);
 				this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
 			}
 		};
@@ -724,41 +724,41 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.DragDrop += delegate(object sender, DragEventArgs e)
 		{
-			string[] array;
+			string[] dropped;
 			if (e.Data == null)
 			{
-				array = null;
+				dropped = null;
 			}
 			else
 			{
-				array = (e.Data.GetData(DataFormats.FileDrop) as string[]);
+				dropped = (e.Data.GetData(DataFormats.FileDrop) as string[]);
 			}
-			string[] array2 = array ?? Array.Empty<string>();
-			if (array2.Length > 0)
+			string[] paths = dropped ?? Array.Empty<string>();
+			if (paths.Length > 0)
 			{
-				string text = PathHelper.Normalize(array2.FirstOrDefault<string>());
-				if (text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text))
+				string path = PathHelper.Normalize(paths.FirstOrDefault<string>());
+				if (path.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(path))
 				{
-					this.OpenFile(text);
+					this.OpenFile(path);
 				}
 				else
 				{
-					if (text.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(text))
+					if (path.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(path))
 					{
-						FileInfo fileInfo = new FileInfo(text);
+						FileInfo fileInfo = new FileInfo(path);
 						if (fileInfo.Length > 1000000L)
 						{
 							MessageBox.Show(Resources.Text179);
 						}
 						else
 						{
-							string text2 = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(text));
-							if (!File.Exists(text2))
+							string pluginPath = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(path));
+							if (!File.Exists(pluginPath))
 							{
 								try
 								{
 									Directory.CreateDirectory(AppPaths.PluginFolder);
-									File.Copy(text, text2);
+									File.Copy(path, pluginPath);
 									this.InitializeMenuItems();
 								}
 								catch (Exception ex)
@@ -770,7 +770,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					else
 					{
-						this.OpenPaths(array2, string.Empty, string.Empty);
+						this.OpenPaths(paths, string.Empty, string.Empty);
 					}
 				}
 			}
@@ -791,9 +791,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
 					e.Graphics.ExcludeClip(cellDisplayRectangle);
 				}
-				foreach (KeyValuePair<uint, int> keyValuePair in this.GroupStartRows)
+				foreach (KeyValuePair<uint, int> groupStart in this.GroupStartRows)
 				{
-					this.PaintTreeConnectors(keyValuePair.Value, e.Graphics);
+					this.PaintTreeConnectors(groupStart.Value, e.Graphics);
 				}
 				this.GroupStartRows.Clear();
 			}
@@ -962,14 +962,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			this.UpdateMenuStates();
 			this.RebuildFilterMenus();
-			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			if (dataGridViewRow == null)
+			DataGridViewRow row = this.FirstSelectedRow;
+			if (row == null)
 			{
 				e.Cancel = true;
 			}
 			else
 			{
-				if (this.IsEntryRow(dataGridViewRow.Index))
+				if (this.IsEntryRow(row.Index))
 				{
 					FileEntry current = this.Session.CurrentEntry;
 					try
@@ -1005,7 +1005,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					if (dataGridViewRow.Index < FirstDataRow)
+					if (row.Index < FirstDataRow)
 					{
 						e.Cancel = true;
 					}
@@ -1057,25 +1057,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameGroupMenuItem.ToolTipText = StringLookup.Get(821);
 		this.RenameGroupMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			if (dataGridViewRow != null && this.IsGroupRow(dataGridViewRow.Index))
+			DataGridViewRow row = this.FirstSelectedRow;
+			if (row != null && this.IsGroupRow(row.Index))
 			{
-				EntryGroup group = this.GetGroupOfRow(dataGridViewRow);
+				EntryGroup group = this.GetGroupOfRow(row);
 				if (group != null)
 				{
-					List<string> list = new List<string>(group.Count);
-					list.AddRange(from t in @group
-					select t.Name);
-					using (RenameDialog renameDialog = new RenameDialog(list))
+					List<string> names = new List<string>(group.Count);
+					names.AddRange(from entry in @group
+					select entry.Name);
+					using (RenameDialog renameDialog = new RenameDialog(names))
 					{
 						if (renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName))
 						{
 							string name = renameDialog.NewName;
 							bool applyToAll = renameDialog.ApplyToAll;
-							IEnumerable<FileEntry> enumerable = from v in @group
-							where (applyToAll || v.IsChecked) && v.Name != name
-							select v;
-							foreach (FileEntry entry in enumerable)
+							IEnumerable<FileEntry> toRename = from candidate in @group
+							where (applyToAll || candidate.IsChecked) && candidate.Name != name
+							select candidate;
+							foreach (FileEntry entry in toRename)
 							{
 								this.Session.Rename(group, entry, name);
 							}
@@ -1160,11 +1160,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMenuItem.Text = StringLookup.Get(694);
 		this.LinkMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			int num = this.MarkedEntries.Count((FileEntry entry) => entry.CopyCount > 1 && entry.IsChecked);
-			if (num != 0)
+			int count = this.MarkedEntries.Count((FileEntry entry) => entry.CopyCount > 1 && entry.IsChecked);
+			if (count != 0)
 			{
 				this.FinishEditing();
-				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, count), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (DialogResult.No != dialogResult)
 				{
 					try
@@ -1186,10 +1186,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMarkedMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
-			int num = this.MarkedEntries.Count((FileEntry entry) => entry.IsLinked && entry.IsChecked);
-			if (num != 0)
+			int count = this.MarkedEntries.Count((FileEntry entry) => entry.IsLinked && entry.IsChecked);
+			if (count != 0)
 			{
-				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, count), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (DialogResult.No != dialogResult)
 				{
 					this.Session.CreateLinks();
@@ -1224,39 +1224,39 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MoveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
-			List<FileEntry> list = new List<FileEntry>();
-			Dictionary<string, FileEntry> dictionary = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
-			HashSet<string> hashSet = new HashSet<string>();
+			List<FileEntry> entries = new List<FileEntry>();
+			Dictionary<string, FileEntry> entriesByPath = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
+			HashSet<string> sourceFolders = new HashSet<string>();
 			foreach (EntryGroup group in this.GetVisibleGroups())
 			{
 				foreach (FileEntry entry in group)
 				{
-					hashSet.Add(entry.SourceLocation.ToString());
+					sourceFolders.Add(entry.SourceLocation.ToString());
 					if (entry.IsChecked && !entry.IsDirectory)
 					{
-						string text = PathHelper.ToText(entry.FullPath);
-						if (DictionaryUtil.ContainsKey(dictionary, text))
+						string path = PathHelper.ToText(entry.FullPath);
+						if (DictionaryUtil.ContainsKey(entriesByPath, path))
 						{
 							if (entry.Location.HasSource)
 							{
 								continue;
 							}
-							list.Remove(dictionary[text]);
+							entries.Remove(entriesByPath[path]);
 						}
-						list.Add(entry);
-						dictionary[text] = entry;
+						entries.Add(entry);
+						entriesByPath[path] = entry;
 					}
 				}
 			}
-			if (list.Count > 0)
+			if (entries.Count > 0)
 			{
-				using (ExportDialog exportDialog = new ExportDialog(list, ListUtil.Sorted<string>(hashSet).ToArray<string>()))
+				using (ExportDialog exportDialog = new ExportDialog(entries, ListUtil.Sorted<string>(sourceFolders).ToArray<string>()))
 				{
 					exportDialog.Font = this.Font;
-					List<KeyValuePair<FileEntry, string>> list2 = exportDialog.GetTargets();
-					if (list2 != null && list2.Count > 0)
+					List<KeyValuePair<FileEntry, string>> targets = exportDialog.GetTargets();
+					if (targets != null && targets.Count > 0)
 					{
-						this.Session.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
+						this.Session.Transfer(targets, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
 					}
 				}
 			}
@@ -1272,15 +1272,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			bool primaryChoice = Paths.PrimaryChoice;
 			bool secondaryChoice = Paths.SecondaryChoice;
-			string text = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
+			string message = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
 			DialogResult dialogResult;
 			if (Environment.OSVersion.Version >= new Version(6, 2))
 			{
-				dialogResult = MessageDialogs.Show(text, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = MessageDialogs.Show(message, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
 			else
 			{
-				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = LegacyMessageDialogs.Show(message, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
 			if (DialogResult.Yes == dialogResult)
 			{
@@ -1349,61 +1349,61 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyTableMenuItem.Text = StringLookup.Get(846);
 		this.CopyTableMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			List<StringBuilder> list = new List<StringBuilder>();
+			List<StringBuilder> lines = new List<StringBuilder>();
 			StringBuilder stringBuilder = new StringBuilder(256);
-			using (IEnumerator<DataGridViewColumn> enumerator = (from f in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
-			select f).Skip(1).GetEnumerator())
+			using (IEnumerator<DataGridViewColumn> enumerator = (from column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+			select column).Skip(1).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					DataGridViewColumn d = enumerator.Current;
-					if (d.Visible)
+					DataGridViewColumn column = enumerator.Current;
+					if (column.Visible)
 					{
-						stringBuilder.Append(d.HeaderText);
+						stringBuilder.Append(column.HeaderText);
 						stringBuilder.Append(";");
 					}
 				}
 			}
-			list.Add(stringBuilder);
-			foreach (DataGridViewRow dataGridViewRow in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
+			lines.Add(stringBuilder);
+			foreach (DataGridViewRow row in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
 			{
-				FileEntry entry = this.GetEntryAt(dataGridViewRow.Index);
+				FileEntry entry = this.GetEntryAt(row.Index);
 				if (entry != null)
 				{
 					if (entry.IsChecked)
 					{
-						StringBuilder stringBuilder2 = new StringBuilder(256);
-						using (IEnumerator<DataGridViewCell> enumerator2 = (from d in dataGridViewRow.Cells.OfType<DataGridViewCell>()
-						select d).Skip(1).GetEnumerator())
+						StringBuilder line = new StringBuilder(256);
+						using (IEnumerator<DataGridViewCell> enumerator2 = (from cell in row.Cells.OfType<DataGridViewCell>()
+						select cell).Skip(1).GetEnumerator())
 						{
 							while (enumerator2.MoveNext())
 							{
-								DataGridViewCell d2 = enumerator2.Current;
-								if (d2.Visible)
+								DataGridViewCell cell = enumerator2.Current;
+								if (cell.Visible)
 								{
-									string text = TextUtil.AsText(d2.FormattedValue);
-									if (text.Contains("\n"))
+									string cellText = TextUtil.AsText(cell.FormattedValue);
+									if (cellText.Contains("\n"))
 									{
-										text = text.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
+										cellText = cellText.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
 									}
-									if (text.Contains(";"))
+									if (cellText.Contains(";"))
 									{
-										text = StringLookup.Get(797);
+										cellText = StringLookup.Get(797);
 									}
-									stringBuilder2.Append(text);
-									stringBuilder2.Append(";");
+									line.Append(cellText);
+									line.Append(";");
 								}
 							}
 						}
-						list.Add(stringBuilder2);
+						lines.Add(line);
 					}
 				}
 			}
-			stringBuilder = new StringBuilder(list.Sum((StringBuilder by) => by.Length + 1));
-			foreach (StringBuilder stringBuilder3 in list)
+			stringBuilder = new StringBuilder(lines.Sum((StringBuilder line) => line.Length + 1));
+			foreach (StringBuilder line in lines)
 			{
-				stringBuilder3.Length--;
-				stringBuilder.AppendLine(stringBuilder3.ToString());
+				line.Length--;
+				stringBuilder.AppendLine(line.ToString());
 			}
 			try
 			{
@@ -1534,19 +1534,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RefreshTimer.Interval = 1000;
 		this.RefreshTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			long num = this.LoadTimer.ElapsedMilliseconds;
-			if (num < 10L)
+			long elapsed = this.LoadTimer.ElapsedMilliseconds;
+			if (elapsed < 10L)
 			{
 				this.LoadTimer.Restart();
 			}
 			else
 			{
-				this.TickLabel.Text = num.ToString();
+				this.TickLabel.Text = elapsed.ToString();
 				this.SyncLogLines();
 				if (!this.Results.Job.IsFinished)
 				{
-					int num2 = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
-					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
+					int seconds = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
+					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)seconds).ToString();
 				}
 				this.LoadNextPage();
 				this.LoadTimer.Restart();
