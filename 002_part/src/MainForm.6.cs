@@ -364,18 +364,17 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.EditActive = false;
 			if (this.EditChanged && !this.ResultsGrid.VirtualMode)
 			{
-				int rowIndex = e.RowIndex;
 				if (e.ColumnIndex == this.IconColumn.Index)
 				{
-					string newName = this.ResultsGrid[e.ColumnIndex, rowIndex].Value as string;
-					this.UpdateCellValue(rowIndex, newName + string.Empty);
+					string newName = this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value as string;
+					this.UpdateCellValue(e.RowIndex, newName + string.Empty);
 					this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
-					this.ResultsGrid[e.ColumnIndex, rowIndex].Value = null;
-					this.ResultsGrid.Rows[rowIndex].Selected = true;
+					this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value = null;
+					this.ResultsGrid.Rows[e.RowIndex].Selected = true;
 				}
 				else
 				{
-					this.ResultsGrid[e.ColumnIndex, rowIndex].Value = null;
+					this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value = null;
 				}
 			}
 		};
@@ -389,8 +388,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					object value = columnInfo.Value;
 					if (TextUtil.HasText(value.ToString()))
 					{
-						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = e;
-						dataGridViewCellFormattingEventArgs.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
+						e.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
 					}
 				}
 			}
@@ -587,9 +585,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					FileEntry entry = this.GetEntryAt(e.RowIndex);
 					if (entry != null)
 					{
-						string cachedTip;
-						DateTime cachedModified;
-						(cachedTip, cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
+						(string cachedTip, DateTime cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
 						if (TextUtil.HasText(cachedTip) && cachedModified == entry.Modified)
 						{
 							e.ToolTipText = cachedTip;
@@ -620,8 +616,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 								}
 								else
 								{
-									FileVersionInfo versionInfo = entry.VersionInfo;
-									e.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
+									e.ToolTipText = VersionInfoHelper.Describe(entry.VersionInfo, entry.Comment);
 									if (entry.IsProtected)
 									{
 										e.ToolTipText = e.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
@@ -658,8 +653,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (e.Value != null && this.EditActive)
 			{
 				string newName = e.Value as string;
-				int rowIndex = e.RowIndex;
-				this.UpdateCellValue(rowIndex, newName);
+				this.UpdateCellValue(e.RowIndex, newName);
 				this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
 			}
 		};
