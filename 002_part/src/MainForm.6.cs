@@ -488,12 +488,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					{
 						if (e.ColumnIndex == this.IconColumn.Index)
 						{
-							string text = this.GetStringFromSmallInt32(group.Count);
+							string countText = this.GetStringFromSmallInt32(group.Count);
 							if (group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial)
 							{
-								text = text + StringLookup.Get(732) + Resources.Text212 + ")";
+								countText = countText + StringLookup.Get(732) + Resources.Text212 + ")";
 							}
-							e.Value = text;
+							e.Value = countText;
 						}
 						else
 						{
@@ -992,9 +992,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							oldImage?.Dispose();
 						}
 					}
-					catch (Exception ex2)
+					catch (Exception ex)
 					{
-						ErrorLog.Log(ex2, StringLookup.Get(754));
+						ErrorLog.Log(ex, StringLookup.Get(754));
 					}
 				}
 				else
