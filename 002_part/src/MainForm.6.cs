@@ -347,12 +347,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.StandardTab = true;
 		this.ResultsGrid.TabIndex = 5;
 		this.ResultsGrid.VirtualMode = true;
-		this.ResultsGrid.CellBeginEdit += delegate(object arg0, DataGridViewCellCancelEventArgs arg1)
+		this.ResultsGrid.CellBeginEdit += delegate(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			bool flag = !this.AllowEdit || this.IsGroupRow(arg1.RowIndex);
-			if (flag)
+			if (!this.AllowEdit || this.IsGroupRow(e.RowIndex))
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			else
 			{
@@ -360,139 +359,117 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.EditActive = true;
 			}
 		};
-		this.ResultsGrid.CellEndEdit += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellEndEdit += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.EditActive = false;
-			bool flag = !this.EditChanged || this.ResultsGrid.VirtualMode;
-			if (!flag)
+			if (this.EditChanged && !this.ResultsGrid.VirtualMode)
 			{
-				int rowIndex = arg1.RowIndex;
-				bool flag2 = arg1.ColumnIndex == this.IconColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex == this.IconColumn.Index)
 				{
-					string text = this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value as string;
-					this.UpdateCellValue(rowIndex, text + string.Empty);
-					this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
-					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
-					this.ResultsGrid.Rows[rowIndex].Selected = true;
+					string newName = this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value as string;
+					this.UpdateCellValue(e.RowIndex, newName + string.Empty);
+					this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
+					this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value = null;
+					this.ResultsGrid.Rows[e.RowIndex].Selected = true;
 				}
 				else
 				{
-					this.ResultsGrid[arg1.ColumnIndex, rowIndex].Value = null;
+					this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value = null;
 				}
 			}
 		};
-		this.ResultsGrid.CellFormatting += delegate(object arg0, DataGridViewCellFormattingEventArgs arg1)
+		this.ResultsGrid.CellFormatting += delegate(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			bool flag = AllowSave && arg1.RowIndex == 0;
-			if (flag)
+			if (AllowSave && e.RowIndex == 0)
 			{
 				ColumnInfo columnInfo = this.EntryForColumn(this.IconColumn.Index);
-				bool flag2 = columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null;
-				if (flag2)
+				if (columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null)
 				{
 					object value = columnInfo.Value;
-					bool flag3 = TextUtil.HasText(value.ToString());
-					if (flag3)
+					if (TextUtil.HasText(value.ToString()))
 					{
-						DataGridViewCellFormattingEventArgs dataGridViewCellFormattingEventArgs = arg1;
-						dataGridViewCellFormattingEventArgs.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
+						e.Value = columnInfo.Kind + " " + ((value != null) ? value.ToString() : null);
 					}
 				}
 			}
-			bool flag4 = arg1.ColumnIndex == this.TreeColumn.Index;
-			if (flag4)
+			if (e.ColumnIndex == this.TreeColumn.Index)
 			{
-				arg1.Value = null;
+				e.Value = null;
 			}
 			else
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
-				bool flag5 = entry != null;
-				if (flag5)
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
+				if (entry != null)
 				{
-					bool flag6 = arg1.ColumnIndex == this.IconColumn.Index;
-					if (flag6)
+					if (e.ColumnIndex == this.IconColumn.Index)
 					{
-						arg1.Value = entry.Name;
+						e.Value = entry.Name;
 					}
 					else
 					{
-						bool flag7 = arg1.ColumnIndex == this.ExtensionColumn.Index;
-						if (flag7)
+						if (e.ColumnIndex == this.ExtensionColumn.Index)
 						{
-							arg1.Value = entry.Extension;
+							e.Value = entry.Extension;
 						}
 						else
 						{
-							bool flag8 = arg1.ColumnIndex == this.NameColumn.Index;
-							if (flag8)
+							if (e.ColumnIndex == this.NameColumn.Index)
 							{
-								arg1.Value = entry.Location.ToString();
+								e.Value = entry.Location.ToString();
 							}
 							else
 							{
-								bool flag9 = arg1.ColumnIndex == this.StatusColumn.Index;
-								if (flag9)
+								if (e.ColumnIndex == this.StatusColumn.Index)
 								{
-									arg1.Value = this.FormatStatus(entry.Size, entry.StateDetail);
+									e.Value = this.FormatStatus(entry.Size, entry.StateDetail);
 								}
 								else
 								{
-									bool flag10 = arg1.ColumnIndex == this.CountColumn.Index;
-									if (flag10)
+									if (e.ColumnIndex == this.CountColumn.Index)
 									{
-										arg1.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
+										e.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
 									}
 									else
 									{
-										bool flag11 = arg1.ColumnIndex == this.TotalColumn.Index;
-										if (flag11)
+										if (e.ColumnIndex == this.TotalColumn.Index)
 										{
-											bool flag12 = !entry.IsDirectory;
-											if (flag12)
+											if (!entry.IsDirectory)
 											{
-												int num = entry.CopyCount;
-												arg1.Value = ((num >= 0) ? GetStringFromLong(num) : "?");
+												int copyCount = entry.CopyCount;
+												e.Value = ((copyCount >= 0) ? GetStringFromLong(copyCount) : "?");
 											}
 											else
 											{
-												arg1.Value = null;
+												e.Value = null;
 											}
 										}
 										else
 										{
-											bool flag13 = arg1.ColumnIndex == this.ModifiedColumn.Index;
-											if (flag13)
+											if (e.ColumnIndex == this.ModifiedColumn.Index)
 											{
-												arg1.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
+												e.Value = ((!ValueChecks.IsUnset(entry.Modified)) ? GetStringFromDateTime(entry.Modified) : StringLookup.Get(769));
 											}
 											else
 											{
-												bool flag14 = arg1.ColumnIndex == this.SourceColumn.Index;
-												if (flag14)
+												if (e.ColumnIndex == this.SourceColumn.Index)
 												{
-													bool isSpecial = entry.Location.HasSource;
-													if (isSpecial)
+													if (entry.Location.HasSource)
 													{
 														string value = entry.SourceLocation.ToString();
-														arg1.Value = value;
-														bool flag15 = value == StringLookup.Get(770);
-														if (flag15)
+														e.Value = value;
+														if (value == StringLookup.Get(770))
 														{
-															arg1.Value = Resources.Text2;
+															e.Value = Resources.Text2;
 														}
 													}
 												}
 												else
 												{
-													bool flag16 = arg1.ColumnIndex == this.SeparatorColumn.Index;
-													if (flag16)
+													if (e.ColumnIndex == this.SeparatorColumn.Index)
 													{
-														bool flag17 = entry.Details != null && TextUtil.HasText(entry.Details);
-														if (flag17)
+														if (entry.Details != null && TextUtil.HasText(entry.Details))
 														{
-															arg1.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
+															e.Value = entry.Details.Replace(StringLookup.Get(85), StringLookup.Get(771));
 														}
 													}
 												}
@@ -506,34 +483,29 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else
 				{
-					EntryGroup group = this.GetGroupAt(arg1.RowIndex);
-					bool flag18 = group != null && group.Count > 0;
-					if (flag18)
+					EntryGroup group = this.GetGroupAt(e.RowIndex);
+					if (group != null && group.Count > 0)
 					{
-						bool flag19 = arg1.ColumnIndex == this.IconColumn.Index;
-						if (flag19)
+						if (e.ColumnIndex == this.IconColumn.Index)
 						{
-							string text = this.GetStringFromSmallInt32(group.Count);
-							bool flag20 = group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial;
-							if (flag20)
+							string countText = this.GetStringFromSmallInt32(group.Count);
+							if (group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial)
 							{
-								text = text + StringLookup.Get(732) + Resources.Text212 + ")";
+								countText = countText + StringLookup.Get(732) + Resources.Text212 + ")";
 							}
-							arg1.Value = text;
+							e.Value = countText;
 						}
 						else
 						{
-							bool flag21 = arg1.ColumnIndex == this.StatusColumn.Index;
-							if (flag21)
+							if (e.ColumnIndex == this.StatusColumn.Index)
 							{
-								arg1.Value = this.FormatStatus(group[0].Size);
+								e.Value = this.FormatStatus(group[0].Size);
 							}
 							else
 							{
-								bool flag22 = arg1.ColumnIndex == this.GroupCountColumn.Index;
-								if (flag22)
+								if (e.ColumnIndex == this.GroupCountColumn.Index)
 								{
-									arg1.Value = GetStringFromLong(group.Count);
+									e.Value = GetStringFromLong(group.Count);
 								}
 							}
 						}
@@ -543,17 +515,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
 		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
-		this.ResultsGrid.CellMouseEnter += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellMouseEnter += delegate(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = arg1.ColumnIndex == this.IconColumn.Index;
-			if (flag)
+			if (e.ColumnIndex == this.IconColumn.Index)
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
-				bool flag2 = entry == null;
-				if (!flag2)
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
+				if (entry != null)
 				{
-					bool isMarked = entry.IsChecked;
-					if (isMarked)
+					if (entry.IsChecked)
 					{
 						PopupService.Instance().Owner = this;
 						PopupService.Instance().ShowFor(entry, Cursor.Position);
@@ -565,159 +534,140 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.CellMouseLeave += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellMouseLeave += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.HintLabel.Text = string.Empty;
 			PopupService.Instance().HidePopup();
 		};
-		this.ResultsGrid.CellMouseMove += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.CellMouseMove += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			try
 			{
-				this.HintLabel.Text = this.GetCellTooltip(arg1);
+				this.HintLabel.Text = this.GetCellTooltip(e);
 			}
 			catch (Exception ex)
 			{
 				ErrorLog.Log(ex, StringLookup.Get(751));
 			}
 		};
-		this.ResultsGrid.CellPainting += delegate(object arg0, DataGridViewCellPaintingEventArgs arg1)
+		this.ResultsGrid.CellPainting += delegate(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = arg1.RowIndex < 0;
-			if (!flag)
+			if (e.RowIndex >= 0)
 			{
 				try
 				{
-					bool flag2 = AllowSave && arg1.RowIndex == 0;
-					if (flag2)
+					if (AllowSave && e.RowIndex == 0)
 					{
-						this.PaintHeaderCell(arg1);
+						this.PaintHeaderCell(e);
 					}
 					else
 					{
-						this.PaintCell(arg1);
+						this.PaintCell(e);
 					}
 				}
 				catch (Exception ex)
 				{
 					ErrorLog.Log(ex, StringLookup.Get(744));
-					this.PaintErrorCell(arg1, ex);
+					this.PaintErrorCell(e, ex);
 				}
 			}
 		};
-		this.ResultsGrid.CellToolTipTextNeeded += delegate(object arg0, DataGridViewCellToolTipTextNeededEventArgs arg1)
+		this.ResultsGrid.CellToolTipTextNeeded += delegate(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
 		{
-			bool flag = !this.IsEntryRow(arg1.RowIndex);
-			if (!flag)
+			if (this.IsEntryRow(e.RowIndex))
 			{
-				bool flag2 = arg1.ColumnIndex > this.IconColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex > this.IconColumn.Index)
 				{
-					arg1.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[arg1.RowIndex].Cells[arg1.ColumnIndex].FormattedValue);
+					e.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
 				}
 				else
 				{
-					FileEntry entry = this.GetEntryAt(arg1.RowIndex);
-					bool flag3 = entry == null;
-					if (!flag3)
+					FileEntry entry = this.GetEntryAt(e.RowIndex);
+					if (entry != null)
 					{
-						string text;
-						DateTime dateTime;
-						(text, dateTime) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
-						bool flag4 = TextUtil.HasText(text) && dateTime == entry.Modified;
-						if (flag4)
+						(string cachedTip, DateTime cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
+						if (TextUtil.HasText(cachedTip) && cachedModified == entry.Modified)
 						{
-							arg1.ToolTipText = text;
+							e.ToolTipText = cachedTip;
 						}
 						else
 						{
 							try
 							{
-								bool flag5 = TargetInspector.IsShortcut(entry.Extension);
-								if (flag5)
+								if (TargetInspector.IsShortcut(entry.Extension))
 								{
-									string text2 = TargetInspector.Describe(entry);
-									string text3 = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
-									bool flag6 = TextUtil.HasText(entry.Comment);
-									if (flag6)
+									string targetInfo = TargetInspector.Describe(entry);
+									string tip = PathHelper.ToText(entry.FullPath) + this.EndOfLine;
+									if (TextUtil.HasText(entry.Comment))
 									{
-										text3 = string.Concat(new string[]
+										tip = string.Concat(new string[]
 										{
-											text3,
+											tip,
 											".",
 											TextUtil.Format(Resources.Text70, entry.Comment),
 											this.EndOfLine
 										});
 									}
-									bool isBlocked = entry.IsProtected;
-									if (isBlocked)
+									if (entry.IsProtected)
 									{
-										text3 = text3.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
+										tip = tip.TrimEnd(Array.Empty<char>()) + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
-									arg1.ToolTipText = (text3 + this.EndOfLine + text2).Trim();
+									e.ToolTipText = (tip + this.EndOfLine + targetInfo).Trim();
 								}
 								else
 								{
-									FileVersionInfo versionInfo = entry.VersionInfo;
-									arg1.ToolTipText = VersionInfoHelper.Describe(versionInfo, entry.Comment);
-									bool isBlocked2 = entry.IsProtected;
-									if (isBlocked2)
+									e.ToolTipText = VersionInfoHelper.Describe(entry.VersionInfo, entry.Comment);
+									if (entry.IsProtected)
 									{
-										arg1.ToolTipText = arg1.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
+										e.ToolTipText = e.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
 								}
-								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(arg1.ToolTipText, entry.Modified);
+								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(e.ToolTipText, entry.Modified);
 							}
 							catch
 							{
-								arg1.ToolTipText = PathHelper.ToText(entry.FullPath);
+								e.ToolTipText = PathHelper.ToText(entry.FullPath);
 							}
 						}
 					}
 				}
 			}
 		};
-		this.ResultsGrid.CellValueChanged += delegate(object arg0, DataGridViewCellEventArgs arg1)
+		this.ResultsGrid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			this.EditChanged = true;
 		};
-		this.ResultsGrid.CellValueNeeded += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		this.ResultsGrid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = arg1.ColumnIndex != this.IconColumn.Index;
-			if (!flag)
+			if (e.ColumnIndex == this.IconColumn.Index)
 			{
-				FileEntry entry = this.GetEntryAt(arg1.RowIndex);
-				bool flag2 = entry != null;
-				if (flag2)
+				FileEntry entry = this.GetEntryAt(e.RowIndex);
+				if (entry != null)
 				{
-					arg1.Value = entry.Name;
+					e.Value = entry.Name;
 				}
 			}
 		};
-		this.ResultsGrid.CellValuePushed += delegate(object arg0, DataGridViewCellValueEventArgs arg1)
+		this.ResultsGrid.CellValuePushed += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			bool flag = arg1.Value == null || !this.EditActive;
-			if (!flag)
+			if (e.Value != null && this.EditActive)
 			{
-				string text = arg1.Value as string;
-				int rowIndex = arg1.RowIndex;
-				this.UpdateCellValue(rowIndex, text);
-				this.ResultsGrid.InvalidateColumn(arg1.ColumnIndex);
+				string newName = e.Value as string;
+				this.UpdateCellValue(e.RowIndex, newName);
+				this.ResultsGrid.InvalidateColumn(e.ColumnIndex);
 			}
 		};
-		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.ColumnHeaderMouseClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys != Keys.Control && arg1.Button == MouseButtons.Left;
-			if (flag)
+			if (Control.ModifierKeys != Keys.Control && e.Button == MouseButtons.Left)
 			{
-				bool flag2 = arg1.ColumnIndex == this.StatusColumn.Index;
-				if (flag2)
+				if (e.ColumnIndex == this.StatusColumn.Index)
 				{
 					this.OnColumnSortChanged(this.StatusColumn, SortOrder.Descending);
 				}
 				else
 				{
-					bool flag3 = ColumnHelper.IsOneOf(arg1.ColumnIndex, new int[]
+					if (ColumnHelper.IsOneOf(e.ColumnIndex, new int[]
 					{
 						this.TotalColumn.Index,
 						this.CountColumn.Index,
@@ -726,38 +676,34 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						this.NameColumn.Index,
 						this.ModifiedColumn.Index,
 						this.GroupCountColumn.Index
-					});
-					if (flag3)
+					}))
 					{
-						this.OnColumnSortChanged(this.ResultsGrid.Columns[arg1.ColumnIndex], SortOrder.Ascending);
+						this.OnColumnSortChanged(this.ResultsGrid.Columns[e.ColumnIndex], SortOrder.Ascending);
 					}
 				}
 			}
 		};
-		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object arg0, DataGridViewCellMouseEventArgs arg1)
+		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			bool flag = Control.ModifierKeys == Keys.Control && arg1.ColumnIndex != this.StatusColumn.Index && arg1.Button == MouseButtons.Left;
-			if (flag)
+			if (Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.StatusColumn.Index && e.Button == MouseButtons.Left)
 			{
 				this.ResetColumnOrder();
 			}
 		};
-		this.ResultsGrid.ColumnWidthChanged += delegate(object arg0, DataGridViewColumnEventArgs arg1)
+		this.ResultsGrid.ColumnWidthChanged += delegate(object sender, DataGridViewColumnEventArgs e)
 		{
 			this.UpdateFilterLayout();
 		};
-		this.ResultsGrid.Scroll += delegate(object arg0, ScrollEventArgs arg1)
+		this.ResultsGrid.Scroll += delegate(object sender, ScrollEventArgs e)
 		{
-			bool flag = arg1.NewValue == 0 || arg1.OldValue == 0;
-			if (flag)
+			if (e.NewValue == 0 || e.OldValue == 0)
 			{
 				this.ResultsGrid.InvalidateColumn(this.TreeColumn.Index);
 			}
 		};
-		this.ResultsGrid.SelectionChanged += delegate(object arg0, EventArgs arg1)
+		this.ResultsGrid.SelectionChanged += delegate(object sender, EventArgs e)
 		{
-			bool flag = this.IsSuspended;
-			if (!flag)
+			if (!this.IsSuspended)
 			{
 				this.IsSuspended = true;
 				try
@@ -770,49 +716,43 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.DragDrop += delegate(object arg0, DragEventArgs arg1)
+		this.ResultsGrid.DragDrop += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = arg1.Data == null;
-			string[] array;
-			if (flag)
+			string[] dropped;
+			if (e.Data == null)
 			{
-				array = null;
+				dropped = null;
 			}
 			else
 			{
-				array = (arg1.Data.GetData(DataFormats.FileDrop) as string[]);
+				dropped = (e.Data.GetData(DataFormats.FileDrop) as string[]);
 			}
-			string[] array2 = array ?? Array.Empty<string>();
-			bool flag2 = array2.Length < 1;
-			if (!flag2)
+			string[] paths = dropped ?? Array.Empty<string>();
+			if (paths.Length > 0)
 			{
-				string text = PathHelper.Normalize(array2.FirstOrDefault<string>());
-				bool flag3 = text.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
-				if (flag3)
+				string path = PathHelper.Normalize(paths.FirstOrDefault<string>());
+				if (path.EndsWith(StringLookup.Get(785), StringComparison.OrdinalIgnoreCase) && File.Exists(path))
 				{
-					this.OpenFile(text);
+					this.OpenFile(path);
 				}
 				else
 				{
-					bool flag4 = text.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(text);
-					if (flag4)
+					if (path.EndsWith(StringLookup.Get(616), StringComparison.OrdinalIgnoreCase) && File.Exists(path))
 					{
-						FileInfo fileInfo = new FileInfo(text);
-						bool flag5 = fileInfo.Length > 1000000L;
-						if (flag5)
+						FileInfo fileInfo = new FileInfo(path);
+						if (fileInfo.Length > 1000000L)
 						{
 							MessageBox.Show(Resources.Text179);
 						}
 						else
 						{
-							string text2 = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(text));
-							bool flag6 = File.Exists(text2);
-							if (!flag6)
+							string pluginPath = Path.Combine(AppPaths.PluginFolder, Path.GetFileName(path));
+							if (!File.Exists(pluginPath))
 							{
 								try
 								{
 									Directory.CreateDirectory(AppPaths.PluginFolder);
-									File.Copy(text, text2);
+									File.Copy(path, pluginPath);
 									this.InitializeMenuItems();
 								}
 								catch (Exception ex)
@@ -824,50 +764,45 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					else
 					{
-						this.OpenPaths(array2, string.Empty, string.Empty);
+						this.OpenPaths(paths, string.Empty, string.Empty);
 					}
 				}
 			}
 		};
-		this.ResultsGrid.DragOver += delegate(object arg0, DragEventArgs arg1)
+		this.ResultsGrid.DragOver += delegate(object sender, DragEventArgs e)
 		{
-			bool flag = !(arg1.Data?.GetData(DataFormats.FileDrop) is string[]);
-			if (!flag)
+			if (e.Data?.GetData(DataFormats.FileDrop) is string[])
 			{
-				arg1.Effect = DragDropEffects.All;
+				e.Effect = DragDropEffects.All;
 			}
 		};
-		this.ResultsGrid.Paint += delegate(object arg0, PaintEventArgs arg1)
+		this.ResultsGrid.Paint += delegate(object sender, PaintEventArgs e)
 		{
-			bool flag = this.GroupStartRows.Count <= 0;
-			if (!flag)
+			if (this.GroupStartRows.Count > 0)
 			{
-				bool flag2 = FirstDataRow > 0;
-				if (flag2)
+				if (FirstDataRow > 0)
 				{
 					Rectangle cellDisplayRectangle = this.ResultsGrid.GetCellDisplayRectangle(this.TreeColumn.Index, 0, false);
-					arg1.Graphics.ExcludeClip(cellDisplayRectangle);
+					e.Graphics.ExcludeClip(cellDisplayRectangle);
 				}
-				foreach (KeyValuePair<uint, int> keyValuePair in this.GroupStartRows)
+				foreach (KeyValuePair<uint, int> groupStart in this.GroupStartRows)
 				{
-					this.PaintTreeConnectors(keyValuePair.Value, arg1.Graphics);
+					this.PaintTreeConnectors(groupStart.Value, e.Graphics);
 				}
 				this.GroupStartRows.Clear();
 			}
 		};
 		this.ResultsGrid.KeyDown += this.OnGridKeyDown;
-		this.ResultsGrid.MouseClick += delegate(object arg0, MouseEventArgs arg1)
+		this.ResultsGrid.MouseClick += delegate(object sender, MouseEventArgs e)
 		{
-			bool flag = arg1.Button != MouseButtons.Right;
-			if (!flag)
+			if (e.Button == MouseButtons.Right)
 			{
-				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(arg1.X, arg1.Y);
-				bool flag2 = hitTestInfo.RowIndex >= FirstDataRow;
-				if (flag2)
+				DataGridView.HitTestInfo hitTestInfo = this.ResultsGrid.HitTest(e.X, e.Y);
+				if (hitTestInfo.RowIndex >= FirstDataRow)
 				{
 					this.SelectRowByIndex(hitTestInfo.RowIndex);
 				}
-				this.GridMenu.Show(this.ResultsGrid, arg1.X, arg1.Y);
+				this.GridMenu.Show(this.ResultsGrid, e.X, e.Y);
 			}
 		};
 		this.TreeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
@@ -1013,33 +948,29 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		});
 		this.GridMenu.Name = "";
 		this.GridMenu.Size = new Size(458, 904);
-		this.GridMenu.Opening += delegate(object arg0, CancelEventArgs arg1)
+		this.GridMenu.Opening += delegate(object sender, CancelEventArgs e)
 		{
-			bool flag = this.ResultsGrid.RowCount < 2;
-			if (flag)
+			if (this.ResultsGrid.RowCount < 2)
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			this.UpdateMenuStates();
 			this.RebuildFilterMenus();
-			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			bool flag2 = dataGridViewRow == null;
-			if (flag2)
+			DataGridViewRow row = this.FirstSelectedRow;
+			if (row == null)
 			{
-				arg1.Cancel = true;
+				e.Cancel = true;
 			}
 			else
 			{
-				bool flag3 = this.IsEntryRow(dataGridViewRow.Index);
-				if (flag3)
+				if (this.IsEntryRow(row.Index))
 				{
 					FileEntry current = this.Session.CurrentEntry;
 					try
 					{
 						using (IconHandle iconHandle = this.FileIconForFilename((current != null) ? current.Extension : null))
 						{
-							bool flag4 = iconHandle.Icon != null;
-							if (flag4)
+							if (iconHandle.Icon != null)
 							{
 								Image oldImage = this.OpenMenuItem.Image;
 								this.OpenMenuItem.Image = iconHandle.Icon.ToBitmap();
@@ -1054,25 +985,23 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					try
 					{
 						using Icon icon = ShellIcons.GetIcon(TextUtil.AsText((current != null) ? current.Location : null), false);
-						bool flag5 = icon != null;
-						if (flag5)
+						if (icon != null)
 						{
 							Image oldImage = this.OpenLocationMenuItem.Image;
 							this.OpenLocationMenuItem.Image = icon.ToBitmap();
 							oldImage?.Dispose();
 						}
 					}
-					catch (Exception ex2)
+					catch (Exception ex)
 					{
-						ErrorLog.Log(ex2, StringLookup.Get(754));
+						ErrorLog.Log(ex, StringLookup.Get(754));
 					}
 				}
 				else
 				{
-					bool flag6 = dataGridViewRow.Index < FirstDataRow;
-					if (flag6)
+					if (row.Index < FirstDataRow)
 					{
-						arg1.Cancel = true;
+						e.Cancel = true;
 					}
 				}
 			}
@@ -1081,11 +1010,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenMenuItem.Size = new Size(457, 26);
 		this.OpenMenuItem.Tag = StringLookup.Get(813);
 		this.OpenMenuItem.Text = StringLookup.Get(814);
-		this.OpenMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OpenMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current == null;
-			if (!flag)
+			if (current != null)
 			{
 				this.Session.Open(current);
 			}
@@ -1094,11 +1022,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.OpenLocationMenuItem.Size = new Size(457, 26);
 		this.OpenLocationMenuItem.Tag = StringLookup.Get(815);
 		this.OpenLocationMenuItem.Text = StringLookup.Get(816);
-		this.OpenLocationMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.OpenLocationMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current != null;
-			if (flag)
+			if (current != null)
 			{
 				this.Session.OpenLocation(current);
 			}
@@ -1108,7 +1035,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameMenuItem.Size = new Size(457, 26);
 		this.RenameMenuItem.Tag = StringLookup.Get(817);
 		this.RenameMenuItem.Text = StringLookup.Get(818);
-		this.RenameMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RenameMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.AllowEdit = true;
 			// Only the name cell can be edited, and a right click makes the row's first cell current.
@@ -1122,30 +1049,27 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.RenameGroupMenuItem.Tag = StringLookup.Get(819);
 		this.RenameGroupMenuItem.Text = StringLookup.Get(820);
 		this.RenameGroupMenuItem.ToolTipText = StringLookup.Get(821);
-		this.RenameGroupMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.RenameGroupMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			DataGridViewRow dataGridViewRow = this.FirstSelectedRow;
-			bool flag = dataGridViewRow == null || !this.IsGroupRow(dataGridViewRow.Index);
-			if (!flag)
+			DataGridViewRow row = this.FirstSelectedRow;
+			if (row != null && this.IsGroupRow(row.Index))
 			{
-				EntryGroup group = this.GetGroupOfRow(dataGridViewRow);
-				bool flag2 = group == null;
-				if (!flag2)
+				EntryGroup group = this.GetGroupOfRow(row);
+				if (group != null)
 				{
-					List<string> list = new List<string>(group.Count);
-					list.AddRange(from t in @group
-					select t.Name);
-					using (RenameDialog renameDialog = new RenameDialog(list))
+					List<string> names = new List<string>(group.Count);
+					names.AddRange(from entry in @group
+					select entry.Name);
+					using (RenameDialog renameDialog = new RenameDialog(names))
 					{
-						bool flag3 = renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName);
-						if (flag3)
+						if (renameDialog.ShowDialog() == DialogResult.OK && TextUtil.HasText(renameDialog.NewName))
 						{
 							string name = renameDialog.NewName;
 							bool applyToAll = renameDialog.ApplyToAll;
-							IEnumerable<FileEntry> enumerable = from v in @group
-							where (applyToAll || v.IsChecked) && v.Name != name
-							select v;
-							foreach (FileEntry entry in enumerable)
+							IEnumerable<FileEntry> toRename = from candidate in @group
+							where (applyToAll || candidate.IsChecked) && candidate.Name != name
+							select candidate;
+							foreach (FileEntry entry in toRename)
 							{
 								this.Session.Rename(group, entry, name);
 							}
@@ -1159,25 +1083,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSubmenuItem.Size = new Size(457, 26);
 		this.MarkSubmenuItem.Tag = StringLookup.Get(592);
 		this.MarkSubmenuItem.Text = StringLookup.Get(592);
-		this.MarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.MarkSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.UnmarkSubmenuItem.Name = "";
 		this.UnmarkSubmenuItem.Size = new Size(457, 26);
 		this.UnmarkSubmenuItem.Tag = StringLookup.Get(598);
 		this.UnmarkSubmenuItem.Text = StringLookup.Get(598);
-		this.UnmarkSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.UnmarkSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.InvertSubmenuItem.Name = "";
 		this.InvertSubmenuItem.Size = new Size(457, 26);
 		this.InvertSubmenuItem.Tag = StringLookup.Get(457);
 		this.InvertSubmenuItem.Text = StringLookup.Get(599);
-		this.InvertSubmenuItem.Click += delegate(object _, EventArgs __)
+		this.InvertSubmenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			this.OnSelectionFilterClicked(_, __);
+			this.OnSelectionFilterClicked(sender, e);
 		};
 		this.GridSeparator1.Name = "";
 		this.GridSeparator1.Size = new Size(454, 6);
@@ -1201,7 +1125,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.EditMenuItem.Size = new Size(457, 26);
 		this.EditMenuItem.Tag = StringLookup.Get(826);
 		this.EditMenuItem.Text = StringLookup.Get(827);
-		this.EditMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.EditMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.Session.Edit();
 		};
@@ -1228,16 +1152,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMenuItem.Size = new Size(457, 26);
 		this.LinkMenuItem.Tag = StringLookup.Get(693);
 		this.LinkMenuItem.Text = StringLookup.Get(694);
-		this.LinkMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.LinkMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			int num = this.MarkedEntries.Count((FileEntry e) => e.CopyCount > 1 && e.IsChecked);
-			bool flag = num == 0;
-			if (!flag)
+			int count = this.MarkedEntries.Count((FileEntry entry) => entry.CopyCount > 1 && entry.IsChecked);
+			if (count != 0)
 			{
 				this.FinishEditing();
-				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-				bool flag2 = DialogResult.No == dialogResult;
-				if (!flag2)
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text44, count), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				if (DialogResult.No != dialogResult)
 				{
 					try
 					{
@@ -1255,16 +1177,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.LinkMarkedMenuItem.Size = new Size(457, 26);
 		this.LinkMarkedMenuItem.Tag = StringLookup.Get(708);
 		this.LinkMarkedMenuItem.Text = StringLookup.Get(830);
-		this.LinkMarkedMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.LinkMarkedMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
-			int num = this.MarkedEntries.Count((FileEntry e) => e.IsLinked && e.IsChecked);
-			bool flag = num == 0;
-			if (!flag)
+			int count = this.MarkedEntries.Count((FileEntry entry) => entry.IsLinked && entry.IsChecked);
+			if (count != 0)
 			{
-				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, num), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-				bool flag2 = DialogResult.No == dialogResult;
-				if (!flag2)
+				DialogResult dialogResult = MessageBox.Show(string.Format(CultureInfo.CurrentCulture, Resources.Text45, count), AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				if (DialogResult.No != dialogResult)
 				{
 					this.Session.CreateLinks();
 				}
@@ -1295,47 +1215,42 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MoveMenuItem.Size = new Size(457, 26);
 		this.MoveMenuItem.Tag = StringLookup.Get(831);
 		this.MoveMenuItem.Text = StringLookup.Get(832);
-		this.MoveMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.MoveMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			this.FinishEditing();
-			List<FileEntry> list = new List<FileEntry>();
-			Dictionary<string, FileEntry> dictionary = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
-			HashSet<string> hashSet = new HashSet<string>();
+			List<FileEntry> entries = new List<FileEntry>();
+			Dictionary<string, FileEntry> entriesByPath = new Dictionary<string, FileEntry>(this.MarkedEntries.Count);
+			HashSet<string> sourceFolders = new HashSet<string>();
 			foreach (EntryGroup group in this.GetVisibleGroups())
 			{
 				foreach (FileEntry entry in group)
 				{
-					hashSet.Add(entry.SourceLocation.ToString());
-					bool flag = !entry.IsChecked || entry.IsDirectory;
-					if (!flag)
+					sourceFolders.Add(entry.SourceLocation.ToString());
+					if (entry.IsChecked && !entry.IsDirectory)
 					{
-						string text = PathHelper.ToText(entry.FullPath);
-						bool flag2 = DictionaryUtil.ContainsKey(dictionary, text);
-						if (flag2)
+						string path = PathHelper.ToText(entry.FullPath);
+						if (DictionaryUtil.ContainsKey(entriesByPath, path))
 						{
-							bool isSpecial = entry.Location.HasSource;
-							if (isSpecial)
+							if (entry.Location.HasSource)
 							{
 								continue;
 							}
-							list.Remove(dictionary[text]);
+							entries.Remove(entriesByPath[path]);
 						}
-						list.Add(entry);
-						dictionary[text] = entry;
+						entries.Add(entry);
+						entriesByPath[path] = entry;
 					}
 				}
 			}
-			bool flag3 = list.Count <= 0;
-			if (!flag3)
+			if (entries.Count > 0)
 			{
-				using (ExportDialog exportDialog = new ExportDialog(list, ListUtil.Sorted<string>(hashSet).ToArray<string>()))
+				using (ExportDialog exportDialog = new ExportDialog(entries, ListUtil.Sorted<string>(sourceFolders).ToArray<string>()))
 				{
 					exportDialog.Font = this.Font;
-					List<KeyValuePair<FileEntry, string>> list2 = exportDialog.GetTargets();
-					bool flag4 = list2 == null || list2.Count <= 0;
-					if (!flag4)
+					List<KeyValuePair<FileEntry, string>> targets = exportDialog.GetTargets();
+					if (targets != null && targets.Count > 0)
 					{
-						this.Session.Transfer(list2, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
+						this.Session.Transfer(targets, exportDialog.TargetMode, exportDialog.Overwrite, exportDialog.KeepStructure);
 					}
 				}
 			}
@@ -1347,22 +1262,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ProcessMenuItem.Size = new Size(457, 26);
 		this.ProcessMenuItem.Tag = StringLookup.Get(697);
 		this.ProcessMenuItem.Text = StringLookup.Get(697);
-		this.ProcessMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.ProcessMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			bool primaryChoice = Paths.PrimaryChoice;
 			bool secondaryChoice = Paths.SecondaryChoice;
-			string text = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
+			string message = string.Format(CultureInfo.CurrentCulture, Resources.Text174, this.FilesCountLabel.Text);
 			DialogResult dialogResult;
 			if (Environment.OSVersion.Version >= new Version(6, 2))
 			{
-				dialogResult = MessageDialogs.Show(text, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = MessageDialogs.Show(message, AppInfo.Title, Resources.Text243, ref secondaryChoice, Resources.Text244, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
 			else
 			{
-				dialogResult = LegacyMessageDialogs.Show(text, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dialogResult = LegacyMessageDialogs.Show(message, AppInfo.Title, Resources.Text175, ref primaryChoice, TextUtil.Replace(Resources.Text176, StringLookup.Get(243), Paths.ProcessInfo.Count), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			}
-			bool flag = DialogResult.Yes == dialogResult;
-			if (flag)
+			if (DialogResult.Yes == dialogResult)
 			{
 				Paths.PrimaryChoice = primaryChoice;
 				Paths.SecondaryChoice = secondaryChoice;
@@ -1427,69 +1341,63 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.CopyTableMenuItem.Size = new Size(408, 22);
 		this.CopyTableMenuItem.Tag = StringLookup.Get(845);
 		this.CopyTableMenuItem.Text = StringLookup.Get(846);
-		this.CopyTableMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.CopyTableMenuItem.Click += delegate(object sender, EventArgs e)
 		{
-			List<StringBuilder> list = new List<StringBuilder>();
+			List<StringBuilder> lines = new List<StringBuilder>();
 			StringBuilder stringBuilder = new StringBuilder(256);
-			using (IEnumerator<DataGridViewColumn> enumerator = (from f in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
-			select f).Skip(1).GetEnumerator())
+			using (IEnumerator<DataGridViewColumn> enumerator = (from column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>()
+			select column).Skip(1).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					DataGridViewColumn d = enumerator.Current;
-					bool visible = d.Visible;
-					if (visible)
+					DataGridViewColumn column = enumerator.Current;
+					if (column.Visible)
 					{
-						stringBuilder.Append(d.HeaderText);
+						stringBuilder.Append(column.HeaderText);
 						stringBuilder.Append(";");
 					}
 				}
 			}
-			list.Add(stringBuilder);
-			foreach (DataGridViewRow dataGridViewRow in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
+			lines.Add(stringBuilder);
+			foreach (DataGridViewRow row in this.ResultsGrid.Rows.OfType<DataGridViewRow>())
 			{
-				FileEntry entry = this.GetEntryAt(dataGridViewRow.Index);
-				bool flag = entry == null;
-				if (!flag)
+				FileEntry entry = this.GetEntryAt(row.Index);
+				if (entry != null)
 				{
-					bool isChecked = entry.IsChecked;
-					if (isChecked)
+					if (entry.IsChecked)
 					{
-						StringBuilder stringBuilder2 = new StringBuilder(256);
-						using (IEnumerator<DataGridViewCell> enumerator2 = (from d in dataGridViewRow.Cells.OfType<DataGridViewCell>()
-						select d).Skip(1).GetEnumerator())
+						StringBuilder line = new StringBuilder(256);
+						using (IEnumerator<DataGridViewCell> enumerator2 = (from cell in row.Cells.OfType<DataGridViewCell>()
+						select cell).Skip(1).GetEnumerator())
 						{
 							while (enumerator2.MoveNext())
 							{
-								DataGridViewCell d2 = enumerator2.Current;
-								bool visible2 = d2.Visible;
-								if (visible2)
+								DataGridViewCell cell = enumerator2.Current;
+								if (cell.Visible)
 								{
-									string text = TextUtil.AsText(d2.FormattedValue);
-									bool flag2 = text.Contains("\n");
-									if (flag2)
+									string cellText = TextUtil.AsText(cell.FormattedValue);
+									if (cellText.Contains("\n"))
 									{
-										text = text.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
+										cellText = cellText.Replace(StringLookup.Get(85), StringLookup.Get(796)).Replace("\n", StringLookup.Get(796));
 									}
-									bool flag3 = text.Contains(";");
-									if (flag3)
+									if (cellText.Contains(";"))
 									{
-										text = StringLookup.Get(797);
+										cellText = StringLookup.Get(797);
 									}
-									stringBuilder2.Append(text);
-									stringBuilder2.Append(";");
+									line.Append(cellText);
+									line.Append(";");
 								}
 							}
 						}
-						list.Add(stringBuilder2);
+						lines.Add(line);
 					}
 				}
 			}
-			stringBuilder = new StringBuilder(list.Sum((StringBuilder by) => by.Length + 1));
-			foreach (StringBuilder stringBuilder3 in list)
+			stringBuilder = new StringBuilder(lines.Sum((StringBuilder line) => line.Length + 1));
+			foreach (StringBuilder line in lines)
 			{
-				stringBuilder3.Length--;
-				stringBuilder.AppendLine(stringBuilder3.ToString());
+				line.Length--;
+				stringBuilder.AppendLine(line.ToString());
 			}
 			try
 			{
@@ -1609,33 +1517,30 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.PropertiesMenuItem.Size = new Size(457, 26);
 		this.PropertiesMenuItem.Tag = StringLookup.Get(645);
 		this.PropertiesMenuItem.Text = StringLookup.Get(645);
-		this.PropertiesMenuItem.Click += delegate(object arg0, EventArgs arg1)
+		this.PropertiesMenuItem.Click += delegate(object sender, EventArgs e)
 		{
 			FileEntry current = this.Session.CurrentEntry;
-			bool flag = current != null;
-			if (flag)
+			if (current != null)
 			{
 				this.Session.ShowProperties(current);
 			}
 		};
 		this.RefreshTimer.Interval = 1000;
-		this.RefreshTimer.Tick += delegate(object arg0, EventArgs arg1)
+		this.RefreshTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			long num = this.LoadTimer.ElapsedMilliseconds;
-			bool flag = num < 10L;
-			if (flag)
+			long elapsed = this.LoadTimer.ElapsedMilliseconds;
+			if (elapsed < 10L)
 			{
 				this.LoadTimer.Restart();
 			}
 			else
 			{
-				this.TickLabel.Text = num.ToString();
+				this.TickLabel.Text = elapsed.ToString();
 				this.SyncLogLines();
-				bool isFinished = this.Results.Job.IsFinished;
-				if (!isFinished)
+				if (!this.Results.Job.IsFinished)
 				{
-					int num2 = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
-					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)num2).ToString();
+					int seconds = (int)this.Results.Job.Watch.Elapsed.TotalSeconds;
+					this.ElapsedLabel.Text = TimeSpan.FromSeconds((double)seconds).ToString();
 				}
 				this.LoadNextPage();
 				this.LoadTimer.Restart();
@@ -1705,11 +1610,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ErrorsLabel.Name = "";
 		this.ErrorsLabel.Size = new Size(26, 29);
 		this.ErrorsLabel.Text = StringLookup.Get(865);
-		this.ErrorsLabel.Click += delegate(object arg0, EventArgs arg1)
+		this.ErrorsLabel.Click += delegate(object sender, EventArgs e)
 		{
 			this.ShowInfoBalloon(20000);
 		};
-		this.ErrorsLabel.MouseHover += delegate(object arg0, EventArgs arg1)
+		this.ErrorsLabel.MouseHover += delegate(object sender, EventArgs e)
 		{
 			this.ShowInfoBalloon(6000);
 		};
