@@ -66,7 +66,7 @@ public class EntryTests
             int nameColumn = Ui.Get<DataGridViewColumn>(form, "IconColumn").Index;
             FileEntry ax = Entry(entries, root, "a/x.txt"), bx = Entry(entries, root, "b/x.txt");
 
-            // Rename is enabled while some entry is checked (MainForm.3 UpdateCommandStates).
+            // Rename is enabled while some entry is checked (MainForm.UpdateCommandStates).
             Click(form, "MarkAllMainMenuItem");
             Assert.True(Ui.WaitFor(() => Ui.Get<ToolStripMenuItem>(form, "RenameMenuItem").Enabled));
             Rename(form, ax, "renamed.txt");

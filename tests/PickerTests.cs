@@ -27,7 +27,7 @@ public class PickerTests
         string root = Ui.MakeTree(("a/x.txt", "1"), ("a/skip/y.txt", "2"), ("b/z.txt", "3"));
         string skip = Path.Combine(root, "a", "skip");
         bool diskHoldsRoot = false;
-        SearchProfile2 handedOver = null;
+        SearchSettings handedOver = null;
         Ui.Run(form =>
         {
             Ui.OnDialog<PathPickerForm>(picker =>

@@ -101,7 +101,7 @@ public class ReportTests
             // The daily check (no state) against the same version: nothing offered.
             File.WriteAllText(feed, "version=" + current + "\nurl=" + Path.Combine(folder, "setup.bin"));
             DateTime lastCheck = AppPaths.Current.LastRefresh;
-            Ui.Call(form, "ReloadDataSource", (object)null);
+            Ui.Call(form, "RunUpdateCheck", (object)null);
             Assert.True(Ui.WaitFor(() => AppPaths.Current.LastRefresh > lastCheck, 10));
             Assert.False(button.Visible);
             Assert.Null(controller.NewVersion);
@@ -123,7 +123,7 @@ public class ReportTests
                 Assert.True(Ui.WaitFor(() => menuItem.Enabled, 10));
             });
             Assert.Contains(boxes, text => text.Contains(Assert.Single(errors)));
-            Assert.Equal(newer, controller.LastError);
+            Assert.Equal(newer, controller.NewerVersion);
         });
     }
 

@@ -45,7 +45,7 @@ public class ResultsFileTests
         {
             var session = Ui.Get<ScanSession>(form, "Session");
             var grid = Ui.Find<DataGridView>(form);
-            var settings = new SearchProfile2();
+            var settings = new SearchSettings();
             settings.ActiveProfile.MinSize = 0;
             settings.Paths = new[] { Path.Combine(root, "*") };
             Ui.Call(form, "StartScan", settings);
@@ -59,7 +59,7 @@ public class ResultsFileTests
                 Assert.True(Ui.WaitFor(() => session.GetAllGroups().Count == 2, 10));
                 Assert.Equal(Describe(groups), Describe(session.GetAllGroups()));
                 Assert.Equal(Ui.Get<int>(form, "FirstDataRow") + 2 + 5, grid.RowCount);
-                Assert.Equal(file, Ui.Get<List<string>>(form, "CultureNames")[0]);
+                Assert.Equal(file, Ui.Get<List<string>>(form, "RecentFiles")[0]);
             }
             Opens(() => Ui.Call(form, "OpenFile", file));
             Opens(() => Ui.Get<ToolStripMenuItem>(form, "RecentMenuItem").DropDownItems[0].PerformClick());
@@ -87,7 +87,7 @@ public class ResultsFileTests
         File.WriteAllText(files[0], "Name\tNoSuchColumn\n1\n\tx\ty\n");
         Ui.Run(form =>
         {
-            var names = Ui.Get<List<string>>(form, "CultureNames");
+            var names = Ui.Get<List<string>>(form, "RecentFiles");
             foreach (string name in files)
             {
                 Ui.Call(form, "AddToRecentFiles", name);

@@ -11,16 +11,16 @@ public class SearchTests
     private static readonly string X = new string('x', 300), Y = new string('y', 400), Z = new string('z', 300);
 
     /// <summary>Search settings as the path picker leaves them: these places, the default profile with no minimum size.</summary>
-    private static SearchProfile2 Settings(params string[] places)
+    private static SearchSettings Settings(params string[] places)
     {
-        SearchProfile2 settings = new SearchProfile2();
+        SearchSettings settings = new SearchSettings();
         settings.ActiveProfile.MinSize = 0;
         settings.Paths = places;
         return settings;
     }
 
     /// <summary>Starts the search with the form's own StartScan and waits until it ended and the form took its last page.</summary>
-    private static ScanSession Search(MainForm form, SearchProfile2 settings, Action whileRunning = null)
+    private static ScanSession Search(MainForm form, SearchSettings settings, Action whileRunning = null)
     {
         Ui.Call(form, "StartScan", settings);
         whileRunning?.Invoke();
@@ -49,7 +49,7 @@ public class SearchTests
         string root = Ui.MakeTree(("a/x.bin", X), ("b/x.bin", X), ("b/deep/x copy.bin", X), ("a/y.bin", Y), ("c/y.bin", Y), ("c/z.bin", Z),
             ("a/x.tmp", X), ("a/small.bin", "tiny"), ("c/small.bin", "tiny"), ("skip/x.bin", X));
         Zip(Ui.MakeTree(("in/x.bin", X)), Path.Combine(root, "arch.zip"));
-        SearchProfile2 settings = Settings(Path.Combine(root, "*"), "-" + Path.Combine(root, "skip"), Path.Combine(root, "arch.zip"));
+        SearchSettings settings = Settings(Path.Combine(root, "*"), "-" + Path.Combine(root, "skip"), Path.Combine(root, "arch.zip"));
         settings.ActiveProfile.MinSize = 100;
         settings.ActiveProfile.ExcludeMasks = new[] { "*.tmp" };
         string dropped = Ui.MakeTree(("one/y.bin", Y), ("two/y.bin", Y));
@@ -80,7 +80,7 @@ public class SearchTests
     {
         string root = Ui.MakeTree(("top/a.dat", Y), ("top/b.dat", Y), ("top/sub/e3.dat", ""), ("top/a.txt", X), ("top/b.txt", X),
             ("top/e1.dat", ""), ("top/e2.dat", ""), ("top/p1.dat", X + "1"), ("top/p2.dat", X + "2"));
-        SearchProfile2 settings = Settings(Path.Combine(root, "top"));
+        SearchSettings settings = Settings(Path.Combine(root, "top"));
         settings.ActiveProfile.IncludeMasks = new[] { "*.dat" };
         settings.ActiveProfile.MaxSize = 350;
         settings.nog = 300;

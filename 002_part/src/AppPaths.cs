@@ -95,7 +95,7 @@ internal class AppPaths
     }
 
     /// <summary>The search settings and profiles (the path picker edits this object in place).</summary>
-    public SearchProfile2 Search { get; set; } = new SearchProfile2();
+    public SearchSettings Search { get; set; } = new SearchSettings();
 
     /// <summary>The saved size of the window named <paramref name="key"/>, or Size.Empty.</summary>
     public Size GetWindowSize(string key)
@@ -188,35 +188,35 @@ internal class AppPaths
     /// <summary>The texts of the user's tool list in the grid menu (ScanSession.UserTools).</summary>
     public IEnumerable<string> Tools
     {
-        get => SearchProfile2.ReadList(values, nameof(Tools), Array.Empty<string>());
-        set => SearchProfile2.WriteList(values, nameof(Tools), value?.ToArray());
+        get => SearchSettings.ReadList(values, nameof(Tools), Array.Empty<string>());
+        set => SearchSettings.WriteList(values, nameof(Tools), value?.ToArray());
     }
 
-    /// <summary>The recent result files (MainForm.CultureNames).</summary>
+    /// <summary>The recent result files (MainForm.RecentFiles).</summary>
     public IEnumerable<string> Cultures
     {
-        get => SearchProfile2.ReadList(values, nameof(Cultures), Array.Empty<string>());
-        set => SearchProfile2.WriteList(values, nameof(Cultures), value?.ToArray());
+        get => SearchSettings.ReadList(values, nameof(Cultures), Array.Empty<string>());
+        set => SearchSettings.WriteList(values, nameof(Cultures), value?.ToArray());
     }
 
     /// <summary>The status panels' tags in their last order.</summary>
     public object[] StatusPanelOrder
     {
-        get => SearchProfile2.ReadList(values, nameof(StatusPanelOrder), Array.Empty<string>());
-        set => SearchProfile2.WriteList(values, nameof(StatusPanelOrder), value?.Select(tag => Convert.ToString(tag, CultureInfo.InvariantCulture)).ToArray());
+        get => SearchSettings.ReadList(values, nameof(StatusPanelOrder), Array.Empty<string>());
+        set => SearchSettings.WriteList(values, nameof(StatusPanelOrder), value?.Select(tag => Convert.ToString(tag, CultureInfo.InvariantCulture)).ToArray());
     }
 
     /// <summary>The columns written to a results file; all columns unless set.</summary>
     public IEnumerable<ColumnKind> ExportColumns
     {
-        get => SearchProfile2.ReadList(values, nameof(ExportColumns), Enum.GetNames(typeof(ColumnKind)))
+        get => SearchSettings.ReadList(values, nameof(ExportColumns), Enum.GetNames(typeof(ColumnKind)))
             .Select(name => Enum.TryParse(name, out ColumnKind kind) ? kind : (ColumnKind?)null)
             .Where(kind => kind.HasValue).Select(kind => kind.Value).ToArray();
-        set => SearchProfile2.WriteList(values, nameof(ExportColumns), value?.Select(kind => kind.ToString()).ToArray());
+        set => SearchSettings.WriteList(values, nameof(ExportColumns), value?.Select(kind => kind.ToString()).ToArray());
     }
 
     /// <summary>The entries counted in the Process dialog's hint.</summary>
-    public IReadOnlyList<string> ProcessInfo => SearchProfile2.ReadList(values, nameof(ProcessInfo), Array.Empty<string>());
+    public IReadOnlyList<string> ProcessInfo => SearchSettings.ReadList(values, nameof(ProcessInfo), Array.Empty<string>());
 
     private string GetText(string key, string fallback) => values.TryGetValue(key, out string value) ? value : fallback;
 

@@ -15,7 +15,7 @@ internal class ColumnInfo
         : new[] { EntryKind.None, EntryKind.Equal, EntryKind.Less, EntryKind.Greater };
 
     /// <summary>The kind has nothing to compare with, because no value is set.</summary>
-    public bool IsLinkedRequirementInvalid => Value == null || Value.ToString().Length == 0;
+    public bool HasNoValue => Value == null || Value.ToString().Length == 0;
 
     /// <summary>Removes the filter: no value, and the kind the column starts with.</summary>
     public void Clear()

@@ -132,13 +132,13 @@ internal class FileEntry
     }
 
     /// <summary>Both entries are in the same chain of linked duplicates; false for null.</summary>
-    public bool IsSameGroup(FileEntry other)
+    public bool IsSameChain(FileEntry other)
     {
         return other != null && DuplicateIndex != 0 && other.DuplicateIndex == DuplicateIndex;
     }
 
     /// <summary>The other entry is the same file on disk (a hard link to it); false for null.</summary>
-    public bool HaveAnyOtherRelation(FileEntry other)
+    public bool IsSameFile(FileEntry other)
     {
         return other != null && other != this && FileId != 0 && other.FileId == FileId;
     }

@@ -28,7 +28,7 @@ internal sealed class MainController
     public event Action<string> ErrorOccurred;
 
     /// <summary>The newer version the last check found; null when there is none.</summary>
-    public Version LastError { get; private set; }
+    public Version NewerVersion { get; private set; }
 
     public string NewVersion { get; private set; }
 
@@ -40,7 +40,7 @@ internal sealed class MainController
 
     public IList<string> Changes { get; private set; } = new List<string>();
 
-    /// <summary>The downloaded installer; empty until <see cref="Reload"/> has downloaded it.</summary>
+    /// <summary>The downloaded installer; empty until <see cref="DownloadUpdate"/> has downloaded it.</summary>
     public string LoadedFile { get; private set; } = string.Empty;
 
     /// <summary>When the last check succeeded.</summary>
@@ -114,7 +114,7 @@ internal sealed class MainController
                 else
                 {
                     bool isNewer = newest != null && newest.Version > current;
-                    LastError = isNewer ? newest.Version : null;
+                    NewerVersion = isNewer ? newest.Version : null;
                     NewVersion = isNewer ? newest.Version.ToString() : null;
                     DownloadUrl = isNewer ? newest.DownloadUrl : null;
                     Changes = isNewer ? newest.Changes : new List<string>();
@@ -133,7 +133,7 @@ internal sealed class MainController
     }
 
     /// <summary>Downloads the newer version's installer in the background; <paramref name="done"/> gets whether it succeeded.</summary>
-    public void Reload(Action<bool> done)
+    public void DownloadUpdate(Action<bool> done)
     {
         string url = DownloadUrl;
         string folder = Path.GetTempPath();
@@ -165,7 +165,7 @@ internal sealed class MainController
     }
 
     /// <summary>Starts the downloaded installer; false when there is none to start.</summary>
-    public bool PrepareClose()
+    public bool StartInstaller()
     {
         if (!IsUpdateDownloaded())
         {

@@ -26,7 +26,7 @@ internal sealed partial class MainForm
 	/// <summary>Inverts the marks of the entries shown.</summary>
 	private void OnInvertClick(object sender, EventArgs e)
 	{
-		Session.ToggleMarks(new HashSet<FileEntry>(GetVisibleGroups().SelectMany((EntryGroup group) => group)), FilterMode2.Toggle);
+		Session.ToggleMarks(new HashSet<FileEntry>(GetVisibleGroups().SelectMany((EntryGroup group) => group)), MarkChange.Toggle);
 	}
 
 	/// <summary>Protects the selected entries (they are unmarked and stay so), or lifts it when the current one is protected.</summary>

@@ -92,13 +92,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// </summary>
     public static string GetStringFromLong(long groupNumber)
     {
-        if (emptyCacheKey.Key != groupNumber)
+        if (groupNumberCache.Key != groupNumber)
         {
             var groupNumberString = SizeFormatter.FormatNumber(groupNumber);
-            emptyCacheKey.Set(groupNumber, groupNumberString);
+            groupNumberCache.Set(groupNumber, groupNumberString);
             return groupNumberString;
         }
-        return emptyCacheKey.Value ?? string.Empty;
+        return groupNumberCache.Value ?? string.Empty;
     }
 
     /// <summary>
@@ -107,16 +107,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// </summary>
     private static string FormatSimilarity(long groupNumber, long similar)
     {
-        if (lastKeyTicks == groupNumber &&
-            lastKeyId == similar &&
+        if (lastPairGroupNumber == groupNumber &&
+            lastPairSimilar == similar &&
             TextUtil.HasText(_lastFormattedPair))
         {
             return _lastFormattedPair;
         }
 
         var formatted = SizeFormatter.FormatNumber(groupNumber) + "/" + SizeFormatter.FormatNumber(similar);
-        lastKeyTicks = groupNumber;
-        lastKeyId = similar;
+        lastPairGroupNumber = groupNumber;
+        lastPairSimilar = similar;
         _lastFormattedPair = formatted;
         return formatted;
     }
@@ -323,7 +323,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     int _mergedInOneRow;
     int LoadedCount;
     ScanTotals AggregateStats;
-    int ReloadCounter;
+    int TopGroupIdToRestore;
 
     readonly Color[] _colorsDifference;
 
@@ -626,7 +626,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// The getter returns the first displayed scrolling row, not a selected row. It is -1 when the
     /// grid shows none.
     /// </summary>
-    private int LastDisplayedSelectedRowOrPrimary
+    private int FirstDisplayedRow
     {
         get
         {
@@ -654,7 +654,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
     }
 
-    private static String DataRecordLogFile => Translations.LanguageFile;
+    private static String LanguageFile => Translations.LanguageFile;
 
     /// <summary>
     /// Null when nothing is selected.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Message boxes with check boxes (the Process prompt), and the window the other message dialogs
-/// (LegacyMessageDialogs, MessageDialogs2) are built with.
+/// (LegacyMessageDialogs, UpdatePrompt) are built with.
 /// </summary>
 internal static class MessageDialogs
 {

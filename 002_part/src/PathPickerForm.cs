@@ -205,7 +205,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// Конструктор, когда заданы директории поиска.
   /// </summary>
   /// <param name="searchSettings"></param>
-  public PathPickerForm(SearchProfile2 searchSettings) : this() {
+  public PathPickerForm(SearchSettings searchSettings) : this() {
     if (searchSettings?.ActiveProfile == null) {
       return;
     }
@@ -350,7 +350,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Заполняет комбо-бокс с наборами данных
   /// </summary>
-  private void FillProfiles(SearchProfile2 searchSettings) {
+  private void FillProfiles(SearchSettings searchSettings) {
     if (searchSettings?.ActiveProfile == null) {
       return;
     }
@@ -398,7 +398,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
       minSizeCheckBox.Checked = false;
     }
 
-    // long.MaxValue is the "no maximum" value written by GetDepthLimit; anything smaller turns the
+    // long.MaxValue is the "no maximum" value written by GetMaxSizeLimit; anything smaller turns the
     // maximum box on.
     if (profile.MaxSize < long.MaxValue) {
       _iMultiplier = 0;
@@ -473,8 +473,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
     if (profile == null) return;
 
-    profile.MinSize = GetSizeLimit();
-    profile.MaxSize = GetDepthLimit();
+    profile.MinSize = GetMinSizeLimit();
+    profile.MaxSize = GetMaxSizeLimit();
     // A disabled reparse option is saved as false whatever its box shows.
     profile.SkipReparse = skipReparseCheckBox.Enabled && skipReparseCheckBox.Checked;
     profile.FollowPartitions = followPartitionsCheckBox.Checked;
@@ -1672,7 +1672,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
 
   #endregion
 
-  public long GetSizeLimit() {
+  public long GetMinSizeLimit() {
     if (minSizeCheckBox.Checked) {
       // The unit index is a power of 1024: B=0, KB=1, MB=2. For example, 512 with KB gives 512 <<
       // 10 = 524288 bytes.
@@ -1682,7 +1682,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
     return 0;
   }
 
-  public long GetDepthLimit() {
+  public long GetMaxSizeLimit() {
     if (maxSizeCheckBox.Checked) {
       // Same unit shift as the minimum. With the box unchecked the limit is long.MaxValue, which
       // LoadProfile reads as "no maximum".
@@ -1704,8 +1704,8 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
   public new DialogResult DialogResult { get; set; }
 
-  public SearchProfile2 BuildSettings() {
-    SearchProfile2 _eSs = AppPaths.Current.Search;
+  public SearchSettings BuildSettings() {
+    SearchSettings _eSs = AppPaths.Current.Search;
     // The order of calls matters: the profile is saved, from the tree, first, and only then are
     // the search paths taken from the active tab.
     SaveProfile(_eSs.ActiveProfile);
@@ -1746,9 +1746,9 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   #endregion
 
   private void OnMinSizeChanged(object sender, EventArgs e) {
-    // The reparse option is available only while the minimum size is under 800 bytes; GetSizeLimit
+    // The reparse option is available only while the minimum size is under 800 bytes; GetMinSizeLimit
     // returns 0 when the minimum box is off.
-    skipReparseCheckBox.Enabled = GetSizeLimit() < 800;
+    skipReparseCheckBox.Enabled = GetMinSizeLimit() < 800;
   }
 
   private void OnFilterTextChanged(object sender, EventArgs e) {
@@ -1927,7 +1927,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   /// <summary>
   /// Создаёт набор данных
   /// </summary>
-  private void CreateProfile(SearchProfile2 settings) {
+  private void CreateProfile(SearchSettings settings) {
     NameDialog _rdlg = new NameDialog("", "");
     _rdlg.Text = TranslationEntry.GetText(Translations.Lookup(TextUtil.AsText(newProfileButton.Tag), null, null));
     // On cancel or an empty name, the combo box goes back to the active profile.
@@ -2329,7 +2329,7 @@ internal sealed class PathPickerForm : Form, IPathPickerHost {
   }
 
   private void OnProfileChanged(object sender, EventArgs e) {
-    SearchProfile2 _eSs = AppPaths.Current.Search;
+    SearchSettings _eSs = AppPaths.Current.Search;
     // Index 0 is the default profile, which cannot be renamed or deleted.
     renameProfileButton.Enabled = deleteProfileButton.Enabled = profileComboBox.SelectedIndex > 0;
     _eSs.ActiveProfile = profileComboBox.SelectedItem as SearchProfile;

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-/// <summary>The time and count of a progress display (MainForm_View.ShowProgress).</summary>
+/// <summary>The time and count of a progress display (MainForm.ShowProgress).</summary>
 internal class ProgressInfo
 {
     public Stopwatch Watch { get; } = new Stopwatch();

@@ -17,7 +17,7 @@ internal class ResultStore : IDisposable
     public TransferJob Job { get; set; }
 
     /// <summary>Whether the path picker may offer to continue (its Continue button).</summary>
-    public bool ModalDialogs { get; set; }
+    public bool CanContinue { get; set; }
 
     /// <summary>Whether removed entries can be restored (set by the file operations, J6).</summary>
     public bool CanRestore { get; set; }

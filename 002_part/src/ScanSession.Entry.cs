@@ -71,13 +71,13 @@ internal sealed partial class ScanSession
     }
 
     /// <summary>Double click on an entry's name: opens the file.</summary>
-    public void ProcessContractCheckRows(FileEntry entry)
+    public void OpenOnDoubleClick(FileEntry entry)
     {
         Open(entry);
     }
 
     /// <summary>Double click on an entry's folder or source: opens that folder (<paramref name="folder"/>).</summary>
-    public void ProcessReplaceRelations(FileEntry entry, string folder)
+    public void OpenFolderOnDoubleClick(FileEntry entry, string folder)
     {
         Shell.Open(folder);
     }

@@ -19,7 +19,7 @@ internal sealed partial class ScanSession
         Check(entry, isChecked);
         if (extend)
         {
-            foreach (FileEntry other in ShownEntries().Where((FileEntry e) => entry.HaveAnyOtherRelation(e) || entry.IsSameGroup(e)))
+            foreach (FileEntry other in ShownEntries().Where((FileEntry e) => entry.IsSameFile(e) || entry.IsSameChain(e)))
             {
                 Check(other, isChecked);
             }
@@ -60,11 +60,11 @@ internal sealed partial class ScanSession
         NeedsRefresh = true;
     }
 
-    public void ToggleMarks(HashSet<FileEntry> entries, FilterMode2 mode)
+    public void ToggleMarks(HashSet<FileEntry> entries, MarkChange mode)
     {
         foreach (FileEntry entry in entries)
         {
-            Check(entry, mode == FilterMode2.Include || (mode == FilterMode2.Toggle && !entry.IsChecked));
+            Check(entry, mode == MarkChange.Include || (mode == MarkChange.Toggle && !entry.IsChecked));
         }
         NeedsRefresh = true;
     }

@@ -25,7 +25,7 @@ internal sealed partial class ScanSession
     private int searchErrors;
 
     /// <summary>Searches the places the path picker chose (<paramref name="profile"/>.Paths), or <paramref name="paths"/> when given, with the active profile's options.</summary>
-    public void Start(SearchProfile2 profile, string[] paths)
+    public void Start(SearchSettings profile, string[] paths)
     {
         Search(profile.ActiveProfile, ListUtil.IsNullOrEmpty(paths) ? profile.Paths : paths, profile.nog, null);
     }
@@ -37,7 +37,7 @@ internal sealed partial class ScanSession
     /// </summary>
     public void OpenPaths(string[] paths, string profileName, string startFile)
     {
-        SearchProfile2 settings = Options.Search;
+        SearchSettings settings = Options.Search;
         SearchProfile profile = settings.Profiles.Find(profileName) ?? settings.ActiveProfile;
         string[] places = paths.Select(path => Directory.Exists(path) ? Path.Combine(path, "*") : path).ToArray();
         Search(profile, places, settings.nog, startFile);
@@ -314,7 +314,7 @@ internal sealed partial class ScanSession
         /// <summary>
         /// Groups the files of equal size (and drive, with "do not mix drives") by the hash of their
         /// content, the largest first, on as many threads as the profile allows. Past the limit that
-        /// only the licensed mode lifts (SearchProfile2.nog), a file is compared by its first bytes
+        /// only the licensed mode lifts (SearchSettings.nog), a file is compared by its first bytes
         /// only and its group says so (FileEntry.IsPartial).
         /// </summary>
         private void Compare()

@@ -10,7 +10,7 @@ internal sealed partial class ScanSession
 
     private bool hideOrdinaryFiles;
 
-    private bool higherContrastMode;
+    private bool hideSourceColumn;
 
     private GroupMode groupMode;
 
@@ -97,13 +97,13 @@ internal sealed partial class ScanSession
     }
 
     /// <summary>The secondary option box (checked: the grid hides the source column); the grid reloads when it changes.</summary>
-    public bool HigherContrastMode
+    public bool HideSourceColumn
     {
-        get => higherContrastMode;
+        get => hideSourceColumn;
         set
         {
-            NeedsRefresh |= higherContrastMode != value;
-            higherContrastMode = value;
+            NeedsRefresh |= hideSourceColumn != value;
+            hideSourceColumn = value;
         }
     }
 

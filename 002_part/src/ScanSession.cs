@@ -101,7 +101,7 @@ internal sealed partial class ScanSession
     /// <summary>Set when the results changed; cleared when the grid reads the visible groups.</summary>
     public bool NeedsRefresh { get; private set; }
 
-    /// <summary>Set by the search when a page of results is ready (MainForm_View.LoadNextPage).</summary>
+    /// <summary>Set by the search when a page of results is ready (MainForm.LoadNextPage).</summary>
     public bool SearchFinished { get; set; }
 
     /// <summary>Set when removed entries changed the results, so the pages are read again.</summary>
@@ -186,7 +186,7 @@ internal sealed partial class ScanSession
     }
 
     /// <summary>Switches showing only the filtered entries on or off.</summary>
-    public void BatchAdjustVisibilityRowsOrGroup(bool filterOn) => ShowFilteredOnly = filterOn;
+    public void SetShowFilteredOnly(bool filterOn) => ShowFilteredOnly = filterOn;
 
     /// <summary>Sets the flag option (the Flag menu item's setting).</summary>
     public void SetFlagEnabled(bool value) => AppPaths.FlagEnabled = value;

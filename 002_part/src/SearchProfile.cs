@@ -102,11 +102,11 @@ internal class SearchProfile
     {
         values[prefix + "Name"] = Name;
         values[prefix + "Default"] = Format(IsDefault);
-        SearchProfile2.WriteList(values, prefix + "Exclude", ExcludeMasks);
-        SearchProfile2.WriteList(values, prefix + "Include", IncludeMasks);
-        SearchProfile2.WriteList(values, prefix + "Paths", Paths);
-        SearchProfile2.WriteList(values, prefix + "NetworkFolders", NetworkFolders);
-        SearchProfile2.WriteList(values, prefix + "Archives", Archives);
+        SearchSettings.WriteList(values, prefix + "Exclude", ExcludeMasks);
+        SearchSettings.WriteList(values, prefix + "Include", IncludeMasks);
+        SearchSettings.WriteList(values, prefix + "Paths", Paths);
+        SearchSettings.WriteList(values, prefix + "NetworkFolders", NetworkFolders);
+        SearchSettings.WriteList(values, prefix + "Archives", Archives);
         values[prefix + "MinSize"] = MinSize.ToString(CultureInfo.InvariantCulture);
         values[prefix + "MaxSize"] = MaxSize.ToString(CultureInfo.InvariantCulture);
         values[prefix + "FollowPartitions"] = Format(FollowPartitions);
@@ -130,11 +130,11 @@ internal class SearchProfile
     {
         values.TryGetValue(prefix + "Name", out string name);
         SearchProfile profile = new SearchProfile(name, ReadBool(values, prefix + "Default", false));
-        profile.ExcludeMasks = SearchProfile2.ReadList(values, prefix + "Exclude", profile.ExcludeMasks);
-        profile.IncludeMasks = SearchProfile2.ReadList(values, prefix + "Include", profile.IncludeMasks);
-        profile.Paths = SearchProfile2.ReadList(values, prefix + "Paths", profile.Paths);
-        profile.NetworkFolders = SearchProfile2.ReadList(values, prefix + "NetworkFolders", profile.NetworkFolders);
-        profile.Archives = SearchProfile2.ReadList(values, prefix + "Archives", profile.Archives);
+        profile.ExcludeMasks = SearchSettings.ReadList(values, prefix + "Exclude", profile.ExcludeMasks);
+        profile.IncludeMasks = SearchSettings.ReadList(values, prefix + "Include", profile.IncludeMasks);
+        profile.Paths = SearchSettings.ReadList(values, prefix + "Paths", profile.Paths);
+        profile.NetworkFolders = SearchSettings.ReadList(values, prefix + "NetworkFolders", profile.NetworkFolders);
+        profile.Archives = SearchSettings.ReadList(values, prefix + "Archives", profile.Archives);
         profile.MinSize = ReadLong(values, prefix + "MinSize", profile.MinSize);
         profile.MaxSize = ReadLong(values, prefix + "MaxSize", profile.MaxSize);
         profile.FollowPartitions = ReadBool(values, prefix + "FollowPartitions", profile.FollowPartitions);

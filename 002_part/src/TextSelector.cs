@@ -5,5 +5,5 @@ internal static class TextSelector
     /// folder text itself, which the grid draws again in the label colour (the first commit's
     /// text of the label is not known).
     /// </summary>
-    public static string GetExistLabel(FileEntry entry) => entry.Location.ToString();
+    public static string GetLocationText(FileEntry entry) => entry.Location.ToString();
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>Members that MainForm.3 and MainForm.4 use and that no other part declares.</summary>
+/// <summary>The totals and status of the results, and tests on the selected rows.</summary>
 internal sealed partial class MainForm
 {
     /// <summary>RefreshTimer interval while a scan runs (the designer value).</summary>
@@ -54,7 +54,7 @@ internal sealed partial class MainForm
     private readonly ToolStripMenuItem ActionsMenuItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem SelectByMenuItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem SortMenuItem = new ToolStripMenuItem();
-    // Collapse all / expand all groups (ToggleAllRowsFlag); the window has no items for them.
+    // Collapse all / expand all groups (OnCollapseAllClick); the window has no items for them.
     private readonly ToolStripMenuItem checkAllItem = new ToolStripMenuItem { Tag = true };
     private readonly ToolStripMenuItem uncheckAllItem = new ToolStripMenuItem { Tag = false };
     private readonly ToolStripMenuItem groupItem = new ToolStripMenuItem();
@@ -89,7 +89,7 @@ internal sealed partial class MainForm
     }
 
     /// <summary>Header rows (the filter row) never stay in a selection of several rows.</summary>
-    private bool IsToolTipItem(int rowIndex)
+    private bool IsHeaderRow(int rowIndex)
     {
         return rowIndex >= 0 && rowIndex < FirstDataRow;
     }

@@ -34,7 +34,7 @@ internal sealed partial class MainForm
 
     private bool IsRowVisible(int rowIndex) => rowIndex >= 0 && rowIndex < ResultsGrid.RowCount && ResultsGrid.Rows[rowIndex].Displayed;
 
-    private void ApplyStateToTitleBarFormat() => Text = FormTitle;
+    private void RestoreTitle() => Text = FormTitle;
 
     private void SaveViewState() => Paths.Save();
 

@@ -247,7 +247,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		PrimaryOptionBox.Enabled = Session.OptionAvailable;
 	}
 
-	private void ToggleHiddenPanelOnChord(object? sender, EventArgs e)
+	private void ToggleMemoryLabelOnChord(object? sender, EventArgs e)
 	{
 		Keys keys = Control.ModifierKeys;
 		// Toggles the panel only while Ctrl, Alt and Shift are all held.
@@ -257,7 +257,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 	}
 
-	private void SelectEncodingItem(object? sender, EventArgs e)
+	private void OnLanguageItemClick(object? sender, EventArgs e)
 	{
 		if (!(sender is ToolStripMenuItem item) || item.Checked)
 		{
@@ -415,7 +415,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				// With several rows selected, Space toggles the marks of all selected entries in
 				// one call.
 				HashSet<FileEntry> selectedEntries = GetSelectedItems(true).ToHashSet();
-				Session.ToggleMarks(selectedEntries, FilterMode2.Toggle);
+				Session.ToggleMarks(selectedEntries, MarkChange.Toggle);
 				e.Handled = true;
 			}
 			if (e.Handled)
@@ -453,12 +453,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (keyValue >= 65 && keyValue <= 90)
 			{
 				resetKeySequence = false;
-				if (LogBuilder.Length == StringLookup.Get(772).Length)
+				if (KeySequence.Length == StringLookup.Get(772).Length)
 				{
-					LogBuilder.Remove(0, 1);
+					KeySequence.Remove(0, 1);
 				}
-				LogBuilder.Append((char)e.KeyValue);
-				if (LogBuilder.Length == StringLookup.Get(772).Length && LogBuilder.ToString() == StringLookup.Get(772))
+				KeySequence.Append((char)e.KeyValue);
+				if (KeySequence.Length == StringLookup.Get(772).Length && KeySequence.ToString() == StringLookup.Get(772))
 				{
 					DebugMenu.Visible = true;
 					e.Handled = true;
@@ -482,7 +482,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		if (resetKeySequence)
 		{
-			LogBuilder.Remove(0, LogBuilder.Length);
+			KeySequence.Remove(0, KeySequence.Length);
 		}
 		int lastMenuIndex = GridMenu.Items.Count - 1;
 		// Forwards the key to the first enabled, available context menu item whose shortcut
@@ -635,21 +635,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 		try
 		{
-			for (int i = 0; i < CultureNames.Count; i++)
+			for (int i = 0; i < RecentFiles.Count; i++)
 			{
-				if (CultureNames[i].Equals(fileName, StringComparison.CurrentCultureIgnoreCase))
+				if (RecentFiles[i].Equals(fileName, StringComparison.CurrentCultureIgnoreCase))
 				{
 					// Removes the match, then steps the counter back so the item that slides into
 					// this index is checked too. The test ignores case, so "C:\A.txt" replaces
 					// "c:\a.txt".
-					CultureNames.RemoveAt(i--);
+					RecentFiles.RemoveAt(i--);
 				}
 			}
-			CultureNames.Insert(0, fileName);
+			RecentFiles.Insert(0, fileName);
 			// Keeps at most 8 recent files; adding a ninth drops the one at index 8.
-			while (CultureNames.Count > 8)
+			while (RecentFiles.Count > 8)
 			{
-				CultureNames.RemoveAt(8);
+				RecentFiles.RemoveAt(8);
 			}
 			RebuildRecentFilesMenu();
 		}
@@ -662,9 +662,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	private void RebuildRecentFilesMenu()
 	{
 		RecentMenuItem.DropDownItems.Clear();
-		// Iterates over a copy because paths to missing files are removed from CultureNames inside
+		// Iterates over a copy because paths to missing files are removed from RecentFiles inside
 		// the loop.
-		string[] recentFiles = CultureNames.ToArray();
+		string[] recentFiles = RecentFiles.ToArray();
 		foreach (string path in recentFiles)
 		{
 			if (File.Exists(path))
@@ -673,7 +673,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 			else
 			{
-				CultureNames.Remove(path);
+				RecentFiles.Remove(path);
 			}
 		}
 		RecentMenuItem.Enabled = RecentMenuItem.DropDownItems.Count > 0;
@@ -713,7 +713,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		ToolActions.CheckForUpdates();
 	}
 
-	private void ConfirmSaveChanges()
+	private void OfferUpdate()
 	{
 		if (Controller.DownloadUrl == null)
 		{
@@ -751,7 +751,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			message = stringBuilder.ToString();
 		}
 		string caption = TextUtil.Format(Resources.Text63, newVersion) + paragraphBreak + Resources.Text65;
-		if (MessageDialogs2.ShowUpdate(message, caption, newVersion, Controller.DownloadUrl) == DialogResult.Yes)
+		if (UpdatePrompt.ShowUpdate(message, caption, newVersion, Controller.DownloadUrl) == DialogResult.Yes)
 		{
 			restartPending = true;
 			BeginReload(false);
@@ -767,7 +767,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			// refresh; otherwise it waits at least 24 hours.
 			if (elapsed.Ticks < 0 || elapsed.TotalHours >= 24.0)
 			{
-				ReloadDataSource(null);
+				RunUpdateCheck(null);
 			}
 		}
 	}
@@ -855,7 +855,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		}
 	}
 
-	private void ReloadDataSource(object? state)
+	private void RunUpdateCheck(object? state)
 	{
 		Controller.BeginCheck(state, updateProgress, ShowOperationResult);
 		LicenseInfo license = ScanSession.GetLicense();
@@ -1002,7 +1002,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		SetFontSize(index);
 	}
 
-	private void SelectRelatedRows(object? sender, EventArgs e)
+	private void OnMarkAboveOrBelowClick(object? sender, EventArgs e)
 	{
 		if (!(sender is ToolStripItem item))
 		{

@@ -20,7 +20,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly Dictionary<MediaKind, Icon> SecondaryIcons = new Dictionary<MediaKind, Icon>(50);
     private readonly Dictionary<Color, Brush> BrushesByColor = new Dictionary<Color, Brush>(5);
     private readonly Dictionary<int, string> TextByCode = new Dictionary<int, string>(100);
-    private readonly Dictionary<string, (string dhash, DateTime stamp)> TimedValues = new Dictionary<string, (string dhash, DateTime stamp)>(500);
+    private readonly Dictionary<string, (string dhash, DateTime stamp)> ToolTipCache = new Dictionary<string, (string dhash, DateTime stamp)>(500);
     private readonly Bitmap PlainGlyph = IconSet.Glyph;
     private readonly Bitmap FilledGlyph = IconSet.GlyphFilled;
     private readonly Bitmap MixedGlyph = IconSet.GlyphMixed;
@@ -39,7 +39,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private Stopwatch LoadTimer = new Stopwatch();
     private readonly MainController Controller = new MainController();
     private Dictionary<DataGridViewColumn, ColumnKind> ColumnKinds = new Dictionary<DataGridViewColumn, ColumnKind>();
-    private readonly List<string> CultureNames = new List<string>();
+    private readonly List<string> RecentFiles = new List<string>();
     private readonly List<string> LogLines = new List<string>();
     private readonly List<GridRow> Entries = new List<GridRow>(1024);
     private readonly Dictionary<uint, int> GroupStartRows = new Dictionary<uint, int>();
@@ -49,12 +49,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly System.ComponentModel.Container Components = new System.ComponentModel.Container();
     private string ShortcutFilePath = string.Empty;
     private List<ShortcutEntry> Shortcuts = new List<ShortcutEntry>();
-    private int LastHitRow = -1;
+    private int LastGen0Count = -1;
     private readonly Dictionary<int, Rectangle> CellBounds = new Dictionary<int, Rectangle>();
     private int DefaultRowHeight = 28;
     private readonly UserPreferences Preferences = new UserPreferences();
     private bool WrapSearch = true;
-    private readonly StringBuilder LogBuilder = new StringBuilder();
+    private readonly StringBuilder KeySequence = new StringBuilder();
     private readonly ScanSession Session;
 
     public MainForm()
@@ -94,7 +94,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
         selectionEventsEnabled = true;
         StartupTrace.Stop();
-        RebuildRecentMenu();
+        RebuildUserToolsMenu();
         RefreshToolbarState();
         layoutReady = true;
     }
@@ -186,14 +186,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             ViewDropDown.DropDownItems.Add(CloneMenuItemWithSubitems(TopMenu.Items[index]));
         }
 
-        CultureNames.Clear();
-        CultureNames.AddRange(Paths.Cultures);
+        RecentFiles.Clear();
+        RecentFiles.AddRange(Paths.Cultures);
         RebuildRecentFilesMenu();
         ConfirmMenuItem.Checked = Paths.ConfirmEnabled;
         UpdateFilterButtons();
 
         string[] installedCultures = Translations.GetAvailableLanguages().ToArray();
-        EventHandler languageHandler = SelectEncodingItem;
+        EventHandler languageHandler = OnLanguageItemClick;
         foreach (var culture in installedCultures)
         {
             var itemText = culture;
@@ -245,7 +245,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             if (selectedEntry is IComparable comparable)
             {
                 LeftStatusLabel.Text = comparable.CompareTo(this).ToString();
-                LeftStatusLabel.Text = comparable.CompareTo(LastHitRow).ToString();
+                LeftStatusLabel.Text = comparable.CompareTo(LastGen0Count).ToString();
             }
 
         // The ClassicDialogsMenuItem, AutoExpandMenuItem and DefaultViewMenuItem check marks are
@@ -368,7 +368,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             var index = LanguageMenuItem.DropDownItems.IndexOfKey(toolStripTag);
             // IndexOfKey returns -1 when no item has that name, and Math.Max turns that into 0, so
             // the first language entry is clicked instead of an index exception being thrown.
-            SelectEncodingItem(LanguageMenuItem.DropDownItems[Math.Max(0, index)], EventArgs.Empty);
+            OnLanguageItemClick(LanguageMenuItem.DropDownItems[Math.Max(0, index)], EventArgs.Empty);
         }
     }
 
@@ -600,10 +600,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             return;
         }
 
-        if (!(Controller.LastError is null))
+        if (!(Controller.NewerVersion is null))
         {
             UpdateButton.Visible = true;
-            UpdateButton.ToolTipText = TextUtil.Format(Resources.Text63, VersionInfoHelper.Describe(Controller.LastError));
+            UpdateButton.ToolTipText = TextUtil.Format(Resources.Text63, VersionInfoHelper.Describe(Controller.NewerVersion));
 
             var buttonBounds = UpdateButton.Bounds;
             var parent = UpdateButton.GetCurrentParent();
@@ -616,7 +616,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
             if (state != null)
             {
-                UpdateErrorDetails();
+                ShowUpdateAvailable();
             }
         }
 
@@ -629,7 +629,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
 
         CheckUpdatesMenuItem.Enabled = true;
-        if (Controller?.LastError is null && Controller?.CheckFailed != true)
+        if (Controller?.NewerVersion is null && Controller?.CheckFailed != true)
         {
             MessageBox.Show(this, Resources.Text67, AppInfo.Title);
         }
@@ -638,12 +638,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private void ConfirmAndClose()
     {
         // Nothing happens unless a file is loaded and the controller holds an error.
-        if (TextUtil.IsEmpty(Controller.LoadedFile) || Controller.LastError is null)
+        if (TextUtil.IsEmpty(Controller.LoadedFile) || Controller.NewerVersion is null)
         {
             return;
         }
 
-        var text = string.Format(Resources.Text66, AppInfo.Title, VersionInfoHelper.Describe(Controller.LastError));
+        var text = string.Format(Resources.Text66, AppInfo.Title, VersionInfoHelper.Describe(Controller.NewerVersion));
         // The question is asked only once; after restartPending is set, later calls go straight
         // to showing the log and closing.
         if (!restartPending && DialogResult.Yes != MessageBox.Show(text, AppInfo.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
@@ -672,7 +672,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     {
         try
         {
-            if (Controller.PrepareClose())
+            if (Controller.StartInstaller())
             {
                 Close();
             }
@@ -690,7 +690,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void BeginReload(bool silent)
     {
-        Controller.Reload(cancelled =>
+        Controller.DownloadUpdate(cancelled =>
         {
             InvokeOnUi(() =>
             {
@@ -710,7 +710,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             });
         });
 
-        // The busy state is set after Controller.Reload returns; when the completion callback is
+        // The busy state is set after Controller.DownloadUpdate returns; when the completion callback is
         // posted before this runs, the toolbars are disabled again with nothing left to re-enable
         // them.
         if (!silent)
@@ -770,7 +770,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // Both caches are cleared first so that no text cached in the old language is reused after
         // the switch.
         TextByCode.Clear();
-        TimedValues.Clear();
+        ToolTipCache.Clear();
 
         for (var i = 0; i < TopMenu.Items.Count; i++)
         {

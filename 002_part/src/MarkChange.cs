@@ -1,5 +1,5 @@
 /// <summary>How ScanSession.ToggleMarks changes the marks of the given entries.</summary>
-internal enum FilterMode2
+internal enum MarkChange
 {
     /// <summary>Each entry's mark is flipped.</summary>
     Toggle,

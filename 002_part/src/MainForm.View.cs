@@ -15,11 +15,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 	{
 		try
 		{
-			ApplyStateToTitleBarFormat();
+			RestoreTitle();
 			PrimaryOptionBox.Checked = Session.HideOrdinaryFiles;
-			SecondaryOptionBox.Checked = Session.HigherContrastMode;
+			SecondaryOptionBox.Checked = Session.HideSourceColumn;
 			RefreshTimer.Enabled = false;
-			ReloadCounter = 0;
+			TopGroupIdToRestore = 0;
 			SyncLogLines();
 		}
 		catch (Exception ex)
@@ -385,7 +385,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			// 共享的文件用标签着重，防止误解为结果不正确。
 			if (columnIndex == NameColumn.Index && item != null && item.IsShared)
 			{
-				GraphicsUtil.DrawText(context, TextSelector.GetExistLabel(item), font,
+				GraphicsUtil.DrawText(context, TextSelector.GetLocationText(item), font,
 					textBounds, Color.DarkMagenta, cellStyleFlags);
 			}
 		}
@@ -550,7 +550,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (item.DuplicateIndex > 0 && !DictionaryUtil.ContainsKey(GroupStartRows, item.DuplicateIndex))
 			{
 				int startRow = e.RowIndex;
-				while (item.IsSameGroup(GetEntryAt(startRow - 1)))
+				while (item.IsSameChain(GetEntryAt(startRow - 1)))
 				{
 					--startRow;
 				}
@@ -587,7 +587,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (item.DuplicateIndex > 0 && rightArrow != null)
 			{
 				FileEntry neighbor = GetEntryAt(e.RowIndex - 1);
-				if (item.HaveAnyOtherRelation(neighbor))
+				if (item.IsSameFile(neighbor))
 				{
 					// The pen is created lazily and reused across paints; its dash style is set on
 					// every use.
@@ -604,7 +604,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					// The lower half of the connector is drawn only when the next row is related
 					// too, which continues the dashed line downward.
 					neighbor = GetEntryAt(e.RowIndex + 1);
-					if (item.HaveAnyOtherRelation(neighbor))
+					if (item.IsSameFile(neighbor))
 					{
 						GraphicsUtil.DrawLine(e.Graphics, DashPen, midX, bounds.Y + bounds.Height, midX, bounds.Y + bounds.Height / 2);
 					}
@@ -708,7 +708,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			}
 
 			string text = string.Empty;
-			if (!PathUtil.IsEmpty(filter.Kind) && !filter.IsLinkedRequirementInvalid)
+			if (!PathUtil.IsEmpty(filter.Kind) && !filter.HasNoValue)
 			{
 				// 显示搜索文本。
 				text = PathUtil.GetKindName(filter.Kind);
@@ -782,7 +782,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			FileEntry current = first;
 			// Collects the consecutive rows that follow, for as long as they belong to the same
 			// group as the first one.
-			while (first.IsSameGroup(current))
+			while (first.IsSameChain(current))
 			{
 				if (current != null)
 				{
@@ -792,7 +792,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				current = GetEntryAt(nextIndex);
 			}
 
-			List<FileEntry> neighbors = ListPool<FileEntry>.Shared.RentAndAddRange(groupItems.Where(entry => !first.HaveAnyOtherRelation(entry)));
+			List<FileEntry> neighbors = ListPool<FileEntry>.Shared.RentAndAddRange(groupItems.Where(entry => !first.IsSameFile(entry)));
 			int count = groupItems.Count;
 			// The bracket spans every row of the group, minus 4 pixels. For example, 3 rows of 22
 			// pixels give 62.
@@ -800,16 +800,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Rectangle intersectionBounds = Rectangle.Empty;
 			Rectangle firstCell;
 			// When the group starts above the first displayed row, the position is anchored at
-			// LastDisplayedSelectedRowOrPrimary and shifted upward by the number of hidden rows.
-			if (LastDisplayedSelectedRowOrPrimary <= rowIndex)
+			// FirstDisplayedRow and shifted upward by the number of hidden rows.
+			if (FirstDisplayedRow <= rowIndex)
 			{
 				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, rowIndex, false);
 			}
 			else
 			{
 				// 需要固定在开始行处。
-				intersectionBounds = firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, LastDisplayedSelectedRowOrPrimary, false);
-				firstCell.Offset(0, (rowIndex - LastDisplayedSelectedRowOrPrimary) * firstCell.Height);
+				intersectionBounds = firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, FirstDisplayedRow, false);
+				firstCell.Offset(0, (rowIndex - FirstDisplayedRow) * firstCell.Height);
 			}
 
 			if (count > 1)
@@ -886,7 +886,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			{
 				// Each unrelated item is bracketed to the first group item it is related to; items
 				// with no such match get no bracket.
-				FileEntry match = groupItems.FirstOrDefault(other => other != item && item.HaveAnyOtherRelation(other));
+				FileEntry match = groupItems.FirstOrDefault(other => other != item && item.IsSameFile(other));
 				if (match != null)
 				{
 					int pivot = groupItems.IndexOf(match);
@@ -928,15 +928,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			int height = rowHeight * (spannedRows - 1);
 
 			Rectangle firstCell;
-			if (LastDisplayedSelectedRowOrPrimary <= topRow)
+			if (FirstDisplayedRow <= topRow)
 			{
 				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, topRow, false);
 			}
 			else
 			{
 				// 需要固定在开始行处。
-				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, LastDisplayedSelectedRowOrPrimary, false);
-				firstCell.Offset(0, (topRow - LastDisplayedSelectedRowOrPrimary) * firstCell.Height);
+				firstCell = ResultsGrid.GetCellDisplayRectangle(TreeColumn.Index, FirstDisplayedRow, false);
+				firstCell.Offset(0, (topRow - FirstDisplayedRow) * firstCell.Height);
 			}
 
 			// A pivot and a current on the same row give nothing to connect.

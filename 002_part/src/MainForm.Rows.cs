@@ -152,19 +152,19 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     }
 
     private void ClearRows(bool refresh = true) {
-        ReloadCounter = 0;
+        TopGroupIdToRestore = 0;
         // Remember the group shown at the top before clearing, so LoadRows can scroll back to it
         // by id after the rows are rebuilt.
-        if (LastDisplayedSelectedRowOrPrimary > 0) {
-            int groupRow = FindGroupRowIndex(LastDisplayedSelectedRowOrPrimary);
+        if (FirstDisplayedRow > 0) {
+            int groupRow = FindGroupRowIndex(FirstDisplayedRow);
             EntryGroup group = GetGroupAt(groupRow);
             if (group != null && group.Count > 0) {
-                ReloadCounter = group[0].GroupId;
+                TopGroupIdToRestore = group[0].GroupId;
             }
         }
         Entries.Clear();
         ResultsGrid.RowCount = 0;
-        TimedValues.Clear();
+        ToolTipCache.Clear();
         Preview?.Hide();
         ThumbnailLoader.Instance().CancelPending();
         ProcessedGroups = 0;
@@ -221,11 +221,11 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }), (EntryGroup group) => {
                     return group.Count;
                 }));
-                int firstRow = LastDisplayedSelectedRowOrPrimary;
+                int firstRow = FirstDisplayedRow;
                 // Scrolling to the top before shrinking RowCount keeps the first visible row from
                 // pointing past the new end.
                 if (ResultsGrid.RowCount > FirstDataRow) {
-                    LastDisplayedSelectedRowOrPrimary = FirstDataRow;
+                    FirstDisplayedRow = FirstDataRow;
                 }
                 // Setting RowCount to 0 first forces a full reset when the grid must shrink,
                 // rather than trimming rows from the end.
@@ -273,9 +273,9 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     if (group.Count > 0) {
                         // Restores the scroll position saved in ClearRows; the counter is zeroed
                         // so only the first matching group is used.
-                        if (ReloadCounter > 0 && group.Id == ReloadCounter) {
+                        if (TopGroupIdToRestore > 0 && group.Id == TopGroupIdToRestore) {
                             firstRow = nextRow;
-                            ReloadCounter = 0;
+                            TopGroupIdToRestore = 0;
                         }
                         nextRow = AddGroupRows(nextRow, group, false);
                         ProcessedGroups++;
@@ -290,7 +290,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                         firstRow = ResultsGrid.RowCount - 1;
                     }
                     if (firstRow >= 0) {
-                        LastDisplayedSelectedRowOrPrimary = firstRow;
+                        FirstDisplayedRow = firstRow;
                     }
                 }
                 if (measureColumns && ResultsGrid.RowCount > FirstDataRow) {
@@ -348,7 +348,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         // LoadRows rebuild every row and indexes shift.
         MainForm.SelectionSnapshot snapshot = new MainForm.SelectionSnapshot();
         int scrollOffset = ResultsGrid.HorizontalScrollingOffset;
-        int firstRow = LastDisplayedSelectedRowOrPrimary;
+        int firstRow = FirstDisplayedRow;
         snapshot.SelectedGroup = null;
         snapshot.SelectedEntry = null;
         snapshot.TopGroup = null;
@@ -425,7 +425,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 if (ResultsGrid.RowCount <= firstRow) {
                     firstRow = ResultsGrid.RowCount - 1;
                 }
-                LastDisplayedSelectedRowOrPrimary = firstRow;
+                FirstDisplayedRow = firstRow;
             }
             // Horizontal scroll is restored last because the reload resets it.
             ResultsGrid.HorizontalScrollingOffset = scrollOffset;
@@ -728,14 +728,14 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (Entries.Count == ResultsGrid.RowCount) {
             return;
         }
-        int firstRow = LastDisplayedSelectedRowOrPrimary;
+        int firstRow = FirstDisplayedRow;
         if (ResultsGrid.RowCount > FirstDataRow) {
-            LastDisplayedSelectedRowOrPrimary = FirstDataRow;
+            FirstDisplayedRow = FirstDataRow;
         }
         ResultsGrid.RowCount = Entries.Count;
         // Clamps the old scroll position to the new last row when the grid shrank.
         if (firstRow > FirstDataRow && ResultsGrid.RowCount > FirstDataRow) {
-            LastDisplayedSelectedRowOrPrimary = ((firstRow >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : firstRow);
+            FirstDisplayedRow = ((firstRow >= ResultsGrid.RowCount) ? (ResultsGrid.RowCount - 1) : firstRow);
         }
     }
 
@@ -881,7 +881,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     ResultsGrid.ClearSelection();
                     ResultsGrid.Rows[i].Selected = true;
                     // Five rows of context are kept above the match, when that many exist.
-                    LastDisplayedSelectedRowOrPrimary = i - 5;
+                    FirstDisplayedRow = i - 5;
                 }
                 return i;
             }
@@ -998,7 +998,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (PathPicker == null) {
             PathPicker = new PathPickerForm(Paths.Search);
         }
-        PathPicker.ShowForm(Results.ModalDialogs);
+        PathPicker.ShowForm(Results.CanContinue);
         // Only an OK result starts a scan; otherwise the main window is brought back in front.
         if (PathPicker.DialogResult == System.Windows.Forms.DialogResult.OK) {
             StartScan(Paths.Search);
@@ -1008,7 +1008,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }
     }
 
-    private void StartScan(SearchProfile2 profile) {
+    private void StartScan(SearchSettings profile) {
         Session.Start(profile, System.Array.Empty<string>());
     }
 

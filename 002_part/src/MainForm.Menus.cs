@@ -25,7 +25,7 @@ internal sealed partial class MainForm
 
     #region dataGridView MouseDown
 
-    private void HandleCellMouseDown(object sender,
+    private void OnCellMouseClick(object sender,
         DataGridViewCellMouseEventArgs e)
     {
         if (e.RowIndex < 0)
@@ -211,7 +211,7 @@ internal sealed partial class MainForm
                 // Ends the grid's edit mode without committing before the host changes the rows.
                 ResultsGrid.CancelEdit();
                 ResultsGrid.EndEdit();
-                Session.ProcessContractCheckRows(entry);
+                Session.OpenOnDoubleClick(entry);
             }
         }
         else if (e.ColumnIndex == NameColumn.Index ||
@@ -228,7 +228,7 @@ internal sealed partial class MainForm
                 string originalName = e.ColumnIndex == NameColumn.Index
                 ? entry.Location.ToString()
                 : entry.SourceLocation.ToString();
-                Session.ProcessReplaceRelations(entry, originalName);
+                Session.OpenFolderOnDoubleClick(entry, originalName);
             }
         }
     }
@@ -377,7 +377,7 @@ internal sealed partial class MainForm
              select row).ToArray();
             foreach (DataGridViewRow row in selectedRows)
             {
-                if (IsToolTipItem(row.Index))
+                if (IsHeaderRow(row.Index))
                     row.Selected = false;
             }
         }
@@ -426,7 +426,7 @@ internal sealed partial class MainForm
 
     private void SaveViewOptions(object sender, EventArgs e)
     {
-        Session.HigherContrastMode =
+        Session.HideSourceColumn =
         SecondaryOptionBox.Checked;
         Session.HideOrdinaryFiles =
             PrimaryOptionBox.Checked;
@@ -563,8 +563,8 @@ internal sealed partial class MainForm
                     {
                         ToolStripItem item = MarkFolderMenuItem.DropDownItems.Add(
                             TextUtil.Format(Resources.Text284, target));
-                        item.Click += ApplyTextFilter;
-                        // A null target yields a bare "+" or "-" tag. ApplyTextFilter then falls
+                        item.Click += OnMarkInTreeClick;
+                        // A null target yields a bare "+" or "-" tag. OnMarkInTreeClick then falls
                         // back to the parent folder of the current entry when the rest normalizes
                         // to empty.
                         item.Tag = "+" + target?.ToString();
@@ -574,7 +574,7 @@ internal sealed partial class MainForm
                     {
                         ToolStripItem item = UnmarkFolderMenuItem.DropDownItems.Add(
                             TextUtil.Format(Resources.Text309, target));
-                        item.Click += ApplyTextFilter;
+                        item.Click += OnMarkInTreeClick;
                         item.Tag = "-" + target?.ToString();
                     }
                 }
@@ -603,7 +603,7 @@ internal sealed partial class MainForm
 
     #region menu PathFiltering Opening Items Clicked
 
-    private void ToggleAllRowsFlag(object sender,
+    private void OnCollapseAllClick(object sender,
                                    EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
@@ -618,7 +618,7 @@ internal sealed partial class MainForm
         ReloadRows(false);
     }
 
-    private void PositionFilterButton(object sender,
+    private void PositionClearLogButton(object sender,
                                       EventArgs e)
     {
         ClearLogButton.Location =
@@ -631,7 +631,7 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        Session.BatchAdjustVisibilityRowsOrGroup(tsm.Tag == filterOnItem.Tag);
+        Session.SetShowFilteredOnly(tsm.Tag == filterOnItem.Tag);
     }
 
     private void ClearFilters(object sender,
@@ -640,7 +640,7 @@ internal sealed partial class MainForm
         Session.ClearFilters();
     }
 
-    private void ApplyTagFlag(object sender,
+    private void OnMarkInSourceClick(object sender,
                               EventArgs e)
     {
         GridMenu.Hide();
@@ -662,7 +662,7 @@ internal sealed partial class MainForm
         }
     }
 
-    private void ApplyTextFilter(object sender, EventArgs e)
+    private void OnMarkInTreeClick(object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
             return;
@@ -691,7 +691,7 @@ internal sealed partial class MainForm
             Session.MarkInTree(include, pattern);
     }
 
-    private void ApplyStateFlag(
+    private void OnMarkOfTypeClick(
         object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
@@ -709,7 +709,7 @@ internal sealed partial class MainForm
         }
     }
 
-    private void ApplyTriStateMark(
+    private void OnMarkFoldersOrFilesClick(
         object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
@@ -741,7 +741,7 @@ internal sealed partial class MainForm
         Session.ClearMarks();
     }
 
-    private void ApplyDetailFlag(object sender, EventArgs e)
+    private void OnMarkSimilarClick(object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
             return;
@@ -749,7 +749,7 @@ internal sealed partial class MainForm
         Session.MarkSimilar(tsm.Tag == MarkSimilarMainMenuItem.Tag);
     }
 
-    private void ApplyGroupFlag(object sender, EventArgs e)
+    private void OnMarkNewerClick(object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
             return;
@@ -757,7 +757,7 @@ internal sealed partial class MainForm
         Session.MarkNewer(tsm.Tag == MarkNewerMenuItem.Tag);
     }
 
-    private void ApplyDisplayFlag(object sender, EventArgs e)
+    private void OnMarkOlderClick(object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
             return;
@@ -765,7 +765,7 @@ internal sealed partial class MainForm
         Session.MarkOlder(MarkOlderMenuItem.Tag == tsm.Tag);
     }
 
-    private void ApplySortFlag(object sender, EventArgs e)
+    private void OnMarkByRuleClick(object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))
             return;
@@ -1063,7 +1063,7 @@ internal sealed partial class MainForm
     /// </summary>
     private void ShowOperationResult(ProgressSession.OperationResult result)
     {
-        TimedValues.Clear();
+        ToolTipCache.Clear();
         try
         {
             LoadEntries(result.Entries);

@@ -513,8 +513,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
-		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.HandleCellMouseDown);
+		this.ResultsGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
+		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
 		this.ResultsGrid.CellMouseEnter += delegate(object sender, DataGridViewCellEventArgs e)
 		{
 			if (e.ColumnIndex == this.IconColumn.Index)
@@ -585,7 +585,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					FileEntry entry = this.GetEntryAt(e.RowIndex);
 					if (entry != null)
 					{
-						(string cachedTip, DateTime cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.TimedValues, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
+						(string cachedTip, DateTime cachedModified) = DictionaryUtil.GetValueOrDefault<string, ValueTuple<string, DateTime>>(this.ToolTipCache, PathHelper.ToText(entry.FullPath), default(ValueTuple<string, DateTime>));
 						if (TextUtil.HasText(cachedTip) && cachedModified == entry.Modified)
 						{
 							e.ToolTipText = cachedTip;
@@ -622,7 +622,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 										e.ToolTipText = e.ToolTipText + this.EndOfLine + StringLookup.Get(752) + Resources.Text41;
 									}
 								}
-								this.TimedValues[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(e.ToolTipText, entry.Modified);
+								this.ToolTipCache[PathHelper.ToText(entry.FullPath)] = new ValueTuple<string, DateTime>(e.ToolTipText, entry.Modified);
 							}
 							catch
 							{
@@ -1295,7 +1295,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MoreSettingsMenuItem.Size = new Size(342, 22);
 		this.MoreSettingsMenuItem.Tag = StringLookup.Get(583);
 		this.MoreSettingsMenuItem.Text = StringLookup.Get(834);
-		this.MoreSettingsMenuItem.Click += this.EditRecentList;
+		this.MoreSettingsMenuItem.Click += this.EditUserTools;
 		this.GridSeparator5.Name = "";
 		this.GridSeparator5.Size = new Size(454, 6);
 		this.CopyInfoMenuItem.DropDownItems.AddRange(new ToolStripItem[]
@@ -1428,18 +1428,18 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkFolderMenuItem.Size = new Size(457, 26);
 		this.MarkFolderMenuItem.Tag = StringLookup.Get(756);
 		this.MarkFolderMenuItem.Text = StringLookup.Get(847);
-		this.MarkFolderMenuItem.Click += this.ApplyTextFilter;
+		this.MarkFolderMenuItem.Click += this.OnMarkInTreeClick;
 		this.MarkFolderOnlyMenuItem.Name = "";
 		this.MarkFolderOnlyMenuItem.Size = new Size(265, 22);
 		this.MarkFolderOnlyMenuItem.Tag = StringLookup.Get(755);
 		this.MarkFolderOnlyMenuItem.Text = StringLookup.Get(848);
-		this.MarkFolderOnlyMenuItem.Click += this.ApplyTagFlag;
+		this.MarkFolderOnlyMenuItem.Click += this.OnMarkInSourceClick;
 		this.MarkFirstMenuItem.Image = IconSet.MarkFirst;
 		this.MarkFirstMenuItem.Name = "";
 		this.MarkFirstMenuItem.Size = new Size(457, 26);
 		this.MarkFirstMenuItem.Tag = "1";
 		this.MarkFirstMenuItem.Text = StringLookup.Get(849);
-		this.MarkFirstMenuItem.Click += this.ApplyStateFlag;
+		this.MarkFirstMenuItem.Click += this.OnMarkOfTypeClick;
 		this.FindMenuItem.Image = IconSet.Find;
 		this.FindMenuItem.Name = "";
 		this.FindMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
@@ -1460,27 +1460,27 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkGroup1MenuItem.Size = new Size(457, 26);
 		this.UnmarkGroup1MenuItem.Tag = StringLookup.Get(852);
 		this.UnmarkGroup1MenuItem.Text = StringLookup.Get(853);
-		this.UnmarkGroup1MenuItem.Click += this.ApplyTriStateMark;
+		this.UnmarkGroup1MenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.UnmarkGroup2MenuItem.Image = IconSet.UnmarkGroup2;
 		this.UnmarkGroup2MenuItem.Name = "";
 		this.UnmarkGroup2MenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
 		this.UnmarkGroup2MenuItem.Size = new Size(457, 26);
 		this.UnmarkGroup2MenuItem.Tag = StringLookup.Get(854);
 		this.UnmarkGroup2MenuItem.Text = StringLookup.Get(855);
-		this.UnmarkGroup2MenuItem.Click += this.ApplyTriStateMark;
+		this.UnmarkGroup2MenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.UnmarkIndexMenuItem.Image = IconSet.UnmarkIndex;
 		this.UnmarkIndexMenuItem.Name = "";
 		this.UnmarkIndexMenuItem.Size = new Size(457, 26);
 		this.UnmarkIndexMenuItem.Tag = "";
 		this.UnmarkIndexMenuItem.Text = StringLookup.Get(856);
-		this.UnmarkIndexMenuItem.Click += this.ApplyStateFlag;
+		this.UnmarkIndexMenuItem.Click += this.OnMarkOfTypeClick;
 		this.MarkSimilarMenuItem.Image = IconSet.Similar;
 		this.MarkSimilarMenuItem.Name = "";
 		this.MarkSimilarMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
 		this.MarkSimilarMenuItem.Size = new Size(457, 26);
 		this.MarkSimilarMenuItem.Tag = StringLookup.Get(857);
 		this.MarkSimilarMenuItem.Text = StringLookup.Get(858);
-		this.MarkSimilarMenuItem.Click += this.ApplyDetailFlag;
+		this.MarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
 		this.UnmarkFolderMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 		{
 			this.UnmarkFolderOnlyMenuItem
@@ -1491,12 +1491,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkFolderMenuItem.Size = new Size(457, 26);
 		this.UnmarkFolderMenuItem.Tag = StringLookup.Get(859);
 		this.UnmarkFolderMenuItem.Text = StringLookup.Get(860);
-		this.UnmarkFolderMenuItem.Click += this.ApplyTextFilter;
+		this.UnmarkFolderMenuItem.Click += this.OnMarkInTreeClick;
 		this.UnmarkFolderOnlyMenuItem.Name = "";
 		this.UnmarkFolderOnlyMenuItem.Size = new Size(280, 22);
 		this.UnmarkFolderOnlyMenuItem.Tag = StringLookup.Get(861);
 		this.UnmarkFolderOnlyMenuItem.Text = StringLookup.Get(862);
-		this.UnmarkFolderOnlyMenuItem.Click += this.ApplyTagFlag;
+		this.UnmarkFolderOnlyMenuItem.Click += this.OnMarkInSourceClick;
 		this.InvertMenuItem.Image = IconSet.Invert;
 		this.InvertMenuItem.Name = "";
 		this.InvertMenuItem.ShortcutKeys = (Keys.Control | Keys.I);
@@ -1631,7 +1631,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.HintLabel.Size = new Size(352, 29);
 		this.HintLabel.Spring = true;
 		this.HintLabel.TextAlign = ContentAlignment.MiddleLeft;
-		this.HintLabel.Click += this.ToggleHiddenPanelOnChord;
+		this.HintLabel.Click += this.ToggleMemoryLabelOnChord;
 		this.ElapsedCaptionLabel.Name = "";
 		this.ElapsedCaptionLabel.Size = new Size(91, 29);
 		this.ElapsedCaptionLabel.Tag = StringLookup.Get(870);
@@ -1650,7 +1650,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MemoryLabel.Text = StringLookup.Get(865);
 		this.MemoryLabel.TextAlign = ContentAlignment.MiddleRight;
 		this.MemoryLabel.Visible = false;
-		this.MemoryLabel.Click += this.ToggleHiddenPanelOnChord;
+		this.MemoryLabel.Click += this.ToggleMemoryLabelOnChord;
 		this.UiTimer.Enabled = true;
 		this.UiTimer.Interval = 500;
 		this.UiTimer.Tick += delegate(object sender, EventArgs e)
@@ -1662,7 +1662,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			if (this.MemoryLabel.Visible)
 			{
 				int gen0Collections = GC.CollectionCount(0);
-				if (gen0Collections != this.LastHitRow)
+				if (gen0Collections != this.LastGen0Count)
 				{
 					this.MemoryLabel.Text = string.Format(CultureInfo.InvariantCulture, StringLookup.Get(743), new object[]
 					{
@@ -1671,7 +1671,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						gen0Collections,
 						GC.GetTotalMemory(false) / 1024L
 					});
-					this.LastHitRow = gen0Collections;
+					this.LastGen0Count = gen0Collections;
 				}
 			}
 			this.Text = this.FormTitle;
@@ -2160,7 +2160,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UpdateButton.TextDirection = ToolStripTextDirection.Horizontal;
 		this.UpdateButton.Click += delegate(object sender, EventArgs e)
 		{
-			this.ConfirmSaveChanges();
+			this.OfferUpdate();
 		};
 		this.UpdateButton.TextChanged += delegate(object sender, EventArgs e)
 		{
@@ -2486,7 +2486,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						try
 						{
 							ToolStripItem toolStripItem = this.MarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text284, location));
-							toolStripItem.Click += this.ApplyTextFilter;
+							toolStripItem.Click += this.OnMarkInTreeClick;
 							toolStripItem.Tag = "+" + ((location != null) ? location.ToString() : null);
 						}
 						catch
@@ -2512,7 +2512,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkGroup1MenuItem.Tag = StringLookup.Get(927);
 		this.MarkGroup1MenuItem.Text = StringLookup.Get(928);
 		this.MarkGroup1MenuItem.ToolTipText = StringLookup.Get(929);
-		this.MarkGroup1MenuItem.Click += this.ApplyTriStateMark;
+		this.MarkGroup1MenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.MarkGroup2MenuItem.Image = IconSet.MarkGroup2;
 		this.MarkGroup2MenuItem.Name = "";
 		this.MarkGroup2MenuItem.ShortcutKeys = (Keys.Control | Keys.D2);
@@ -2520,7 +2520,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkGroup2MenuItem.Tag = StringLookup.Get(930);
 		this.MarkGroup2MenuItem.Text = StringLookup.Get(931);
 		this.MarkGroup2MenuItem.ToolTipText = StringLookup.Get(932);
-		this.MarkGroup2MenuItem.Click += this.ApplyTriStateMark;
+		this.MarkGroup2MenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.MarkInFolderMenuItem.Image = IconSet.MarkFolder;
 		this.MarkInFolderMenuItem.Name = "";
 		this.MarkInFolderMenuItem.ShortcutKeys = (Keys.Control | Keys.D);
@@ -2528,19 +2528,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkInFolderMenuItem.Tag = StringLookup.Get(755);
 		this.MarkInFolderMenuItem.Text = StringLookup.Get(848);
 		this.MarkInFolderMenuItem.ToolTipText = StringLookup.Get(933);
-		this.MarkInFolderMenuItem.Click += this.ApplyTagFlag;
+		this.MarkInFolderMenuItem.Click += this.OnMarkInSourceClick;
 		this.MarkInFolderTreeMenuItem.Image = IconSet.MarkInFolder;
 		this.MarkInFolderTreeMenuItem.Name = "";
 		this.MarkInFolderTreeMenuItem.Size = new Size(370, 26);
 		this.MarkInFolderTreeMenuItem.Tag = StringLookup.Get(756);
 		this.MarkInFolderTreeMenuItem.Text = StringLookup.Get(847);
-		this.MarkInFolderTreeMenuItem.Click += this.ApplyTextFilter;
+		this.MarkInFolderTreeMenuItem.Click += this.OnMarkInTreeClick;
 		this.MarkFirstMainMenuItem.Image = IconSet.MarkFirst;
 		this.MarkFirstMainMenuItem.Name = "";
 		this.MarkFirstMainMenuItem.Size = new Size(370, 26);
 		this.MarkFirstMainMenuItem.Tag = "1";
 		this.MarkFirstMainMenuItem.Text = StringLookup.Get(849);
-		this.MarkFirstMainMenuItem.Click += this.ApplyStateFlag;
+		this.MarkFirstMainMenuItem.Click += this.OnMarkOfTypeClick;
 		this.MarkSimilarMainMenuItem.Image = IconSet.MarkSimilar;
 		this.MarkSimilarMainMenuItem.Name = "";
 		this.MarkSimilarMainMenuItem.ShortcutKeys = (Keys.Control | Keys.L);
@@ -2548,7 +2548,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkSimilarMainMenuItem.Tag = StringLookup.Get(934);
 		this.MarkSimilarMainMenuItem.Text = StringLookup.Get(935);
 		this.MarkSimilarMainMenuItem.ToolTipText = StringLookup.Get(936);
-		this.MarkSimilarMainMenuItem.Click += this.ApplyDetailFlag;
+		this.MarkSimilarMainMenuItem.Click += this.OnMarkSimilarClick;
 		this.FindMainMenuItem.Image = IconSet.Find;
 		this.FindMainMenuItem.Name = "";
 		this.FindMainMenuItem.ShortcutKeys = (Keys.Alt | Keys.Control | Keys.F);
@@ -2569,31 +2569,31 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewerMenuItem.Size = new Size(370, 26);
 		this.MarkNewerMenuItem.Tag = StringLookup.Get(939);
 		this.MarkNewerMenuItem.Text = StringLookup.Get(940);
-		this.MarkNewerMenuItem.Click += this.ApplyGroupFlag;
+		this.MarkNewerMenuItem.Click += this.OnMarkNewerClick;
 		this.MarkOlderMenuItem.Name = "";
 		this.MarkOlderMenuItem.Size = new Size(370, 26);
 		this.MarkOlderMenuItem.Tag = StringLookup.Get(941);
 		this.MarkOlderMenuItem.Text = StringLookup.Get(942);
-		this.MarkOlderMenuItem.Click += this.ApplyDisplayFlag;
+		this.MarkOlderMenuItem.Click += this.OnMarkOlderClick;
 		this.MarkRuleMenuItem.Name = "";
 		this.MarkRuleMenuItem.ShortcutKeys = (Keys.Control | Keys.R);
 		this.MarkRuleMenuItem.Size = new Size(370, 26);
 		this.MarkRuleMenuItem.Tag = StringLookup.Get(943);
 		this.MarkRuleMenuItem.Text = StringLookup.Get(944);
 		this.MarkRuleMenuItem.ToolTipText = StringLookup.Get(945);
-		this.MarkRuleMenuItem.Click += this.ApplySortFlag;
+		this.MarkRuleMenuItem.Click += this.OnMarkByRuleClick;
 		this.MarkExtraMenuItem1.Name = "";
 		this.MarkExtraMenuItem1.Size = new Size(370, 26);
 		this.MarkExtraMenuItem1.Tag = StringLookup.Get(946);
 		this.MarkExtraMenuItem1.Text = StringLookup.Get(947);
 		this.MarkExtraMenuItem1.Visible = false;
-		this.MarkExtraMenuItem1.Click += this.SelectRelatedRows;
+		this.MarkExtraMenuItem1.Click += this.OnMarkAboveOrBelowClick;
 		this.MarkExtraMenuItem2.Name = "";
 		this.MarkExtraMenuItem2.Size = new Size(370, 26);
 		this.MarkExtraMenuItem2.Tag = StringLookup.Get(948);
 		this.MarkExtraMenuItem2.Text = StringLookup.Get(949);
 		this.MarkExtraMenuItem2.Visible = false;
-		this.MarkExtraMenuItem2.Click += this.SelectRelatedRows;
+		this.MarkExtraMenuItem2.Click += this.OnMarkAboveOrBelowClick;
 		this.MarkMoreMenuItem.Name = "";
 		this.MarkMoreMenuItem.Size = new Size(370, 26);
 		this.MarkMoreMenuItem.Tag = StringLookup.Get(950);
@@ -2656,7 +2656,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						try
 						{
 							ToolStripItem toolStripItem = this.UnmarkInFolderTreeMenuItem.DropDownItems.Add(TextUtil.Format(Resources.Text309, location));
-							toolStripItem.Click += this.ApplyTextFilter;
+							toolStripItem.Click += this.OnMarkInTreeClick;
 							toolStripItem.Tag = "-" + ((location != null) ? location.ToString() : null);
 						}
 						catch
@@ -2682,7 +2682,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkGroup1MainMenuItem.Tag = StringLookup.Get(852);
 		this.UnmarkGroup1MainMenuItem.Text = StringLookup.Get(954);
 		this.UnmarkGroup1MainMenuItem.ToolTipText = StringLookup.Get(955);
-		this.UnmarkGroup1MainMenuItem.Click += this.ApplyTriStateMark;
+		this.UnmarkGroup1MainMenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.UnmarkGroup2MainMenuItem.Image = IconSet.UnmarkGroup2;
 		this.UnmarkGroup2MainMenuItem.Name = "";
 		this.UnmarkGroup2MainMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D2);
@@ -2690,7 +2690,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkGroup2MainMenuItem.Tag = StringLookup.Get(854);
 		this.UnmarkGroup2MainMenuItem.Text = StringLookup.Get(956);
 		this.UnmarkGroup2MainMenuItem.ToolTipText = StringLookup.Get(957);
-		this.UnmarkGroup2MainMenuItem.Click += this.ApplyTriStateMark;
+		this.UnmarkGroup2MainMenuItem.Click += this.OnMarkFoldersOrFilesClick;
 		this.UnmarkInFolderMenuItem.Image = IconSet.UnmarkFolder;
 		this.UnmarkInFolderMenuItem.Name = "";
 		this.UnmarkInFolderMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.D);
@@ -2698,19 +2698,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkInFolderMenuItem.Tag = StringLookup.Get(861);
 		this.UnmarkInFolderMenuItem.Text = StringLookup.Get(862);
 		this.UnmarkInFolderMenuItem.ToolTipText = StringLookup.Get(958);
-		this.UnmarkInFolderMenuItem.Click += this.ApplyTagFlag;
+		this.UnmarkInFolderMenuItem.Click += this.OnMarkInSourceClick;
 		this.UnmarkInFolderTreeMenuItem.Image = IconSet.UnmarkInFolder;
 		this.UnmarkInFolderTreeMenuItem.Name = "";
 		this.UnmarkInFolderTreeMenuItem.Size = new Size(434, 26);
 		this.UnmarkInFolderTreeMenuItem.Tag = StringLookup.Get(859);
 		this.UnmarkInFolderTreeMenuItem.Text = StringLookup.Get(860);
-		this.UnmarkInFolderTreeMenuItem.Click += this.ApplyTextFilter;
+		this.UnmarkInFolderTreeMenuItem.Click += this.OnMarkInTreeClick;
 		this.UnmarkIndexMainMenuItem.Image = IconSet.UnmarkIndex;
 		this.UnmarkIndexMainMenuItem.Name = "";
 		this.UnmarkIndexMainMenuItem.Size = new Size(434, 26);
 		this.UnmarkIndexMainMenuItem.Tag = "";
 		this.UnmarkIndexMainMenuItem.Text = StringLookup.Get(856);
-		this.UnmarkIndexMainMenuItem.Click += this.ApplyStateFlag;
+		this.UnmarkIndexMainMenuItem.Click += this.OnMarkOfTypeClick;
 		this.UnmarkSimilarMenuItem.Image = IconSet.Similar;
 		this.UnmarkSimilarMenuItem.Name = "";
 		this.UnmarkSimilarMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.L);
@@ -2718,7 +2718,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkSimilarMenuItem.Tag = StringLookup.Get(857);
 		this.UnmarkSimilarMenuItem.Text = StringLookup.Get(959);
 		this.UnmarkSimilarMenuItem.ToolTipText = StringLookup.Get(960);
-		this.UnmarkSimilarMenuItem.Click += this.ApplyDetailFlag;
+		this.UnmarkSimilarMenuItem.Click += this.OnMarkSimilarClick;
 		this.UnmarkSimilarAllMenuItem.Image = IconSet.Similar;
 		this.UnmarkSimilarAllMenuItem.Name = "";
 		this.UnmarkSimilarAllMenuItem.Size = new Size(434, 26);
@@ -2740,7 +2740,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkRuleMenuItem.Tag = StringLookup.Get(964);
 		this.UnmarkRuleMenuItem.Text = StringLookup.Get(965);
 		this.UnmarkRuleMenuItem.ToolTipText = StringLookup.Get(966);
-		this.UnmarkRuleMenuItem.Click += this.ApplySortFlag;
+		this.UnmarkRuleMenuItem.Click += this.OnMarkByRuleClick;
 		this.UnmarkProtectedMenuItem.Name = "";
 		this.UnmarkProtectedMenuItem.ShortcutKeys = (Keys.Shift | Keys.Control | Keys.P);
 		this.UnmarkProtectedMenuItem.Size = new Size(434, 26);
@@ -2755,24 +2755,24 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.UnmarkNewerMenuItem.Size = new Size(434, 26);
 		this.UnmarkNewerMenuItem.Tag = StringLookup.Get(970);
 		this.UnmarkNewerMenuItem.Text = StringLookup.Get(971);
-		this.UnmarkNewerMenuItem.Click += this.ApplyGroupFlag;
+		this.UnmarkNewerMenuItem.Click += this.OnMarkNewerClick;
 		this.UnmarkOlderMenuItem.Name = "";
 		this.UnmarkOlderMenuItem.Size = new Size(434, 26);
 		this.UnmarkOlderMenuItem.Tag = StringLookup.Get(972);
 		this.UnmarkOlderMenuItem.Text = StringLookup.Get(973);
-		this.UnmarkOlderMenuItem.Click += this.ApplyDisplayFlag;
+		this.UnmarkOlderMenuItem.Click += this.OnMarkOlderClick;
 		this.UnmarkExtraMenuItem1.Name = "";
 		this.UnmarkExtraMenuItem1.Size = new Size(434, 26);
 		this.UnmarkExtraMenuItem1.Tag = StringLookup.Get(974);
 		this.UnmarkExtraMenuItem1.Text = StringLookup.Get(975);
 		this.UnmarkExtraMenuItem1.Visible = false;
-		this.UnmarkExtraMenuItem1.Click += this.SelectRelatedRows;
+		this.UnmarkExtraMenuItem1.Click += this.OnMarkAboveOrBelowClick;
 		this.UnmarkExtraMenuItem2.Name = "";
 		this.UnmarkExtraMenuItem2.Size = new Size(434, 26);
 		this.UnmarkExtraMenuItem2.Tag = StringLookup.Get(976);
 		this.UnmarkExtraMenuItem2.Text = StringLookup.Get(977);
 		this.UnmarkExtraMenuItem2.Visible = false;
-		this.UnmarkExtraMenuItem2.Click += this.SelectRelatedRows;
+		this.UnmarkExtraMenuItem2.Click += this.OnMarkAboveOrBelowClick;
 		this.UnmarkMoreMenuItem.Name = "";
 		this.UnmarkMoreMenuItem.Size = new Size(434, 26);
 		this.UnmarkMoreMenuItem.Tag = StringLookup.Get(978);
@@ -2979,7 +2979,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DefaultLanguageMenuItem.Name = "";
 		this.DefaultLanguageMenuItem.Size = new Size(169, 22);
 		this.DefaultLanguageMenuItem.Text = StringLookup.Get(516);
-		this.DefaultLanguageMenuItem.Click += this.SelectEncodingItem;
+		this.DefaultLanguageMenuItem.Click += this.OnLanguageItemClick;
 		this.LanguageSeparator.Name = "";
 		this.LanguageSeparator.Size = new Size(166, 6);
 		this.UnitsMenuItem.DropDownItems.AddRange(new ToolStripItem[]
@@ -3056,7 +3056,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SettingsMenuItem.Size = new Size(342, 22);
 		this.SettingsMenuItem.Tag = StringLookup.Get(583);
 		this.SettingsMenuItem.Text = StringLookup.Get(834);
-		this.SettingsMenuItem.Click += this.EditRecentList;
+		this.SettingsMenuItem.Click += this.EditUserTools;
 		this.MenuSeparator3.Name = "";
 		this.MenuSeparator3.Size = new Size(6, 23);
 		this.HelpMenu.Alignment = ToolStripItemAlignment.Right;
@@ -3135,7 +3135,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				{
 					this.CheckUpdatesMenuItem.Enabled = false;
 				}
-				this.ReloadDataSource(toolStripItem.Tag);
+				this.RunUpdateCheck(toolStripItem.Tag);
 			}
 		};
 		this.HelpSeparator.Name = "";
@@ -3443,7 +3443,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				Paths.ConfirmEnabled = this.ConfirmMenuItem.Checked;
 				Paths.FontSize = this.GetCurrentFontIndex();
-				Paths.Cultures = this.CultureNames;
+				Paths.Cultures = this.RecentFiles;
 				this.UpdateLayoutState();
 				Paths.Save();
 				this.Controller.Stop();

@@ -8,13 +8,13 @@ using WmiDriveInfo.WmiObjects;
 /// The search settings (AppPaths.Current.Search): the profiles, the active one, and what the path picker
 /// chose for the next search. The settings file holds it as key/value pairs (WriteTo/ReadFrom).
 /// </summary>
-internal class SearchProfile2
+internal class SearchSettings
 {
     private const string Prefix = "Search.";
 
     private readonly HashSet<string> _slowKeys = new HashSet<string>(StringComparer.Ordinal);
 
-    public SearchProfile2()
+    public SearchSettings()
     {
         ActiveProfile = Profiles.Default;
     }
@@ -37,7 +37,7 @@ internal class SearchProfile2
     /// <summary>Set when the picker was left with Continue rather than OK.</summary>
     public bool Continued;
 
-    /// <summary>The limit that the licensed mode lifts (MainForm.5): the bytes of each file the search compares (a longer file is compared in part); not saved.</summary>
+    /// <summary>The limit that the licensed mode lifts (MainForm.ApplyModeSelection): the bytes of each file the search compares (a longer file is compared in part); not saved.</summary>
     public long nog = Limits.GroupThreshold;
 
     /// <summary>Regular expressions for folder paths that can never be chosen.</summary>

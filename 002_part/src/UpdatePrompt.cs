@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>The prompt that offers a newer version.</summary>
-internal static class MessageDialogs2
+internal static class UpdatePrompt
 {
     /// <summary>
     /// Asks Yes/No whether to get version <paramref name="newVersion"/>: <paramref name="caption"/>

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 /// <summary>
-/// Members that MainForm.cs, MainForm.2.cs and MainForm.5.cs use and that no other part declares.
+/// The window's title, error box, language items, fallback icon, view mode and placement.
 /// </summary>
 internal sealed partial class MainForm
 {
@@ -29,11 +29,11 @@ internal sealed partial class MainForm
     private bool AutoExpand;
 
     // Single-entry caches of the cell text formatters in MainForm.cs.
-    private static readonly SingleEntryCache<long, string> emptyCacheKey = new SingleEntryCache<long, string>();
+    private static readonly SingleEntryCache<long, string> groupNumberCache = new SingleEntryCache<long, string>();
     private static readonly SingleEntryCache<DateTime, string> lastDateEntry = new SingleEntryCache<DateTime, string>();
     private readonly SingleEntryCache<int, string> lastIntEntry = new SingleEntryCache<int, string>();
-    private static long lastKeyTicks;
-    private static long lastKeyId;
+    private static long lastPairGroupNumber;
+    private static long lastPairSimilar;
 
     /// <summary>
     /// Remembers one key and its value. Key is null until Set is first called, so no key matches
@@ -154,7 +154,7 @@ internal sealed partial class MainForm
     }
 
     /// <summary>After a check the user asked for found a newer version: the update button says so (its TextChanged sets the tooltip).</summary>
-    private void UpdateErrorDetails()
+    private void ShowUpdateAvailable()
     {
         UpdateButton.Text = Resources.Text61;
     }

@@ -94,7 +94,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         }
     }
 
-    private void EditRecentList(object sender, EventArgs e)
+    private void EditUserTools(object sender, EventArgs e)
     {
         using RecentListDialog dialog = new RecentListDialog(this.UserTools.Items);
         if (dialog.ShowDialog() == DialogResult.OK)
@@ -102,12 +102,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             // On Cancel the stored list and the menu stay unchanged. On OK the menu is rebuilt
             // before Save runs.
             this.UserTools.Items = dialog.Items;
-            this.RebuildRecentMenu();
+            this.RebuildUserToolsMenu();
             this.UserTools.Save();
         }
     }
 
-    private void RebuildRecentMenu()
+    private void RebuildUserToolsMenu()
     {
         List<MenuItemModel> items = this.UserTools.Items;
         // The two extra slots hold the separator and the manage item.
@@ -124,7 +124,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             };
             toolStripMenuItem.Click += delegate(object sender, EventArgs e)
             {
-                this.OpenRecentItem(item);
+                this.RunUserTool(item);
             };
             list.Add(toolStripMenuItem);
         }
@@ -146,7 +146,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         secondMenuItem.DropDownItems.AddRange(list.Select(CloneMenuItemWithSubitems).ToArray<ToolStripItem>());
     }
 
-    private void OpenRecentItem(MenuItemModel item)
+    private void RunUserTool(MenuItemModel item)
     {
         this.Session.RunTool(item);
     }
@@ -205,14 +205,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // The set drops entries that are selected more than once.
         HashSet<FileEntry> source = this.GetSelectedItems(true).ToHashSet<FileEntry>();
         // If the sender is neither menu item, Toggle is used.
-        FilterMode2 mode = FilterMode2.Toggle;
+        MarkChange mode = MarkChange.Toggle;
         if (sender == this.MarkSubmenuItem)
         {
-            mode = FilterMode2.Include;
+            mode = MarkChange.Include;
         }
         else if (sender == this.UnmarkSubmenuItem)
         {
-            mode = FilterMode2.Exclude;
+            mode = MarkChange.Exclude;
         }
         this.Session.ToggleMarks(source, mode);
     }
@@ -247,7 +247,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     private void OnRebuildRequested(object sender, EventArgs e)
     {
-        this.RebuildRecentMenu();
+        this.RebuildUserToolsMenu();
     }
 
     protected override void Dispose(bool disposing)

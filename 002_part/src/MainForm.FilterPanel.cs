@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>Members that InitializeComponent wires or uses and that no other part declares.</summary>
+/// <summary>The cell edit state, the filter panel, the column order, the hover popup and help.</summary>
 internal sealed partial class MainForm
 {
 	/// <summary>Set by the rename menu item for the one BeginEdit it starts; otherwise cell edits are refused.</summary>
