@@ -22,7 +22,7 @@ internal class ExportDialog : Form
 
     private readonly CheckBox keepStructureBox = new CheckBox { Text = StringLookup.Get(388), AutoSize = true };
 
-    /// <summary>No text of the program's own fits this box, so it has none (open question for J6/J12).</summary>
+    /// <summary>No text of the program's own fits this box, so it has none.</summary>
     private readonly CheckBox overwriteBox = new CheckBox { Text = string.Empty, AutoSize = true };
 
     private readonly CheckBox copyBox = new CheckBox { Text = StringLookup.Get(828), AutoSize = true };

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-/// <summary>Working with one entry (J7).</summary>
+/// <summary>Working with one entry.</summary>
 internal sealed partial class MainForm
 {
 	/// <summary>Open with (the entry's file) and Open with other (the folder that holds it): the user picks the program.</summary>

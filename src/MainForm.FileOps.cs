@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>The window's side of the file operations (J6): Copy and Copy all, and the results the operations hand back.</summary>
+/// <summary>The window's side of the file operations: Copy and Copy all, and the results the operations hand back.</summary>
 internal sealed partial class MainForm
 {
     void ISessionAware.ShowOperationResult(ProgressSession.OperationResult result) => ShowOperationResult(result);

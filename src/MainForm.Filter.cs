@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>The filter row (row 0), its filter bar and the filter button (J9 Filter results).</summary>
+/// <summary>The filter row (row 0), its filter bar and the filter button.</summary>
 internal sealed partial class MainForm
 {
 	/// <summary>

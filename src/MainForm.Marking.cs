@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>Handlers of the Mark and Unmark menus (J5) that no other part holds; the session does the marking.</summary>
+/// <summary>Handlers of the Mark and Unmark menus; the session does the marking.</summary>
 internal sealed partial class MainForm
 {
 	/// <summary>Mark all (Ctrl+A) marks every entry shown; Unmark all (the other Tag) clears the marks.</summary>

@@ -1,4 +1,4 @@
-/// <summary>The window's side of the search (J3): the pages of groups it hands over.</summary>
+/// <summary>The window's side of the search: the pages of groups it hands over.</summary>
 internal sealed partial class MainForm
 {
     /// <summary>

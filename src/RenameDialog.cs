@@ -11,7 +11,7 @@ internal class RenameDialog : Form
 {
     private readonly TextBox nameBox = new TextBox { Width = 360 };
 
-    /// <summary>No text of the program's own fits this box, so it has none (open question for J7/J12).</summary>
+    /// <summary>No text of the program's own fits this box, so it has none.</summary>
     private readonly CheckBox applyToAllBox = new CheckBox { Text = string.Empty, AutoSize = true, Checked = true };
 
     /// <param name="names">The current names of the entries.</param>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The results store of a scan session (ScanSession.Results): the groups found,
-/// the search's log messages and the running job. The search (J3) fills it from its own thread, so
+/// the search's log messages and the running job. The search fills it from its own thread, so
 /// every access takes the lock.
 /// </summary>
 internal class ResultStore : IDisposable
@@ -19,13 +19,13 @@ internal class ResultStore : IDisposable
     /// <summary>Whether the path picker may offer to continue (its Continue button).</summary>
     public bool CanContinue { get; set; }
 
-    /// <summary>Whether removed entries can be restored (set by the file operations, J6).</summary>
+    /// <summary>Whether removed entries can be restored (set by the file operations).</summary>
     public bool CanRestore { get; set; }
 
-    /// <summary>Whether an earlier view of the results can be gone back to (set by the filters, J9).</summary>
+    /// <summary>Whether an earlier view of the results can be gone back to (set by the filters).</summary>
     public bool CanGoBack { get; set; }
 
-    /// <summary>Whether a later view of the results can be gone forward to (set by the filters, J9).</summary>
+    /// <summary>Whether a later view of the results can be gone forward to (set by the filters).</summary>
     public bool CanGoForward { get; set; }
 
     /// <summary>Whether the store holds results.</summary>

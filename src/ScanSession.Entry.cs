@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-/// <summary>Working with one entry (J7): open it, its folder or its properties through the system's shell, rename it.</summary>
+/// <summary>Working with one entry: open it, its folder or its properties through the system's shell, rename it.</summary>
 internal sealed partial class ScanSession
 {
     /// <summary>Opens the entry's file with the system's handler.</summary>

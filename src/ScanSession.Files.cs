@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 /// <summary>
-/// The file operations on the checked entries (J6): delete (to the recycle bin or for good), move or
+/// The file operations on the checked entries: delete (to the recycle bin or for good), move or
 /// copy to a folder, replace copies by hard links to the kept file, process. Each runs on a worker
 /// thread as the session's job, shows its progress, and at its end drops or updates the entries it
 /// changed and hands the window an OperationResult (ISessionAware.ShowOperationResult). A file that

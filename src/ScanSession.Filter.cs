@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-/// <summary>Filtering the results the grid shows (J9 Filter results).</summary>
+/// <summary>Filtering the results the grid shows.</summary>
 internal sealed partial class ScanSession
 {
     private readonly List<FileEntry> filteredEntries = new List<FileEntry>();

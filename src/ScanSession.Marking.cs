@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 
 /// <summary>
-/// Marking (J5): the marks (FileEntry.IsChecked, what delete, move, copy and link act on), the
+/// Marking: the marks (FileEntry.IsChecked, what delete, move, copy and link act on), the
 /// flag (IsPinned) and the protection (IsProtected) that the grid, the Mark and Unmark menus and
 /// the Tools menu set. A protected entry is never marked. A rule acts on the groups the grid shows
 /// and marks or unmarks exactly the entries it names; a rule that keeps one copy of each group

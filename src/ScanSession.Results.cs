@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-/// <summary>Reading a results file (J11); ResultWriter writes it and describes its form.</summary>
+/// <summary>Reading a results file; ResultWriter writes it and describes its form.</summary>
 internal sealed partial class ScanSession
 {
     /// <summary>

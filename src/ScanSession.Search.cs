@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 /// <summary>
-/// The search (J3): walks the chosen places, keeps the files the profile lets through, groups them
+/// The search: walks the chosen places, keeps the files the profile lets through, groups them
 /// by size and then by a hash of their content, and puts the groups in the store page by page.
 /// </summary>
 internal sealed partial class ScanSession

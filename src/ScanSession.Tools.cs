@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Linq;
 
-/// <summary>The user's tool list of the grid menu (J14): each item names a program.</summary>
+/// <summary>The user's tool list of the grid menu: each item names a program.</summary>
 internal sealed partial class ScanSession
 {
     /// <summary>Runs an item of the user's tool list: the program its text names, given the full

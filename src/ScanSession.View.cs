@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-/// <summary>How the session's results are shown in the grid (J4 Browse results).</summary>
+/// <summary>How the session's results are shown in the grid.</summary>
 internal sealed partial class ScanSession
 {
     private ValueTuple<ColumnKind, SortOrder> sorting = new ValueTuple<ColumnKind, SortOrder>(ColumnKind.Status, SortOrder.Descending);

@@ -46,7 +46,7 @@ internal sealed partial class ScanSession
     /// (FileEntry.GroupId; a group's entries without one count as one content), all bytes and the
     /// bytes of one copy per content, so that a group mode other than 0 (folder, name, type) gives
     /// the same totals; and the errors of the last search (files it could not read), which belong
-    /// to no group, and the failures of the file operations since (J6).
+    /// to no group, and the failures of the file operations since.
     /// </summary>
     public static ScanTotals ComputeTotals(IEnumerable<EntryGroup> groups)
     {
