@@ -3,11 +3,11 @@ internal enum HitBlock
 {
     Default,
     /// <summary>The check glyph of a group row.</summary>
-    PackCollapseButton,
+    GroupCheckGlyph,
     /// <summary>The expand/collapse glyph of a group row.</summary>
-    PartLinker,
+    GroupExpander,
     /// <summary>The check glyph of an entry row.</summary>
-    FileCollapseButton,
+    EntryCheckGlyph,
     /// <summary>The marker of an entry row.</summary>
-    FileCheckBox,
+    EntryPinMarker,
 }

@@ -488,7 +488,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					{
 						if (e.ColumnIndex == this.IconColumn.Index)
 						{
-							string countText = this.GetStringFromSmallInt32(group.Count);
+							string countText = this.GetCountText(group.Count);
 							if (group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial)
 							{
 								countText = countText + StringLookup.Get(732) + Resources.Text212 + ")";

@@ -142,7 +142,7 @@ internal sealed partial class MainForm
         {
             switch (HitTestGlyph(e))
             {
-                case HitBlock.PartLinker:
+                case HitBlock.GroupExpander:
                     {
                         EntryGroup group = 
                             GetGroupAt(e.RowIndex);
@@ -155,7 +155,7 @@ internal sealed partial class MainForm
 
                 // If any entry in the group is checked, the click unchecks the subtree. Only a
                 // group with nothing checked gets checked.
-                case HitBlock.PackCollapseButton:
+                case HitBlock.GroupCheckGlyph:
                     {
                         EntryGroup group =
                             GetGroupAt(e.RowIndex);
@@ -171,18 +171,17 @@ internal sealed partial class MainForm
                     }
                     break;
 
-                case HitBlock.FileCheckBox:
+                case HitBlock.EntryPinMarker:
                     {
                         // IsEntryPinned reads the current state and SetEntryPinned applies its
                         // negation.
-                        this.SetEntryPinned(e.RowIndex,
-                                                        !this.IsEntryPinned(e.RowIndex));
+                        this.SetEntryPinned(e.RowIndex, !this.IsEntryPinned(e.RowIndex));
                     }
                     break;
 
                 // A single selection honours Shift. With several rows, each entry is flipped from
                 // its own state and Shift is ignored, so a mixed selection stays mixed.
-                case HitBlock.FileCollapseButton:
+                case HitBlock.EntryCheckGlyph:
                     if (Session.SelectedNodes.Count == 1)
                     {
                         FileEntry entry = Session.SelectedNodes.First();
@@ -248,13 +247,13 @@ internal sealed partial class MainForm
             {
                 switch (HitTestGlyph(e))
                 {
-                    case HitBlock.PartLinker: return Resources.Text31;
-                    case HitBlock.PackCollapseButton: return Resources.Text32;
-                    case HitBlock.FileCheckBox:
+                    case HitBlock.GroupExpander: return Resources.Text31;
+                    case HitBlock.GroupCheckGlyph: return Resources.Text32;
+                    case HitBlock.EntryPinMarker:
                         return 
                         AppPaths.FlagEnabled
                         ? Resources.Text34 : Resources.Text35;
-                    case HitBlock.FileCollapseButton: return Resources.Text33;
+                    case HitBlock.EntryCheckGlyph: return Resources.Text33;
 
                     default:
                         return string.Empty;
@@ -484,8 +483,8 @@ internal sealed partial class MainForm
             OpenMenuItem.Image = OpenLocationMenuItem.Image = null;
         }
 
-        checkAllItem.Enabled = hasRows && groups.Any(group => !group.IsCollapsed);
-        uncheckAllItem.Enabled = hasRows && groups.Any(group => group.IsCollapsed);
+        collapseAllItem.Enabled = hasRows && groups.Any(group => !group.IsCollapsed);
+        expandAllItem.Enabled = hasRows && groups.Any(group => group.IsCollapsed);
 
         ModeDropDown.Visible = SessionContext.ProfilesSupported;
         profileMenuItem.Visible = ModeDropDown.Visible;
@@ -609,10 +608,10 @@ internal sealed partial class MainForm
         if (!(sender is ToolStripItem tsm))
             return;
 
-        // object == compares references, so an item counts as "check all" only when it shares the
-        // very Tag instance of checkAllItem. The same rule holds for every Tag comparison in this
+        // object == compares references, so an item counts as "collapse all" only when it shares the
+        // very Tag instance of collapseAllItem. The same rule holds for every Tag comparison in this
         // file.
-        bool collapse = checkAllItem.Tag == tsm.Tag;
+        bool collapse = collapseAllItem.Tag == tsm.Tag;
         foreach (EntryGroup group in GetVisibleGroups())
             group.IsCollapsed = collapse;
         ReloadRows(false);

@@ -178,7 +178,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     private void ResetResults() {
         ClearRows(true);
         AggregateStats = default;
-        TextByCode.Clear();
+        NumberTexts.Clear();
         ResetTotals();
         ThumbnailLoader.Instance().Clear();
     }
@@ -335,7 +335,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             if (IsEntryRow(i)) {
                 // Entry rows are numbered 1, 2, 3 within each group; any non-entry row, such as a
                 // group header, restarts the count.
-                Entries[i].HeaderText = SizeToString(number = number + 1);
+                Entries[i].HeaderText = IntToString(number = number + 1);
             }
             else {
                 number = 0;

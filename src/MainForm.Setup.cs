@@ -19,13 +19,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly Dictionary<MediaKind, Icon> PrimaryIcons = new Dictionary<MediaKind, Icon>(50);
     private readonly Dictionary<MediaKind, Icon> SecondaryIcons = new Dictionary<MediaKind, Icon>(50);
     private readonly Dictionary<Color, Brush> BrushesByColor = new Dictionary<Color, Brush>(5);
-    private readonly Dictionary<int, string> TextByCode = new Dictionary<int, string>(100);
-    private readonly Dictionary<string, (string dhash, DateTime stamp)> ToolTipCache = new Dictionary<string, (string dhash, DateTime stamp)>(500);
+    private readonly Dictionary<int, string> NumberTexts = new Dictionary<int, string>(100);
+    private readonly Dictionary<string, (string toolTip, DateTime modified)> ToolTipCache = new Dictionary<string, (string toolTip, DateTime modified)>(500);
     private readonly Bitmap PlainGlyph = IconSet.Glyph;
     private readonly Bitmap FilledGlyph = IconSet.GlyphFilled;
     private readonly Bitmap MixedGlyph = IconSet.GlyphMixed;
     private readonly Bitmap CheckedGlyph = IconSet.GlyphChecked;
-    private readonly Bitmap ToolbarBitmap5 = IconSet.Toolbar5;
+    private readonly Bitmap UncheckedGlyph = IconSet.GlyphUnchecked;
     private readonly Bitmap StartMarkerOn = IconSet.StartOn;
     private readonly Bitmap StartMarkerOff = IconSet.StartOff;
     private readonly Bitmap EndMarkerOn = IconSet.EndOn;
@@ -769,7 +769,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         // Both caches are cleared first so that no text cached in the old language is reused after
         // the switch.
-        TextByCode.Clear();
+        NumberTexts.Clear();
         ToolTipCache.Clear();
 
         for (var i = 0; i < TopMenu.Items.Count; i++)

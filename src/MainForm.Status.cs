@@ -55,8 +55,8 @@ internal sealed partial class MainForm
     private readonly ToolStripMenuItem SelectByMenuItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem SortMenuItem = new ToolStripMenuItem();
     // Collapse all / expand all groups (OnCollapseAllClick); the window has no items for them.
-    private readonly ToolStripMenuItem checkAllItem = new ToolStripMenuItem { Tag = true };
-    private readonly ToolStripMenuItem uncheckAllItem = new ToolStripMenuItem { Tag = false };
+    private readonly ToolStripMenuItem collapseAllItem = new ToolStripMenuItem { Tag = true };
+    private readonly ToolStripMenuItem expandAllItem = new ToolStripMenuItem { Tag = false };
     private readonly ToolStripMenuItem groupItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem applyItem = new ToolStripMenuItem();
     private readonly ToolStripMenuItem applyAlternateItem = new ToolStripMenuItem();

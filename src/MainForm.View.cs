@@ -167,7 +167,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						return;
 					}
 
-					IconForExtension(key);
+					GetLocationIcon(key);
 				}
 			}
 			finally
@@ -324,7 +324,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		bgColor = isRowSelected ? e.CellStyle.SelectionBackColor : bgColor;
 		fgColor = isRowSelected ? e.CellStyle.SelectionForeColor : fgColor;
 
-		Brush bgBrush = LongBrush(bgColor);
+		Brush bgBrush = GetBrush(bgColor);
 		string currentCellText = TextUtil.TrimOrEmpty(e.FormattedValue);
 
 		GraphicsUtil.FillRectangle(g, bgBrush, bounds);
@@ -376,7 +376,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						context, currentCellText.Substring(index, SearchText.Length), font, textBounds.Size, cellStyleFlags);
 					searchTextBounds.Offset(
 						TextRenderer.MeasureText(context, currentCellText.Substring(0, index), font, textBounds.Size, cellStyleFlags).Width, 0);
-					Brush highlightBrush = LongBrush(!isRowSelected ? Color.Yellow : Color.Green);
+					Brush highlightBrush = GetBrush(!isRowSelected ? Color.Yellow : Color.Green);
 					GraphicsUtil.FillRectangle(g, highlightBrush, searchTextBounds);
 				}
 			}
@@ -436,7 +436,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					}
 					else
 					{
-						using (IconHandle lazyIcon = IconForExtension(item.Location))
+						using (IconHandle lazyIcon = GetLocationIcon(item.Location))
 						{
 							fileIcon = lazyIcon.Icon;
 						}
@@ -453,7 +453,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 				else if (columnIndex == SourceColumn.Index)
 				{
-					using (IconHandle lazyIcon = IconForExtension(item.SourceLocation))
+					using (IconHandle lazyIcon = GetLocationIcon(item.SourceLocation))
 					{
 						Icon folderIcon = lazyIcon.Icon;
 						if (folderIcon != null)
@@ -507,7 +507,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		Color bgColor = style.BackColor.IsEmpty ? e.CellStyle.BackColor : style.BackColor;
 
 		// 获取数据画刷，然后清空被占用的区域。
-		Brush bgBrush = LongBrush(isRowSelected ? e.CellStyle.SelectionBackColor : bgColor);
+		Brush bgBrush = GetBrush(isRowSelected ? e.CellStyle.SelectionBackColor : bgColor);
 		GraphicsUtil.FillRectangle(e.Graphics, bgBrush, bounds);
 
 		// When the grid is scrolled horizontally, a gray edge separates this column from the
@@ -579,7 +579,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Bitmap rightArrow = item.IsChecked ? FilledGlyph : PlainGlyph;
 			if (item.IsLinked)
 			{
-				rightArrow = item.IsChecked ? CheckedGlyph : ToolbarBitmap5;
+				rightArrow = item.IsChecked ? CheckedGlyph : UncheckedGlyph;
 			}
 			// When this item is related to the previous row, a dashed connector replaces the arrow
 			// glyph. The arrow is then set to null, so no glyph bounds are recorded and the note
@@ -664,7 +664,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			Graphics g = e.Graphics;
 
 			Rectangle bounds = e.CellBounds;
-			GraphicsUtil.FillRectangle(e.Graphics, LongBrush(e.CellStyle.BackColor), bounds);
+			GraphicsUtil.FillRectangle(e.Graphics, GetBrush(e.CellStyle.BackColor), bounds);
 
 			int left = bounds.X + 3 + e.CellStyle.Padding.Left,
 				top = bounds.Y + 3 + e.CellStyle.Padding.Top;
@@ -694,7 +694,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		Graphics g = e.Graphics;
 		IDeviceContext context = g;
 		Color headerBgColor = Color.WhiteSmoke;
-		Brush bgBrush = LongBrush(headerBgColor);
+		Brush bgBrush = GetBrush(headerBgColor);
 		Rectangle bounds = e.CellBounds;
 		GraphicsUtil.FillRectangle(g, bgBrush, bounds);
 
@@ -1051,12 +1051,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			GroupRow groupRow = (GroupRow)Entries[e.RowIndex];
 			if (groupRow.GlyphBounds.Contains(clientPoint))
 			{
-				return HitBlock.PackCollapseButton;
+				return HitBlock.GroupCheckGlyph;
 			}
 			if (groupRow.ExpanderBounds.Contains(clientPoint))
 			{
 				// 每组头部。
-				return HitBlock.PartLinker;
+				return HitBlock.GroupExpander;
 			}
 		}
 		else
@@ -1064,11 +1064,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			ItemRow fileRow = (ItemRow)Entries[e.RowIndex];
 			if (fileRow.GlyphBounds.Contains(clientPoint))
 			{
-				return HitBlock.FileCollapseButton;
+				return HitBlock.EntryCheckGlyph;
 			}
 			if (fileRow.MarkerBounds.Contains(clientPoint))
 			{
-				return HitBlock.FileCheckBox;
+				return HitBlock.EntryPinMarker;
 			}
 		}
 		return HitBlock.Default;

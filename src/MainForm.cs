@@ -137,13 +137,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
     /// <summary>
     /// A single-entry cache keyed by size. The text is the resource string, then
-    /// StringLookup.Get(24), then the per-value string from SizeToString.
+    /// StringLookup.Get(24), then the per-value string from IntToString.
     /// </summary>
-    private string GetStringFromSmallInt32(int size)
+    private string GetCountText(int size)
     {
         if (lastIntEntry.Key != size)
         {
-            lastIntEntry.Set(size, Resources.Text13 + StringLookup.Get(24) + SizeToString(size));
+            lastIntEntry.Set(size, Resources.Text13 + StringLookup.Get(24) + IntToString(size));
         }
 
         return lastIntEntry.Value ?? string.Empty;
@@ -153,7 +153,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// One brush is created per color and kept for the form's lifetime. Callers must not dispose
     /// the returned brush, because later requests for that color get the same instance.
     /// </summary>
-    private Brush LongBrush(Color input)
+    private Brush GetBrush(Color input)
     {
         if (!BrushesByColor.TryGetValue(input, out var brush))
         {
@@ -196,7 +196,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         
         // Only this path stores an icon under the name key, and it always goes through the
         // content-hash cache first.
-        icon = IconCacheByName.GetOrAdd(key, name => GetIconFromExtension(ShellIcons.GetTypeIcon(name, out _)));
+        icon = IconCacheByName.GetOrAdd(key, name => DeduplicatePrimaryIcon(ShellIcons.GetTypeIcon(name, out _)));
         return new IconHandle(icon, false);
     }
 
@@ -204,9 +204,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// Content-hash deduplication: the icon is saved to memory and hashed with XxHash128. If an
     /// icon with the same hash is already in PrimaryIcons, that stored instance is returned and the
     /// argument is not kept. Otherwise the argument becomes the stored instance. Unlike
-    /// GetGenericIcon there is no null check, so icon must be non-null.
+    /// DeduplicateSecondaryIcon there is no null check, so icon must be non-null.
     /// </summary>
-    public Icon GetIconFromExtension(Icon icon)
+    public Icon DeduplicatePrimaryIcon(Icon icon)
     {
         using var stream = new MemoryStream();
         icon.Save(stream);
@@ -225,10 +225,10 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     }
 
     /// <summary>
-    /// Same deduplication as GetIconFromExtension, but into SecondaryIcons. A null icon passes
+    /// Same deduplication as DeduplicatePrimaryIcon, but into SecondaryIcons. A null icon passes
     /// through as null and is never stored.
     /// </summary>
-    public Icon GetGenericIcon(Icon icon)
+    public Icon DeduplicateSecondaryIcon(Icon icon)
     {
         if (icon == null)
         {
@@ -251,7 +251,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         return icon;
     }
 
-    private IconHandle IconForExtension(ItemFlags flags)
+    private IconHandle GetLocationIcon(ItemFlags flags)
     {
         if (IconCacheByKey.TryGetValue(flags, out var cached))
         {
@@ -266,7 +266,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
         }
         
-        cached = IconCacheByKey.GetOrAdd(flags, key => GetGenericIcon(ShellIcons.GetIcon(key.ToString(), false)));
+        cached = IconCacheByKey.GetOrAdd(flags, key => DeduplicateSecondaryIcon(ShellIcons.GetIcon(key.ToString(), false)));
         return new IconHandle(cached, false);
     }
 
@@ -274,12 +274,12 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     /// Each distinct value is formatted once with the current culture and kept. The dictionary is
     /// never trimmed here.
     /// </summary>
-    private string SizeToString(int input)
+    private string IntToString(int input)
     {
-        if (!TextByCode.TryGetValue(input, out var text))
+        if (!NumberTexts.TryGetValue(input, out var text))
         {
             text = input.ToString(CultureInfo.CurrentCulture);
-            TextByCode[input] = text;
+            NumberTexts[input] = text;
         }
 
         return text;
