@@ -12,10 +12,10 @@ internal class FindForm : Form
 {
     private readonly TextBox searchBox = new TextBox { Width = 260 };
 
-    /// <summary>The file name column (IFilterable's "path" flag, MainForm's IconColumn).</summary>
+    /// <summary>The file name column (IFilterable's "path" flag, MainForm's FileNameColumn).</summary>
     private readonly CheckBox nameBox = new CheckBox { Text = StringLookup.Get(662), AutoSize = true, Checked = true };
 
-    /// <summary>The folder column (IFilterable's "name" flag, MainForm's NameColumn).</summary>
+    /// <summary>The folder column (IFilterable's "name" flag, MainForm's FolderColumn).</summary>
     private readonly CheckBox folderBox = new CheckBox { Text = StringLookup.Get(388), AutoSize = true };
 
     private readonly CheckBox sourceBox = new CheckBox { Text = StringLookup.Get(660), AutoSize = true };

@@ -681,19 +681,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 	private void ResizeColumnsToFit()
 	{
-		if (SeparatorColumn.Visible)
+		if (DetailsColumn.Visible)
 		{
-			ResultsGrid.AutoResizeColumn(SeparatorColumn.Index, DataGridViewAutoSizeColumnMode.ColumnHeader);
+			ResultsGrid.AutoResizeColumn(DetailsColumn.Index, DataGridViewAutoSizeColumnMode.ColumnHeader);
 		}
 		// Positive excess means the sized columns are wider than the grid. The excess is taken
 		// from the flexible columns in proportion to their widths, so excess 100 with icon 20 and
 		// name 180 (source hidden) takes 10 and 90. Negative excess widens them; integer division
 		// can leave the total a few pixels off.
 		int excess = VisibleColumns.Aggregate(0, (int total, DataGridViewColumn column) => column.Width + total) - ResultsGrid.Width;
-		int flexibleWidth = IconColumn.Width + NameColumn.Width + (SourceColumn.Visible ? SourceColumn.Width : 0);
+		int flexibleWidth = FileNameColumn.Width + FolderColumn.Width + (SourceColumn.Visible ? SourceColumn.Width : 0);
 		// A column never gets narrower than its minimum width (the grid refuses that).
-		IconColumn.Width = Math.Max(IconColumn.MinimumWidth, IconColumn.Width - IconColumn.Width * excess / flexibleWidth);
-		NameColumn.Width = Math.Max(NameColumn.MinimumWidth, NameColumn.Width - NameColumn.Width * excess / flexibleWidth);
+		FileNameColumn.Width = Math.Max(FileNameColumn.MinimumWidth, FileNameColumn.Width - FileNameColumn.Width * excess / flexibleWidth);
+		FolderColumn.Width = Math.Max(FolderColumn.MinimumWidth, FolderColumn.Width - FolderColumn.Width * excess / flexibleWidth);
 		if (SourceColumn.Visible)
 		{
 			SourceColumn.Width = Math.Max(SourceColumn.MinimumWidth, SourceColumn.Width - SourceColumn.Width * excess / flexibleWidth);

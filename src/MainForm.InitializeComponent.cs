@@ -29,15 +29,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
 		this.ResultsGrid = new ResultsGridView();
 		this.TreeColumn = new DataGridViewTextBoxColumn();
-		this.IconColumn = new DataGridViewTextBoxColumn();
+		this.FileNameColumn = new DataGridViewTextBoxColumn();
 		this.ExtensionColumn = new DataGridViewTextBoxColumn();
-		this.NameColumn = new DataGridViewTextBoxColumn();
+		this.FolderColumn = new DataGridViewTextBoxColumn();
 		this.SourceColumn = new DataGridViewTextBoxColumn();
-		this.StatusColumn = new DataGridViewTextBoxColumn();
-		this.CountColumn = new DataGridViewTextBoxColumn();
-		this.TotalColumn = new DataGridViewTextBoxColumn();
+		this.SizeColumn = new DataGridViewTextBoxColumn();
+		this.LinkCountColumn = new DataGridViewTextBoxColumn();
+		this.CopyCountColumn = new DataGridViewTextBoxColumn();
 		this.ModifiedColumn = new DataGridViewTextBoxColumn();
-		this.SeparatorColumn = new DataGridViewTextBoxColumn();
+		this.DetailsColumn = new DataGridViewTextBoxColumn();
 		this.GroupCountColumn = new DataGridViewTextBoxColumn();
 		this.LastColumn = new DataGridViewTextBoxColumn();
 		this.GridMenu = new ContextMenuStrip(this.components);
@@ -308,15 +308,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.Columns.AddRange(new DataGridViewColumn[]
 		{
 			this.TreeColumn,
-			this.IconColumn,
+			this.FileNameColumn,
 			this.ExtensionColumn,
-			this.NameColumn,
+			this.FolderColumn,
 			this.SourceColumn,
-			this.StatusColumn,
-			this.CountColumn,
-			this.TotalColumn,
+			this.SizeColumn,
+			this.LinkCountColumn,
+			this.CopyCountColumn,
 			this.ModifiedColumn,
-			this.SeparatorColumn,
+			this.DetailsColumn,
 			this.GroupCountColumn,
 			this.LastColumn
 		});
@@ -364,7 +364,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.EditActive = false;
 			if (this.EditChanged && !this.ResultsGrid.VirtualMode)
 			{
-				if (e.ColumnIndex == this.IconColumn.Index)
+				if (e.ColumnIndex == this.FileNameColumn.Index)
 				{
 					string newName = this.ResultsGrid[e.ColumnIndex, e.RowIndex].Value as string;
 					this.UpdateCellValue(e.RowIndex, newName + string.Empty);
@@ -382,7 +382,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (AllowSave && e.RowIndex == 0)
 			{
-				ColumnInfo columnInfo = this.EntryForColumn(this.IconColumn.Index);
+				ColumnInfo columnInfo = this.EntryForColumn(this.FileNameColumn.Index);
 				if (columnInfo != null && columnInfo.Kind != EntryKind.None && columnInfo.Value != null)
 				{
 					object value = columnInfo.Value;
@@ -401,7 +401,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				if (entry != null)
 				{
-					if (e.ColumnIndex == this.IconColumn.Index)
+					if (e.ColumnIndex == this.FileNameColumn.Index)
 					{
 						e.Value = entry.Name;
 					}
@@ -413,25 +413,25 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						}
 						else
 						{
-							if (e.ColumnIndex == this.NameColumn.Index)
+							if (e.ColumnIndex == this.FolderColumn.Index)
 							{
 								e.Value = entry.Location.ToString();
 							}
 							else
 							{
-								if (e.ColumnIndex == this.StatusColumn.Index)
+								if (e.ColumnIndex == this.SizeColumn.Index)
 								{
 									e.Value = this.FormatStatus(entry.Size, entry.StateDetail);
 								}
 								else
 								{
-									if (e.ColumnIndex == this.CountColumn.Index)
+									if (e.ColumnIndex == this.LinkCountColumn.Index)
 									{
 										e.Value = ((!entry.IsDirectory) ? ((entry.LinkCount < 0) ? "-" : GetStringFromLong(entry.LinkCount)) : null);
 									}
 									else
 									{
-										if (e.ColumnIndex == this.TotalColumn.Index)
+										if (e.ColumnIndex == this.CopyCountColumn.Index)
 										{
 											if (!entry.IsDirectory)
 											{
@@ -465,7 +465,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 												}
 												else
 												{
-													if (e.ColumnIndex == this.SeparatorColumn.Index)
+													if (e.ColumnIndex == this.DetailsColumn.Index)
 													{
 														if (entry.Details != null && TextUtil.HasText(entry.Details))
 														{
@@ -486,7 +486,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 					EntryGroup group = this.GetGroupAt(e.RowIndex);
 					if (group != null && group.Count > 0)
 					{
-						if (e.ColumnIndex == this.IconColumn.Index)
+						if (e.ColumnIndex == this.FileNameColumn.Index)
 						{
 							string countText = this.GetCountText(group.Count);
 							if (group.TotalSize >= Limits.GroupThreshold && group[0].IsPartial)
@@ -497,7 +497,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 						}
 						else
 						{
-							if (e.ColumnIndex == this.StatusColumn.Index)
+							if (e.ColumnIndex == this.SizeColumn.Index)
 							{
 								e.Value = this.FormatStatus(group[0].Size);
 							}
@@ -517,7 +517,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ResultsGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.OnCellMouseClick);
 		this.ResultsGrid.CellMouseEnter += delegate(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex == this.IconColumn.Index)
+			if (e.ColumnIndex == this.FileNameColumn.Index)
 			{
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				if (entry != null)
@@ -576,7 +576,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (this.IsEntryRow(e.RowIndex))
 			{
-				if (e.ColumnIndex > this.IconColumn.Index)
+				if (e.ColumnIndex > this.FileNameColumn.Index)
 				{
 					e.ToolTipText = TextUtil.AsText(this.ResultsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
 				}
@@ -639,7 +639,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.CellValueNeeded += delegate(object sender, DataGridViewCellValueEventArgs e)
 		{
-			if (e.ColumnIndex == this.IconColumn.Index)
+			if (e.ColumnIndex == this.FileNameColumn.Index)
 			{
 				FileEntry entry = this.GetEntryAt(e.RowIndex);
 				if (entry != null)
@@ -661,19 +661,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (Control.ModifierKeys != Keys.Control && e.Button == MouseButtons.Left)
 			{
-				if (e.ColumnIndex == this.StatusColumn.Index)
+				if (e.ColumnIndex == this.SizeColumn.Index)
 				{
-					this.OnColumnSortChanged(this.StatusColumn, SortOrder.Descending);
+					this.OnColumnSortChanged(this.SizeColumn, SortOrder.Descending);
 				}
 				else
 				{
 					if (ColumnHelper.IsOneOf(e.ColumnIndex, new int[]
 					{
-						this.TotalColumn.Index,
-						this.CountColumn.Index,
-						this.IconColumn.Index,
+						this.CopyCountColumn.Index,
+						this.LinkCountColumn.Index,
+						this.FileNameColumn.Index,
 						this.ExtensionColumn.Index,
-						this.NameColumn.Index,
+						this.FolderColumn.Index,
 						this.ModifiedColumn.Index,
 						this.GroupCountColumn.Index
 					}))
@@ -685,7 +685,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.ColumnHeaderMouseDoubleClick += delegate(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			if (Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.StatusColumn.Index && e.Button == MouseButtons.Left)
+			if (Control.ModifierKeys == Keys.Control && e.ColumnIndex != this.SizeColumn.Index && e.Button == MouseButtons.Left)
 			{
 				this.ResetColumnOrder();
 			}
@@ -820,14 +820,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.TreeColumn.Width = 50;
 		dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleLeft;
 		dataGridViewCellStyle5.Padding = new Padding(24, 0, 0, 0);
-		this.IconColumn.DefaultCellStyle = dataGridViewCellStyle5;
-		this.IconColumn.FillWeight = 69.92451f;
-		this.IconColumn.HeaderText = StringLookup.Get(662);
-		this.IconColumn.MinimumWidth = 6;
-		this.IconColumn.Name = "";
-		this.IconColumn.Resizable = DataGridViewTriState.True;
-		this.IconColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-		this.IconColumn.Width = 200;
+		this.FileNameColumn.DefaultCellStyle = dataGridViewCellStyle5;
+		this.FileNameColumn.FillWeight = 69.92451f;
+		this.FileNameColumn.HeaderText = StringLookup.Get(662);
+		this.FileNameColumn.MinimumWidth = 6;
+		this.FileNameColumn.Name = "";
+		this.FileNameColumn.Resizable = DataGridViewTriState.True;
+		this.FileNameColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.FileNameColumn.Width = 200;
 		this.ExtensionColumn.HeaderText = StringLookup.Get(800);
 		this.ExtensionColumn.MinimumWidth = 6;
 		this.ExtensionColumn.Name = "";
@@ -835,14 +835,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ExtensionColumn.ToolTipText = StringLookup.Get(801);
 		this.ExtensionColumn.Width = 40;
 		dataGridViewCellStyle6.Padding = new Padding(18, 0, 0, 0);
-		this.NameColumn.DefaultCellStyle = dataGridViewCellStyle6;
-		this.NameColumn.FillWeight = 89.77535f;
-		this.NameColumn.HeaderText = StringLookup.Get(388);
-		this.NameColumn.MinimumWidth = 6;
-		this.NameColumn.Name = "";
-		this.NameColumn.ReadOnly = true;
-		this.NameColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-		this.NameColumn.Width = 200;
+		this.FolderColumn.DefaultCellStyle = dataGridViewCellStyle6;
+		this.FolderColumn.FillWeight = 89.77535f;
+		this.FolderColumn.HeaderText = StringLookup.Get(388);
+		this.FolderColumn.MinimumWidth = 6;
+		this.FolderColumn.Name = "";
+		this.FolderColumn.ReadOnly = true;
+		this.FolderColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.FolderColumn.Width = 200;
 		dataGridViewCellStyle7.Padding = new Padding(18, 0, 0, 0);
 		this.SourceColumn.DefaultCellStyle = dataGridViewCellStyle7;
 		this.SourceColumn.HeaderText = StringLookup.Get(660);
@@ -853,28 +853,28 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SourceColumn.ToolTipText = StringLookup.Get(802);
 		this.SourceColumn.Visible = false;
 		this.SourceColumn.Width = 200;
-		this.StatusColumn.FillWeight = 101.744f;
-		this.StatusColumn.HeaderText = StringLookup.Get(803);
-		this.StatusColumn.MinimumWidth = 6;
-		this.StatusColumn.Name = "";
-		this.StatusColumn.ReadOnly = true;
-		this.StatusColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-		this.StatusColumn.ToolTipText = StringLookup.Get(804);
-		this.StatusColumn.Width = 125;
-		this.CountColumn.HeaderText = StringLookup.Get(805);
-		this.CountColumn.MinimumWidth = 25;
-		this.CountColumn.Name = "";
-		this.CountColumn.ReadOnly = true;
-		this.CountColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-		this.CountColumn.ToolTipText = StringLookup.Get(806);
-		this.CountColumn.Width = 50;
-		this.TotalColumn.HeaderText = StringLookup.Get(807);
-		this.TotalColumn.MinimumWidth = 25;
-		this.TotalColumn.Name = "";
-		this.TotalColumn.ReadOnly = true;
-		this.TotalColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-		this.TotalColumn.ToolTipText = StringLookup.Get(808);
-		this.TotalColumn.Width = 50;
+		this.SizeColumn.FillWeight = 101.744f;
+		this.SizeColumn.HeaderText = StringLookup.Get(803);
+		this.SizeColumn.MinimumWidth = 6;
+		this.SizeColumn.Name = "";
+		this.SizeColumn.ReadOnly = true;
+		this.SizeColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.SizeColumn.ToolTipText = StringLookup.Get(804);
+		this.SizeColumn.Width = 125;
+		this.LinkCountColumn.HeaderText = StringLookup.Get(805);
+		this.LinkCountColumn.MinimumWidth = 25;
+		this.LinkCountColumn.Name = "";
+		this.LinkCountColumn.ReadOnly = true;
+		this.LinkCountColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.LinkCountColumn.ToolTipText = StringLookup.Get(806);
+		this.LinkCountColumn.Width = 50;
+		this.CopyCountColumn.HeaderText = StringLookup.Get(807);
+		this.CopyCountColumn.MinimumWidth = 25;
+		this.CopyCountColumn.Name = "";
+		this.CopyCountColumn.ReadOnly = true;
+		this.CopyCountColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+		this.CopyCountColumn.ToolTipText = StringLookup.Get(808);
+		this.CopyCountColumn.Width = 50;
 		dataGridViewCellStyle8.Padding = new Padding(0, 0, 4, 0);
 		this.ModifiedColumn.DefaultCellStyle = dataGridViewCellStyle8;
 		this.ModifiedColumn.FillWeight = 132.0424f;
@@ -885,13 +885,13 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.ModifiedColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 		this.ModifiedColumn.ToolTipText = StringLookup.Get(809);
 		this.ModifiedColumn.Width = 125;
-		this.SeparatorColumn.HeaderText = StringLookup.Get(810);
-		this.SeparatorColumn.MinimumWidth = 6;
-		this.SeparatorColumn.Name = "";
-		this.SeparatorColumn.ReadOnly = true;
-		this.SeparatorColumn.ToolTipText = StringLookup.Get(811);
-		this.SeparatorColumn.Visible = false;
-		this.SeparatorColumn.Width = 125;
+		this.DetailsColumn.HeaderText = StringLookup.Get(810);
+		this.DetailsColumn.MinimumWidth = 6;
+		this.DetailsColumn.Name = "";
+		this.DetailsColumn.ReadOnly = true;
+		this.DetailsColumn.ToolTipText = StringLookup.Get(811);
+		this.DetailsColumn.Visible = false;
+		this.DetailsColumn.Width = 125;
 		this.GroupCountColumn.HeaderText = StringLookup.Get(720);
 		this.GroupCountColumn.MinimumWidth = 15;
 		this.GroupCountColumn.Name = "";
@@ -1039,7 +1039,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			this.AllowEdit = true;
 			// Only the name cell can be edited, and a right click makes the row's first cell current.
-			this.ResultsGrid.CurrentCell = this.ResultsGrid.CurrentRow?.Cells[this.IconColumn.Index];
+			this.ResultsGrid.CurrentCell = this.ResultsGrid.CurrentRow?.Cells[this.FileNameColumn.Index];
 			this.ResultsGrid.BeginEdit(false);
 			this.AllowEdit = false;
 		};
@@ -1073,7 +1073,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 							{
 								this.Session.Rename(group, entry, name);
 							}
-							this.ResultsGrid.InvalidateColumn(this.IconColumn.Index);
+							this.ResultsGrid.InvalidateColumn(this.FileNameColumn.Index);
 						}
 					}
 				}

@@ -94,7 +94,7 @@ internal sealed partial class MainForm
 
         if (e.Button != MouseButtons.Left) return;
 
-        if (e.ColumnIndex == SeparatorColumn.Index)
+        if (e.ColumnIndex == DetailsColumn.Index)
         {
             FileEntry entry = Session.SelectedNodes.FirstOrDefault();
             if (entry?.Details != null)
@@ -200,7 +200,7 @@ internal sealed partial class MainForm
                     break;
             }
         }
-        else if (e.ColumnIndex == IconColumn.Index)
+        else if (e.ColumnIndex == FileNameColumn.Index)
         {
             FileEntry entry = GetEntryAt(e.RowIndex);
             if (entry != null && !entry.IsDirectory &&
@@ -213,7 +213,7 @@ internal sealed partial class MainForm
                 Session.OpenOnDoubleClick(entry);
             }
         }
-        else if (e.ColumnIndex == NameColumn.Index ||
+        else if (e.ColumnIndex == FolderColumn.Index ||
             e.ColumnIndex == SourceColumn.Index)
         {
             // Name and Source cells react only to double clicks. The clicked column's current text
@@ -224,7 +224,7 @@ internal sealed partial class MainForm
             FileEntry entry = GetEntryAt(e.RowIndex);
             if (entry != null)
             {
-                string originalName = e.ColumnIndex == NameColumn.Index
+                string originalName = e.ColumnIndex == FolderColumn.Index
                 ? entry.Location.ToString()
                 : entry.SourceLocation.ToString();
                 Session.OpenFolderOnDoubleClick(entry, originalName);
@@ -264,7 +264,7 @@ internal sealed partial class MainForm
             if (entry == null)
                 return string.Empty;
 
-            if (e.ColumnIndex == IconColumn.Index)
+            if (e.ColumnIndex == FileNameColumn.Index)
             {
                 int x = e.X;
 
@@ -283,7 +283,7 @@ internal sealed partial class MainForm
                 return string.Empty;
             }
 
-            if (e.ColumnIndex == NameColumn.Index)
+            if (e.ColumnIndex == FolderColumn.Index)
                 return Resources.Text40;
 
             if (e.ColumnIndex == SourceColumn.Index)
@@ -309,7 +309,7 @@ internal sealed partial class MainForm
                 return Resources.Text37;
             }
 
-            if (e.ColumnIndex != StatusColumn.Index)
+            if (e.ColumnIndex != SizeColumn.Index)
             {
                 return Resources.Text36;
             }

@@ -166,21 +166,21 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                 // The hidden column never gets a menu item.
                 if (column != this.LastColumn)
                 {
-                    // Columns up to NameColumn cannot be toggled. ExtensionColumn is enabled but is
+                    // Columns up to FolderColumn cannot be toggled. ExtensionColumn is enabled but is
                     // not toggled on click.
                     ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem
                     {
                         Text = column.HeaderText,
                         Checked = column.Visible,
-                        Enabled = column.Index > this.NameColumn.Index || column.Index == this.ExtensionColumn.Index,
-                        CheckOnClick = (column.Index > this.NameColumn.Index),
+                        Enabled = column.Index > this.FolderColumn.Index || column.Index == this.ExtensionColumn.Index,
+                        CheckOnClick = (column.Index > this.FolderColumn.Index),
                         Tag = column
                     };
                     if (column == this.SourceColumn)
                     {
                         toolStripMenuItem.Enabled = hasSourceEntries;
                     }
-                    else if (column == this.SeparatorColumn)
+                    else if (column == this.DetailsColumn)
                     {
                         toolStripMenuItem.Enabled = hasSeparatorEntries;
                     }

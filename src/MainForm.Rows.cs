@@ -190,7 +190,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
     private void LoadRows(bool measureColumns = true) {
         SecondaryOptionBox.Enabled = false;
         try {
-            SeparatorColumn.Visible = false;
+            DetailsColumn.Visible = false;
             ExtraColumn.Visible = false;
             using (PooledList<EntryGroup> pooled = Results.RentGroups()) {
                 System.Collections.Generic.List<EntryGroup> groups = pooled.List;
@@ -209,7 +209,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 // unchecked.
                 SourceColumn.Visible = !SecondaryOptionBox.Checked & hasSource;
                 if (needsSeparator) {
-                    SeparatorColumn.Visible = true;
+                    DetailsColumn.Visible = true;
                 }
                 LastColumn.DisplayIndex = ResultsGrid.Columns.Count - 1;
                 groups = Session.GetVisibleGroups();
@@ -257,13 +257,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     SortedIndexes = new int[ResultsGrid.ColumnCount + 2];
                     FilteredIndexes = new int[ResultsGrid.ColumnCount + 2];
                     System.Windows.Forms.DataGridViewRow lastRow = ResultsGrid.Rows[ResultsGrid.RowCount - 1];
-                    SortedIndexes[IconColumn.Index] = lastRow.Cells[IconColumn.Index].PreferredSize.Width;
+                    SortedIndexes[FileNameColumn.Index] = lastRow.Cells[FileNameColumn.Index].PreferredSize.Width;
                     SortedIndexes[GroupCountColumn.Index] = lastRow.Cells[GroupCountColumn.Index].PreferredSize.Width;
-                    SortedIndexes[NameColumn.Index] = lastRow.Cells[NameColumn.Index].PreferredSize.Width;
+                    SortedIndexes[FolderColumn.Index] = lastRow.Cells[FolderColumn.Index].PreferredSize.Width;
                     SortedIndexes[SourceColumn.Index] = lastRow.Cells[SourceColumn.Index].PreferredSize.Width;
-                    SortedIndexes[CountColumn.Index] = lastRow.Cells[CountColumn.Index].PreferredSize.Width;
-                    SortedIndexes[TotalColumn.Index] = lastRow.Cells[TotalColumn.Index].PreferredSize.Width;
-                    SortedIndexes[StatusColumn.Index] = lastRow.Cells[StatusColumn.Index].PreferredSize.Width;
+                    SortedIndexes[LinkCountColumn.Index] = lastRow.Cells[LinkCountColumn.Index].PreferredSize.Width;
+                    SortedIndexes[CopyCountColumn.Index] = lastRow.Cells[CopyCountColumn.Index].PreferredSize.Width;
+                    SortedIndexes[SizeColumn.Index] = lastRow.Cells[SizeColumn.Index].PreferredSize.Width;
                 }
                 int nextRow = FirstDataRow;
                 // Starts at ProcessedGroups, which ClearRows resets to 0, so a full reload walks
@@ -297,7 +297,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     // FilteredIndexes doubles as the row index of the widest preview during
                     // measuring, so the Count column is re-measured on that actual row after all
                     // groups were added.
-                    SortedIndexes[CountColumn.Index] = ResultsGrid[CountColumn.Index, FilteredIndexes[CountColumn.Index]].PreferredSize.Width;
+                    SortedIndexes[LinkCountColumn.Index] = ResultsGrid[LinkCountColumn.Index, FilteredIndexes[LinkCountColumn.Index]].PreferredSize.Width;
                     for (int column = 1; column < ResultsGrid.ColumnCount; column++) {
                         if (SortedIndexes[column] > ResultsGrid.Columns[column].Width) {
                             ResultsGrid.Columns[column].Width = SortedIndexes[column];
@@ -508,7 +508,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             }
             GridRow row = Entries[rowIndex];
             if (entry.Location.HasSource) {
-                TextStyle nameStyle = row.GetCellStyle(NameColumn.Index, true);
+                TextStyle nameStyle = row.GetCellStyle(FolderColumn.Index, true);
                 if (nameStyle != null) {
                     nameStyle.ForeColor = System.Drawing.Color.BlueViolet;
                 }
@@ -520,7 +520,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }
             }
             if (entry.IsDashed) {
-                row.GetCellStyle(IconColumn.Index, true).ForeColor = DashColor;
+                row.GetCellStyle(FileNameColumn.Index, true).ForeColor = DashColor;
             }
             // The row style is only touched when the colour differs from the grid default, except
             // index 0 which is always ignored when equal; this avoids creating a row style for
@@ -531,16 +531,16 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             if (SortedIndexes.Length != 0) {
                 // Only texts at least as long as the longest one measured so far are measured, an
                 // approximation that keeps MeasureText calls rare on large result sets.
-                if (entry.Name.Length >= FilteredIndexes[IconColumn.Index]) {
-                    int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, IconColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + IconColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[IconColumn.Index] = Math.Max(SortedIndexes[IconColumn.Index], width);
-                    FilteredIndexes[IconColumn.Index] = entry.Name.Length;
+                if (entry.Name.Length >= FilteredIndexes[FileNameColumn.Index]) {
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, FileNameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + FileNameColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[FileNameColumn.Index] = Math.Max(SortedIndexes[FileNameColumn.Index], width);
+                    FilteredIndexes[FileNameColumn.Index] = entry.Name.Length;
                 }
                 string location = entry.Location.ToString();
-                if (location.Length >= FilteredIndexes[NameColumn.Index]) {
-                    int width = System.Windows.Forms.TextRenderer.MeasureText(location, NameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + NameColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[NameColumn.Index] = Math.Max(SortedIndexes[NameColumn.Index], width);
-                    FilteredIndexes[NameColumn.Index] = location.Length;
+                if (location.Length >= FilteredIndexes[FolderColumn.Index]) {
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(location, FolderColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + FolderColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[FolderColumn.Index] = Math.Max(SortedIndexes[FolderColumn.Index], width);
+                    FilteredIndexes[FolderColumn.Index] = location.Length;
                 }
                 if (entry.Location.HasSource) {
                     string sourceLocation = entry.SourceLocation.ToString();
@@ -550,17 +550,17 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                         FilteredIndexes[SourceColumn.Index] = sourceLocation.Length;
                     }
                 }
-                if (entry.PreviewWidth > SortedIndexes[CountColumn.Index]) {
-                    SortedIndexes[CountColumn.Index] = entry.PreviewWidth;
-                    FilteredIndexes[CountColumn.Index] = rowIndex;
+                if (entry.PreviewWidth > SortedIndexes[LinkCountColumn.Index]) {
+                    SortedIndexes[LinkCountColumn.Index] = entry.PreviewWidth;
+                    FilteredIndexes[LinkCountColumn.Index] = rowIndex;
                 }
                 string status = FormatStatus(entry.Size);
                 // Unlike the other columns this uses a strict greater-than, so a status text of
                 // the same length as the last measured one is not measured again.
-                if (status.Length > FilteredIndexes[StatusColumn.Index]) {
-                    int width = System.Windows.Forms.TextRenderer.MeasureText(status, StatusColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + StatusColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[StatusColumn.Index] = Math.Max(SortedIndexes[StatusColumn.Index], width);
-                    FilteredIndexes[StatusColumn.Index] = status.Length;
+                if (status.Length > FilteredIndexes[SizeColumn.Index]) {
+                    int width = System.Windows.Forms.TextRenderer.MeasureText(status, SizeColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SizeColumn.DefaultCellStyle.Padding.Horizontal;
+                    SortedIndexes[SizeColumn.Index] = Math.Max(SortedIndexes[SizeColumn.Index], width);
+                    FilteredIndexes[SizeColumn.Index] = status.Length;
                 }
                 // The number column is measured once, from the first entry seen, since only its
                 // first value is used.
@@ -857,8 +857,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (SearchableColumns.Length < ResultsGrid.ColumnCount) {
             SearchableColumns = new bool[ResultsGrid.ColumnCount];
         }
-        SearchableColumns[IconColumn.Index] = inPath;
-        SearchableColumns[NameColumn.Index] = inName;
+        SearchableColumns[FileNameColumn.Index] = inPath;
+        SearchableColumns[FolderColumn.Index] = inName;
         SearchableColumns[SourceColumn.Index] = inSource;
         ResultsGrid.Invalidate();
     }
@@ -894,10 +894,10 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         if (entry == null) {
             return false;
         }
-        if (SearchableColumns[IconColumn.Index] && entry.Name.IndexOf(TextUtil.TrimOrEmpty(SearchText), System.StringComparison.OrdinalIgnoreCase) >= 0) {
+        if (SearchableColumns[FileNameColumn.Index] && entry.Name.IndexOf(TextUtil.TrimOrEmpty(SearchText), System.StringComparison.OrdinalIgnoreCase) >= 0) {
             return true;
         }
-        if (SearchableColumns[NameColumn.Index] && entry.Location.ContainsText(SearchText, true)) {
+        if (SearchableColumns[FolderColumn.Index] && entry.Location.ContainsText(SearchText, true)) {
             return true;
         }
         if (SearchableColumns[SourceColumn.Index] && entry.Location.HasSource && entry.SourceLocation.ContainsText(SearchText, true)) {

@@ -138,19 +138,19 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         InitializeLanguageItems();
 
         TreeColumn.Tag = StringLookup.Get(714);
-        IconColumn.Tag = StringLookup.Get(661);
+        FileNameColumn.Tag = StringLookup.Get(661);
         ExtensionColumn.Tag = StringLookup.Get(715);
-        NameColumn.Tag = StringLookup.Get(388);
-        StatusColumn.Tag = StringLookup.Get(716);
-        CountColumn.Tag = StringLookup.Get(717);
+        FolderColumn.Tag = StringLookup.Get(388);
+        SizeColumn.Tag = StringLookup.Get(716);
+        LinkCountColumn.Tag = StringLookup.Get(717);
         ModifiedColumn.Tag = StringLookup.Get(53);
-        TotalColumn.Tag = StringLookup.Get(718);
+        CopyCountColumn.Tag = StringLookup.Get(718);
         SourceColumn.Tag = StringLookup.Get(659);
-        SeparatorColumn.Tag = StringLookup.Get(719);
+        DetailsColumn.Tag = StringLookup.Get(719);
         GroupCountColumn.Tag = StringLookup.Get(720);
 
         ColumnKinds = new Dictionary<DataGridViewColumn, ColumnKind>
-            (11) { [TreeColumn] = ColumnKind.Tree, [IconColumn] = ColumnKind.Icon, [ExtensionColumn] = ColumnKind.Kind, [NameColumn] = ColumnKind.Name, [SourceColumn] = ColumnKind.Source, [StatusColumn] = ColumnKind.Status, [CountColumn] = ColumnKind.Count, [ModifiedColumn] = ColumnKind.Date, [TotalColumn] = ColumnKind.Total, [SeparatorColumn] = ColumnKind.Separator, [GroupCountColumn] = ColumnKind.Path };
+            (11) { [TreeColumn] = ColumnKind.Tree, [FileNameColumn] = ColumnKind.Icon, [ExtensionColumn] = ColumnKind.Kind, [FolderColumn] = ColumnKind.Name, [SourceColumn] = ColumnKind.Source, [SizeColumn] = ColumnKind.Status, [LinkCountColumn] = ColumnKind.Count, [ModifiedColumn] = ColumnKind.Date, [CopyCountColumn] = ColumnKind.Total, [DetailsColumn] = ColumnKind.Separator, [GroupCountColumn] = ColumnKind.Path };
 
         if (!Visible)
         {
@@ -160,7 +160,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         MainSplit.Panel2Collapsed = true;
         UpdateButton.Visible = false;
         MainToolStrip.Tag = LoadFallbackIcon();
-        StatusColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
+        SizeColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
         // The options menu of this version holds no debug or test items: they sit in DebugMenu,
         // which stays hidden until the key sequence in OnGridKeyDown reveals it.
 

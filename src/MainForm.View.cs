@@ -341,7 +341,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 			if (item != null)
 			{
-				if (columnIndex == IconColumn.Index || columnIndex == StatusColumn.Index)
+				if (columnIndex == FileNameColumn.Index || columnIndex == SizeColumn.Index)
 				{
 					if (item.IsShared)
 					{
@@ -354,7 +354,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 
-			if (columnIndex == CountColumn.Index || columnIndex == TotalColumn.Index)
+			if (columnIndex == LinkCountColumn.Index || columnIndex == CopyCountColumn.Index)
 			{
 				cellStyleFlags |= TextFormatFlags.HorizontalCenter;
 			}
@@ -383,7 +383,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			GraphicsUtil.DrawText(context, currentCellText, font, textBounds, fgColor, cellStyleFlags);
 
 			// 共享的文件用标签着重，防止误解为结果不正确。
-			if (columnIndex == NameColumn.Index && item != null && item.IsShared)
+			if (columnIndex == FolderColumn.Index && item != null && item.IsShared)
 			{
 				GraphicsUtil.DrawText(context, TextSelector.GetLocationText(item), font,
 					textBounds, Color.DarkMagenta, cellStyleFlags);
@@ -392,7 +392,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 
 		// The icon column is always marked handled, even when it has no text, so the default
 		// painter never draws over it.
-		if (columnIndex == IconColumn.Index)
+		if (columnIndex == FileNameColumn.Index)
 		{
 			if (TextUtil.HasText(currentCellText) && item != null)
 			{
@@ -424,7 +424,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		{
 			if (TextUtil.HasText(currentCellText) && item != null)
 			{
-				if (columnIndex == NameColumn.Index)
+				if (columnIndex == FolderColumn.Index)
 				{
 					Icon fileIcon = null;
 					if (item.IsShared)
@@ -472,7 +472,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			return;
 		}
 
-		if (columnIndex == SeparatorColumn.Index)
+		if (columnIndex == DetailsColumn.Index)
 		{
 			GraphicsUtil.DrawLine(e.Graphics, Pens.DarkGray, e.CellBounds.Left, e.CellBounds.Top, e.CellBounds.Left, e.CellBounds.Bottom - 1);
 		}

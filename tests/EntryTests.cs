@@ -63,7 +63,7 @@ public class EntryTests
         {
             List<FileEntry> entries = Search(form, root);
             DataGridView grid = Ui.Find<DataGridView>(form);
-            int nameColumn = Ui.Get<DataGridViewColumn>(form, "IconColumn").Index;
+            int nameColumn = Ui.Get<DataGridViewColumn>(form, "FileNameColumn").Index;
             FileEntry ax = Entry(entries, root, "a/x.txt"), bx = Entry(entries, root, "b/x.txt");
 
             // Rename is enabled while some entry is checked (MainForm.UpdateCommandStates).
@@ -126,7 +126,7 @@ public class EntryTests
             Click(form, "CopyTableMenuItem");
             string[] lines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(3, lines.Length);
-            Assert.Contains(Ui.Get<DataGridViewColumn>(form, "IconColumn").HeaderText, lines[0]);
+            Assert.Contains(Ui.Get<DataGridViewColumn>(form, "FileNameColumn").HeaderText, lines[0]);
             Assert.StartsWith("x.txt;", lines[1]);
             Assert.Contains(Path.Combine(root, "b"), lines[2]);
         });

@@ -62,7 +62,7 @@ public class FilterTests
                 Assert.Same(Ui.Get<UserPreferences>(form, "Preferences"), Ui.Get<List<GridRow>>(form, "Entries")[0].Item);
 
                 // Name: the group of x.bin keeps its two copies, the others go with none left.
-                ClickFilterBox(form, "IconColumn");
+                ClickFilterBox(form, "FileNameColumn");
                 Ui.Get<TextBox>(form, "FilterTextBox").Text = "X.BIN";
                 Assert.Equal("a/x.bin b/x.bin", Rows(form, root));
                 Assert.Equal(5, session.FilteredEntries.Count());
@@ -75,12 +75,12 @@ public class FilterTests
                 Assert.Equal(all, Rows(form, root));
 
                 // Size over 0.3 KB (307 bytes), then also a name with "y": the filters add up.
-                ClickFilterBox(form, "StatusColumn");
+                ClickFilterBox(form, "SizeColumn");
                 Ui.Get<ComboBox>(form, "FilterKindBox").SelectedItem = ">";
                 Ui.Get<ComboBox>(form, "FilterUnitBox").SelectedIndex = 1;
                 Ui.Get<NumericUpDown>(form, "FilterSizeBox").Value = 0.3m;
                 Assert.Equal("a/big.dat a/y.txt b/big.dat c/y.txt", Rows(form, root));
-                ClickFilterBox(form, "IconColumn");
+                ClickFilterBox(form, "FileNameColumn");
                 Ui.Get<TextBox>(form, "FilterTextBox").Text = "y";
                 Assert.Equal("a/y.txt c/y.txt", Rows(form, root));
                 // Hiding the filter row shows all; showing it again applies the filters it shows.

@@ -52,7 +52,7 @@ public class GridTests
 
             // Header clicks on the size column sort the groups by size: it starts descending, so
             // ascending first, then each click turns the order.
-            DataGridViewColumn status = Ui.Get<DataGridViewColumn>(form, "StatusColumn");
+            DataGridViewColumn status = Ui.Get<DataGridViewColumn>(form, "SizeColumn");
             Point header = Middle(grid.GetCellDisplayRectangle(status.Index, -1, false));
             foreach (long first in new long[] { 2, 10, 2 })
             {
@@ -78,7 +78,7 @@ public class GridTests
             Assert.Equal(7, grid.RowCount);
 
             // The column menu (right click on a header) hides a column.
-            DataGridViewColumn count = Ui.Get<DataGridViewColumn>(form, "CountColumn");
+            DataGridViewColumn count = Ui.Get<DataGridViewColumn>(form, "LinkCountColumn");
             Click(grid, Middle(grid.GetCellDisplayRectangle(count.Index, -1, false)), 3);
             ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(form, "EmptyMenu");
             Assert.True(menu.Visible);

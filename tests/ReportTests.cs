@@ -54,7 +54,7 @@ public class ReportTests
             // The preview window shows the selected entry: a text file as its text.
             var grid = Ui.Find<DataGridView>(form);
             int row = Enumerable.Range(0, grid.RowCount).First(i => (Ui.Call(form, "GetEntryAt", i) as FileEntry)?.Extension == ".txt");
-            grid.CurrentCell = grid.Rows[row].Cells[Ui.Get<DataGridViewColumn>(form, "NameColumn").Index];
+            grid.CurrentCell = grid.Rows[row].Cells[Ui.Get<DataGridViewColumn>(form, "FolderColumn").Index];
             Ui.Get<ToolStripButton>(form, "PreviewButton").PerformClick();
             string shown = Ui.Find<TextBox>(Ui.Get<PreviewForm>(form, "Preview")).Text;
             Assert.Contains(((FileEntry)Ui.Call(form, "GetEntryAt", row)).FullPath, shown);

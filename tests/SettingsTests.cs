@@ -50,7 +50,7 @@ public class SettingsTests
                 before = Collect(form);
                 changed = before.ToDictionary(pair => pair.Key, pair => pair.Value + "~");
                 changed[(string)Get<ToolStripMenuItem>(form, "OptionsMenu").Tag] = "Optionen";
-                changed[(string)Get<DataGridViewColumn>(form, "NameColumn").Tag] = "Name\nzz";
+                changed[(string)Get<DataGridViewColumn>(form, "FolderColumn").Tag] = "Name\nzz";
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 File.WriteAllLines(file, changed.Select(pair => pair.Key + "=" + pair.Value.Replace("\n", "\\n"))
                     .Concat(new[] { "a line without a separator", resourceKey + "=x=y" }));
@@ -62,7 +62,7 @@ public class SettingsTests
             Action<MainForm> translated = form =>
             {
                 Assert.Equal("Optionen", Get<ToolStripMenuItem>(form, "OptionsMenu").Text);
-                Assert.Equal("Name\nzz", Get<DataGridViewColumn>(form, "NameColumn").HeaderText);
+                Assert.Equal("Name\nzz", Get<DataGridViewColumn>(form, "FolderColumn").HeaderText);
                 Assert.Equal("x=y", Resources.Text7);
                 Dictionary<string, string> after = Collect(form);
                 Assert.Empty(changed.Keys.Where(key => !own.Any(key.StartsWith) && after[key] != changed[key]).ToList());
