@@ -200,11 +200,11 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		highlightButton.Enabled = hasRows;
 		GroupModeBox.Enabled = hasRows;
 		selectionButton.Enabled = hasRows;
-		ViewDropDown.Enabled = hasRows;
+		FileActionsDropDown.Enabled = hasRows;
 		premiumButton.Enabled = AvailabilityRules.IsAllowed(Registration) && hasRows;
-		if (ViewDropDown.Enabled)
+		if (FileActionsDropDown.Enabled)
 		{
-			ToolStripItemCollection dropDownItems = ViewDropDown.DropDownItems;
+			ToolStripItemCollection dropDownItems = FileActionsDropDown.DropDownItems;
 			int lastDropDownIndex = dropDownItems.Count - 1;
 			for (int j = 0; j <= lastDropDownIndex; j++)
 			{
@@ -289,15 +289,15 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		SelectedLanguageItem = item;
 	}
 
-	private bool IsSuspended
+	private bool InSelectionChange
 	{
 		get
 		{
-			return isSuspended;
+			return inSelectionChange;
 		}
 		set
 		{
-			isSuspended = value;
+			inSelectionChange = value;
 		}
 	}
 

@@ -165,7 +165,7 @@ internal sealed partial class MainForm
 	private ToolStripMenuItem MarkNewestMenuItem;
 	private ToolStripMenuItem MarkLargestMenuItem;
 	private ToolStripMenuItem MarkCustomMenuItem;
-	private ToolStripDropDownButton ViewDropDown;
+	private ToolStripDropDownButton FileActionsDropDown;
 	private ToolStripSeparator MenuSeparator2;
 	private ToolStripMenuItem OptionsMenu;
 	private ToolStripMenuItem LanguageMenuItem;
@@ -211,5 +211,5 @@ internal sealed partial class MainForm
 	private ToolStripMenuItem SearchFilterMenuItem;
 	private ToolStripMenuItem SearchFindMenuItem;
 	private ToolStripMenuItem SearchReportMenuItem;
-	private ContextMenuStrip EmptyMenu;
+	private ContextMenuStrip ColumnMenu;
 }

@@ -208,7 +208,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.MarkNewestMenuItem = new ToolStripMenuItem();
 		this.MarkLargestMenuItem = new ToolStripMenuItem();
 		this.MarkCustomMenuItem = new ToolStripMenuItem();
-		this.ViewDropDown = new ToolStripDropDownButton();
+		this.FileActionsDropDown = new ToolStripDropDownButton();
 		this.MenuSeparator2 = new ToolStripSeparator();
 		this.OptionsMenu = new ToolStripMenuItem();
 		this.LanguageMenuItem = new ToolStripMenuItem();
@@ -255,7 +255,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.SearchFindMenuItem = new ToolStripMenuItem();
 		this.SearchReportMenuItem = new ToolStripMenuItem();
 		this.StatusTimer = new System.Windows.Forms.Timer(this.components);
-		this.EmptyMenu = new ContextMenuStrip(this.components);
+		this.ColumnMenu = new ContextMenuStrip(this.components);
 		((ISupportInitialize)this.ResultsGrid).BeginInit();
 		this.GridMenu.SuspendLayout();
 		this.StatusBar.SuspendLayout();
@@ -703,16 +703,16 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		};
 		this.ResultsGrid.SelectionChanged += delegate(object sender, EventArgs e)
 		{
-			if (!this.IsSuspended)
+			if (!this.InSelectionChange)
 			{
-				this.IsSuspended = true;
+				this.InSelectionChange = true;
 				try
 				{
 					this.RefreshSelectionState(false);
 				}
 				finally
 				{
-					this.IsSuspended = false;
+					this.InSelectionChange = false;
 				}
 			}
 		};
@@ -1199,7 +1199,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DeleteMenuItem.Size = new Size(457, 26);
 		this.DeleteMenuItem.Tag = StringLookup.Get(688);
 		this.DeleteMenuItem.Text = StringLookup.Get(688);
-		this.DeleteMenuItem.Click += this.ConfirmAndMarkItems;
+		this.DeleteMenuItem.Click += this.ConfirmAndDelete;
 		this.DeletePermanentMenuItem.Image = IconSet.DeletePermanent;
 		this.DeletePermanentMenuItem.ImageTransparentColor = Color.Lime;
 		this.DeletePermanentMenuItem.Name = "";
@@ -1207,7 +1207,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 		this.DeletePermanentMenuItem.Size = new Size(457, 26);
 		this.DeletePermanentMenuItem.Tag = StringLookup.Get(689);
 		this.DeletePermanentMenuItem.Text = StringLookup.Get(690);
-		this.DeletePermanentMenuItem.Click += this.ConfirmAndMarkItems;
+		this.DeletePermanentMenuItem.Click += this.ConfirmAndDelete;
 		this.MoveMenuItem.Image = IconSet.Move;
 		this.MoveMenuItem.ImageTransparentColor = Color.Lime;
 		this.MoveMenuItem.Name = "";
@@ -2274,7 +2274,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 			this.MarkMenu,
 			this.UnmarkMenu,
 			this.ToolsMenu,
-			this.ViewDropDown,
+			this.FileActionsDropDown,
 			this.MenuSeparator2,
 			this.OptionsMenu,
 			this.MenuSeparator3,
@@ -2939,14 +2939,14 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				this.Session.MarkWhere(new Func<FileEntry, bool>(this.Filter.Matches));
 			}
 		};
-		this.ViewDropDown.Image = IconSet.View;
-		this.ViewDropDown.ImageTransparentColor = Color.Magenta;
-		this.ViewDropDown.Name = "";
-		this.ViewDropDown.Size = new Size(106, 24);
-		this.ViewDropDown.Tag = StringLookup.Get(997);
-		this.ViewDropDown.Text = StringLookup.Get(997);
-		this.ViewDropDown.ToolTipText = StringLookup.Get(998);
-		this.ViewDropDown.MouseHover += this.OnDropDownOpening;
+		this.FileActionsDropDown.Image = IconSet.View;
+		this.FileActionsDropDown.ImageTransparentColor = Color.Magenta;
+		this.FileActionsDropDown.Name = "";
+		this.FileActionsDropDown.Size = new Size(106, 24);
+		this.FileActionsDropDown.Tag = StringLookup.Get(997);
+		this.FileActionsDropDown.Text = StringLookup.Get(997);
+		this.FileActionsDropDown.ToolTipText = StringLookup.Get(998);
+		this.FileActionsDropDown.MouseHover += this.OnDropDownOpening;
 		this.MenuSeparator2.Name = "";
 		this.MenuSeparator2.Size = new Size(6, 23);
 		this.OptionsMenu.DropDownItems.AddRange(new ToolStripItem[]
@@ -3387,9 +3387,9 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
 				}
 			}
 		};
-		this.EmptyMenu.ImageScalingSize = new Size(20, 20);
-		this.EmptyMenu.Name = "";
-		this.EmptyMenu.Size = new Size(61, 4);
+		this.ColumnMenu.ImageScalingSize = new Size(20, 20);
+		this.ColumnMenu.Name = "";
+		this.ColumnMenu.Size = new Size(61, 4);
 		base.AutoScaleDimensions = new SizeF(6f, 13f);
 		base.AutoScaleMode = AutoScaleMode.Font;
 		this.BackColor = Color.Chartreuse;

@@ -41,7 +41,7 @@ internal sealed partial class MainForm
                 Point pos = Cursor.Position;
                 
                 BuildColumnMenu();
-                EmptyMenu.Show(pos.X, pos.Y);
+                ColumnMenu.Show(pos.X, pos.Y);
             }
 
             // Header clicks never reach the row handling below, which would look up an entry at
@@ -772,7 +772,7 @@ internal sealed partial class MainForm
         MarkByRule(tsm.Tag == MarkRuleMenuItem.Tag);
     }
 
-    private void ConfirmAndMarkItems(
+    private void ConfirmAndDelete(
         object sender, EventArgs e)
     {
         if (!(sender is ToolStripItem tsm))

@@ -137,7 +137,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         this.MoreMenuItem.DropDownItems.AddRange(list.ToArray<ToolStripItem>());
         // The second menu is filled only if an item tagged with the bare prefix exists. Otherwise
         // only MoreMenuItem is updated.
-        ToolStripMenuItem secondMenuItem = this.ViewDropDown.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
+        ToolStripMenuItem secondMenuItem = this.FileActionsDropDown.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault((ToolStripMenuItem i) => i.Tag != null && i.Tag.ToString() == StringLookup.Get(727));
         if (secondMenuItem == null)
         {
             return;
@@ -160,7 +160,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
             // used.
             bool hasSeparatorEntries = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.NeedsSeparator);
             bool hasSourceEntries = ListUtil.Flatten<FileEntry>(list).Any((FileEntry entry) => entry.Location.HasSource);
-            this.EmptyMenu.Items.Clear();
+            this.ColumnMenu.Items.Clear();
             foreach (DataGridViewColumn column in this.ResultsGrid.Columns.OfType<DataGridViewColumn>())
             {
                 // The hidden column never gets a menu item.
@@ -194,7 +194,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
                             toolStripMenuItem.Checked = column.Visible;
                         };
                     }
-                    this.EmptyMenu.Items.Add(toolStripMenuItem);
+                    this.ColumnMenu.Items.Add(toolStripMenuItem);
                 }
             }
         }

@@ -8,7 +8,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             CollectTranslationKeys(menu, sink);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
+        ToolsMenu, FileActionsDropDown, UnmarkMenu, MarkMenu }) {
             CollectTranslationKeys(item, sink);
         }
         for (int i = 0; i < MainToolStrip.Items.Count; i++) {
@@ -50,7 +50,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             CollectShortcuts(item, entries);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
+        ToolsMenu, FileActionsDropDown, UnmarkMenu, MarkMenu }) {
             CollectShortcuts(item, entries);
         }
         for (int i = 0; i < GridMenu.Items.Count; i++) {
@@ -112,7 +112,7 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             ApplyShortcuts(item, keysByName);
         }
         foreach (System.Windows.Forms.ToolStripItem item in new System.Windows.Forms.ToolStripItem[] {
-        ToolsMenu, ViewDropDown, UnmarkMenu, MarkMenu }) {
+        ToolsMenu, FileActionsDropDown, UnmarkMenu, MarkMenu }) {
             ApplyShortcuts(item, keysByName);
         }
         for (int i = 0; i < GridMenu.Items.Count; i++) {
@@ -251,19 +251,19 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                 }
                 if (measureColumns) {
                     // Two slots more than the column count so indexes up to ColumnCount + 1 stay
-                    // in range. SortedIndexes holds the widest measured pixel width per column,
-                    // FilteredIndexes the text length last measured, so shorter texts skip the
+                    // in range. MeasuredWidths holds the widest measured pixel width per column,
+                    // MeasuredLengths the text length last measured, so shorter texts skip the
                     // costly MeasureText call.
-                    SortedIndexes = new int[ResultsGrid.ColumnCount + 2];
-                    FilteredIndexes = new int[ResultsGrid.ColumnCount + 2];
+                    MeasuredWidths = new int[ResultsGrid.ColumnCount + 2];
+                    MeasuredLengths = new int[ResultsGrid.ColumnCount + 2];
                     System.Windows.Forms.DataGridViewRow lastRow = ResultsGrid.Rows[ResultsGrid.RowCount - 1];
-                    SortedIndexes[FileNameColumn.Index] = lastRow.Cells[FileNameColumn.Index].PreferredSize.Width;
-                    SortedIndexes[GroupCountColumn.Index] = lastRow.Cells[GroupCountColumn.Index].PreferredSize.Width;
-                    SortedIndexes[FolderColumn.Index] = lastRow.Cells[FolderColumn.Index].PreferredSize.Width;
-                    SortedIndexes[SourceColumn.Index] = lastRow.Cells[SourceColumn.Index].PreferredSize.Width;
-                    SortedIndexes[LinkCountColumn.Index] = lastRow.Cells[LinkCountColumn.Index].PreferredSize.Width;
-                    SortedIndexes[CopyCountColumn.Index] = lastRow.Cells[CopyCountColumn.Index].PreferredSize.Width;
-                    SortedIndexes[SizeColumn.Index] = lastRow.Cells[SizeColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[FileNameColumn.Index] = lastRow.Cells[FileNameColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[GroupCountColumn.Index] = lastRow.Cells[GroupCountColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[FolderColumn.Index] = lastRow.Cells[FolderColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[SourceColumn.Index] = lastRow.Cells[SourceColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[LinkCountColumn.Index] = lastRow.Cells[LinkCountColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[CopyCountColumn.Index] = lastRow.Cells[CopyCountColumn.Index].PreferredSize.Width;
+                    MeasuredWidths[SizeColumn.Index] = lastRow.Cells[SizeColumn.Index].PreferredSize.Width;
                 }
                 int nextRow = FirstDataRow;
                 // Starts at ProcessedGroups, which ClearRows resets to 0, so a full reload walks
@@ -294,13 +294,13 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
                     }
                 }
                 if (measureColumns && ResultsGrid.RowCount > FirstDataRow) {
-                    // FilteredIndexes doubles as the row index of the widest preview during
+                    // MeasuredLengths doubles as the row index of the widest preview during
                     // measuring, so the Count column is re-measured on that actual row after all
                     // groups were added.
-                    SortedIndexes[LinkCountColumn.Index] = ResultsGrid[LinkCountColumn.Index, FilteredIndexes[LinkCountColumn.Index]].PreferredSize.Width;
+                    MeasuredWidths[LinkCountColumn.Index] = ResultsGrid[LinkCountColumn.Index, MeasuredLengths[LinkCountColumn.Index]].PreferredSize.Width;
                     for (int column = 1; column < ResultsGrid.ColumnCount; column++) {
-                        if (SortedIndexes[column] > ResultsGrid.Columns[column].Width) {
-                            ResultsGrid.Columns[column].Width = SortedIndexes[column];
+                        if (MeasuredWidths[column] > ResultsGrid.Columns[column].Width) {
+                            ResultsGrid.Columns[column].Width = MeasuredWidths[column];
                         }
                     }
                 }
@@ -320,8 +320,8 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
         }
         finally {
             // Both arrays are reset even on failure so AddGroupRows stops measuring; an empty
-            // SortedIndexes is the signal that measuring is off.
-            SortedIndexes = FilteredIndexes = System.Array.Empty<int>();
+            // MeasuredWidths is the signal that measuring is off.
+            MeasuredWidths = MeasuredLengths = System.Array.Empty<int>();
             SyncRows();
             UpdateCommandStates();
             IsLoaded = true;
@@ -528,45 +528,45 @@ internal sealed partial class MainForm : System.Windows.Forms.Form, IPathPickerH
             if (colorIndex != 0 || !(palette[colorIndex] == ResultsGrid.DefaultCellStyle.BackColor)) {
                 Entries[rowIndex].GetRowStyle().BackColor = palette[colorIndex];
             }
-            if (SortedIndexes.Length != 0) {
+            if (MeasuredWidths.Length != 0) {
                 // Only texts at least as long as the longest one measured so far are measured, an
                 // approximation that keeps MeasureText calls rare on large result sets.
-                if (entry.Name.Length >= FilteredIndexes[FileNameColumn.Index]) {
+                if (entry.Name.Length >= MeasuredLengths[FileNameColumn.Index]) {
                     int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Name, FileNameColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + FileNameColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[FileNameColumn.Index] = Math.Max(SortedIndexes[FileNameColumn.Index], width);
-                    FilteredIndexes[FileNameColumn.Index] = entry.Name.Length;
+                    MeasuredWidths[FileNameColumn.Index] = Math.Max(MeasuredWidths[FileNameColumn.Index], width);
+                    MeasuredLengths[FileNameColumn.Index] = entry.Name.Length;
                 }
                 string location = entry.Location.ToString();
-                if (location.Length >= FilteredIndexes[FolderColumn.Index]) {
+                if (location.Length >= MeasuredLengths[FolderColumn.Index]) {
                     int width = System.Windows.Forms.TextRenderer.MeasureText(location, FolderColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + FolderColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[FolderColumn.Index] = Math.Max(SortedIndexes[FolderColumn.Index], width);
-                    FilteredIndexes[FolderColumn.Index] = location.Length;
+                    MeasuredWidths[FolderColumn.Index] = Math.Max(MeasuredWidths[FolderColumn.Index], width);
+                    MeasuredLengths[FolderColumn.Index] = location.Length;
                 }
                 if (entry.Location.HasSource) {
                     string sourceLocation = entry.SourceLocation.ToString();
-                    if (sourceLocation.Length >= FilteredIndexes[SourceColumn.Index]) {
+                    if (sourceLocation.Length >= MeasuredLengths[SourceColumn.Index]) {
                         int width = System.Windows.Forms.TextRenderer.MeasureText(sourceLocation, SourceColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SourceColumn.DefaultCellStyle.Padding.Horizontal;
-                        SortedIndexes[SourceColumn.Index] = Math.Max(SortedIndexes[SourceColumn.Index], width);
-                        FilteredIndexes[SourceColumn.Index] = sourceLocation.Length;
+                        MeasuredWidths[SourceColumn.Index] = Math.Max(MeasuredWidths[SourceColumn.Index], width);
+                        MeasuredLengths[SourceColumn.Index] = sourceLocation.Length;
                     }
                 }
-                if (entry.PreviewWidth > SortedIndexes[LinkCountColumn.Index]) {
-                    SortedIndexes[LinkCountColumn.Index] = entry.PreviewWidth;
-                    FilteredIndexes[LinkCountColumn.Index] = rowIndex;
+                if (entry.PreviewWidth > MeasuredWidths[LinkCountColumn.Index]) {
+                    MeasuredWidths[LinkCountColumn.Index] = entry.PreviewWidth;
+                    MeasuredLengths[LinkCountColumn.Index] = rowIndex;
                 }
                 string status = FormatStatus(entry.Size);
                 // Unlike the other columns this uses a strict greater-than, so a status text of
                 // the same length as the last measured one is not measured again.
-                if (status.Length > FilteredIndexes[SizeColumn.Index]) {
+                if (status.Length > MeasuredLengths[SizeColumn.Index]) {
                     int width = System.Windows.Forms.TextRenderer.MeasureText(status, SizeColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + SizeColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[SizeColumn.Index] = Math.Max(SortedIndexes[SizeColumn.Index], width);
-                    FilteredIndexes[SizeColumn.Index] = status.Length;
+                    MeasuredWidths[SizeColumn.Index] = Math.Max(MeasuredWidths[SizeColumn.Index], width);
+                    MeasuredLengths[SizeColumn.Index] = status.Length;
                 }
                 // The number column is measured once, from the first entry seen, since only its
                 // first value is used.
-                if (SortedIndexes[ModifiedColumn.Index] == 0) {
+                if (MeasuredWidths[ModifiedColumn.Index] == 0) {
                     int width = System.Windows.Forms.TextRenderer.MeasureText(entry.Number.ToString(System.Globalization.CultureInfo.CurrentCulture), ModifiedColumn.DefaultCellStyle.Font ?? ResultsGrid.DefaultCellStyle.Font).Width + ModifiedColumn.DefaultCellStyle.Padding.Horizontal;
-                    SortedIndexes[ModifiedColumn.Index] = width;
+                    MeasuredWidths[ModifiedColumn.Index] = width;
                 }
             }
             rowIndex++;

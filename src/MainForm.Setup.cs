@@ -43,8 +43,8 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly List<string> LogLines = new List<string>();
     private readonly List<GridRow> Entries = new List<GridRow>(1024);
     private readonly Dictionary<uint, int> GroupStartRows = new Dictionary<uint, int>();
-    private int[] SortedIndexes = Array.Empty<int>();
-    private int[] FilteredIndexes = Array.Empty<int>();
+    private int[] MeasuredWidths = Array.Empty<int>();
+    private int[] MeasuredLengths = Array.Empty<int>();
     private bool[] SearchableColumns = Array.Empty<bool>();
     private readonly System.ComponentModel.Container Components = new System.ComponentModel.Container();
     private string ShortcutFilePath = string.Empty;
@@ -183,7 +183,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
         // TopMenu.
         for (int index = TopMenu.Items.IndexOf(MarkMenu), last = TopMenu.Items.IndexOf(ToolsMenu); index <= last; index++)
         {
-            ViewDropDown.DropDownItems.Add(CloneMenuItemWithSubitems(TopMenu.Items[index]));
+            FileActionsDropDown.DropDownItems.Add(CloneMenuItemWithSubitems(TopMenu.Items[index]));
         }
 
         RecentFiles.Clear();

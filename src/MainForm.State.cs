@@ -9,7 +9,7 @@ internal sealed partial class MainForm
     private bool selectionEventsEnabled;
     private bool hideDisabledTools;
     private bool highlightEnabled;
-    private bool isSuspended;
+    private bool inSelectionChange;
     private bool restartPending;
     private int jumpRowIndex;
     private bool paintLinked = true;

@@ -80,7 +80,7 @@ public class GridTests
             // The column menu (right click on a header) hides a column.
             DataGridViewColumn count = Ui.Get<DataGridViewColumn>(form, "LinkCountColumn");
             Click(grid, Middle(grid.GetCellDisplayRectangle(count.Index, -1, false)), 3);
-            ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(form, "EmptyMenu");
+            ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(form, "ColumnMenu");
             Assert.True(menu.Visible);
             menu.Items.OfType<ToolStripMenuItem>().Single(item => item.Tag == count).PerformClick();
             Assert.False(count.Visible);

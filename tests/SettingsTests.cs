@@ -156,7 +156,7 @@ public class SettingsTests
             // The tool list, edited in its dialog, fills its menu and a second menu tagged for it
             // with items of its own.
             var second = new ToolStripMenuItem { Tag = StringLookup.Get(727) };
-            Get<ToolStripDropDownButton>(form, "ViewDropDown").DropDownItems.Add(second);
+            Get<ToolStripDropDownButton>(form, "FileActionsDropDown").DropDownItems.Add(second);
             Ui.OnDialog<RecentListDialog>(dialog =>
             {
                 Ui.Find<TextBox>(dialog).Text = "t1" + Environment.NewLine + Environment.NewLine + "t2";
