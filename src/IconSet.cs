@@ -141,7 +141,6 @@ internal static class IconSet
     public static Bitmap Toggle => Blank();
     public static Bitmap Toolbar12 => Blank();
     public static Bitmap Toolbar13 => Blank();
-    public static Bitmap GlyphUnchecked => Box(System.Windows.Forms.ButtonState.Normal);
     public static Bitmap ToolsMenu => Blank();
     public static Bitmap UncheckAll => Blank();
     public static Bitmap UnmarkAll => Blank();

@@ -25,7 +25,7 @@ internal sealed partial class MainForm : Form, IPathPickerHost, IFilterable, ISe
     private readonly Bitmap FilledGlyph = IconSet.GlyphFilled;
     private readonly Bitmap MixedGlyph = IconSet.GlyphMixed;
     private readonly Bitmap CheckedGlyph = IconSet.GlyphChecked;
-    private readonly Bitmap UncheckedGlyph = IconSet.GlyphUnchecked;
+    private readonly Bitmap UncheckedGlyph = IconSet.StateUnchecked;
     private readonly Bitmap StartMarkerOn = IconSet.StartOn;
     private readonly Bitmap StartMarkerOff = IconSet.StartOff;
     private readonly Bitmap EndMarkerOn = IconSet.EndOn;
